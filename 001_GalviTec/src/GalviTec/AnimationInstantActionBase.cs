@@ -1,0 +1,14 @@
+using System.Runtime.CompilerServices;
+using System.Security;
+using viz;
+
+namespace GalviTec
+{
+	/// <summary>
+	/// Holds a raw native pointer that the garbage collector neither tracks nor frees.
+	/// </summary>
+	public unsafe class AnimationInstantActionBase : AnimationActionBase
+	{
+		private unsafe viz.AnimationInstantActionBase* m_instantAction;
+	}
+}

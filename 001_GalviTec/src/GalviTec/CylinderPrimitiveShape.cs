@@ -1,0 +1,74 @@
+using System;
+
+namespace GalviTec
+{
+    /// <summary>
+    /// Radius and height must stay above zero from construction on. SegmentCount starts at 12 and
+    /// can never be set below 8.
+    /// </summary>
+    public class CylinderPrimitiveShape : PrimitiveShapeBase
+    {
+        float m_radius;
+        float m_height;
+        UInt16 m_segmentCount;
+
+        public CylinderPrimitiveShape(float radius, float height)
+        {
+            m_radius = radius;
+            m_height = height;
+            m_segmentCount = 12;
+
+            if (radius <= 0.0f)
+            {
+                throw new ArgumentOutOfRangeException("radius", "Radius must be greater than zero.");
+            }
+            if (height <= 0.0f)
+            {
+                throw new ArgumentOutOfRangeException("height", "Height must be greater than zero.");
+            }
+        }
+
+        public float Radius 
+        {
+            get => m_radius;
+            set
+            {
+                if (value <= 0.0f)
+                {
+                    throw new ArgumentOutOfRangeException("value", "Radius must be greater than zero.");
+                }
+
+                m_radius = value;
+            }
+        }
+        public float Height
+        {
+            get => m_height;
+            set
+            {
+                if (value <= 0.0f)
+                {
+                    throw new ArgumentOutOfRangeException("value", "Height must be greater than zero.");
+                }
+
+                m_height = value;
+            }
+        }
+        /// <summary>
+        /// 8 is the lowest accepted value. The default of 12 already passes this rule.
+        /// </summary>
+        public UInt16 SegmentCount
+        {
+            get => m_segmentCount;
+            set
+            {
+                if (value < 8)
+                {
+                    throw new ArgumentOutOfRangeException("value", "SegmentCount must be greater than or equal to 8.");
+                }
+
+                m_segmentCount = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace GalviTec
+{
+	/// <summary>
+	/// Left is 0 and so is the default alignment.
+	/// </summary>
+	public enum HorizontalAlignment
+	{
+		Left,
+		Center,
+		Right
+	}
+}

@@ -1,0 +1,127 @@
+using static viz;
+
+// ReSharper disable all
+
+namespace GalviTec.Markup
+{
+    /// <summary>
+    /// After Nullify every getter returns a default (ID 0, Unknown, false, null), IsDeleted returns
+    /// true, and setters do nothing.
+    /// </summary>
+    public sealed unsafe class Measure
+    {
+        private viz.Measure* m_measure;
+
+        public bool IsValid => m_measure is null == false;
+
+        public uint ID => IsValid ? (uint)m_measure->m_id : 0u;
+
+        public MeasureType Type => IsValid ? (MeasureType)m_measure->m_type : MeasureType.Unknown;
+
+        public Vector3 TextPosition => IsValid ? new Vector3(&m_measure->m_textPosition) : default;
+
+
+        public bool IsVisible => IsValid && m_measure->m_isVisible;
+
+        /// <summary>
+        /// Changing the value raises an operation event even when the measure is not selectable. In
+        /// that case the stored flag keeps its old value.
+        /// </summary>
+        public bool IsSelected
+        {
+            get => IsValid && m_measure->m_isSelected;
+            set
+            {
+                if (IsValid && m_measure->m_isSelected != value)
+                {
+                    m_measure->m_isSelected = m_measure->m_isSelectable ? value : m_measure->m_isSelected;
+                    Core_OperationEventQueue_RaiseOperationEvent(m_measure->m_core->m_operationEventQueue);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Only an actual change raises an operation event. Setting the current value is a no-op.
+        /// </summary>
+        public bool IsHighlighted
+        {
+            get => IsValid && m_measure->m_isHighlighted;
+            set
+            {
+                if (IsValid && m_measure->m_isHighlighted != value)
+                {
+                    Measure_SetHighlighted(m_measure, value);
+                    Core_OperationEventQueue_RaiseOperationEvent(m_measure->m_core->m_operationEventQueue);
+                }
+            }
+        }
+
+        public bool IsDeleted => IsValid is false || m_measure->m_isDeleted;
+
+        /// <summary>
+        /// Unlike IsSelected and IsHighlighted, this setter and the ones below raise an operation
+        /// event on every assignment, even when the value is unchanged.
+        /// </summary>
+        public bool IsSelectable
+        {
+            get => IsValid && m_measure->m_isSelectable;
+            set
+            {
+                if (IsValid)
+                {
+                    Measure_SetSelectable(m_measure, value);
+                    Core_OperationEventQueue_RaiseOperationEvent(m_measure->m_core->m_operationEventQueue);
+                }
+            }
+        }
+
+        public bool IsHighlightable
+        {
+            get => IsValid && m_measure->m_isHighlightable;
+            set
+            {
+                if (IsValid)
+                {
+                    Measure_SetHighlightable(m_measure, value);
+                    Core_OperationEventQueue_RaiseOperationEvent(m_measure->m_core->m_operationEventQueue);
+                }
+            }
+        }
+
+        public bool IsMovable
+        {
+            get => IsValid && m_measure->m_isMovable;
+            set
+            {
+                if (IsValid)
+                {
+                    m_measure->m_isMovable = value;
+                    Core_OperationEventQueue_RaiseOperationEvent(m_measure->m_core->m_operationEventQueue);
+                }
+            }
+        }
+
+
+        public CameraState CameraState => IsValid ? new CameraState(&m_measure->m_startCameraState) : null;
+
+        /// <summary>
+        /// Null both when the handle is invalid and when the measure has no custom style.
+        /// </summary>
+        public MeasureCustomStyle CustomStyle => IsValid ? (m_measure->m_measureStyle is null ? null : new MeasureCustomStyle(m_measure->m_measureStyle)) : null;
+
+        internal Measure(viz.Measure* measure)
+        {
+            m_measure = measure;
+        }
+
+        internal viz.Measure* GetNative()
+        {
+            return m_measure;
+        }
+
+        internal void Nullify()
+        {
+            m_measure = null;
+        }
+    }
+}

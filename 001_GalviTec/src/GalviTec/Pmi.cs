@@ -1,0 +1,94 @@
+using System;
+using System.Collections.Generic;
+using viz;
+
+namespace GalviTec
+{
+	/// <summary>
+	/// A PMI is a collection of <see cref="PmiElement"/> as well as PMI <see cref="PmiView"/>s in a scene.
+	/// 
+	/// This is a read-only representation of <see cref="viz.Pmi"/>.
+	/// </summary>
+	public class Pmi
+	{
+		/// <summary>
+		/// EntityID and Name are plain managed fields and stay readable after Nullify.
+		/// </summary>
+		private unsafe viz.Pmi* m_pmi;
+		private uint m_entityID;
+		private string m_name;
+		private List<PmiElement> m_elements;
+		private List<PmiView> m_views;
+
+		/// <summary>
+		/// Gets a value indicating whether this Pmi is valid or not.
+		/// </summary>
+		public unsafe bool IsValid => m_pmi != null;
+
+		/// <summary>
+		/// Gets the PMI entity identifier.
+		/// This is usually the value defined by the CAD modeler.
+		/// </summary>
+		public uint EntityID => m_entityID;
+
+		/// <summary>
+		/// Gets the name of this PMI.
+		/// This is usually the name given by the CAD user.
+		/// </summary>
+		public string Name => m_name;
+
+		/// <summary>
+		/// Gets a collection of <see cref="PmiElement"/>s in this <see cref="Pmi"/>.
+		/// </summary>
+		public IReadOnlyList<PmiElement> Elements
+		{
+			get
+			{
+				// AsReadOnly wraps the list without copying it. After Nullify the same elements
+				// are still listed, but they are invalid.
+				IReadOnlyList<PmiElement> returnValue = m_elements.AsReadOnly();
+
+				GC.KeepAlive(this);
+				return returnValue;
+			}
+		}
+
+		/// <summary>
+		/// Gets a collection of <see cref="PmiView"/>s in this <see cref="Pmi"/>.
+		/// </summary>
+		public IReadOnlyList<PmiView> Views
+		{
+			get
+			{
+				IReadOnlyList<PmiView> returnValue = m_views.AsReadOnly();
+
+				GC.KeepAlive(this);
+				return returnValue;
+			}
+		}
+
+		internal unsafe viz.Pmi* GetNative()
+		{
+			return m_pmi;
+		}
+
+		/// <summary>
+		/// Clears the PMI first, then cascades to every element and view. The lists themselves are
+		/// kept.
+		/// </summary>
+		internal unsafe void Nullify()
+		{
+			m_pmi = null;
+			foreach (PmiElement element in m_elements)
+			{
+				element.Nullify();
+			}
+			foreach (PmiView view in m_views)
+			{
+				view.Nullify();
+			}
+
+			GC.KeepAlive(this);
+		}
+	}
+}

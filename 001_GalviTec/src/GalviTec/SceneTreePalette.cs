@@ -1,0 +1,20 @@
+using GalviTec.Interop;
+
+namespace GalviTec
+{
+    /// <summary>
+    /// Represents the scene tree palette of the GalviTec API.
+    /// </summary>
+    public class SceneTreePalette
+    {
+        private unsafe global::GalviTec.Interop.SceneTree* m_sceneTree;
+        private Color3[] m_colors;
+
+        internal unsafe SceneTreePalette(global::GalviTec.Interop.SceneTree* sceneTree)
+        {
+            m_sceneTree = sceneTree;
+            // The colors start as null rather than an empty array, so any reader must handle null.
+            m_colors = null;
+        }
+    }
+}

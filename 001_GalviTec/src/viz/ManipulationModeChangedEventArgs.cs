@@ -1,0 +1,9 @@
+namespace viz
+{
+    /// <summary>
+    /// Adds no data, so handlers get only what ViewEventArgs carries.
+    /// </summary>
+    public class ManipulationModeChangedEventArgs : ViewEventArgs
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace GalviTec.NET
+{
+    /// <summary>
+    /// Internal class with no members.
+    /// </summary>
+    class NamespaceDoc
+    {
+    }
+}

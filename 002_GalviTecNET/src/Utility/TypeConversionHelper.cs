@@ -1,0 +1,97 @@
+using System;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
+
+namespace GalviTec.NET.Utility
+{
+    public static class TypeConversionHelper
+    {
+        /// <summary>
+        /// 바이트 배열을 오브젝트 형태로 변환합니다.
+        /// </summary>
+        /// <param name="buffer">데이터 원본</param>
+        /// <returns>변환된 오브젝트</returns>
+        public static object ByteToObject(byte[] buffer)
+        {
+            try
+            {
+                using (var stream = new MemoryStream(buffer))
+                {
+                    BinaryFormatter formatter = new BinaryFormatter();
+                    stream.Position = 0;
+                    object obj = formatter.Deserialize(stream);
+                    return obj;
+                }
+            }
+            catch (Exception)
+            {
+
+            }
+
+            return null;
+        }
+
+        /// <summary>
+        /// 오브젝트를 바이트 배열로 변환합니다.
+        /// </summary>
+        /// <param name="obj">변환하려는 오브젝트</param>
+        /// <returns>변환된 바이트 배열</returns>
+        public static byte[] ObjectToByte(object obj)
+        {
+            try
+            {
+                using (var stream = new MemoryStream())
+                {
+                    BinaryFormatter formatter = new BinaryFormatter();
+                    formatter.Serialize(stream, obj);
+                    return stream.ToArray();
+                }
+            }
+            catch (Exception)
+            {
+
+            }
+
+            return null;
+        }
+
+        /// <summary>
+        /// 오브젝트를 BASE64 문자열로 변환합니다.
+        /// </summary>
+        /// <param name="obj">변환하려는 오브젝트</param>
+        /// <returns>변환된 문자열</returns>
+        public static string ObjectToBase64(object obj)
+        {
+            var byteArrarys = ObjectToByte(obj);
+
+            if (byteArrarys == null)
+            {
+                return string.Empty;
+            }
+
+            return Convert.ToBase64String(byteArrarys);
+        }
+
+        /// <summary>
+        /// BASE64 문자열을 오브젝트로 변환합니다.
+        /// </summary>
+        /// <param name="str">변환하려는 문자열</param>
+        /// <returns>변환된 오브젝트</returns>
+        public static object Base64ToObject(string str)
+        {
+            if (string.IsNullOrEmpty(str))
+            {
+                return null;
+            }
+
+            var byteArrys = Convert.FromBase64String(str);
+
+            if (byteArrys == null)
+            {
+                return null;
+            }
+
+            return ByteToObject(byteArrys);
+        }
+    }
+}
