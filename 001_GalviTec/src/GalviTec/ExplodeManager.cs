@@ -172,5 +172,15 @@ namespace GalviTec
         /// while native code can still call it.
         /// </summary>
         private ExplodeEventDelegate m_eventDelegate;
+
+        /// <summary>
+        /// The callback delegates are kept in fields so the garbage collector cannot reclaim them while the engine holds them.
+        /// </summary>
+        internal unsafe ExplodeManager(Core core, viz.ExplodeManager* native)
+        {
+            m_explodeManager = native;
+            m_eventDelegate = OnExplodeEvent;
+            native->SetOnExplodeEventCallback(m_eventDelegate);
+        }
     }
 }

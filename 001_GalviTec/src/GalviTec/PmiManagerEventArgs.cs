@@ -52,6 +52,33 @@ namespace GalviTec
         private FileEventDelegate m_fileEventDelegate;
         private PmiEventDelegate m_pmiEventDelegate;
 
+        /// <summary>
+        /// The callback delegates are kept in fields so the garbage collector cannot reclaim them while the engine holds them.
+        /// </summary>
+        internal unsafe PmiManager(Core core, viz.PmiManager* native)
+        {
+            m_pmiManager = native;
+            m_pmis = new List<Pmi>();
+            m_elements = new Dictionary<IntPtr, PmiElement>();
+            m_fileEventDelegate = OnFileEvent;
+            core.GetNative()->AddFileEventCallback(m_fileEventDelegate);
+            m_pmiEventDelegate = OnPmiEvent;
+            native->SetOnPmiEventCallback(m_pmiEventDelegate);
+        }
+
+        /// <summary>
+        /// Only file event kind 4 (closed) is handled: every wrapper is dropped before Closed fires
+        /// with a count of zero.
+        /// </summary>
+        private unsafe void OnFileEvent(viz.FileEventArgs* args)
+        {
+            if (*(int*)args == 4)
+            {
+                Nullify();
+                Closed?.Invoke(this, new PmiEventArgs(0U));
+            }
+        }
+
         public event EventHandler<PmiEventArgs> Loaded;
         public event EventHandler<PmiEventArgs> Closed;
         public event EventHandler<PmiElementEventArgs> Shown;

@@ -17,6 +17,32 @@ namespace GalviTec.Markup
 		private DecalEventDelegate m_decalEventDelegate;
 
 		/// <summary>
+		/// The callback delegates are kept in fields so the garbage collector cannot reclaim them while the engine holds them.
+		/// </summary>
+		internal unsafe DecalManager(Core core, viz.DecalManager* native)
+		{
+			m_decalManager = native;
+			m_decals = new List<Decal>();
+			m_fileEventDelegate = OnFileEvent;
+			core.GetNative()->AddFileEventCallback(m_fileEventDelegate);
+			m_decalEventDelegate = OnDecalEvent;
+			native->SetOnDecalEventCallback(m_decalEventDelegate);
+		}
+
+		/// <summary>
+		/// Only file event kind 4 (closed) is handled: every wrapper is dropped before Closed fires
+		/// with a count of zero.
+		/// </summary>
+		private unsafe void OnFileEvent(viz.FileEventArgs* args)
+		{
+			if (*(int*)args == 4)
+			{
+				Nullify();
+				Closed?.Invoke(this, new DecalEventArgs(0U));
+			}
+		}
+
+		/// <summary>
 		/// Linear search by native pointer. Returns null when no wrapper exists, so event args can
 		/// hold null entries.
 		/// </summary>

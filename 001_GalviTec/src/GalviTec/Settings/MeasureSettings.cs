@@ -1,5 +1,5 @@
 using System;
-using static viz;
+using viz;
 using GalviTec.Markup;
 
 namespace GalviTec.Settings

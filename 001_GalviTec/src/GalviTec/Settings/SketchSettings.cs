@@ -93,7 +93,7 @@ namespace GalviTec.Settings
             }
         }
 
-        public unsafe global::GalviTec.Settings.StrokePattern LineStrokePattern
+        public unsafe global::GalviTec.StrokePattern LineStrokePattern
         {
             get
             {
@@ -101,7 +101,7 @@ namespace GalviTec.Settings
                 {
                     // The cast does not check the range, so any stored int comes back, including
                     // values with no named StrokePattern member.
-                    return (global::GalviTec.Settings.StrokePattern)(*(int*)((nint)m_sketchSettings + 32));
+                    return (global::GalviTec.StrokePattern)(*(int*)((nint)m_sketchSettings + 32));
                 }
                 finally
                 {
