@@ -6,7 +6,7 @@ namespace GalviTec
     /// Managed view over a native explode manager. Getters read the native fields directly, setters
     /// call native functions, and the four events are raised from native explode notifications.
     /// </summary>
-    public class ExplodeManager
+    public partial class ExplodeManager
     {
         public event EventHandler Activated;
 

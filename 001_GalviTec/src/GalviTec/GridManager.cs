@@ -8,7 +8,7 @@ namespace GalviTec
 	/// Keeps one Grid wrapper per native grid in m_grids and updates the list from native grid
 	/// events.
 	/// </summary>
-	public class GridManager
+	public partial class GridManager
 	{
 		public event EventHandler<GridEventArgs> Closed;
 

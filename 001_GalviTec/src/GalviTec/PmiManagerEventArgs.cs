@@ -44,7 +44,7 @@ namespace GalviTec
     /// Wraps the engine's manufacturing-information markups; element wrappers are looked up by
     /// native address in m_elements.
     /// </summary>
-    public class PmiManager
+    public partial class PmiManager
     {
         private unsafe viz.PmiManager* m_pmiManager;
         private List<Pmi> m_pmis;

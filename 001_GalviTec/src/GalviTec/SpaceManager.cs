@@ -8,7 +8,7 @@ namespace GalviTec
     /// Mirrors the engine's spaces as managed Space wrappers and turns native space and file
     /// callbacks into .NET events.
     /// </summary>
-    public class SpaceManager
+    public partial class SpaceManager
     {
         public event EventHandler<SpaceEventArgs> Closed;
         /// <summary>

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 
 namespace viz
 {
-    public partial struct CommandBuffer
+    public unsafe partial struct CommandBuffer
     {
         /// <summary>Number of commands in the buffer.</summary>
         public int cursor;

@@ -96,7 +96,7 @@ namespace viz
 
         public Enumerator GetEnumerator() => new Enumerator(first, last);
 
-        public struct Enumerator
+        public unsafe partial struct Enumerator
         {
             private std.filesystem.path* m_current;
             private readonly std.filesystem.path* m_last;

@@ -275,6 +275,7 @@ namespace viz
         {
             if (m_scene == null) return;
             RaiseSceneReferencesNullified();
+            if (m_nodeGroupManager != null) m_nodeGroupManager->Clear();
             m_scene->Clear();
             m_filePaths.Clear();
             if (m_commandManager != null) m_commandManager->ClearHistory();

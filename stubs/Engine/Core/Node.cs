@@ -7,7 +7,7 @@ using System.Collections.Generic;
 namespace viz
 {
     /// <summary>Base property of a node: the id of the entity it belongs to.</summary>
-    public partial struct NodeBaseProperty
+    public unsafe partial struct NodeBaseProperty
     {
         public uint m_entityID;
     }

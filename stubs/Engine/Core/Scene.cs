@@ -3,9 +3,9 @@
 using System;
 using System.Collections.Generic;
 
-public struct HWND__ { private int unused; }
+public unsafe partial struct HWND__ { private int unused; }
 
-public struct HINSTANCE__ { private int unused; }
+public unsafe partial struct HINSTANCE__ { private int unused; }
 
 namespace viz
 {

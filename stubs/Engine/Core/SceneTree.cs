@@ -188,6 +188,29 @@ namespace viz
             return row < rows.Count ? (Node*)rows[row] : null;
         }
 
+        /// <summary>Selects a node from the tree: directly, after deselecting every other node unless adding.</summary>
+        public void SelectNode(Node* node, bool add)
+        {
+            var core = m_core;
+            if (core == null || node == null) return;
+            var scene = core->m_scene;
+            if (!add)
+            {
+                scene->ForEachNode(p =>
+                {
+                    var n = (Node*)p;
+                    if (n->m_parent == null && n->GetSelectionRollupState() != NodeSelectionRollupState.Deselected)
+                    {
+                        n->SetSelectionState(NodeSelectionState.Deselected);
+                        scene->MarkChanged(NodeEventType.SelectionChanged, n);
+                    }
+                });
+            }
+            node->SetSelectionState(NodeSelectionState.DirectSelected);
+            scene->MarkChanged(NodeEventType.SelectionChanged, node);
+            scene->FlushNodeEvents();
+        }
+
         /// <summary>Scrolls by a number of rows (positive: down), within the rows.</summary>
         public void Scroll(int rows)
         {

@@ -40,7 +40,7 @@ namespace viz
     }
 
     /// <summary>Float RGB colour.</summary>
-    public partial struct aar
+    public unsafe partial struct aar
     {
         public float R;
         public float G;

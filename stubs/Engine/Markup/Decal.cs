@@ -75,7 +75,7 @@ namespace viz
         internal void SetOnDecalEventCallback(GalviTec.Markup.DecalEventDelegate callback) { Data.EventCallback = callback; }
 
         /// <summary>Creates a visible, selectable decal and raises Created.</summary>
-        public Decal* CreateDecal(DecalType type, Vector3 position, Vector3 normal, Vector3 up, float width, float height)
+        public Decal* CreateDecal(DecalType type, Vector3 position, Vector3 normal, Vector3 up, float width, float height, bool imported = false)
         {
             var d = EngineHeap.New<Decal>();
             d->m_type = type;
@@ -91,7 +91,7 @@ namespace viz
             d->m_isMovable = 1;
             d->m_manager = Self;
             m_decals.Add(d);
-            Raise(DecalEventType.Created, d);
+            Raise(imported ? DecalEventType.Imported : DecalEventType.Created, d);
             return d;
         }
 

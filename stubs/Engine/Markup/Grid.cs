@@ -93,7 +93,9 @@ namespace viz
         internal void SetOnGridEventCallback(GalviTec.GridEventDelegate callback) { Data.EventCallback = callback; }
 
         /// <summary>Creates a visible grid with three empty axes and raises Create.</summary>
-        public static Grid* create_grid(GridManager* manager)
+        public static Grid* create_grid(GridManager* manager) => create_grid(manager, false);
+
+        public static Grid* create_grid(GridManager* manager, bool imported)
         {
             var g = EngineHeap.New<Grid>();
             g->m_visible = 1;
@@ -106,7 +108,7 @@ namespace viz
             g->m_planeStrokeThickness = 1.0f;
             g->m_planeStrokeColor = new rc { R = 0.5f, G = 0.5f, B = 0.5f, A = 1.0f };
             manager->m_grids.Add(g);
-            manager->Raise(GridAction.Create, g);
+            manager->Raise(imported ? GridAction.Import : GridAction.Create, g);
             return g;
         }
 

@@ -30,6 +30,11 @@ namespace viz
     {
         public Core* m_core;
         public byte m_areItemsEnabled;
+        public uint m_shownItemCount;
+        public byte m_isSymbolShown;
+        public byte m_isInfoShown;
+        public Vector3 m_lastPosition1;
+        public Vector3 m_lastPosition2;
 
         /// <summary>Shows (true) or hides (false) all interference items.</summary>
         public void InterfereCheckAllEnableDisableCommand(bool isEnabled) { m_areItemsEnabled = (byte)(isEnabled ? 1 : 0); }
@@ -81,6 +86,31 @@ namespace viz
             item->direction = d;
             item->distance = distance;
             return true;
+        }
+
+        /// <summary>
+        /// Shows an item: colours the two nodes when colours are given (null keeps their own
+        /// colours) and records the symbol and information flags. Drawing does nothing.
+        /// </summary>
+        public void ShowItem(Node* node1, Node* node2, Vector3* position1, Vector3* position2, rc* color1, rc* color2, bool shouldDrawSymbol, bool shouldDrawInfo)
+        {
+            m_areItemsEnabled = 1;
+            if (color1 != null) SetNodeColor(node1, color1);
+            if (color2 != null) SetNodeColor(node2, color2);
+            m_shownItemCount++;
+            m_isSymbolShown = (byte)(shouldDrawSymbol ? 1 : 0);
+            m_isInfoShown = (byte)(shouldDrawInfo ? 1 : 0);
+            m_lastPosition1 = *position1;
+            m_lastPosition2 = *position2;
+        }
+
+        private static void SetNodeColor(Node* node, rc* color)
+        {
+            node->m_customColor.R = color->R;
+            node->m_customColor.G = color->G;
+            node->m_customColor.B = color->B;
+            node->m_hasCustomColor = 1;
+            node->m_customAlpha = color->A;
         }
 
         private static float Sq(float v) => v * v;

@@ -122,7 +122,7 @@ namespace viz
         internal void SetOnMeasureCreationEventCallback(GalviTec.Markup.MeasureCreationEventDelegate callback) { Data.CreationEventCallback = callback; }
 
         /// <summary>Creates a visible, selectable measure and raises Created.</summary>
-        public Measure* CreateMeasure(int type, Vector3 textPosition)
+        public Measure* CreateMeasure(int type, Vector3 textPosition, bool imported = false)
         {
             var m = EngineHeap.New<Measure>();
             m->m_id = ++m_nextId;
@@ -134,7 +134,7 @@ namespace viz
             m->m_isMovable = true;
             m->m_core = m_core;
             m_measures.Add(m);
-            Raise(MeasureEventType.Created, m);
+            Raise(imported ? MeasureEventType.Imported : MeasureEventType.Created, m);
             return m;
         }
 
@@ -144,6 +144,14 @@ namespace viz
             if (!m_measures.Remove(m)) return;
             m->m_isDeleted = true;
             Raise(MeasureEventType.Deleted, m);
+        }
+
+        /// <summary>Raises VisibilityChanged when the flag changes.</summary>
+        public void SetMeasureVisible(Measure* m, bool isVisible)
+        {
+            if (m->m_isVisible == isVisible) return;
+            m->m_isVisible = isVisible;
+            Raise(MeasureEventType.VisibilityChanged, m);
         }
 
         public void Raise(MeasureEventType type, Measure* m)

@@ -92,21 +92,34 @@ namespace viz
 
         internal void SetOnNoteEventCallback(GalviTec.Markup.NoteEventDelegate callback) { Data.EventCallback = callback; }
 
-        /// <summary>Creates a visible, selectable note and raises created.</summary>
-        public Note* CreateNote(GalviTec.Markup.NoteType type, Vector3 textPosition)
+        /// <summary>
+        /// Creates a visible, selectable note with its text (and, for a surface note, the target
+        /// point as the first leader point) and raises created.
+        /// </summary>
+        public Note* CreateNote(GalviTec.Markup.NoteType type, Vector3 textPosition, string text, Vector3* target, bool imported = false)
         {
             var n = EngineHeap.New<Note>();
             n->m_id = ++m_nextId;
             n->m_type = type;
             n->m_leaderStartPos = textPosition;
+            if (target != null) n->m_leaderLinePoints.Add(*target);
             n->m_isVisible = true;
             n->m_isSelectable = true;
             n->m_isHighlightable = true;
             n->m_isMovable = true;
             n->m_manager = Self;
+            n->SetText(text);
             m_notes.Add(n);
-            Raise(NoteEventArgs.Type.created, n);
+            Raise(imported ? NoteEventArgs.Type.imported : NoteEventArgs.Type.created, n);
             return n;
+        }
+
+        /// <summary>Raises visibility_changed when the flag changes.</summary>
+        public void SetNoteVisible(Note* n, bool isVisible)
+        {
+            if (n->m_isVisible == isVisible) return;
+            n->m_isVisible = isVisible;
+            Raise(NoteEventArgs.Type.visibility_changed, n);
         }
 
         /// <summary>Marks the note deleted and raises deleted; the block stays for wrappers that still hold it.</summary>

@@ -97,6 +97,24 @@ namespace viz
             Raise(isSelected ? PmiEventArgs.Type.selected : PmiEventArgs.Type.deselected, element);
         }
 
+        /// <summary>The active view; the stand-in has no camera animation, so the duration is only kept.</summary>
+        public PmiView* m_activeView;
+        public double m_viewTransitionSeconds;
+
+        public void ActivateView(PmiView* view, double durationSeconds)
+        {
+            if (m_activeView != null) m_activeView->m_isActive = false;
+            m_activeView = view;
+            m_viewTransitionSeconds = Math.Max(0.0, durationSeconds);
+            if (view != null) view->m_isActive = true;
+        }
+
+        public void DeactivateView()
+        {
+            if (m_activeView != null) m_activeView->m_isActive = false;
+            m_activeView = null;
+        }
+
         public void Raise(PmiEventArgs.Type type, PmiElement* element)
         {
             var callback = Data.EventCallback as GalviTec.PmiEventDelegate;

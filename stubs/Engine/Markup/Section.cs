@@ -111,17 +111,17 @@ namespace viz
         public void UpdateRenderingSpace() { m_renderingSpaceUpdates++; }
 
         /// <summary>Creates an enabled, visible plane section through the point and raises Create.</summary>
-        public Section* CreatePlaneSection(Vector3 origin, SectionDirection direction)
+        public Section* CreatePlaneSection(Vector3 origin, SectionDirection direction, bool imported = false)
         {
             var s = NewSection(SectionType.Plane, direction, 1);
             s->m_faces[0].m_origin = origin;
             s->m_faces[0].m_normalDirection = AxisNormal(direction);
-            Raise(SectionEvent.Create, s);
+            Raise(imported ? SectionEvent.Import : SectionEvent.Create, s);
             return s;
         }
 
         /// <summary>Creates an enabled, visible box section over the bounds and raises Create.</summary>
-        public Section* CreateBoxSection(abr bounds, bool isInBox)
+        public Section* CreateBoxSection(abr bounds, bool isInBox, bool imported = false)
         {
             var s = NewSection(SectionType.Box, isInBox ? SectionDirection.InBox : SectionDirection.OutBox, 6);
             var c = new Vector3 { X = (bounds.minX + bounds.maxX) / 2, Y = (bounds.minY + bounds.maxY) / 2, Z = (bounds.minZ + bounds.maxZ) / 2 };
@@ -135,7 +135,7 @@ namespace viz
                 s->m_faces[i].m_origin = o;
                 s->m_faces[i].m_normalDirection = n;
             }
-            Raise(SectionEvent.Create, s);
+            Raise(imported ? SectionEvent.Import : SectionEvent.Create, s);
             return s;
         }
 
@@ -146,6 +146,47 @@ namespace viz
             Raise(SectionEvent.Delete, s);
             if (s->m_faces != null) Marshal.FreeHGlobal((IntPtr)s->m_faces);
             EngineHeap.Free(s);
+        }
+
+        /// <summary>Raises HideReveal when the flag changes.</summary>
+        public void SetSectionVisible(Section* s, bool isVisible)
+        {
+            if ((s->m_isVisible != 0) == isVisible) return;
+            s->m_isVisible = (byte)(isVisible ? 1 : 0);
+            Raise(SectionEvent.HideReveal, s);
+        }
+
+        /// <summary>Raises EnableDisable when the flag changes.</summary>
+        public void SetSectionEnabled(Section* s, bool isEnabled)
+        {
+            if ((s->m_isEnabled != 0) == isEnabled) return;
+            s->m_isEnabled = (byte)(isEnabled ? 1 : 0);
+            Raise(SectionEvent.EnableDisable, s);
+        }
+
+        /// <summary>
+        /// Sets an axis direction on a plane section (its face turns to that axis) or InBox/OutBox
+        /// on a box section (the face normals turn inward or outward); raises DirectionChanged.
+        /// </summary>
+        public void SetSectionDirection(Section* s, SectionDirection direction)
+        {
+            bool isBoxDirection = direction == SectionDirection.InBox || direction == SectionDirection.OutBox;
+            if ((s->m_type == SectionType.Box) != isBoxDirection || s->m_direction == direction) return;
+            if (s->m_type == SectionType.Plane)
+            {
+                s->m_faces[0].m_normalDirection = AxisNormal(direction);
+            }
+            else
+            {
+                for (int i = 0; i < s->m_faceCount; i++)
+                {
+                    s->m_faces[i].m_normalDirection.X = -s->m_faces[i].m_normalDirection.X;
+                    s->m_faces[i].m_normalDirection.Y = -s->m_faces[i].m_normalDirection.Y;
+                    s->m_faces[i].m_normalDirection.Z = -s->m_faces[i].m_normalDirection.Z;
+                }
+            }
+            s->m_direction = direction;
+            Raise(SectionEvent.DirectionChanged, s);
         }
 
         private Section* NewSection(SectionType type, SectionDirection direction, int faceCount)

@@ -61,7 +61,7 @@ namespace viz
         internal void SetOnSnapshotEventCallback(GalviTec.Markup.SnapshotEventDelegate callback) { Data.EventCallback = callback; }
 
         /// <summary>Stores the camera state and an optional BGRA image, then raises Created.</summary>
-        public Snapshot* CreateSnapshot(CameraState camera, int width, int height, byte[] bgra)
+        public Snapshot* CreateSnapshot(CameraState camera, int width, int height, byte[] bgra, string text = null, bool imported = false)
         {
             var s = EngineHeap.New<Snapshot>();
             s->m_manager = Self;
@@ -73,15 +73,50 @@ namespace viz
                 image->Assign(width, height, bgra);
                 s->m_image.m_ptr = image;
             }
+            s->SetText(text ?? string.Empty);
             m_snapshots.Add(s);
-            Raise(SnapshotEventType.SnapshotEventType_Created, s);
+            Raise(imported ? SnapshotEventType.SnapshotEventType_Imported : SnapshotEventType.SnapshotEventType_Created, s);
             return s;
         }
 
-        /// <summary>Marks the snapshot deleted and raises Deleted; the block stays for wrappers that hold it.</summary>
+        /// <summary>
+        /// Stores the camera of the core's active view. The stand-in renders nothing, so the
+        /// snapshot has no image; enableUi (overlays in the image) has nothing to act on.
+        /// </summary>
+        public Snapshot* CaptureActiveView(string text, bool enableUi)
+        {
+            CameraState camera = default;
+            var view = m_core == null || m_core->m_viewManager == null ? null
+                : (m_core->m_viewManager->View != null ? m_core->m_viewManager->View : m_core->m_viewManager->m_mainView);
+            if (view != null && view->Camera != null) camera = view->Camera->m_state;
+            return CreateSnapshot(camera, 0, 0, null, text);
+        }
+
+        /// <summary>Copies camera and image of the source into a new snapshot and raises Created.</summary>
+        public Snapshot* CloneSnapshot(Snapshot* source, string text)
+        {
+            byte[] pixels = null;
+            int width = 0, height = 0;
+            var image = source->m_image.m_ptr;
+            if (image != null && !image->IsEmpty)
+            {
+                width = image->m_width;
+                height = image->m_height;
+                pixels = new byte[width * height * 4];
+                Marshal.Copy((IntPtr)image->m_pixels, pixels, 0, pixels.Length);
+            }
+            return CreateSnapshot(source->m_cameraState, width, height, pixels, text);
+        }
+
+        /// <summary>
+        /// Deletes the snapshot's sketches first, then marks the snapshot deleted and raises
+        /// Deleted; the block stays for wrappers that hold it.
+        /// </summary>
         public void DeleteSnapshot(Snapshot* s)
         {
-            if (!m_snapshots.Remove(s)) return;
+            if (!m_snapshots.Contains(s)) return;
+            if (m_core != null && m_core->m_sketchManager != null) m_core->m_sketchManager->DeleteSketchesOf(s);
+            m_snapshots.Remove(s);
             s->m_isDeleted = 1;
             Raise(SnapshotEventType.SnapshotEventType_Deleted, s);
         }
@@ -185,6 +220,14 @@ namespace viz
             m_sketches.Add(s);
             Raise(SketchEventType.SketchEventType_Created, s);
             return s;
+        }
+
+        public void DeleteSketchesOf(Snapshot* snapshot)
+        {
+            for (int i = m_sketches.Count - 1; i >= 0; i--)
+            {
+                if (m_sketches[i]->pSnapshot == snapshot) DeleteSketch(m_sketches[i]);
+            }
         }
 
         /// <summary>Marks the sketch deleted and raises Deleted.</summary>

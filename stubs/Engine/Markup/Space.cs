@@ -50,7 +50,7 @@ namespace viz
         internal void SetOnSpaceEventCallback(GalviTec.SpaceEventDelegate callback) { Data.EventCallback = callback; }
 
         /// <summary>Creates a visible space with the given bounds and raises Created.</summary>
-        public Space* CreateSpace(abr bounds, rc strokeColor, rc fillColor)
+        public Space* CreateSpace(abr bounds, rc strokeColor, rc fillColor, string name = null)
         {
             var s = EngineHeap.New<Space>();
             s->m_id = ++m_nextId;
@@ -60,9 +60,35 @@ namespace viz
             s->m_bounds = bounds;
             s->m_boundaryStrokeColor = strokeColor;
             s->m_faceFillColor = fillColor;
+            EngineState<MarkupData>.Of(s).Name = name ?? string.Empty;
             m_spaces.Add(s);
             Raise(SpaceEventType.Created, s);
             return s;
+        }
+
+        /// <summary>
+        /// Creates a named box space with the default colours (boundary opaque, face fill
+        /// translucent) and raises Created.
+        /// </summary>
+        public Space* CreateBoxSpace(string name, abr bounds)
+        {
+            var s = CreateSpace(bounds, new rc { R = 0.2f, G = 0.6f, B = 1.0f, A = 1.0f }, new rc { R = 0.2f, G = 0.6f, B = 1.0f, A = 0.2f }, name);
+            return s;
+        }
+
+        /// <summary>Raises Shown or Hidden when the flag changes.</summary>
+        public void SetSpaceVisible(Space* s, bool isVisible)
+        {
+            if ((s->m_isVisible != 0) == isVisible) return;
+            s->m_isVisible = (byte)(isVisible ? 1 : 0);
+            Raise(isVisible ? SpaceEventType.Shown : SpaceEventType.Hidden, s);
+        }
+
+        public void SetSpaceColor(Space* s, rc boundaryStrokeColor, rc faceFillColor)
+        {
+            s->m_boundaryStrokeColor = boundaryStrokeColor;
+            s->m_faceFillColor = faceFillColor;
+            Raise(SpaceEventType.ColorChanged, s);
         }
 
         /// <summary>Raises Deleted, then frees the space.</summary>
@@ -70,6 +96,7 @@ namespace viz
         {
             if (!m_spaces.Remove(s)) return;
             Raise(SpaceEventType.Deleted, s);
+            EngineState<MarkupData>.Remove(s);
             EngineHeap.Free(s);
         }
 
@@ -117,18 +144,24 @@ internal unsafe partial class Module1
 
     internal static void Core_BeginStateChange(viz.Scene* scene)
     {
-        if (scene != null) scene->m_stateChangeDepth++;
+        if (scene != null) scene->BeginStateChange();
     }
 
+    /// <summary>Closing the state change reports the node changes held back while it was open.</summary>
     internal static void Core_EndStateChange(viz.Scene* scene)
     {
-        if (scene != null && scene->m_stateChangeDepth > 0) scene->m_stateChangeDepth--;
+        if (scene != null) scene->EndStateChange();
     }
 
-    /// <summary>Drawing does nothing in the stand-in; the request is counted on the scene.</summary>
+    /// <summary>
+    /// Drawing does nothing in the stand-in: pending node changes are reported and the request is
+    /// counted on the scene.
+    /// </summary>
     internal static void Core_Redraw(viz.Scene* scene)
     {
-        if (scene != null) scene->m_redrawRequests++;
+        if (scene == null) return;
+        scene->FlushNodeEvents();
+        scene->m_redrawRequests++;
     }
 }
 

@@ -68,6 +68,14 @@ namespace viz
         public byte DecimalPlace;
         public byte LengthUnit;
         public byte AreaUnit;
+        public rc m_arrowColor;
+        public rc m_boxFillColor;
+        public rc m_boxStrokeColor;
+        public rc m_highlightedBoxFillColor;
+        public rc m_highlightedBoxStrokeColor;
+        public rc m_lineStrokeColor;
+        public rc m_selectedBoxStrokeColor;
+        public rc m_textColor;
     }
 
     public unsafe partial struct NoteSettings
@@ -79,6 +87,17 @@ namespace viz
         public float m_arrowHeadSize;
         public int m_symbolTextSize;
         public float m_symbolSize;
+        public rc m_arrowColor;
+        public rc m_boxFillColor;
+        public rc m_boxStrokeColor;
+        public rc m_highlightedBoxFillColor;
+        public rc m_highlightedBoxStrokeColor;
+        public rc m_lineStrokeColor;
+        public rc m_selectedBoxStrokeColor;
+        public rc m_symbolFillColor;
+        public rc m_symbolStrokeColor;
+        public rc m_symbolTextColor;
+        public rc m_textColor;
     }
 
     public unsafe partial struct PmiSettings
@@ -129,7 +148,7 @@ namespace viz
     }
 
     /// <summary>Sketch settings: text size at 4, text shadow at 24, line thickness at 28, line pattern at 32 (SketchSettings.cs).</summary>
-    [StructLayout(LayoutKind.Explicit, Size = 36)]
+    [StructLayout(LayoutKind.Explicit, Size = 116)]
     public unsafe partial struct SketchSettings
     {
         [FieldOffset(0)] public int m_revision;
@@ -138,6 +157,10 @@ namespace viz
         [FieldOffset(24)] public bool m_isTextShadowEnabled;
         [FieldOffset(28)] public int m_lineStrokeThickness;
         [FieldOffset(32)] public StrokePattern m_lineStrokePattern;
+        [FieldOffset(36)] public rc m_deleteBoxFillColor;
+        [FieldOffset(52)] public rc m_highlightedLineStrokeColor;
+        [FieldOffset(68)] public rc m_lineStrokeColor;
+        [FieldOffset(84)] public rc m_selectedLineStrokeColor;
     }
 
     /// <summary>UI settings: selection colour at 20, flags and values at 36..208 (UISettings.cs); the view cube after them.</summary>
@@ -174,6 +197,7 @@ namespace viz
         [FieldOffset(248)] public rc viewCubeCubeFillColor;
         [FieldOffset(264)] public rc viewCubeHighlightedCubeStrokeColor;
         [FieldOffset(280)] public rc viewCubeHighlightedCubeFillColor;
+        [FieldOffset(296)] public rc m_preSelectionOutlineColor;
     }
 
     /// <summary>Camera part of the view settings.</summary>
@@ -218,5 +242,18 @@ namespace viz
         [FieldOffset(0)] public CameraSettings cameraSettings;
         [FieldOffset(100)] public LightingSettings lightingSettings;
         [FieldOffset(148)] public ProgressiveRendererSettings progressiveRendererSettings;
+    }
+}
+
+namespace viz
+{
+    /// <summary>Display settings of interference (clash) results: the info box and the clash symbol.</summary>
+    public unsafe partial struct InterferenceSettings
+    {
+        public rc m_infoFillColor;
+        public rc m_infoStrokeColor;
+        public float m_infoStrokeThickness;
+        public rc m_symbolStrokeColor;
+        public float m_symbolStrokeThickness;
     }
 }

@@ -51,6 +51,14 @@ namespace viz
             ms->IsTypeEnabled = true;
             ms->IsUnitEnabled = true;
             ms->DecimalPlace = 2;
+            ms->m_textColor = C(0f, 0f, 0f, 1f);
+            ms->m_lineStrokeColor = C(0f, 0f, 1f, 1f);
+            ms->m_arrowColor = C(0f, 0f, 1f, 1f);
+            ms->m_boxFillColor = C(1f, 1f, 1f, 1f);
+            ms->m_boxStrokeColor = C(0f, 0f, 1f, 1f);
+            ms->m_highlightedBoxFillColor = C(0.9f, 0.95f, 1f, 1f);
+            ms->m_highlightedBoxStrokeColor = C(1f, 0.5f, 0f, 1f);
+            ms->m_selectedBoxStrokeColor = C(1f, 0f, 0f, 1f);
         }
 
         static partial void OnCreated(CoreSettings* settings, NoteSettings* block)
@@ -62,6 +70,17 @@ namespace viz
             n->m_arrowHeadSize = 8f;
             n->m_symbolTextSize = 12;
             n->m_symbolSize = 20f;
+            n->m_textColor = C(0f, 0f, 0f, 1f);
+            n->m_lineStrokeColor = C(0f, 0f, 0f, 1f);
+            n->m_arrowColor = C(0f, 0f, 0f, 1f);
+            n->m_boxFillColor = C(1f, 1f, 0.8f, 1f);
+            n->m_boxStrokeColor = C(0f, 0f, 0f, 1f);
+            n->m_highlightedBoxFillColor = C(1f, 0.9f, 0.6f, 1f);
+            n->m_highlightedBoxStrokeColor = C(1f, 0.5f, 0f, 1f);
+            n->m_selectedBoxStrokeColor = C(1f, 0f, 0f, 1f);
+            n->m_symbolFillColor = C(1f, 1f, 1f, 1f);
+            n->m_symbolStrokeColor = C(0f, 0f, 0f, 1f);
+            n->m_symbolTextColor = C(0f, 0f, 0f, 1f);
         }
 
         static partial void OnCreated(CoreSettings* settings, PmiSettings* block)
@@ -102,6 +121,10 @@ namespace viz
             sk->m_textSize = 12;
             sk->m_textColor = C(0f, 0f, 0f, 1f);
             sk->m_lineStrokeThickness = 2;
+            sk->m_lineStrokeColor = C(1f, 0f, 0f, 1f);
+            sk->m_highlightedLineStrokeColor = C(1f, 0.5f, 0f, 1f);
+            sk->m_selectedLineStrokeColor = C(0f, 0.5f, 1f, 1f);
+            sk->m_deleteBoxFillColor = C(1f, 0f, 0f, 0.3f);
         }
 
         static partial void OnCreated(CoreSettings* settings, SpaceSettings* block)
@@ -130,6 +153,7 @@ namespace viz
             ui->viewCubeCubeFillColor = C(0.9f, 0.9f, 0.9f, 1f);
             ui->viewCubeHighlightedCubeStrokeColor = C(0f, 0.4f, 1f, 1f);
             ui->viewCubeHighlightedCubeFillColor = C(0.6f, 0.8f, 1f, 1f);
+            ui->m_preSelectionOutlineColor = C(1f, 1f, 0f, 1f);
         }
 
         static partial void OnCreated(CoreSettings* settings, ViewSettings* block)
@@ -156,5 +180,34 @@ namespace viz
             v->RotationControlEnabled = true;
             v->DepthTestEnabled = true;
         }
+    }
+}
+
+namespace viz
+{
+    public unsafe partial struct CoreSettings
+    {
+        /// <summary>The interference display settings, allocated with their initial values on first use.</summary>
+        public static InterferenceSettings* GetInterference(CoreSettings* settings)
+        {
+            var data = EngineState<CoreSettingsViewData>.Of(settings);
+            if (data.Interference == System.IntPtr.Zero)
+            {
+                InterferenceSettings* block = EngineHeap.New<InterferenceSettings>();
+                block->m_infoFillColor = C(1f, 1f, 0.9f, 0.9f);
+                block->m_infoStrokeColor = C(0f, 0f, 0f, 1f);
+                block->m_infoStrokeThickness = 1f;
+                block->m_symbolStrokeColor = C(1f, 0f, 0f, 1f);
+                block->m_symbolStrokeThickness = 2f;
+                data.Interference = (System.IntPtr)block;
+            }
+            return (InterferenceSettings*)data.Interference;
+        }
+    }
+
+    /// <summary>Settings blocks that the view/settings stand-in adds to a core's settings.</summary>
+    internal sealed class CoreSettingsViewData
+    {
+        public System.IntPtr Interference;
     }
 }

@@ -113,6 +113,7 @@ namespace viz
             if (v == null) return;
             lock (s_views) s_views.Remove(v->m_viewId);
             EngineState<ViewCallbacks>.Remove(v);
+            EngineState<EventDispatcherState>.Remove(v);
             EngineHeap.Free(v->Camera);
             EngineHeap.Free(v);
         }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace GalviTec.Markup
 {
-    public class MeasureManager
+    public partial class MeasureManager
     {
         #region Events
         public event EventHandler<MeasureEventArgs> Loaded;

@@ -8,7 +8,7 @@ namespace GalviTec.Markup
     /// Mirrors the engine's notes as Note wrappers and raises one .NET event for each engine note
     /// event.
     /// </summary>
-    public class NoteManager
+    public partial class NoteManager
     {
         private unsafe viz.NoteManager* m_noteManager;
         private List<Note> m_notes;

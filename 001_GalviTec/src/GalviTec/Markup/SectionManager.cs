@@ -5,7 +5,7 @@ using System.Security;
 
 namespace GalviTec.Markup
 {
-    public unsafe class SectionManager
+    public unsafe partial class SectionManager
     {
         public event EventHandler<SectionEventArgs> Loaded;
         public event EventHandler<SectionEventArgs> Closed;

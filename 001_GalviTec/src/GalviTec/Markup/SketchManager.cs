@@ -7,7 +7,7 @@ namespace GalviTec.Markup
     /// Forwards native sketch events to managed events and keeps each managed Sketch in the
     /// Snapshot that owns it.
     /// </summary>
-    public class SketchManager
+    public partial class SketchManager
     {
         /// <summary>
         /// Copying the field to a local first means a handler removed on another thread between the

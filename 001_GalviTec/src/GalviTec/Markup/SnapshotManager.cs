@@ -7,7 +7,7 @@ namespace GalviTec.Markup
     /// Mirrors native snapshot events into managed events and owns the list of managed Snapshot
     /// wrappers, one per tracked native snapshot.
     /// </summary>
-    public class SnapshotManager
+    public partial class SnapshotManager
     {
         protected void raise_Loaded(object value0, SnapshotEventArgs value1)
         {

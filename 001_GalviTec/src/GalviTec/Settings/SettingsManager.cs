@@ -15,6 +15,7 @@ namespace GalviTec.Settings
         private DecalSettings m_decal;
         private FontSettings m_font;
         private GridSettings m_grid;
+        private InterferenceSettings m_interference;
         private MeasureSettings m_measure;
         private NoteSettings m_note;
         private PmiSettings m_pmi;
@@ -34,6 +35,8 @@ namespace GalviTec.Settings
         public FontSettings Font => m_font;
 
         public GridSettings Grid => m_grid;
+
+        public InterferenceSettings Interference => m_interference;
 
         public MeasureSettings Measure => m_measure;
 
@@ -71,6 +74,7 @@ namespace GalviTec.Settings
             m_decal = new DecalSettings(settings->m_decal);
             m_font = new FontSettings(settings->m_font);
             m_grid = new GridSettings(settings->m_grid);
+            m_interference = new InterferenceSettings(viz.CoreSettings.GetInterference(settings));
             m_measure = new MeasureSettings(settings->m_measure);
             m_note = new NoteSettings(settings->m_note);
             m_pmi = new PmiSettings(settings->m_pmi);

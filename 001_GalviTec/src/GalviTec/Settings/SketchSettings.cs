@@ -4,7 +4,7 @@ namespace GalviTec.Settings
     /// Every property reads or writes the native settings directly with no null check, so
     /// m_sketchSettings must stay valid for the lifetime of this object.
     /// </summary>
-    public class SketchSettings
+    public partial class SketchSettings
     {
         public unsafe int TextSize
         {
