@@ -38,6 +38,37 @@ namespace GalviTec
 		}
 
 		/// <summary>
+		/// Copies a managed image into 32-bit BGRA pixels, rows top to bottom, as native images
+		/// hold them.
+		/// </summary>
+		internal static unsafe byte[] ToBgra(Image image, out int width, out int height)
+		{
+			width = image.Width;
+			height = image.Height;
+			var pixels = new byte[width * height * 4];
+			using (var bitmap = new Bitmap(width, height, PixelFormat.Format32bppArgb))
+			{
+				using (var g = Graphics.FromImage(bitmap))
+				{
+					g.DrawImage(image, 0, 0, width, height);
+				}
+				var data = bitmap.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
+				try
+				{
+					for (int y = 0; y < height; y++)
+					{
+						Marshal.Copy(data.Scan0 + y * data.Stride, pixels, y * width * 4, width * 4);
+					}
+				}
+				finally
+				{
+					bitmap.UnlockBits(data);
+				}
+			}
+			return pixels;
+		}
+
+		/// <summary>
 		/// Takes the address of a native image as a pointer-sized integer.
 		/// </summary>
 		internal static unsafe Image Convert(nint image)

@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.InteropServices;
 
 namespace GalviTec
 {
@@ -6,10 +7,14 @@ namespace GalviTec
     /// Represents a 4x4 transform matrix for column vectors, stored column by column: element
     /// [column * 4 + row], so the translation is at 12, 13 and 14. <c>a * b</c> applies <c>b</c> first.
     /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
     public unsafe struct Matrix4 : IEquatable<Matrix4>
     {
         #region Fields
-        private fixed float m_values[16];
+        // Sixteen separate floats rather than a fixed-size buffer: Mono does not keep the size of a
+        // fixed buffer for struct statics, so Identity would lose all but its first element. The
+        // fields are sequential, so element i is at &m_0 + i.
+        private float m_0, m_1, m_2, m_3, m_4, m_5, m_6, m_7, m_8, m_9, m_10, m_11, m_12, m_13, m_14, m_15;
         private static Matrix4 m_identity;
         #endregion
 
@@ -21,8 +26,11 @@ namespace GalviTec
         {
             // The native block has the same element order, so the 16 values are copied index for
             // index.
-            for (int i = 0; i < 16; i++)
-                m_values[i] = m->m[i];
+            fixed (float* v = &m_0)
+            {
+                for (int i = 0; i < 16; i++)
+                    v[i] = m->m[i];
+            }
         }
 
         /// <summary>
@@ -34,10 +42,10 @@ namespace GalviTec
             float m8, float m9, float m10, float m11,
             float m12, float m13, float m14, float m15)
         {
-            m_values[0] = m0; m_values[1] = m1; m_values[2] = m2; m_values[3] = m3;
-            m_values[4] = m4; m_values[5] = m5; m_values[6] = m6; m_values[7] = m7;
-            m_values[8] = m8; m_values[9] = m9; m_values[10] = m10; m_values[11] = m11;
-            m_values[12] = m12; m_values[13] = m13; m_values[14] = m14; m_values[15] = m15;
+            m_0 = m0; m_1 = m1; m_2 = m2; m_3 = m3;
+            m_4 = m4; m_5 = m5; m_6 = m6; m_7 = m7;
+            m_8 = m8; m_9 = m9; m_10 = m10; m_11 = m11;
+            m_12 = m12; m_13 = m13; m_14 = m14; m_15 = m15;
         }
         #endregion
 
@@ -51,13 +59,15 @@ namespace GalviTec
             {
                 if (index < 0 || index > 15)
                     throw new ArgumentOutOfRangeException("index");
-                return m_values[index];
+                fixed (float* v = &m_0)
+                    return v[index];
             }
             set
             {
                 if (index < 0 || index > 15)
                     throw new ArgumentOutOfRangeException("index");
-                m_values[index] = value;
+                fixed (float* v = &m_0)
+                    v[index] = value;
             }
         }
 
@@ -72,7 +82,8 @@ namespace GalviTec
                     throw new ArgumentOutOfRangeException("row");
                 if (column < 0 || column > 3)
                     throw new ArgumentOutOfRangeException("column");
-                return m_values[column * 4 + row];
+                fixed (float* v = &m_0)
+                    return v[column * 4 + row];
             }
             set
             {
@@ -80,7 +91,8 @@ namespace GalviTec
                     throw new ArgumentOutOfRangeException("row");
                 if (column < 0 || column > 3)
                     throw new ArgumentOutOfRangeException("column");
-                m_values[column * 4 + row] = value;
+                fixed (float* v = &m_0)
+                    v[column * 4 + row] = value;
             }
         }
         #endregion
@@ -103,8 +115,11 @@ namespace GalviTec
         {
             // Cofactor expansion in double precision.
             double* m = stackalloc double[16];
-            for (int i = 0; i < 16; i++)
-                m[i] = m_values[i];
+            fixed (float* v = &m_0)
+            {
+                for (int i = 0; i < 16; i++)
+                    m[i] = v[i];
+            }
 
             double* inv = stackalloc double[16];
             inv[0] = m[5] * m[10] * m[15] - m[5] * m[11] * m[14] - m[9] * m[6] * m[15] + m[9] * m[7] * m[14] + m[13] * m[6] * m[11] - m[13] * m[7] * m[10];
@@ -130,7 +145,7 @@ namespace GalviTec
 
             Matrix4 result = default;
             for (int i = 0; i < 16; i++)
-                result.m_values[i] = (float)(inv[i] / det);
+                (&result.m_0)[i] = (float)(inv[i] / det);
             return result;
         }
 
@@ -139,7 +154,7 @@ namespace GalviTec
         /// </summary>
         public static Vector3 MultiplyPoint(Matrix4 matrix, Vector3 point)
         {
-            float* m = matrix.m_values;
+            float* m = &matrix.m_0;
             float x = point.X * m[0] + point.Y * m[4] + point.Z * m[8] + m[12];
             float y = point.X * m[1] + point.Y * m[5] + point.Z * m[9] + m[13];
             float z = point.X * m[2] + point.Y * m[6] + point.Z * m[10] + m[14];
@@ -155,7 +170,7 @@ namespace GalviTec
         /// </summary>
         public static Vector3 MultiplyVector(Matrix4 matrix, Vector3 vector)
         {
-            float* m = matrix.m_values;
+            float* m = &matrix.m_0;
             return new Vector3(
                 vector.X * m[0] + vector.Y * m[4] + vector.Z * m[8],
                 vector.X * m[1] + vector.Y * m[5] + vector.Z * m[9],
@@ -178,9 +193,9 @@ namespace GalviTec
         public static Matrix4 CreateTranslation(Vector3 translation)
         {
             Matrix4 result = m_identity;
-            result.m_values[12] = translation.X;
-            result.m_values[13] = translation.Y;
-            result.m_values[14] = translation.Z;
+            (&result.m_0)[12] = translation.X;
+            (&result.m_0)[13] = translation.Y;
+            (&result.m_0)[14] = translation.Z;
             return result;
         }
 
@@ -201,15 +216,15 @@ namespace GalviTec
 
             Matrix4 result = m_identity;
             // Rodrigues' formula, written column by column.
-            result.m_values[0] = (float)(t * x * x + c);
-            result.m_values[1] = (float)(t * x * y + s * z);
-            result.m_values[2] = (float)(t * x * z - s * y);
-            result.m_values[4] = (float)(t * x * y - s * z);
-            result.m_values[5] = (float)(t * y * y + c);
-            result.m_values[6] = (float)(t * y * z + s * x);
-            result.m_values[8] = (float)(t * x * z + s * y);
-            result.m_values[9] = (float)(t * y * z - s * x);
-            result.m_values[10] = (float)(t * z * z + c);
+            (&result.m_0)[0] = (float)(t * x * x + c);
+            (&result.m_0)[1] = (float)(t * x * y + s * z);
+            (&result.m_0)[2] = (float)(t * x * z - s * y);
+            (&result.m_0)[4] = (float)(t * x * y - s * z);
+            (&result.m_0)[5] = (float)(t * y * y + c);
+            (&result.m_0)[6] = (float)(t * y * z + s * x);
+            (&result.m_0)[8] = (float)(t * x * z + s * y);
+            (&result.m_0)[9] = (float)(t * y * z - s * x);
+            (&result.m_0)[10] = (float)(t * z * z + c);
             return result;
         }
 
@@ -252,18 +267,18 @@ namespace GalviTec
 
             Matrix4 result = m_identity;
             // Rows are the camera axes; the camera looks down its -Z.
-            result.m_values[0] = s.X;
-            result.m_values[4] = s.Y;
-            result.m_values[8] = s.Z;
-            result.m_values[1] = u.X;
-            result.m_values[5] = u.Y;
-            result.m_values[9] = u.Z;
-            result.m_values[2] = -f.X;
-            result.m_values[6] = -f.Y;
-            result.m_values[10] = -f.Z;
-            result.m_values[12] = -s.Dot(eye);
-            result.m_values[13] = -u.Dot(eye);
-            result.m_values[14] = f.Dot(eye);
+            (&result.m_0)[0] = s.X;
+            (&result.m_0)[4] = s.Y;
+            (&result.m_0)[8] = s.Z;
+            (&result.m_0)[1] = u.X;
+            (&result.m_0)[5] = u.Y;
+            (&result.m_0)[9] = u.Z;
+            (&result.m_0)[2] = -f.X;
+            (&result.m_0)[6] = -f.Y;
+            (&result.m_0)[10] = -f.Z;
+            (&result.m_0)[12] = -s.Dot(eye);
+            (&result.m_0)[13] = -u.Dot(eye);
+            (&result.m_0)[14] = f.Dot(eye);
             return result;
         }
         #endregion
@@ -281,8 +296,8 @@ namespace GalviTec
                 {
                     float sum = 0;
                     for (int k = 0; k < 4; k++)
-                        sum += m1.m_values[k * 4 + row] * m2.m_values[column * 4 + k];
-                    result.m_values[column * 4 + row] = sum;
+                        sum += (&m1.m_0)[k * 4 + row] * (&m2.m_0)[column * 4 + k];
+                    (&result.m_0)[column * 4 + row] = sum;
                 }
             }
             return result;
@@ -296,8 +311,11 @@ namespace GalviTec
         public override string ToString()
         {
             var parts = new string[16];
-            for (int i = 0; i < 16; i++)
-                parts[i] = m_values[i].ToString();
+            fixed (float* v = &m_0)
+            {
+                for (int i = 0; i < 16; i++)
+                    parts[i] = v[i].ToString();
+            }
             return "(" + string.Join(", ", parts) + ")";
         }
         #endregion
@@ -328,8 +346,11 @@ namespace GalviTec
         public override int GetHashCode()
         {
             int hash = 0;
-            for (int i = 0; i < 16; i++)
-                hash = (hash << 2) ^ (hash >> 30) ^ m_values[i].GetHashCode();
+            fixed (float* v = &m_0)
+            {
+                for (int i = 0; i < 16; i++)
+                    hash = (hash << 2) ^ (hash >> 30) ^ v[i].GetHashCode();
+            }
             return hash;
         }
 
@@ -340,7 +361,7 @@ namespace GalviTec
         {
             for (int i = 0; i < 16; i++)
             {
-                if (m1.m_values[i] != m2.m_values[i])
+                if ((&m1.m_0)[i] != (&m2.m_0)[i])
                     return false;
             }
             return true;
@@ -361,8 +382,11 @@ namespace GalviTec
         /// </summary>
         internal viz.Matrix4* ToNative(viz.Matrix4* a)
         {
-            for (int i = 0; i < 16; i++)
-                a->m[i] = m_values[i];
+            fixed (float* v = &m_0)
+            {
+                for (int i = 0; i < 16; i++)
+                    a->m[i] = v[i];
+            }
             return a;
         }
         #endregion

@@ -25,7 +25,10 @@ namespace viz
         private const uint BlockScene = 10;
 
         /// <summary>Decompresses a zstd frame to the given size; null leaves node attributes unread.</summary>
-        public static Func<byte[], int, byte[]> Decompress;
+        public static Func<byte[], int, byte[]> Decompress = (data, size) =>
+        {
+            using (var dec = new ZstdSharp.Decompressor()) return dec.Unwrap(data, size).ToArray();
+        };
 
         private sealed class Toc
         {
@@ -35,7 +38,10 @@ namespace viz
         }
 
         /// <summary>Compresses bytes to a zstd frame; null leaves node attributes out of written files.</summary>
-        public static Func<byte[], byte[]> Compress;
+        public static Func<byte[], byte[]> Compress = data =>
+        {
+            using (var comp = new ZstdSharp.Compressor(15)) return comp.Wrap(data).ToArray();
+        };
 
         private sealed class FileEntity
         {

@@ -506,7 +506,11 @@ namespace viz
 
     public unsafe partial struct Core
     {
-        static partial void OnCreated(Core* core, AnimationManager* manager) { manager->m_core = core; }
+        static partial void OnCreated(Core* core, AnimationManager* manager)
+        {
+            manager->m_core = core;
+            MarkupLifetime.OnDocumentClosed(core, () => manager->m_animations.Clear());
+        }
     }
 }
 

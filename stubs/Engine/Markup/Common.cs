@@ -12,7 +12,7 @@ namespace viz
     /// memory. The public classes read it under several names (first/last, first/end, m_first/m_last,
     /// _Myfirst/_Mylast, begin()/end(), Data()/Size()); all of them name the same three pointers.
     /// </summary>
-    public unsafe struct PtrList<T> where T : unmanaged
+    public unsafe partial struct PtrList<T> where T : unmanaged
     {
         public T** _Myfirst;
         public T** _Mylast;
@@ -93,20 +93,8 @@ namespace viz
         }
     }
 
-    /// <summary>
-    /// Event arguments laid out as the public classes read them at raw offsets: the event kind in
-    /// the first int, then the begin and end pointers of an array of block pointers (+8, +16).
-    /// </summary>
-    [StructLayout(LayoutKind.Explicit)]
-    public unsafe struct KindAndPtrRange
-    {
-        [FieldOffset(0)] public int kind;
-        [FieldOffset(8)] public void** first;
-        [FieldOffset(16)] public void** last;
-    }
-
     /// <summary>Stand-in for a native optional value: the value first, then the has-value flag.</summary>
-    public unsafe struct Optional<T> where T : unmanaged
+    public unsafe partial struct Optional<T> where T : unmanaged
     {
         public T Item1;
         public byte m_hasValue;
@@ -153,6 +141,22 @@ namespace viz
         public Delegate EventCallback;
         public Delegate CreationEventCallback;
         public string Name;
+    }
+
+    /// <summary>
+    /// Closing the document (file event 4) empties the markup managers: their objects are marked
+    /// deleted and dropped from the lists. The blocks stay allocated, because managed wrappers may
+    /// still hold them until their managers nullify them.
+    /// </summary>
+    internal static unsafe class MarkupLifetime
+    {
+        internal static void OnDocumentClosed(Core* core, Action clear)
+        {
+            core->AddFileEventCallback(args =>
+            {
+                if (args->type == 4) clear();
+            });
+        }
     }
 
     /// <summary>Stand-in for one stage (state change) of a scene.</summary>

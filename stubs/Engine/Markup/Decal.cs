@@ -77,6 +77,24 @@ namespace viz
         /// <summary>Creates a visible, selectable decal and raises Created.</summary>
         public Decal* CreateDecal(DecalType type, Vector3 position, Vector3 normal, Vector3 up, float width, float height, bool imported = false)
         {
+            var d = CreateDecalSilently(type, position, normal, up, width, height);
+            m_decals.Add(d);
+            Raise(imported ? DecalEventType.Imported : DecalEventType.Created, d);
+            return d;
+        }
+
+        /// <summary>Creates an image decal holding a copy of the BGRA pixels and raises Created.</summary>
+        public Decal* CreateImageDecal(int pixelWidth, int pixelHeight, byte[] bgra, float width, float height, Vector3 position, Vector3 normal, Vector3 up)
+        {
+            var d = CreateDecalSilently(DecalType.Image, position, normal, up, width, height);
+            d->m_image.Assign(pixelWidth, pixelHeight, bgra);
+            m_decals.Add(d);
+            Raise(DecalEventType.Created, d);
+            return d;
+        }
+
+        private Decal* CreateDecalSilently(DecalType type, Vector3 position, Vector3 normal, Vector3 up, float width, float height)
+        {
             var d = EngineHeap.New<Decal>();
             d->m_type = type;
             d->m_position = position;
@@ -90,8 +108,6 @@ namespace viz
             d->m_isHighlightable = 1;
             d->m_isMovable = 1;
             d->m_manager = Self;
-            m_decals.Add(d);
-            Raise(imported ? DecalEventType.Imported : DecalEventType.Created, d);
             return d;
         }
 
@@ -119,6 +135,14 @@ namespace viz
 
     public unsafe partial struct Core
     {
-        static partial void OnCreated(Core* core, DecalManager* manager) { manager->m_core = core; }
+        static partial void OnCreated(Core* core, DecalManager* manager)
+        {
+            manager->m_core = core;
+            MarkupLifetime.OnDocumentClosed(core, () =>
+            {
+                foreach (Decal* d in manager->m_decals) d->m_isDeleted = 1;
+                manager->m_decals.Clear();
+            });
+        }
     }
 }

@@ -159,6 +159,14 @@ namespace viz
 
     public unsafe partial struct Core
     {
-        static partial void OnCreated(Core* core, GridManager* manager) { manager->m_core = core; }
+        static partial void OnCreated(Core* core, GridManager* manager)
+        {
+            manager->m_core = core;
+            MarkupLifetime.OnDocumentClosed(core, () =>
+            {
+                foreach (Grid* g in manager->m_grids) g->m_deleted = 1;
+                manager->m_grids.Clear();
+            });
+        }
     }
 }

@@ -24,6 +24,12 @@ namespace viz
         public Core* m_core;
         public CameraState m_startCameraState;
         public MeasureCustomStyle* m_measureStyle;
+        /// <summary>Measured points: the two ends of a distance, or the vertex and the two sides of an angle.</summary>
+        public Vector3 m_point0;
+        public Vector3 m_point1;
+        public Vector3 m_point2;
+        /// <summary>Distance in model units or angle in degrees, computed from the points.</summary>
+        public float m_value;
     }
 
     /// <summary>Each style value is optional: the value first, then its has-value flag.</summary>
@@ -124,6 +130,44 @@ namespace viz
         /// <summary>Creates a visible, selectable measure and raises Created.</summary>
         public Measure* CreateMeasure(int type, Vector3 textPosition, bool imported = false)
         {
+            var m = CreateMeasureSilently(type, textPosition);
+            Raise(imported ? MeasureEventType.Imported : MeasureEventType.Created, m);
+            return m;
+        }
+
+        /// <summary>
+        /// Creates a measure over the points and computes its value: the distance p0-p1 (the sum
+        /// of the axis distances for XYZAxisDistance), or for Angle the angle at p0 between p1 and
+        /// p2 in degrees.
+        /// </summary>
+        public Measure* CreateMeasureOfPoints(int type, Vector3 textPosition, Vector3 p0, Vector3 p1, Vector3 p2)
+        {
+            var m = CreateMeasureSilently(type, textPosition);
+            m->m_point0 = p0;
+            m->m_point1 = p1;
+            m->m_point2 = p2;
+            float dx = p1.X - p0.X, dy = p1.Y - p0.Y, dz = p1.Z - p0.Z;
+            if (type == (int)GalviTec.Markup.MeasureType.Angle)
+            {
+                float ex = p2.X - p0.X, ey = p2.Y - p0.Y, ez = p2.Z - p0.Z;
+                double la = Math.Sqrt(dx * dx + dy * dy + dz * dz), lb = Math.Sqrt(ex * ex + ey * ey + ez * ez);
+                double cos = la == 0 || lb == 0 ? 1.0 : Math.Max(-1.0, Math.Min(1.0, (dx * ex + dy * ey + dz * ez) / (la * lb)));
+                m->m_value = (float)(Math.Acos(cos) * 180.0 / Math.PI);
+            }
+            else if (type == (int)GalviTec.Markup.MeasureType.XYZAxisDistance)
+            {
+                m->m_value = Math.Abs(dx) + Math.Abs(dy) + Math.Abs(dz);
+            }
+            else
+            {
+                m->m_value = (float)Math.Sqrt(dx * dx + dy * dy + dz * dz);
+            }
+            Raise(MeasureEventType.Created, m);
+            return m;
+        }
+
+        private Measure* CreateMeasureSilently(int type, Vector3 textPosition)
+        {
             var m = EngineHeap.New<Measure>();
             m->m_id = ++m_nextId;
             m->m_type = type;
@@ -134,7 +178,6 @@ namespace viz
             m->m_isMovable = true;
             m->m_core = m_core;
             m_measures.Add(m);
-            Raise(imported ? MeasureEventType.Imported : MeasureEventType.Created, m);
             return m;
         }
 
@@ -170,7 +213,15 @@ namespace viz
 
     public unsafe partial struct Core
     {
-        static partial void OnCreated(Core* core, MeasureManager* manager) { manager->m_core = core; }
+        static partial void OnCreated(Core* core, MeasureManager* manager)
+        {
+            manager->m_core = core;
+            MarkupLifetime.OnDocumentClosed(core, () =>
+            {
+                foreach (Measure* m in manager->m_measures) m->m_isDeleted = true;
+                manager->m_measures.Clear();
+            });
+        }
     }
 }
 

@@ -146,7 +146,15 @@ namespace viz
 
     public unsafe partial struct Core
     {
-        static partial void OnCreated(Core* core, NoteManager* manager) { manager->m_core = core; }
+        static partial void OnCreated(Core* core, NoteManager* manager)
+        {
+            manager->m_core = core;
+            MarkupLifetime.OnDocumentClosed(core, () =>
+            {
+                foreach (Note* n in manager->m_notes) n->m_isDeleted = true;
+                manager->m_notes.Clear();
+            });
+        }
     }
 }
 

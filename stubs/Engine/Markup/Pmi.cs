@@ -131,6 +131,14 @@ namespace viz
 
     public unsafe partial struct Core
     {
-        static partial void OnCreated(Core* core, PmiManager* manager) { manager->m_core = core; }
+        static partial void OnCreated(Core* core, PmiManager* manager)
+        {
+            manager->m_core = core;
+            MarkupLifetime.OnDocumentClosed(core, () =>
+            {
+                manager->m_pmis.Clear();
+                manager->DeactivateView();
+            });
+        }
     }
 }

@@ -132,6 +132,9 @@ namespace viz
                 if (i == 0) o.X = bounds.maxX; else if (i == 1) o.X = bounds.minX;
                 else if (i == 2) o.Y = bounds.maxY; else if (i == 3) o.Y = bounds.minY;
                 else if (i == 4) o.Z = bounds.maxZ; else o.Z = bounds.minZ;
+                // In a box that keeps its inside the normals point outward; keeping the outside
+                // turns them inward.
+                if (!isInBox) { n.X = -n.X; n.Y = -n.Y; n.Z = -n.Z; }
                 s->m_faces[i].m_origin = o;
                 s->m_faces[i].m_normalDirection = n;
             }
@@ -189,6 +192,16 @@ namespace viz
             Raise(SectionEvent.DirectionChanged, s);
         }
 
+        /// <summary>World bounds of all nodes of the core's scene; a unit box at the origin when the scene is empty.</summary>
+        public abr GetModelBounds()
+        {
+            var b = Bounds3.Empty;
+            var scene = m_core == null ? null : m_core->m_scene;
+            if (scene != null) scene->ForEachNode(p => b.Add(((Node*)p)->GetWorldBoundingBox()));
+            if (b.IsEmpty) return new abr { minX = -0.5f, minY = -0.5f, minZ = -0.5f, maxX = 0.5f, maxY = 0.5f, maxZ = 0.5f };
+            return new abr { minX = b.minX, minY = b.minY, minZ = b.minZ, maxX = b.maxX, maxY = b.maxY, maxZ = b.maxZ };
+        }
+
         private Section* NewSection(SectionType type, SectionDirection direction, int faceCount)
         {
             var s = EngineHeap.New<Section>();
@@ -234,6 +247,10 @@ namespace viz
 
     public unsafe partial struct Core
     {
-        static partial void OnCreated(Core* core, SectionManager* manager) { manager->m_core = core; }
+        static partial void OnCreated(Core* core, SectionManager* manager)
+        {
+            manager->m_core = core;
+            MarkupLifetime.OnDocumentClosed(core, () => manager->m_sections.Clear());
+        }
     }
 }

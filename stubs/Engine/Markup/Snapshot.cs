@@ -254,12 +254,25 @@ namespace viz
 
     public unsafe partial struct Core
     {
-        static partial void OnCreated(Core* core, SnapshotManager* manager) { manager->m_core = core; }
+        static partial void OnCreated(Core* core, SnapshotManager* manager)
+        {
+            manager->m_core = core;
+            MarkupLifetime.OnDocumentClosed(core, () =>
+            {
+                foreach (Snapshot* s in manager->m_snapshots) s->m_isDeleted = 1;
+                manager->m_snapshots.Clear();
+            });
+        }
 
         static partial void OnCreated(Core* core, SketchManager* manager)
         {
             manager->m_core = core;
             manager->m_model.state = &manager->m_model.m_state;
+            MarkupLifetime.OnDocumentClosed(core, () =>
+            {
+                foreach (Sketch* s in manager->m_sketches) s->deleted = 1;
+                manager->m_sketches.Clear();
+            });
         }
     }
 }

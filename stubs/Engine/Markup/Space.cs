@@ -116,7 +116,11 @@ namespace viz
 
     public unsafe partial struct Core
     {
-        static partial void OnCreated(Core* core, SpaceManager* manager) { manager->m_core = core; }
+        static partial void OnCreated(Core* core, SpaceManager* manager)
+        {
+            manager->m_core = core;
+            MarkupLifetime.OnDocumentClosed(core, () => manager->m_spaces.Clear());
+        }
     }
 }
 

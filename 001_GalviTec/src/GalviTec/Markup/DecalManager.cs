@@ -6,7 +6,7 @@ namespace GalviTec.Markup
 	/// <summary>
 	/// Provides methods for creating and manipulating with decals.
 	/// </summary>
-	public class DecalManager
+	public partial class DecalManager
 	{
 		private unsafe viz.DecalManager* m_decalManager;
 

@@ -7,6 +7,29 @@ namespace GalviTec.Markup
     public partial class NoteManager
     {
         /// <summary>
+        /// Writes the notes to a markup JSON file; false when the file cannot be written.
+        /// </summary>
+        public unsafe bool Export(string path)
+        {
+            if (string.IsNullOrEmpty(path)) return false;
+            var result = viz.ModelFile.ExportMarkup(m_noteManager->m_core, path, viz.ModelFile.MarkupKinds.Notes);
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        /// <summary>
+        /// Adds the notes of a markup JSON file written by Export; each is reported through
+        /// Imported. False when the file cannot be read or is not a markup file.
+        /// </summary>
+        public unsafe bool Import(string path)
+        {
+            if (string.IsNullOrEmpty(path) || !System.IO.File.Exists(path)) return false;
+            var result = viz.ModelFile.ImportMarkup(m_noteManager->m_core, path, viz.ModelFile.MarkupKinds.Notes);
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        /// <summary>
         /// Creates a note whose text box stands at a position in model space. The engine reports
         /// the note through OnNoteEvent, which adds the wrapper returned here.
         /// </summary>

@@ -7,6 +7,29 @@ namespace GalviTec.Markup
     public partial class SnapshotManager
     {
         /// <summary>
+        /// Writes the snapshots and their sketches to a markup JSON file; false when the file cannot be written.
+        /// </summary>
+        public unsafe bool Export(string path)
+        {
+            if (string.IsNullOrEmpty(path)) return false;
+            var result = viz.ModelFile.ExportMarkup(m_snapshotManager->m_core, path, viz.ModelFile.MarkupKinds.Snapshots);
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        /// <summary>
+        /// Adds the snapshots and their sketches of a markup JSON file written by Export; each is reported through
+        /// Imported. False when the file cannot be read or is not a markup file.
+        /// </summary>
+        public unsafe bool Import(string path)
+        {
+            if (string.IsNullOrEmpty(path) || !System.IO.File.Exists(path)) return false;
+            var result = viz.ModelFile.ImportMarkup(m_snapshotManager->m_core, path, viz.ModelFile.MarkupKinds.Snapshots);
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        /// <summary>
         /// Captures the camera of the active view as a new snapshot with the given text. With
         /// enableUi false the view's overlays are left out of the captured image. The engine
         /// reports the snapshot through OnSnapshotEvent, which adds the wrapper returned here.
