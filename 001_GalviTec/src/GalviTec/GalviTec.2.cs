@@ -1060,7 +1060,7 @@ namespace GalviTec
     public class LineSegmentShape : StrokedShape
     {
         /// <summary>
-        /// Gets the first end point as a read-only <see cref="Vector3"/>.
+        /// Gets or sets the first end point as a <see cref="Vector3"/>.
         /// </summary>
         public unsafe Vector3 Point1
         {
@@ -1089,10 +1089,14 @@ namespace GalviTec
                 }
                 return result;
             }
+            set
+            {
+                SetGeometryVector(1, 0, value);
+            }
         }
 
         /// <summary>
-        /// Gets the second end point as a read-only <see cref="Vector3"/>.
+        /// Gets or sets the second end point as a <see cref="Vector3"/>.
         /// </summary>
         public unsafe Vector3 Point2
         {
@@ -1121,6 +1125,10 @@ namespace GalviTec
                     GC.KeepAlive(this);
                 }
                 return result;
+            }
+            set
+            {
+                SetGeometryVector(1, 12, value);
             }
         }
 
@@ -1160,7 +1168,7 @@ namespace GalviTec
         }
 
         /// <summary>
-        /// Gets the first point of the triangle as a read-only <see cref="Vector3"/>.
+        /// Gets or sets the first point of the triangle as a <see cref="Vector3"/>.
         /// </summary>
         public unsafe Vector3 Point1
         {
@@ -1188,10 +1196,14 @@ namespace GalviTec
                 }
                 return result;
             }
+            set
+            {
+                SetGeometryVector(4, 0, value);
+            }
         }
 
         /// <summary>
-        /// Gets the second point of the triangle as a read-only <see cref="Vector3"/>.
+        /// Gets or sets the second point of the triangle as a <see cref="Vector3"/>.
         /// </summary>
         public unsafe Vector3 Point2
         {
@@ -1219,10 +1231,14 @@ namespace GalviTec
                 }
                 return result;
             }
+            set
+            {
+                SetGeometryVector(4, 12, value);
+            }
         }
 
         /// <summary>
-        /// Gets the third point of the triangle as a read-only <see cref="Vector3"/>.
+        /// Gets or sets the third point of the triangle as a <see cref="Vector3"/>.
         /// </summary>
         public unsafe Vector3 Point3
         {
@@ -1251,6 +1267,10 @@ namespace GalviTec
                     GC.KeepAlive(this);
                 }
                 return result;
+            }
+            set
+            {
+                SetGeometryVector(4, 24, value);
             }
         }
 

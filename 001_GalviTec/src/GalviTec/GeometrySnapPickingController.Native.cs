@@ -63,6 +63,63 @@ namespace GalviTec
             m_taskCompletionSource?.TrySetResult(m_result);
         }
 
+        /// <summary>
+        /// Turns snapping to edge end points, edge midpoints and circle centres on or off while the picking runs.
+        /// </summary>
+        public unsafe void EnablePointSnap(bool edgeEndpoint, bool edgeMidpoint, bool circleCenter)
+        {
+            if (m_pickingHandler != null)
+            {
+                m_pickingHandler->m_snapTargets.isEdgeEndpointEnabled = (byte)(edgeEndpoint ? 1 : 0);
+                m_pickingHandler->m_snapTargets.isEdgeMidpointEnabled = (byte)(edgeMidpoint ? 1 : 0);
+                m_pickingHandler->m_snapTargets.isCircleCenterEnabled = (byte)(circleCenter ? 1 : 0);
+            }
+            GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// Turns snapping to edges on or off while the picking runs.
+        /// </summary>
+        public unsafe void EnableEdgeSnap(bool edge)
+        {
+            if (m_pickingHandler != null)
+                m_pickingHandler->m_snapTargets.isEdgeEnabled = (byte)(edge ? 1 : 0);
+            GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// Turns snapping to planes on or off while the picking runs.
+        /// </summary>
+        public unsafe void EnablePlaneSnap(bool plane)
+        {
+            if (m_pickingHandler != null)
+                m_pickingHandler->m_snapTargets.isPlaneEnabled = (byte)(plane ? 1 : 0);
+            GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// Turns snapping to circles and to cylinders on or off while the picking runs.
+        /// </summary>
+        public unsafe void EnableCircleSnap(bool circle, bool cylinder)
+        {
+            if (m_pickingHandler != null)
+            {
+                m_pickingHandler->m_snapTargets.isCircleEnabled = (byte)(circle ? 1 : 0);
+                m_pickingHandler->m_snapTargets.isCylinderEnabled = (byte)(cylinder ? 1 : 0);
+            }
+            GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// Replaces the text shown to the user while the picking runs.
+        /// </summary>
+        public unsafe void SetCommandText(string commandText)
+        {
+            if (m_pickingHandler != null)
+                m_pickingHandler->SetCommandText(commandText);
+            GC.KeepAlive(this);
+        }
+
         private unsafe void OnDeactivated(std.sx* args)
         {
             viz.GeometrySnapPickingInputHandler* handler = m_pickingHandler;

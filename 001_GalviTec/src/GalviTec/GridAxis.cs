@@ -128,6 +128,21 @@ namespace GalviTec {
         /// <summary>
         /// After this call IsValid is false, so the wrapper never dereferences the pointer again.
         /// </summary>
+        public unsafe void SetGridLines(List<GridLine> gridLines) {
+            // Replaces every line of the axis with copies of the given ones, in list order. A null
+            // entry is skipped; a null label is stored as an empty one.
+            if (gridLines == null)
+                throw new System.ArgumentNullException(nameof(gridLines));
+            if (IsValid) {
+                m_gridAxis->gridLines.Clear();
+                foreach (GridLine gridLine in gridLines) {
+                    if (gridLine != null)
+                        m_gridAxis->AddGridLine(gridLine.ID, gridLine.Offset, gridLine.CustomLabel);
+                }
+                m_gridAxis->grid->core->m_RTreeManager->MarkAsDirty();
+            }
+        }
+
         internal unsafe void Nullify() {
             m_gridAxis = null;
         }

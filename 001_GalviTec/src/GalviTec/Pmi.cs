@@ -70,6 +70,28 @@ namespace GalviTec
 		/// <summary>
 		/// Copies the entity ID and name, and wraps every element and view of the native PMI.
 		/// </summary>
+		/// <summary>
+		/// Shows or hides the given elements of this PMI. Elements of another PMI, null and invalid
+		/// elements are skipped.
+		/// </summary>
+		public void SetElementsVisible(System.Collections.Generic.IEnumerable<PmiElement> elements, bool isVisible)
+		{
+			if (elements == null)
+			{
+				throw new ArgumentNullException(nameof(elements));
+			}
+
+			foreach (PmiElement element in elements)
+			{
+				if (element != null && element.IsValid && ReferenceEquals(element.ParentPmi, this))
+				{
+					element.IsVisible = isVisible;
+				}
+			}
+
+			GC.KeepAlive(this);
+		}
+
 		internal unsafe Pmi(viz.Pmi* pmi)
 		{
 			m_pmi = pmi;

@@ -101,7 +101,7 @@ namespace GalviTec
 		}
 
 		/// <summary>
-		/// Gets a value indicating whether this PMI element is visible in the scene.
+		/// Gets or sets a value indicating whether this PMI element is visible in the scene.
 		/// </summary>
 		public unsafe bool IsVisible
 		{
@@ -117,10 +117,31 @@ namespace GalviTec
 				GC.KeepAlive(this);
 				return returnValue;
 			}
+			set
+			{
+				if (m_element == null)
+				{
+					return;
+				}
+
+				// Through the manager when the element has one, so that shown or hiden is
+				// reported; otherwise only the flag changes.
+				viz.PmiManager* manager = m_element->GetManager();
+				if (manager != null)
+				{
+					manager->SetElementVisible(m_element, value);
+				}
+				else
+				{
+					m_element->m_isVisible = value;
+				}
+
+				GC.KeepAlive(this);
+			}
 		}
 
 		/// <summary>
-		/// Gets a value indicating whether this PMI element is selected in the scene.
+		/// Gets or sets a value indicating whether this PMI element is selected in the scene.
 		/// </summary>
 		public unsafe bool IsSelected
 		{
@@ -136,6 +157,126 @@ namespace GalviTec
 				GC.KeepAlive(this);
 				return returnValue;
 			}
+			set
+			{
+				if (m_element == null)
+				{
+					return;
+				}
+
+				viz.PmiManager* manager = m_element->GetManager();
+				if (manager != null)
+				{
+					manager->SetElementSelected(m_element, value);
+				}
+				else
+				{
+					m_element->m_isSelected = value;
+				}
+
+				GC.KeepAlive(this);
+			}
+		}
+
+		/// <summary>
+		/// Gets the name of this PMI element; empty when it has none.
+		/// </summary>
+		public unsafe string Name
+		{
+			get
+			{
+				if (m_element == null)
+				{
+					return string.Empty;
+				}
+
+				string returnValue = m_element->GetName();
+
+				GC.KeepAlive(this);
+				return returnValue;
+			}
+		}
+
+		/// <summary>
+		/// Gets or sets the custom style of this PMI element; null when it has none. The style is copied
+		/// both ways, so edit a returned style and assign it back to change the element.
+		/// </summary>
+		public unsafe PmiElementCustomStyle CustomStyle
+		{
+			get
+			{
+				if (m_element == null)
+				{
+					return null;
+				}
+
+				viz.PmiElementStyleData data = m_element->StyleData;
+				if (!data.HasStyle)
+				{
+					return null;
+				}
+
+				var returnValue = new PmiElementCustomStyle
+				{
+					LineColor = ToColor4(data.LineColor),
+					LineWidth = data.LineWidth,
+					MeshColor = ToColor4(data.MeshColor),
+					TextColor = ToColor4(data.TextColor),
+					TextBackgroundColor = ToColor4(data.TextBackgroundColor),
+					TextBold = data.TextBold,
+				};
+
+				GC.KeepAlive(this);
+				return returnValue;
+			}
+			set
+			{
+				if (m_element == null)
+				{
+					return;
+				}
+
+				viz.PmiElementStyleData data = m_element->StyleData;
+				data.HasStyle = value != null;
+				data.LineColor = value != null ? ToNative(value.LineColor) : null;
+				data.LineWidth = value != null ? value.LineWidth : null;
+				data.MeshColor = value != null ? ToNative(value.MeshColor) : null;
+				data.TextColor = value != null ? ToNative(value.TextColor) : null;
+				data.TextBackgroundColor = value != null ? ToNative(value.TextBackgroundColor) : null;
+				data.TextBold = value != null ? value.TextBold : null;
+
+				// The change is reported as an update of the element.
+				viz.PmiManager* manager = m_element->GetManager();
+				if (manager != null)
+				{
+					manager->Raise(viz.PmiEventArgs.Type.updated, m_element);
+				}
+
+				GC.KeepAlive(this);
+			}
+		}
+
+		private static unsafe Color4? ToColor4(viz.rc? color)
+		{
+			if (!color.HasValue)
+			{
+				return null;
+			}
+
+			viz.rc c = color.Value;
+			return new Color4(&c);
+		}
+
+		private static unsafe viz.rc? ToNative(Color4? color)
+		{
+			if (!color.HasValue)
+			{
+				return null;
+			}
+
+			viz.rc c = default;
+			color.Value.ToNative(&c);
+			return c;
 		}
 
 		internal unsafe PmiElement(Pmi parentPmi, viz.PmiElement* element)

@@ -258,6 +258,7 @@ namespace GalviTec
             {
                 using (var mesh = shape.GenerateTriangleMesh())
                 {
+                    node->AddMeshBuffer(Node.CopyToNative(mesh));
                     var vertices = mesh.Vertices;
                     var indices = mesh.Indices;
                     foreach (var v in vertices)

@@ -118,6 +118,7 @@ namespace viz
         public static void Destroy(Node* n)
         {
             n->SetMeshCount(0);
+            n->ClearMeshBuffers();
             EngineState<NodeData>.Remove(n);
             EngineHeap.Free(n);
         }

@@ -50,7 +50,16 @@ namespace viz
     /// <summary>4x4 matrix, row-major (m[row * 4 + column]), translation in the last row like GalviTec.Matrix4 (M41..M43).</summary>
     public unsafe partial struct Matrix4
     {
-        public fixed float m[16];
+        // Sixteen sequential floats rather than `fixed float m[16]`: under Mono a by-value copy of a
+        // struct with a fixed buffer copies only its first element. Element i is m[i] through the
+        // pointer below (the blocks live in unmanaged memory or on the stack, so it stays valid).
+        public float m0, m1, m2, m3, m4, m5, m6, m7, m8, m9, m10, m11, m12, m13, m14, m15;
+
+        /// <summary>The 16 elements, m[row * 4 + column].</summary>
+        public float* m
+        {
+            get { fixed (float* p = &m0) return p; }
+        }
 
         public static Matrix4 Identity
         {

@@ -218,6 +218,10 @@ namespace viz
 
         internal void RemoveDeactivatedListener(eventpp.internal_.gor.Handle_* handle) => Data.Listeners.Remove(handle);
 
+        public string GetCommandText() => Data.CommandText;
+
+        public void SetCommandText(string commandText) { Data.CommandText = commandText; }
+
         /// <summary>Ends the picking with the snapped geometry stored in this block.</summary>
         public void Complete()
         {

@@ -23,14 +23,18 @@ namespace viz
     /// capacity at 20; longer text lives in a heap block whose pointer sits in the first bytes.</summary>
     public unsafe partial struct NativeString
     {
-        public fixed sbyte m_buffer[16];
+        // Two 8-byte words rather than `fixed sbyte m_buffer[16]`: under Mono a by-value copy of a
+        // struct with a fixed buffer copies only its first element.
+        public long m_buffer0;
+        public long m_buffer1;
         public int m_size;
         public int m_capacity;
 
         public sbyte* ToSByte()
         {
-            fixed (sbyte* p = m_buffer)
+            fixed (long* buffer = &m_buffer0)
             {
+                sbyte* p = (sbyte*)buffer;
                 return m_capacity > 15 ? *(sbyte**)p : p;
             }
         }
@@ -39,8 +43,9 @@ namespace viz
         {
             byte[] bytes = System.Text.Encoding.UTF8.GetBytes(text ?? string.Empty);
             Free();
-            fixed (sbyte* p = m_buffer)
+            fixed (long* buffer = &m_buffer0)
             {
+                sbyte* p = (sbyte*)buffer;
                 sbyte* target = p;
                 if (bytes.Length > 15)
                 {
@@ -60,8 +65,9 @@ namespace viz
 
         public void Free()
         {
-            fixed (sbyte* p = m_buffer)
+            fixed (long* buffer = &m_buffer0)
             {
+                sbyte* p = (sbyte*)buffer;
                 if (m_capacity > 15) Marshal.FreeHGlobal((IntPtr)(*(sbyte**)p));
                 for (int i = 0; i < 16; i++) p[i] = 0;
             }
