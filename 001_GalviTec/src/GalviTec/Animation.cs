@@ -272,6 +272,14 @@ namespace GalviTec
                 GC.KeepAlive(this);
                 return _return;
             }
+            set
+            {
+                if (IsValid)
+                {
+                    value.ToNative(&m_rotationAction->center);
+                    GC.KeepAlive(this);
+                }
+            }
         }
         public unsafe AnimationCoordinateSystem AxisCoordinateSystem
         {
@@ -301,6 +309,14 @@ namespace GalviTec
                 var _return = new Vector3(&m_rotationAction->axis);
                 GC.KeepAlive(this);
                 return _return;
+            }
+            set
+            {
+                if (IsValid)
+                {
+                    value.ToNative(&m_rotationAction->axis);
+                    GC.KeepAlive(this);
+                }
             }
         }
         public unsafe float Angle
@@ -385,6 +401,14 @@ namespace GalviTec
                 var _return = new Vector3(&m_translationAction->direction);
                 GC.KeepAlive(this);
                 return _return;
+            }
+            set
+            {
+                if (IsValid)
+                {
+                    value.ToNative(&m_translationAction->direction);
+                    GC.KeepAlive(this);
+                }
             }
         }
         public unsafe float Distance

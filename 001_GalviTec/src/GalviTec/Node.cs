@@ -356,7 +356,8 @@ namespace GalviTec
 
         /// <summary>
         /// The current transformation matrix for the node as an
-        /// aggregation of all transformations in the tree.
+        /// aggregation of all transformations in the tree. Assigning moves the node (with its
+        /// children) so that this becomes its world transform.
         /// </summary>
         unsafe public Matrix4 TransformMatrix
         {
@@ -368,6 +369,10 @@ namespace GalviTec
                 var result = new Matrix4(m_node->GetTransformMatrix());
                 GC.KeepAlive(this);
                 return result;
+            }
+            set
+            {
+                SetTransformMatrix(value);
             }
         }
         #endregion

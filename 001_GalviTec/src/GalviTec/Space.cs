@@ -35,6 +35,18 @@ namespace GalviTec
                     global::System.GC.KeepAlive(this);
                 }
             }
+
+            [param: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
+            set
+            {
+                if (m_space == (viz.Space*)0 || ((*(byte*)((nint)m_space + 9)) != 0) == value)
+                    return;
+                // Raises Selected or Deselected when the flag changes.
+                *(byte*)((nint)m_space + 9) = (byte)(value ? 1 : 0);
+                if (m_space->m_manager != null)
+                    m_space->m_manager->Raise(value ? viz.SpaceEventType.Selected : viz.SpaceEventType.Deselected, m_space);
+                global::System.GC.KeepAlive(this);
+            }
         }
 
         public unsafe bool IsVisible
@@ -54,6 +66,19 @@ namespace GalviTec
                     global::System.GC.KeepAlive(this);
                 }
             }
+
+            [param: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
+            set
+            {
+                if (m_space == (viz.Space*)0)
+                    return;
+                // Raises Shown or Hidden when the flag changes.
+                if (m_space->m_manager != null)
+                    m_space->m_manager->SetSpaceVisible(m_space, value);
+                else
+                    *(byte*)((nint)m_space + 8) = (byte)(value ? 1 : 0);
+                global::System.GC.KeepAlive(this);
+            }
         }
 
         public unsafe bool IsDepthTestEnabled
@@ -71,6 +96,15 @@ namespace GalviTec
                 {
                     global::System.GC.KeepAlive(this);
                 }
+            }
+
+            [param: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
+            set
+            {
+                if (m_space == (viz.Space*)0)
+                    return;
+                *(byte*)((nint)m_space + 13) = (byte)(value ? 1 : 0);
+                global::System.GC.KeepAlive(this);
             }
         }
 
@@ -91,6 +125,16 @@ namespace GalviTec
                     global::System.GC.KeepAlive(this);
                 }
             }
+            set
+            {
+                if (m_space == (viz.Space*)0)
+                    return;
+                // Raises Moved.
+                value.ToNative((viz.abr*)((nint)m_space + 64));
+                if (m_space->m_manager != null)
+                    m_space->m_manager->Raise(viz.SpaceEventType.Moved, m_space);
+                global::System.GC.KeepAlive(this);
+            }
         }
 
         public unsafe global::GalviTec.Color4 BoundaryStrokeColor
@@ -110,6 +154,19 @@ namespace GalviTec
                     global::System.GC.KeepAlive(this);
                 }
             }
+            set
+            {
+                if (m_space == (viz.Space*)0)
+                    return;
+                // Raises ColorChanged; the fill colour is kept.
+                viz.rc stroke = default;
+                value.ToNative(&stroke);
+                if (m_space->m_manager != null)
+                    m_space->m_manager->SetSpaceColor(m_space, stroke, *(viz.rc*)((nint)m_space + 128));
+                else
+                    *(viz.rc*)((nint)m_space + 112) = stroke;
+                global::System.GC.KeepAlive(this);
+            }
         }
 
         public unsafe global::GalviTec.Color4 FaceFillColor
@@ -126,6 +183,44 @@ namespace GalviTec
                 {
                     global::System.GC.KeepAlive(this);
                 }
+            }
+            set
+            {
+                if (m_space == (viz.Space*)0)
+                    return;
+                // Raises ColorChanged; the boundary colour is kept.
+                viz.rc fill = default;
+                value.ToNative(&fill);
+                if (m_space->m_manager != null)
+                    m_space->m_manager->SetSpaceColor(m_space, *(viz.rc*)((nint)m_space + 112), fill);
+                else
+                    *(viz.rc*)((nint)m_space + 128) = fill;
+                global::System.GC.KeepAlive(this);
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the name of the space; empty when it has none.
+        /// </summary>
+        public unsafe string Name
+        {
+            get
+            {
+                try
+                {
+                    return (m_space == (viz.Space*)0) ? string.Empty : (viz.EngineState<viz.MarkupData>.Of(m_space).Name ?? string.Empty);
+                }
+                finally
+                {
+                    global::System.GC.KeepAlive(this);
+                }
+            }
+            set
+            {
+                if (m_space == (viz.Space*)0)
+                    return;
+                viz.EngineState<viz.MarkupData>.Of(m_space).Name = value ?? string.Empty;
+                global::System.GC.KeepAlive(this);
             }
         }
 

@@ -105,9 +105,80 @@ namespace GalviTec.Markup
         public CameraState CameraState => IsValid ? new CameraState(&m_measure->m_startCameraState) : null;
 
         /// <summary>
-        /// Null both when the handle is invalid and when the measure has no custom style.
+        /// Null both when the handle is invalid and when the measure has no custom style. Assigning
+        /// copies the style into the measure; null removes it.
         /// </summary>
-        public MeasureCustomStyle CustomStyle => IsValid ? (m_measure->m_measureStyle is null ? null : new MeasureCustomStyle(m_measure->m_measureStyle)) : null;
+        public MeasureCustomStyle CustomStyle
+        {
+            get => IsValid ? (m_measure->m_measureStyle is null ? null : new MeasureCustomStyle(m_measure->m_measureStyle)) : null;
+            set
+            {
+                if (IsValid is false)
+                    return;
+                // Null removes the custom style; otherwise the style is copied into the measure's
+                // own style block, which is created on first use.
+                if (value is null)
+                {
+                    if (m_measure->m_measureStyle is not null)
+                        viz.EngineHeap.Free(m_measure->m_measureStyle);
+                    m_measure->m_measureStyle = null;
+                }
+                else
+                {
+                    if (m_measure->m_measureStyle is null)
+                        m_measure->m_measureStyle = viz.EngineHeap.New<viz.MeasureCustomStyle>();
+                    value.ToNative(m_measure->m_measureStyle);
+                }
+                Core_OperationEventQueue_RaiseOperationEvent(m_measure->m_core->m_operationEventQueue);
+                System.GC.KeepAlive(this);
+            }
+        }
+
+        /// <summary>
+        /// Gets the category text of this measure; empty when it has none.
+        /// </summary>
+        public string Category => IsValid ? CustomStyleMarshal.Texts(m_measure).Category : string.Empty;
+
+        /// <summary>
+        /// Gets the description text of this measure; empty when it has none.
+        /// </summary>
+        public string Description => IsValid ? CustomStyleMarshal.Texts(m_measure).Description : string.Empty;
+
+        /// <summary>
+        /// Gets the text the measure shows: the position for position measures, the angle in degrees
+        /// for angles, otherwise the measured value; with the custom style's decimal places (3 by default).
+        /// </summary>
+        public string Text
+        {
+            get
+            {
+                if (IsValid is false)
+                    return string.Empty;
+                viz.MeasureCustomStyle* style = m_measure->m_measureStyle;
+                int decimals = style is not null && style->m_DecimalPlace.m_hasValue != 0 ? style->m_DecimalPlace.Item1 : 3;
+                string format = "F" + decimals.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.InvariantCulture;
+                string result;
+                switch ((MeasureType)m_measure->m_type)
+                {
+                    case MeasureType.Position:
+                    case MeasureType.CrossPosition:
+                        result = string.Format(culture, "({0}, {1}, {2})",
+                            m_measure->m_point0.X.ToString(format, culture),
+                            m_measure->m_point0.Y.ToString(format, culture),
+                            m_measure->m_point0.Z.ToString(format, culture));
+                        break;
+                    case MeasureType.Angle:
+                        result = m_measure->m_value.ToString(format, culture) + "\u00B0";
+                        break;
+                    default:
+                        result = m_measure->m_value.ToString(format, culture);
+                        break;
+                }
+                System.GC.KeepAlive(this);
+                return result;
+            }
+        }
 
         internal Measure(viz.Measure* measure)
         {

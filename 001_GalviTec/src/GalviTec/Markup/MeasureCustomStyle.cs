@@ -124,6 +124,34 @@ namespace GalviTec.Markup
         }
 
         /// <summary>
+        /// Writes every part into the engine's style block; a null part clears the native optional.
+        /// </summary>
+        internal unsafe void ToNative(viz.MeasureCustomStyle* p)
+        {
+            p->m_TextSize = CustomStyleMarshal.Opt(TextSize);
+            p->m_TextColor = CustomStyleMarshal.Opt(TextColor);
+            p->m_TextHorizontalAlignment = CustomStyleMarshal.OptInt((int?)TextHorizontalAlignment);
+            p->m_BoxStrokeColor = CustomStyleMarshal.Opt(BoxStrokeColor);
+            p->m_BoxFillColor = CustomStyleMarshal.Opt(BoxFillColor);
+            p->m_LineStrokeThickness = CustomStyleMarshal.Opt(LineStrokeThickness);
+            p->m_LineStrokePattern = CustomStyleMarshal.OptInt((int?)LineStrokePattern);
+            p->m_LineStrokeColor = CustomStyleMarshal.Opt(LineStrokeColor);
+            p->m_AuxiliaryLineType = CustomStyleMarshal.OptInt((int?)AuxiliaryLineType);
+            p->m_ArrowColor = CustomStyleMarshal.Opt(ArrowColor);
+            p->m_ArrowHeadSize = CustomStyleMarshal.Opt(ArrowHeadSize);
+            p->m_PointSize = CustomStyleMarshal.Opt(PointSize);
+            p->m_PlaneSize = CustomStyleMarshal.Opt(PlaneSize);
+            p->m_CylinderAxisSize = CustomStyleMarshal.Opt(CylinderAxisSize);
+            p->m_IsTypeEnabled = CustomStyleMarshal.Opt(IsTypeEnabled);
+            p->m_IsUnitEnabled = CustomStyleMarshal.Opt(IsUnitEnabled);
+            p->m_IsAxisDistanceEnabled = CustomStyleMarshal.Opt(IsAxisDistanceEnabled);
+            p->m_IsGridCoordinateEnabled = CustomStyleMarshal.Opt(IsGridCoordinateEnabled);
+            p->m_DecimalPlace = CustomStyleMarshal.Opt(DecimalPlace);
+            p->m_LengthUnit = CustomStyleMarshal.OptInt((int?)LengthUnit);
+            p->m_AreaUnit = CustomStyleMarshal.OptInt((int?)AreaUnit);
+        }
+
+        /// <summary>
         /// Every property starts null, so HasValue is false until one is set.
         /// </summary>
         public MeasureCustomStyle()

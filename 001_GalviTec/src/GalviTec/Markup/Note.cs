@@ -85,7 +85,7 @@ namespace GalviTec.Markup
 		}
 
 		/// <summary>
-		/// Gets the target position of this <see cref="Note"/> in world space.
+		/// Gets or sets the target position of this <see cref="Note"/> in world space.
 		/// This is only available for surface notes where the position is set by raycast hit.
 		/// </summary>
 		/// <exception cref="InvalidOperationException"></exception>
@@ -113,6 +113,36 @@ namespace GalviTec.Markup
 				// Also reached for a surface note with no leader points. A nullified note returns
 				// Vector3.Zero instead of throwing.
 				throw new InvalidOperationException("Note is not a surface note.");
+			}
+			set
+			{
+				if (m_note == null)
+				{
+					return;
+				}
+
+				// Only a surface note has a target: its first leader line point, which is added
+				// when the list is still empty.
+				if (m_note->m_type != NoteType.Surface)
+				{
+					throw new InvalidOperationException("Note is not a surface note.");
+				}
+
+				if (m_note->m_leaderLinePoints.m_finish - m_note->m_leaderLinePoints.m_first != 0)
+				{
+					value.ToNative(m_note->m_leaderLinePoints.m_first);
+				}
+				else
+				{
+					m_note->m_leaderLinePoints.Add(value.ToNative());
+				}
+
+				if (m_note->m_manager != null)
+				{
+					m_note->m_manager->Raise(viz.NoteEventArgs.Type.moved, m_note);
+				}
+				viz_interop.SubmitSceneChange(viz_interop.GetNativeScene(m_note)->GetCurrentStage()->m_id);
+				GC.KeepAlive(this);
 			}
 		}
 
@@ -383,7 +413,7 @@ namespace GalviTec.Markup
 		}
 
 		/// <summary>
-		/// Gets the custom style of this <see cref="Note"/> if any.
+		/// Gets or sets the custom style of this <see cref="Note"/> if any.
 		/// </summary>
 		public NoteCustomStyle CustomStyle
 		{
@@ -404,6 +434,55 @@ namespace GalviTec.Markup
 
 				return new NoteCustomStyle(nativeCustomStyle);
 			}
+			set
+			{
+				if (m_note == null)
+				{
+					return;
+				}
+
+				// Null removes the custom style; otherwise the style is copied into the note's own
+				// style block, which is created on first use.
+				if (value == null)
+				{
+					if (m_note->m_customStyle != null)
+					{
+						viz.EngineHeap.Free(m_note->m_customStyle);
+					}
+					m_note->m_customStyle = null;
+				}
+				else
+				{
+					if (m_note->m_customStyle == null)
+					{
+						m_note->m_customStyle = viz.EngineHeap.New<viz.NoteCustomStyle>();
+					}
+					value.ToNative(m_note->m_customStyle);
+				}
+
+				if (m_note->m_manager != null)
+				{
+					m_note->m_manager->Raise(viz.NoteEventArgs.Type.custom_style_changed, m_note);
+				}
+				viz_interop.SubmitSceneChange(viz_interop.GetNativeScene(m_note)->GetCurrentStage()->m_id);
+				GC.KeepAlive(this);
+			}
+		}
+
+		/// <summary>
+		/// Gets the category text of this <see cref="Note"/>; empty when it has none.
+		/// </summary>
+		public string Category
+		{
+			get { return m_note == null ? string.Empty : CustomStyleMarshal.Texts(m_note).Category; }
+		}
+
+		/// <summary>
+		/// Gets the description text of this <see cref="Note"/>; empty when it has none.
+		/// </summary>
+		public string Description
+		{
+			get { return m_note == null ? string.Empty : CustomStyleMarshal.Texts(m_note).Description; }
 		}
 
 		/// <summary>

@@ -185,6 +185,28 @@ namespace GalviTec.Markup
 			arg_SymbolSize.HasValue;
 
 		/// <summary>
+		/// Writes every part into the engine's style block; a null part clears the native optional.
+		/// </summary>
+		internal unsafe void ToNative(viz.NoteCustomStyle* p)
+		{
+			p->m_textSize = CustomStyleMarshal.Opt(TextSize);
+			p->m_textColor = CustomStyleMarshal.Opt(TextColor);
+			p->m_textHorizontalAlignment = CustomStyleMarshal.OptInt((int?)TextHorizontalAlignment);
+			p->m_boxStrokeColor = CustomStyleMarshal.Opt(BoxStrokeColor);
+			p->m_boxFillColor = CustomStyleMarshal.Opt(BoxFillColor);
+			p->m_lineStrokeThickness = CustomStyleMarshal.Opt(LineStrokeThickness);
+			p->m_lineStrokePattern = CustomStyleMarshal.OptInt((int?)LineStrokePattern);
+			p->m_lineStrokeColor = CustomStyleMarshal.Opt(LineStrokeColor);
+			p->m_arrowColor = CustomStyleMarshal.Opt(ArrowColor);
+			p->m_arrowHeadSize = CustomStyleMarshal.Opt(ArrowHeadSize);
+			p->m_symbolTextSize = CustomStyleMarshal.Opt(SymbolTextSize);
+			p->m_symbolTextColor = CustomStyleMarshal.Opt(SymbolTextColor);
+			p->m_symbolStrokeColor = CustomStyleMarshal.Opt(SymbolStrokeColor);
+			p->m_symbolFillColor = CustomStyleMarshal.Opt(SymbolFillColor);
+			p->m_symbolSize = CustomStyleMarshal.Opt(SymbolSize);
+		}
+
+		/// <summary>
 		/// All fields are filled once, here. This class keeps no native pointer, so its setters
 		/// change only this object and never the note.
 		/// </summary>

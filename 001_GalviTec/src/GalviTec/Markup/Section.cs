@@ -98,6 +98,21 @@ namespace GalviTec.Markup
 
                 return isSelected;
             }
+
+            [param: MarshalAs(UnmanagedType.U1)]
+            set
+            {
+                if (!IsValid || m_section->IsParked())
+                    return;
+                // Reported as a selection change when the flag changes.
+                if (m_section->IsSelected() != value)
+                {
+                    m_section->m_isSelected = (byte)(value ? 1 : 0);
+                    if (m_section->m_manager != null)
+                        m_section->m_manager->Raise(viz.SectionEvent.SelectDeselect, m_section);
+                }
+                GC.KeepAlive(this);
+            }
         }
 
         /// <summary>
@@ -115,6 +130,18 @@ namespace GalviTec.Markup
                 GC.KeepAlive(this);
 
                 return isEnabled;
+            }
+
+            [param: MarshalAs(UnmanagedType.U1)]
+            set
+            {
+                if (!IsValid || m_section->IsParked())
+                    return;
+                if (m_section->m_manager != null)
+                    m_section->m_manager->SetSectionEnabled(m_section, value);
+                else
+                    m_section->m_isEnabled = (byte)(value ? 1 : 0);
+                GC.KeepAlive(this);
             }
         }
 
@@ -134,6 +161,18 @@ namespace GalviTec.Markup
                 GC.KeepAlive(this);
 
                 return isVisible;
+            }
+
+            [param: MarshalAs(UnmanagedType.U1)]
+            set
+            {
+                if (!IsValid || m_section->IsParked())
+                    return;
+                if (m_section->m_manager != null)
+                    m_section->m_manager->SetSectionVisible(m_section, value);
+                else
+                    m_section->m_isVisible = (byte)(value ? 1 : 0);
+                GC.KeepAlive(this);
             }
         }
 

@@ -77,6 +77,57 @@ namespace GalviTec.Markup
             }
         }
 
+        /// <summary>
+        /// Gets the category text of this snapshot; empty when it has none.
+        /// </summary>
+        public unsafe string Category
+        {
+            get
+            {
+                try
+                {
+                    return (m_snapshot == (viz.Snapshot*)0) ? string.Empty : CustomStyleMarshal.Texts(m_snapshot).Category;
+                }
+                finally
+                {
+                    global::System.GC.KeepAlive(this);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Gets the description text of this snapshot; empty when it has none.
+        /// </summary>
+        public unsafe string Description
+        {
+            get
+            {
+                try
+                {
+                    return (m_snapshot == (viz.Snapshot*)0) ? string.Empty : CustomStyleMarshal.Texts(m_snapshot).Description;
+                }
+                finally
+                {
+                    global::System.GC.KeepAlive(this);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Moves the camera of <paramref name="view"/> to the camera state stored in this snapshot.
+        /// Does nothing for an invalid snapshot or view.
+        /// </summary>
+        public void Restore(global::GalviTec.View view)
+        {
+            if (view == null)
+                throw new global::System.ArgumentNullException(nameof(view));
+            global::GalviTec.CameraState state = CameraState;
+            if (state == null || !view.IsValid)
+                return;
+            view.Camera.State = state;
+            global::System.GC.KeepAlive(this);
+        }
+
         public unsafe global::GalviTec.CameraState CameraState
         {
             get

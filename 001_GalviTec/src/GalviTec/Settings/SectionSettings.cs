@@ -23,14 +23,21 @@ namespace GalviTec.Settings
         /// Get Section FaceFillColor.
         /// </summary>
         /// <value>Color4.</value>
-        public unsafe Color4 FaceFillColor => new Color4(&m_sectionSettings->m_faceFillColor);
+        public unsafe Color4 FaceFillColor
+        {
+            get => new Color4(&m_sectionSettings->m_faceFillColor);
+            set
+            {
+                value.ToNative(&m_sectionSettings->m_faceFillColor);
+                GC.KeepAlive(this);
+            }
+        }
 
         public unsafe Color4 DisabledFaceFillColor
         {
             get
             {
-                // Colour properties have no setter, so colours cannot be changed through this
-                // class.
+                // The colour setters store the value in the native settings as given.
                 Color4 disabledFaceFillColor = new Color4(&m_sectionSettings->m_disabledFaceFillColor);
 
                 // Keeps this wrapper reachable until the native read has finished. The other
@@ -38,6 +45,11 @@ namespace GalviTec.Settings
                 GC.KeepAlive(this);
 
                 return disabledFaceFillColor;
+            }
+            set
+            {
+                value.ToNative(&m_sectionSettings->m_disabledFaceFillColor);
+                GC.KeepAlive(this);
             }
         }
 
@@ -101,6 +113,11 @@ namespace GalviTec.Settings
 
                 return boundaryStrokeColor;
             }
+            set
+            {
+                value.ToNative(&m_sectionSettings->m_boundaryStrokeColor);
+                GC.KeepAlive(this);
+            }
         }
 
         public unsafe Color4 HighlightedBoundaryStrokeColor
@@ -114,6 +131,11 @@ namespace GalviTec.Settings
                 GC.KeepAlive(this);
 
                 return HighlightedBoundaryStrokeColor;
+            }
+            set
+            {
+                value.ToNative(&m_sectionSettings->m_highlightedBoundaryStrokeColor);
+                GC.KeepAlive(this);
             }
         }
 
@@ -129,6 +151,11 @@ namespace GalviTec.Settings
 
                 return selectedBoundaryStrokeColor;
             }
+            set
+            {
+                value.ToNative(&m_sectionSettings->m_selectedBoundaryStrokeColor);
+                GC.KeepAlive(this);
+            }
         }
 
         public unsafe Color4 DisabledBoundaryStrokeColor
@@ -143,6 +170,11 @@ namespace GalviTec.Settings
                 GC.KeepAlive(this);
 
                 return disabledBoundaryStrokeColor;
+            }
+            set
+            {
+                value.ToNative(&m_sectionSettings->m_disabledBoundaryStrokeColor);
+                GC.KeepAlive(this);
             }
         }
 
@@ -266,6 +298,11 @@ namespace GalviTec.Settings
                 GC.KeepAlive(this);
 
                 return capStrokeColor;
+            }
+            set
+            {
+                value.ToNative(&m_sectionSettings->m_capStrokeColor);
+                GC.KeepAlive(this);
             }
         }
 
