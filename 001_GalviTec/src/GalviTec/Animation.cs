@@ -8,7 +8,7 @@ namespace GalviTec
     /// lists beside the native pointer. Once the pointer is cleared by Nullify, members return
     /// false, null or empty instead of reaching native memory.
     /// </summary>
-    public class AnimationGroup
+    public partial class AnimationGroup
     {
         private Animation m_animation;
         private unsafe viz.AnimationGroup* m_animationGroup;

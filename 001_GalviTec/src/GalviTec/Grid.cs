@@ -7,7 +7,7 @@ namespace GalviTec
 	/// Wraps a native grid pointer. Once Nullify clears it, every getter returns a default and
 	/// every setter does nothing, so a stale reference never dereferences the pointer.
 	/// </summary>
-	public class Grid
+	public partial class Grid
 	{
 		public bool IsValid
 		{
@@ -409,6 +409,7 @@ namespace GalviTec
 					return r;
 				}
 			}
+			set { SetPlaneStrokeColor(value); }
 		}
 
 		/// <summary>

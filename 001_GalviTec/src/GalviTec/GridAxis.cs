@@ -7,7 +7,7 @@ namespace GalviTec {
     /// Wraps a native grid axis pointer. After Nullify, every getter returns a fixed default (X,
     /// None, 0, Solid, Empty) instead of throwing, and every setter does nothing.
     /// </summary>
-    public class GridAxis {
+    public partial class GridAxis {
         private unsafe viz.GridAxis* m_gridAxis;
 
         /// <summary>
@@ -91,12 +91,12 @@ namespace GalviTec {
         /// <summary>
         /// The stroke color of the grid line
         /// </summary>
-        public unsafe Color4 GridLineStrokeColor => IsValid ? new Color4(&m_gridAxis->grdLineStrokeColor) : Color4.Empty;
+        public unsafe Color4 GridLineStrokeColor { get => IsValid ? new Color4(&m_gridAxis->grdLineStrokeColor) : Color4.Empty; set => SetGridLineStrokeColor(value); }
 
         /// <summary>
         /// The text color of the grid line label
         /// </summary>
-        public unsafe Color4 GridLineLabelTextColor => IsValid ? new Color4(&m_gridAxis->grdLineLabelTextColor) : Color4.Empty;
+        public unsafe Color4 GridLineLabelTextColor { get => IsValid ? new Color4(&m_gridAxis->grdLineLabelTextColor) : Color4.Empty; set => SetGridLineLabelTextColor(value); }
 
         /// <summary>
         /// Returns the collection of GridLine that is on the GridAxis.

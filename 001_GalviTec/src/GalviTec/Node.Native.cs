@@ -35,6 +35,7 @@ namespace GalviTec
                 GC.KeepAlive(this);
                 return result;
             }
+            set { SetName(value); }
         }
 
         /// <summary>

@@ -107,6 +107,7 @@ namespace GalviTec
                 var color = new Color4(&m_pmiManager->overrideColor);
                 return color;
             }
+            set { SetOverrideColor(value); }
         }
 
         /// <summary>

@@ -73,6 +73,7 @@ namespace GalviTec
         public SceneTreePalette Palette
         {
             get { return m_palette; }
+            set { SetPalette(value); }
         }
 
         public void Initialize(IntPtr handle)

@@ -5,7 +5,7 @@ namespace GalviTec
     /// <summary>
     /// Represents the scene tree palette of the GalviTec API.
     /// </summary>
-    public class SceneTreePalette
+    public partial class SceneTreePalette
     {
         private unsafe viz.SceneTree* m_sceneTree;
         private Color3[] m_colors;

@@ -5,7 +5,7 @@ using System.Diagnostics.CodeAnalysis;
 /// <summary>
 /// Class that contains options to activate and control a transform manipulator.
 /// </summary>
-public sealed class TransformManipulatorOptions
+public sealed partial class TransformManipulatorOptions
 {
     #region Properties
     /// <summary>

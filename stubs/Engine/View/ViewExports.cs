@@ -139,6 +139,7 @@ namespace viz
             var s = EventDispatcherState.Of(view);
             s.PressedKeys.Add(key);
             s.Modifiers = modifiers;
+            OnKeyDownInteractive(view, key, modifiers);
         }
 
         public static void viz_EventDispatcher_OnKeyUp(View* view, uint key, ModifierKeyFlag modifiers)

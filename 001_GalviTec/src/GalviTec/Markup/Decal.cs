@@ -8,7 +8,7 @@ namespace GalviTec.Markup
     /// <summary>
     /// Represents an image markup or text markup.
     /// </summary>
-    public sealed class Decal
+    public sealed partial class Decal
     {
         /// <summary>
         /// Native markup. After Nullify it is null, every getter returns a fixed default, and every

@@ -8,7 +8,7 @@ namespace GalviTec.Markup
     /// After Nullify every getter returns a default (ID 0, Unknown, false, null), IsDeleted returns
     /// true, and setters do nothing.
     /// </summary>
-    public sealed unsafe class Measure
+    public sealed unsafe partial class Measure
     {
         private viz.Measure* m_measure;
 
@@ -18,7 +18,7 @@ namespace GalviTec.Markup
 
         public MeasureType Type => IsValid ? (MeasureType)m_measure->m_type : MeasureType.Unknown;
 
-        public Vector3 TextPosition => IsValid ? new Vector3(&m_measure->m_textPosition) : default;
+        public Vector3 TextPosition { get => IsValid ? new Vector3(&m_measure->m_textPosition) : default; set => SetTextPosition(value); }
 
 
         public bool IsVisible => IsValid && m_measure->m_isVisible;

@@ -8,7 +8,7 @@ namespace GalviTec.Markup
 	/// A markup note in a VIZ scene.
 	/// This is a read-only representation of <see cref="viz.Note"/>.
 	/// </summary>
-	public sealed unsafe class Note
+	public sealed unsafe partial class Note
 	{
 		/// <summary>
 		/// Raw pointer into the native scene. This class never frees it, and once Nullify clears
@@ -82,6 +82,7 @@ namespace GalviTec.Markup
 				GC.KeepAlive(this);
 				return returnValue;
 			}
+			set { SetTextPosition(value); }
 		}
 
 		/// <summary>

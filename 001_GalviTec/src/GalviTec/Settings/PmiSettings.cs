@@ -4,7 +4,7 @@ namespace GalviTec.Settings;
 /// Encapsulates the settings used for user interaction with PMIs, including
 /// options related to selection and highlighting of PMIs.
 /// </summary>
-public class PmiSettings
+public partial class PmiSettings
 {
     /// <summary>
     /// Gets selection color.
@@ -16,6 +16,7 @@ public class PmiSettings
             Color4 color = new( &m_pmiSettings->selection_color );
             return color;
         }
+        set { SetSelectionColor(value); }
     }
 
     /// <summary>
@@ -28,6 +29,7 @@ public class PmiSettings
             Color4 color = new( &m_pmiSettings->highlight_color );
             return color;
         }
+        set { SetHighlightColor(value); }
     }
 
     /// <summary>
