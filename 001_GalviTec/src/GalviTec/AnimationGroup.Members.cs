@@ -1,6 +1,7 @@
 namespace GalviTec
 {
     using System;
+    using System.Collections.Generic;
 
     public partial class AnimationGroup
     {
@@ -115,6 +116,95 @@ namespace GalviTec
             if (wiredGroup != null && wiredGroup.IsValid)
                 ((viz.AnimationWireAction*)native)->SetWiredGroup(wiredGroup.GetNative());
             return (AnimationWireAction)AddAction(native);
+        }
+
+        /// <summary>
+        /// Adds nodes to the group. Nothing is added and false is returned when one of the nodes, one of
+        /// its descendants or one of its ancestors already belongs to another group of the animation (a
+        /// node moves with one group only). Nodes already in this group, null or invalid nodes are skipped.
+        /// </summary>
+        public unsafe bool AddNodes(IEnumerable<Node> nodes)
+        {
+            if (m_animationGroup == null || nodes == null) return false;
+            var others = new HashSet<IntPtr>();
+            foreach (var group in m_animation.Groups)
+                CollectOtherGroupNodes(group, others);
+            var toAdd = new List<IntPtr>();
+            foreach (var node in nodes)
+            {
+                if (node == null || !node.IsValid) continue;
+                viz.Node* native = node.GetNative();
+                for (var a = native; a != null; a = a->m_parent)
+                    if (others.Contains((IntPtr)a)) { GC.KeepAlive(this); return false; }
+                var subtree = new List<IntPtr>();
+                native->CollectSubtree(subtree);
+                foreach (var p in subtree)
+                    if (others.Contains(p)) { GC.KeepAlive(this); return false; }
+                if (!m_animationGroup->nodes.Contains(native) && !toAdd.Contains((IntPtr)native))
+                    toAdd.Add((IntPtr)native);
+            }
+            foreach (var p in toAdd)
+                m_animationGroup->AddNode((viz.Node*)p);
+            GC.KeepAlive(this);
+            return true;
+        }
+
+        /// <summary>
+        /// Removes nodes from the group; nodes that are not in it are ignored.
+        /// </summary>
+        public unsafe void RemoveNodes(IEnumerable<Node> nodes)
+        {
+            if (m_animationGroup == null || nodes == null) return;
+            foreach (var node in nodes)
+                if (node != null && node.IsValid)
+                    m_animationGroup->RemoveNode(node.GetNative());
+            GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// World bounding box of the group's nodes; empty when it has none.
+        /// </summary>
+        public BoundingBox3 BoundingBox
+        {
+            get
+            {
+                var box = BoundingBox3.Empty;
+                var nodes = Nodes;
+                if (nodes != null)
+                    foreach (var node in nodes)
+                        box.Merge(node.BoundingBox);
+                GC.KeepAlive(this);
+                return box;
+            }
+        }
+
+        /// <summary>
+        /// A world position in the group's local coordinates: those of its first node's world transform
+        /// (world coordinates when the group has no node).
+        /// </summary>
+        public Vector3 ToLocalPosition(Vector3 position)
+        {
+            var nodes = Nodes;
+            if (nodes == null || nodes.Count == 0)
+                return position;
+            var result = Matrix4.MultiplyPoint(nodes[0].TransformMatrix.Inversed(), position);
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        private unsafe void CollectOtherGroupNodes(AnimationGroup group, HashSet<IntPtr> nodes)
+        {
+            if (group == null || !group.IsValid) return;
+            if (group != this)
+            {
+                var native = group.m_animationGroup;
+                var first = (viz.Node**)native->nodes._Myfirst;
+                var last = (viz.Node**)native->nodes._Mylast;
+                for (var item = first; item != last; ++item)
+                    nodes.Add((IntPtr)(*item));
+            }
+            foreach (var child in group.m_groups)
+                CollectOtherGroupNodes(child, nodes);
         }
 
         private unsafe viz.AnimationActionBase* CreateNativeAction(AnimationActionType type, TimeSpan timepoint, TimeSpan duration)

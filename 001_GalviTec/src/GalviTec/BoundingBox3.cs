@@ -5,7 +5,7 @@ namespace GalviTec
     /// <summary>
     /// Represents an axis-aligned box in 3D space, given by its minimum and maximum corners.
     /// </summary>
-    public struct BoundingBox3 : IEquatable<BoundingBox3>
+    public partial struct BoundingBox3 : IEquatable<BoundingBox3>
     {
         #region Fields
         public Vector3 Min;

@@ -60,6 +60,12 @@ namespace GalviTec
                 GC.KeepAlive(this);
                 return result;
             }
+
+            set
+            {
+                NativeMethods.VIZ_vis_ExplodeManager_Direction_set(m_explodeManager, value.ToNative());
+                GC.KeepAlive(this);
+            }
         }
 
         public unsafe float DistanceRatio

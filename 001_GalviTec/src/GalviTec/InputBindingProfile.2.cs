@@ -39,7 +39,7 @@ namespace GalviTec
 		/// <summary>
 		/// Everything that keeps this profile from being applied; empty when it is valid.
 		/// </summary>
-		internal List<string> GetValidationErrors()
+		public List<string> GetValidationErrors()
 		{
 			List<string> errors = GetToNativeConversionErrors();
 			GC.KeepAlive(this);

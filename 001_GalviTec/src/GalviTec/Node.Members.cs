@@ -94,6 +94,38 @@ namespace GalviTec
         }
 
         /// <summary>
+        /// The node's custom colour and custom alpha together: null when it has neither; otherwise the
+        /// custom colour (or its original colour) with the custom alpha (or 1). Assigning sets both, null
+        /// removes both. Undoable.
+        /// </summary>
+        unsafe public Color4? CustomColorAlpha
+        {
+            get
+            {
+                if (!IsValid)
+                    return null;
+                bool hasColor = m_node->HasCustomColor();
+                bool hasAlpha = m_node->m_customAlpha != -1.0f;
+                if (!hasColor && !hasAlpha)
+                {
+                    GC.KeepAlive(this);
+                    return null;
+                }
+                viz.aar rgb = hasColor ? m_node->m_customColor : m_node->m_defaultColor;
+                var result = new Color4(rgb.R, rgb.G, rgb.B, hasAlpha ? m_node->m_customAlpha : 1.0f);
+                GC.KeepAlive(this);
+                return result;
+            }
+            set
+            {
+                if (!IsValid)
+                    return;
+                QueryResult.FromNodes(m_node->m_entity->m_scene->m_core, new[] { (IntPtr)m_node }).SetNodesCustomColorAlpha(value);
+                GC.KeepAlive(this);
+            }
+        }
+
+        /// <summary>
         /// Renames the node and reports NameChanged.
         /// </summary>
         unsafe private void SetName(string name)

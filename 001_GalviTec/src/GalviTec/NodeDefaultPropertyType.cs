@@ -13,6 +13,8 @@ namespace GalviTec
 		SurfaceArea = 2,
 		Volume = 4,
 		CenterOfVolume = 8,
-		TriangleCount = 0x10
+		TriangleCount = 0x10,
+		BoundingBox = 0x20,
+		All = Color | SurfaceArea | Volume | CenterOfVolume | TriangleCount | BoundingBox
 	}
 }

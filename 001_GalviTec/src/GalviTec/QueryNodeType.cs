@@ -12,6 +12,8 @@ namespace GalviTec
 		Part = 2,
 		Body = 4,
 		BodySet = 8,
-		Face = 0x10
+		Face = 0x10,
+		Group = BodySet,
+		Any = Assembly | Part | Body | BodySet | Face
 	}
 }

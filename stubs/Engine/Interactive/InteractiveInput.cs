@@ -38,6 +38,14 @@ namespace viz
         public Func<InteractivePick, int, bool> Accept;
         /// <summary>Points are taken while the left button is held: press starts, moves add, release completes.</summary>
         public bool Drag;
+        /// <summary>
+        /// A left-button drag that starts where this says (e.g. on a handle): called while the pointer moves with
+        /// the pick at the press and the current pick, and once more with released = true. Such a drag adds no point.
+        /// </summary>
+        public Func<InteractivePick, bool> DragStartsAt;
+        public Action<InteractivePick, InteractivePick, bool> DragMove;
+        /// <summary>A right click; when set it replaces the right click that finishes an open list.</summary>
+        public Action<InteractivePick> RightClick;
         /// <summary>Called with the collected points; the operation has ended when it runs.</summary>
         public Action<List<InteractivePick>> Complete;
         /// <summary>Called when the operation ends without completing (Esc, another operation, too few points).</summary>
@@ -54,6 +62,8 @@ namespace viz
         public InteractiveOperation Current;
         public InteractiveMouseButton PressedButton;
         public float PressX, PressY;
+        public InteractivePick PressPick;
+        public bool IsDragging;
         public System.Windows.Forms.Control HookedControl;
         public System.Windows.Forms.MouseEventHandler MouseDown, MouseMove, MouseUp, MouseDoubleClick;
     }
@@ -86,6 +96,12 @@ namespace viz
             op?.Cancelled?.Invoke();
         }
 
+        /// <summary>Ends the operation if it is still the view's pending one, without calling it back.</summary>
+        public static void EndSilently(View* view, InteractiveOperation op)
+        {
+            if (view != null && op != null && Current(view) == op) End(view);
+        }
+
         private static InteractiveOperation End(View* view)
         {
             if (view == null) return null;
@@ -93,6 +109,7 @@ namespace viz
             var op = s.Current;
             s.Current = null;
             s.PressedButton = InteractiveMouseButton.None;
+            s.IsDragging = false;
             UnhookWindow(s);
             if (op != null) ViewExports.viz_View_RequestRender(view);
             return op;
@@ -121,6 +138,17 @@ namespace viz
             s.PressedButton = button;
             s.PressX = x;
             s.PressY = y;
+            s.IsDragging = false;
+            if (op.DragMove != null && button == InteractiveMouseButton.Left)
+            {
+                var pick = Pick(view, x, y);
+                if (op.DragStartsAt == null || op.DragStartsAt(pick))
+                {
+                    s.PressPick = pick;
+                    s.IsDragging = true;
+                }
+                return;
+            }
             if (op.Drag && button == InteractiveMouseButton.Left)
             {
                 op.Points.Clear();
@@ -133,6 +161,12 @@ namespace viz
             var s = EngineState<InteractiveState>.Of(view);
             var op = s.Current;
             if (op == null) return;
+            if (s.IsDragging && s.PressedButton == InteractiveMouseButton.Left)
+            {
+                op.DragMove(s.PressPick, Pick(view, x, y), false);
+                ViewExports.viz_View_RequestRender(view);
+                return;
+            }
             if (op.Drag && s.PressedButton == InteractiveMouseButton.Left && op.Points.Count > 0)
             {
                 var last = op.Points[op.Points.Count - 1];
@@ -149,6 +183,13 @@ namespace viz
             var op = s.Current;
             if (op == null || s.PressedButton != button) return;
             s.PressedButton = InteractiveMouseButton.None;
+            if (s.IsDragging)
+            {
+                s.IsDragging = false;
+                op.DragMove(s.PressPick, Pick(view, x, y), true);
+                ViewExports.viz_View_RequestRender(view);
+                return;
+            }
             if (op.Drag && button == InteractiveMouseButton.Left)
             {
                 if (op.Points.Count > 0) TryAdd(view, op, x, y);
@@ -159,6 +200,7 @@ namespace viz
             if (Math.Abs(x - s.PressX) > ClickTolerance || Math.Abs(y - s.PressY) > ClickTolerance) return;
             if (button == InteractiveMouseButton.Right)
             {
+                if (op.RightClick != null) { op.RightClick(Pick(view, x, y)); return; }
                 if (op.MaxPoints == int.MaxValue) Finish(view);
                 return;
             }

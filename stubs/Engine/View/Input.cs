@@ -210,6 +210,8 @@ namespace viz
             m->m_flySpeedRatio = 1.0;
             m->m_walkSpeedBoostScale = 2.0;
             m->m_flySpeedBoostScale = 2.0;
+            m->m_clickDurationMs = 300.0;
+            m->m_longPressDurationMs = 700.0;
             global::Module1.akuw(m);
         }
 

@@ -20,6 +20,9 @@ namespace viz
         static partial void OnCreated(CoreSettings* settings, DecalSettings* block)
         {
             block->RotationAngleStep = 15f;
+            block->HighlightedBoxFillColor = new Color4 { R = 1f, G = 1f, B = 0f, A = 0.25f };
+            block->HighlightedBoxStrokeColor = new Color4 { R = 1f, G = 0.8f, B = 0f, A = 1f };
+            block->SelectedBoxStrokeColor = new Color4 { R = 0f, G = 0.4f, B = 1f, A = 1f };
         }
 
         static partial void OnCreated(CoreSettings* settings, GridSettings* block)

@@ -134,6 +134,7 @@ namespace viz
             m->m_isAdjustmentFinished = true;
             m->m_isApplied = apply;
             if (!apply) m->m_transformMatrix = Matrix4.Identity;
+            OnAdjustmentFinished(m, apply);
             Raise(m, TransformManipulatorEventType.Finished);
         }
     }

@@ -9,7 +9,7 @@ namespace GalviTec.Markup
     /// <summary>
     /// The section.
     /// </summary>
-    public sealed class Section
+    public sealed partial class Section
     {
         /// <summary>
         /// Builds one SectionFace wrapper per native face up front. Afterwards Faces changes only

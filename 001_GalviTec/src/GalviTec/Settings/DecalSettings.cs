@@ -3,7 +3,7 @@ namespace GalviTec.Settings
 	/// <summary>
 	/// Allows to set settings related to generating and handling decals.
 	/// </summary>
-	public class DecalSettings
+	public partial class DecalSettings
 	{
 		private unsafe viz.DecalSettings* m_decalSettings;
 

@@ -1,0 +1,24 @@
+namespace GalviTec
+{
+    public sealed unsafe partial class TransformManipulator
+    {
+        /// <summary>
+        /// The transform the manipulator has made so far (identity before the first drag); after
+        /// the adjustment ends, the final one.
+        /// </summary>
+        public Matrix4 TransformMatrix => IsValid ? new Matrix4(&m_manipulator->m_transformMatrix) : m_finalTransformMatrix;
+
+        /// <summary>
+        /// Starts the interactive transform in the active view of the core: the handle stands at
+        /// the position, apply receives the total world transform when the adjustment is applied.
+        /// Null when the core has no view.
+        /// </summary>
+        internal static TransformManipulator BeginInteractive(viz.Core* core, Vector3 position, System.Action<viz.Matrix4> apply)
+        {
+            viz.View* view = core != null && core->m_viewManager != null ? core->m_viewManager->View : null;
+            if (view == null)
+                return null;
+            return new TransformManipulator(core, viz.TransformManipulator.BeginInteractive(view, position.ToNative(), apply));
+        }
+    }
+}
