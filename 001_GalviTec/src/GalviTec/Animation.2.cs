@@ -265,7 +265,7 @@ namespace GalviTec
     /// Base of every animation action: the owning group and the time point. Once Nullify has
     /// cleared the pointer, IsValid is false and the members return defaults.
     /// </summary>
-    public class AnimationActionBase
+    public partial class AnimationActionBase
     {
         private AnimationGroup m_animationGroup;
         private unsafe viz.AnimationActionBase* m_action;

@@ -224,4 +224,28 @@ namespace GalviTec
             return action;
         }
     }
+
+    public partial class AnimationActionBase
+    {
+        /// <summary>
+        /// Whether the action is selected (in a timeline); false for an invalid action, where setting it
+        /// does nothing.
+        /// </summary>
+        public unsafe bool IsSelected
+        {
+            get
+            {
+                if (!IsValid) return false;
+                var _return = m_action->isSelected != 0;
+                GC.KeepAlive(this);
+                return _return;
+            }
+            set
+            {
+                if (!IsValid) return;
+                m_action->isSelected = (byte)(value ? 1 : 0);
+                GC.KeepAlive(this);
+            }
+        }
+    }
 }

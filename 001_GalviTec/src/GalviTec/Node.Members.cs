@@ -126,6 +126,59 @@ namespace GalviTec
         }
 
         /// <summary>
+        /// Number of all descendants of the node (children, their children and so on).
+        /// </summary>
+        unsafe public UInt32 AllChildrenCount
+        {
+            get
+            {
+                if (!IsValid)
+                    return 0;
+                var result = (UInt32)(Subtree().Count - 1);
+                GC.KeepAlive(this);
+                return result;
+            }
+        }
+
+        /// <summary>
+        /// Replaces the attribute (oldCategory, oldName) by (newCategory, newName) with the given value,
+        /// keeping its place in the attribute order; another attribute already named (newCategory,
+        /// newName) is removed. False when the node has no attribute (oldCategory, oldName).
+        /// </summary>
+        unsafe public bool UpdateAttribute(string oldCategory, string oldName, string newCategory, string newName, string value)
+        {
+            if (!IsValid || string.IsNullOrEmpty(newName))
+                return false;
+            var attributes = m_node->Data.Attributes;
+            oldCategory = oldCategory ?? string.Empty;
+            oldName = oldName ?? string.Empty;
+            newCategory = newCategory ?? string.Empty;
+            var entry = attributes.Find(a => a.Category == oldCategory && a.Name == oldName);
+            if (entry == null)
+            {
+                GC.KeepAlive(this);
+                return false;
+            }
+            attributes.RemoveAll(a => a != entry && a.Category == newCategory && a.Name == newName);
+            entry.Category = newCategory;
+            entry.Name = newName;
+            entry.Value = value;
+            GC.KeepAlive(this);
+            return true;
+        }
+
+        /// <summary>
+        /// Removes all attributes of the node.
+        /// </summary>
+        unsafe public void RemoveAttributes()
+        {
+            if (!IsValid)
+                return;
+            m_node->Data.Attributes.Clear();
+            GC.KeepAlive(this);
+        }
+
+        /// <summary>
         /// Renames the node and reports NameChanged.
         /// </summary>
         unsafe private void SetName(string name)

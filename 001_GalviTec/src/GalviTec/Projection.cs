@@ -92,6 +92,7 @@ public partial class Projection : IDisposable
 
             return result;
         }
+        set { SetPlanePosition(value); }
     }
 
     public unsafe Vector3 PlaneNormal
@@ -108,6 +109,7 @@ public partial class Projection : IDisposable
 
             return result;
         }
+        set { SetPlaneNormal(value); }
     }
 
     public unsafe bool IsVisible
@@ -180,6 +182,7 @@ public partial class Projection : IDisposable
 
             return result;
         }
+        set { SetEdgeStrokeColor(value); }
     }
 
     public unsafe bool IsPlaneVisible

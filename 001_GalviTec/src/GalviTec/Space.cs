@@ -7,7 +7,7 @@ namespace GalviTec
     /// Managed view of a viz.Space. After Nullify, every getter returns false or an Empty value
     /// instead of reading memory.
     /// </summary>
-    public class Space
+    public partial class Space
     {
         public unsafe bool IsValid
         {

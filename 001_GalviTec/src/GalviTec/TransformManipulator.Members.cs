@@ -16,6 +16,24 @@ namespace GalviTec
 
     public sealed unsafe partial class TransformManipulator
     {
+        private void SetTarget(TransformTarget target)
+        {
+            if (!IsValid)
+                return;
+            viz.TransformManipulator.SetTarget(m_manipulator, (viz.TransformTarget)target);
+            viz.TransformManipulator.NotifyStateChanged(m_manipulator);
+            GC.KeepAlive(this);
+        }
+
+        private void SetStep(TransformStep step)
+        {
+            if (!IsValid)
+                return;
+            viz.TransformManipulator.SetStep(m_manipulator, (viz.TransformStep)step);
+            viz.TransformManipulator.NotifyStateChanged(m_manipulator);
+            GC.KeepAlive(this);
+        }
+
         /// <summary>
         /// Changes the manipulator's options: every option that is set (not null) in options replaces the
         /// current one, the others stay as they are. Raises StateChanged. Does nothing without a handle.

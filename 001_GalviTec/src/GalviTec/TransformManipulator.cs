@@ -36,7 +36,7 @@ namespace GalviTec
 
         public bool IsPlaneTranslationEnabled => IsValid && m_manipulator->m_flags.m_planeTranslationEnabled;
 
-        public bool IsRotationEnabled => IsValid && m_manipulator->m_flags.m_rotationEnabled;
+        public bool IsRotationEnabled { get => IsValid && m_manipulator->m_flags.m_rotationEnabled; set => SetRotationEnabled(value); }
 
         public bool IsXAxisEnabled => IsValid && viz.TransformManipulator.IsAxisEnabled(m_manipulator, viz.AxisType.AXIS_TYPE_X);
 
@@ -88,11 +88,11 @@ namespace GalviTec
         /// </summary>
         public OperationResult Result => IsValid ? (OperationResult)(m_manipulator->m_isAdjustmentFinished ^ true ? 1 : 0) : m_result;
 
-        public TransformTarget Target => IsValid ? (TransformTarget)m_manipulator->m_target : TransformTarget.Model;
+        public TransformTarget Target { get => IsValid ? (TransformTarget)m_manipulator->m_target : TransformTarget.Model; set => SetTarget(value); }
 
-        public TransformStep Step => IsValid ? (TransformStep)m_manipulator->m_step : TransformStep.NormalStep;
+        public TransformStep Step { get => IsValid ? (TransformStep)m_manipulator->m_step : TransformStep.NormalStep; set => SetStep(value); }
 
-        public Vector3 Position => IsValid ? new Vector3(&m_manipulator->m_position) : Vector3.Zero;
+        public Vector3 Position { get => IsValid ? new Vector3(&m_manipulator->m_position) : Vector3.Zero; set => SetPosition(value); }
 
         /// <summary>
         /// Not gated on IsValid, so callers can still await completion after the native handle is

@@ -24,6 +24,22 @@ namespace GalviTec
         }
 
         /// <summary>
+        /// The nearest visible node with geometry under a point of the view (pixels from the top-left);
+        /// null when there is none or the view is not initialised.
+        /// </summary>
+        public Node GetNode(System.Drawing.Point point)
+        {
+            unsafe
+            {
+                if (m_view == null || m_view->Camera == null)
+                    return null;
+                var hits = viz.Camera.PickNodes(m_view->Camera, point.X + 0.5f, point.Y + 0.5f);
+                GC.KeepAlive(this);
+                return hits.Count == 0 ? null : new Node((viz.Node*)hits[0]);
+            }
+        }
+
+        /// <summary>
         /// The visible nodes with geometry covered by a rectangle of the view (pixels from the top-left):
         /// those wholly inside it with fullContainsOnly, otherwise those touching it.
         /// </summary>

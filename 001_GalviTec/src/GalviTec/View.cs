@@ -463,6 +463,7 @@ namespace GalviTec
                     return v;
                 }
             }
+            set { SetLightDirection(value); }
         }
 
         public Color3 LightColor
@@ -481,6 +482,7 @@ namespace GalviTec
                     return v;
                 }
             }
+            set { SetLightColor(value); }
         }
 
         public Color3 AmbientColor
@@ -499,6 +501,7 @@ namespace GalviTec
                     return v;
                 }
             }
+            set { SetAmbientColor(value); }
         }
 
         public float Shininess

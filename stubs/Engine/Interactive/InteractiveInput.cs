@@ -96,6 +96,14 @@ namespace viz
             op?.Cancelled?.Invoke();
         }
 
+        /// <summary>For View.Destroy: cancels the view's pending operation and drops its input state.</summary>
+        public static void OnViewDestroyed(View* view)
+        {
+            if (view == null) return;
+            Cancel(view);
+            EngineState<InteractiveState>.Remove(view);
+        }
+
         /// <summary>Ends the operation if it is still the view's pending one, without calling it back.</summary>
         public static void EndSilently(View* view, InteractiveOperation op)
         {

@@ -12,11 +12,12 @@ namespace viz
         public int ViewId;
         public InteractiveOperation Operation;
         public Action<Matrix4> Apply;
-        public Vector3 StartPosition;
-        /// <summary>Translation of the drags already released.</summary>
-        public Vector3 Committed;
-        /// <summary>Total translation at the last Transforming report.</summary>
-        public Vector3 Reported;
+        /// <summary>Total translation of the target so far.</summary>
+        public Vector3 Translation;
+        /// <summary>Handle position when the current drag started, and the drag's movement at the last report.</summary>
+        public Vector3 DragHandleStart;
+        public Vector3 DragLast;
+        public bool InDrag;
     }
 
     public unsafe partial struct TransformManipulator
@@ -34,7 +35,6 @@ namespace viz
             var t = EngineState<TransformInteraction>.Of(m);
             t.ViewId = view != null ? view->m_viewId : 0;
             t.Apply = apply;
-            t.StartPosition = position;
             IntPtr mp = (IntPtr)m;
             t.Operation = new InteractiveOperation
             {
@@ -64,16 +64,34 @@ namespace viz
         {
             if (m->m_isAdjustmentFinished) return;
             var t = EngineState<TransformInteraction>.Of(m);
-            var through = Add(t.StartPosition, t.Committed);
-            var a = InteractiveInput.OnPlaneFacingCamera(view, start, through);
-            var b = InteractiveInput.OnPlaneFacingCamera(view, current, through);
-            var total = Add(t.Committed, Sub(b, a));
-            var step = Sub(total, t.Reported);
-            t.Reported = total;
-            if (released) t.Committed = total;
-            m->m_position = Add(t.StartPosition, total);
-            m->m_transformMatrix = Translation(total);
-            if (step.X == 0f && step.Y == 0f && step.Z == 0f && !released) return;
+            if (!t.InDrag)
+            {
+                t.InDrag = true;
+                t.DragHandleStart = m->m_position;
+                t.DragLast = default;
+            }
+            var a = InteractiveInput.OnPlaneFacingCamera(view, start, t.DragHandleStart);
+            var b = InteractiveInput.OnPlaneFacingCamera(view, current, t.DragHandleStart);
+            var moved = Sub(b, a);
+            var step = Sub(moved, t.DragLast);
+            t.DragLast = moved;
+            if (released) t.InDrag = false;
+            MoveHandle(m, Add(m->m_position, step));
+        }
+
+        /// <summary>
+        /// Moves the handle to the position; with the model as target the target's translation follows and
+        /// Transforming reports the step, with the manipulator as target only the handle moves.
+        /// </summary>
+        internal static void MoveHandle(TransformManipulator* m, Vector3 position)
+        {
+            if (m->m_isAdjustmentFinished) return;
+            var step = Sub(position, m->m_position);
+            m->m_position = position;
+            if (m->m_target == TransformTarget.Manipulator || (step.X == 0f && step.Y == 0f && step.Z == 0f)) return;
+            var t = EngineState<TransformInteraction>.Of(m);
+            t.Translation = Add(t.Translation, step);
+            m->m_transformMatrix = Translation(t.Translation);
             TransformManipulatorEventArgs args = default;
             args.m_eventType = TransformManipulatorEventType.Transforming;
             args.m_manipulator = m;

@@ -2,7 +2,7 @@
 // markup object (measure, note, snapshot), keyed by the object's block.
 namespace viz
 {
-    internal sealed class MarkupTextData
+    internal sealed partial class MarkupTextData
     {
         public string Category = string.Empty;
         public string Description = string.Empty;

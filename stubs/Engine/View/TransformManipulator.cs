@@ -76,6 +76,7 @@ namespace viz
         {
             if (m == null) return;
             EngineState<TransformManipulatorData>.Remove(m);
+            EngineState<TransformInteraction>.Remove(m);
             EngineHeap.Free(m);
         }
 

@@ -111,6 +111,7 @@ namespace viz
         public static void Destroy(View* v)
         {
             if (v == null) return;
+            InteractiveInput.OnViewDestroyed(v);
             lock (s_views) s_views.Remove(v->m_viewId);
             EngineState<ViewCallbacks>.Remove(v);
             EngineState<EventDispatcherState>.Remove(v);

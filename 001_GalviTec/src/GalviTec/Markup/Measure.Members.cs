@@ -20,6 +20,19 @@ namespace GalviTec.Markup
         }
 
         /// <summary>
+        /// Makes the measure show the given text instead of its computed one; null or empty gives back the
+        /// computed text.
+        /// </summary>
+        private void SetText(string text)
+        {
+            if (IsValid is false)
+                return;
+            CustomStyleMarshal.Texts(m_measure).Text = string.IsNullOrEmpty(text) ? null : text;
+            Core_OperationEventQueue_RaiseOperationEvent(m_measure->m_core->m_operationEventQueue);
+            System.GC.KeepAlive(this);
+        }
+
+        /// <summary>
         /// Converts the measure to another type over the same points (for example a distance to its X axis
         /// distance); see GetConvertibleTypes. False when the measure cannot take that type.
         /// </summary>

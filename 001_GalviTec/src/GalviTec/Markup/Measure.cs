@@ -154,6 +154,8 @@ namespace GalviTec.Markup
             {
                 if (IsValid is false)
                     return string.Empty;
+                if (CustomStyleMarshal.Texts(m_measure).Text is string customText)
+                    return customText;
                 viz.MeasureCustomStyle* style = m_measure->m_measureStyle;
                 int decimals = style is not null && style->m_DecimalPlace.m_hasValue != 0 ? style->m_DecimalPlace.Item1 : 3;
                 string format = "F" + decimals.ToString(System.Globalization.CultureInfo.InvariantCulture);
@@ -178,6 +180,7 @@ namespace GalviTec.Markup
                 System.GC.KeepAlive(this);
                 return result;
             }
+            set => SetText(value);
         }
 
         internal Measure(viz.Measure* measure)

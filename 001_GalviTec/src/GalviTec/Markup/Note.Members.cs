@@ -22,5 +22,20 @@ namespace GalviTec.Markup
 			viz_interop.SubmitSceneChange(viz_interop.GetNativeScene(m_note)->GetCurrentStage()->m_id);
 			GC.KeepAlive(this);
 		}
+
+		/// <summary>
+		/// Stores a copy of the data with the note; null or empty clears it.
+		/// </summary>
+		private void SetCustomData(byte[] data)
+		{
+			if (m_note == null)
+			{
+				return;
+			}
+
+			m_note->m_customData.Assign(data);
+			viz_interop.SubmitSceneChange(viz_interop.GetNativeScene(m_note)->GetCurrentStage()->m_id);
+			GC.KeepAlive(this);
+		}
 	}
 }

@@ -515,6 +515,7 @@ namespace GalviTec.Markup
 				GC.KeepAlive(this);
 				return returnValue;
 			}
+			set { SetCustomData(value); }
 		}
 
 		/// <summary>

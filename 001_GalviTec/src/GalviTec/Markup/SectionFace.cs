@@ -5,7 +5,7 @@ namespace GalviTec.Markup
     /// <summary>
     /// The section face.
     /// </summary>
-    public sealed class SectionFace
+    public sealed partial class SectionFace
     {
         /// <summary>
         /// Points into a face owned by a Section, and that Section's Nullify clears it.
@@ -35,6 +35,7 @@ namespace GalviTec.Markup
 
                 return position;
             }
+            set { SetPosition(value); }
         }
 
         /// <summary>

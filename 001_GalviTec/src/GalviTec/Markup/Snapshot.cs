@@ -8,7 +8,7 @@ namespace GalviTec.Markup
     /// Managed view of a viz.Snapshot. A null native pointer means detached; every getter then
     /// returns a default (0, true or null) instead of reading memory.
     /// </summary>
-    public sealed class Snapshot
+    public sealed partial class Snapshot
     {
         public unsafe bool IsValid
         {

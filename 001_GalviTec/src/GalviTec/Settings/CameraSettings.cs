@@ -5,7 +5,7 @@ namespace GalviTec.Settings
     /// <summary>
     /// Settings for cameras
     /// </summary>
-    public class CameraSettings
+    public partial class CameraSettings
     {
         /// <summary>
         /// Marginal area ratio for view fitting operation.
@@ -142,12 +142,13 @@ namespace GalviTec.Settings
         {
             get
             {
-                // Built from the address of the native field. There is no setter, so the colour
-                // cannot be changed through this property.
+                // Built from the address of the native field; the setter writes the colour back
+                // there.
                 Color4 result = new Color4(&m_viewSettings->cameraSettings.zoomLineColor);
                 GC.KeepAlive(this);
                 return result;
             }
+            set { SetZoomBoxStrokeColor(value); }
         }
 
         public unsafe Color4 ZoomBoxFillColor
@@ -158,6 +159,7 @@ namespace GalviTec.Settings
                 GC.KeepAlive(this);
                 return result;
             }
+            set { SetZoomBoxFillColor(value); }
         }
 
         /// <summary>

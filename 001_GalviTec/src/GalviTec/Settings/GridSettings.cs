@@ -96,6 +96,7 @@ namespace GalviTec.Settings
         public Color4 PlaneStrokeColor
         {
             get { return new Color4(&m_gridSettings->planeStrokeColor); }
+            set { value.ToNative(&m_gridSettings->planeStrokeColor); }
         }
 
 
@@ -114,12 +115,14 @@ namespace GalviTec.Settings
         public Color4 GridLineStrokeColor
         {
             get { return new Color4(&m_gridSettings->gridLineStrokeColor); }
+            set { value.ToNative(&m_gridSettings->gridLineStrokeColor); }
         }
 
 
         public Color4 GridLineLabelTextColor
         {
             get { return new Color4(&m_gridSettings->gridLineLabelTextColor); }
+            set { value.ToNative(&m_gridSettings->gridLineLabelTextColor); }
         }
 
 

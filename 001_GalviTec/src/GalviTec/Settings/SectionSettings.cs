@@ -239,6 +239,7 @@ namespace GalviTec.Settings
 
                 return capFillColor;
             }
+            set { value.ToNative(&m_sectionSettings->m_capFillColor); GC.KeepAlive(this); }
         }
 
         public unsafe bool IsCapStrokeEnabled

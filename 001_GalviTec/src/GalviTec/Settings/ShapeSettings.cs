@@ -16,6 +16,7 @@ public class ShapeSettings
             Color4 color = new( &m_shapeSettings->highlighted_stroke_color );
             return color;
         }
+        set { value.ToNative(&m_shapeSettings->highlighted_stroke_color); }
     }
 
     /// <summary>
@@ -28,6 +29,7 @@ public class ShapeSettings
             Color4 color = new( &m_shapeSettings->selected_stroke_color );
             return color;
         }
+        set { value.ToNative(&m_shapeSettings->selected_stroke_color); }
     }
 
     /// <summary>

@@ -6,7 +6,7 @@ namespace GalviTec.Settings
     /// <summary>
     /// Class SpaceSettings.
     /// </summary>
-    public class SpaceSettings
+    public partial class SpaceSettings
     {
         /// <summary>
         /// Get or set space text size.
@@ -86,7 +86,7 @@ namespace GalviTec.Settings
             get
             {             
 
-                // Colours here are read-only, since none of the colour properties has a setter.
+                // Each colour read copies the native colour; its setter writes one back.
                 Color4 defaultBoundaryStrokeColor =
                     new Color4(&m_settings->m_defaultBoundaryStrokeColor);
 
@@ -94,6 +94,7 @@ namespace GalviTec.Settings
 
                 return defaultBoundaryStrokeColor;
             }
+            set { SetDefaultBoundaryStrokeColor(value); }
         }
 
         public unsafe Color4 DefaultFaceFillColor
@@ -107,6 +108,7 @@ namespace GalviTec.Settings
 
                 return defaultFaceFillColor;
             }
+            set { SetDefaultFaceFillColor(value); }
         }
 
         public unsafe Color4 HighlightedBoundaryStrokeColor
@@ -121,6 +123,7 @@ namespace GalviTec.Settings
 
                 return highlightedBoundaryStrokeColor;
             }
+            set { SetHighlightedBoundaryStrokeColor(value); }
         }
 
         public unsafe Color4 HighlightedFaceFillColor
@@ -134,6 +137,7 @@ namespace GalviTec.Settings
 
                 return highlightedFaceFillColor;
             }
+            set { SetHighlightedFaceFillColor(value); }
         }
 
         public unsafe Color4 SelectedBoundaryStrokeColor
@@ -148,6 +152,7 @@ namespace GalviTec.Settings
 
                 return selectedBoundaryStrokeColor;
             }
+            set { SetSelectedBoundaryStrokeColor(value); }
         }
 
         public unsafe Color4 SelectedFaceFillColor
@@ -162,6 +167,7 @@ namespace GalviTec.Settings
 
                 return selectedFaceFillColor;
             }
+            set { SetSelectedFaceFillColor(value); }
         }
 
         /// <summary>

@@ -24,8 +24,8 @@ namespace GalviTec.Settings
 
         public unsafe Color4 SelectionColor
         {
-            // Read-only. Each read builds a new Color4 from the native block at offset 20, and
-            // there is no setter to write a color back.
+            // Each read builds a new Color4 from the native block at offset 20; the setter writes
+            // a color back there.
             get
             {
                 // Offsets are byte positions in the native struct and must match its layout
@@ -39,6 +39,7 @@ namespace GalviTec.Settings
 
                 return value;
             }
+            set { SetSelectionColor(value); }
         }
 
         public unsafe bool IsSelectionColorEnabled

@@ -6,7 +6,7 @@ namespace GalviTec.Settings;
 /// View-cube appearance kept in a native UI settings block that is passed in. Every access reads or
 /// writes through that pointer.
 /// </summary>
-public class ViewCubeSettings
+public partial class ViewCubeSettings
 {
     private unsafe viz.UISettings* m_uiSettings;
 
@@ -43,6 +43,7 @@ public class ViewCubeSettings
 
             return result;
         }
+        set { value.ToNative(&m_uiSettings->viewCubeTextColor); GC.KeepAlive(this); }
     }
 
     public unsafe Color4 CubeStrokeColor
@@ -54,6 +55,7 @@ public class ViewCubeSettings
 
             return result;
         }
+        set { value.ToNative(&m_uiSettings->viewCubeCubeStrokeColor); GC.KeepAlive(this); }
     }
 
     public unsafe Color4 CubeFillColor
@@ -65,6 +67,7 @@ public class ViewCubeSettings
 
             return result;
         }
+        set { value.ToNative(&m_uiSettings->viewCubeCubeFillColor); GC.KeepAlive(this); }
     }
 
     public unsafe Color4 HighlightedCubeStrokeColor
@@ -76,6 +79,7 @@ public class ViewCubeSettings
 
             return result;
         }
+        set { value.ToNative(&m_uiSettings->viewCubeHighlightedCubeStrokeColor); GC.KeepAlive(this); }
     }
 
     public unsafe Color4 HighlightedCubeFillColor
@@ -87,5 +91,6 @@ public class ViewCubeSettings
 
             return result;
         }
+        set { value.ToNative(&m_uiSettings->viewCubeHighlightedCubeFillColor); GC.KeepAlive(this); }
     }
 }
