@@ -58,12 +58,12 @@ namespace GalviTec
                 if (m_animationGroup == null) return null;
                 // Each entry is counted as 4 bytes, so 12 bytes between first and last gives 3
                 // nodes.
-                var size = (uint)(((byte*)m_animationGroup->nodes._Mylast - (byte*)m_animationGroup->nodes._Myfirst) >> 2);
+                var size = (uint)(((byte*)m_animationGroup->nodes._Mylast - (byte*)m_animationGroup->nodes._Myfirst) >> 3);
                 var _return = new List<Node>((int)size);
                 unsafe
                 {
                     var first = (viz.Node**)m_animationGroup->nodes._Myfirst;
-                    var last = (viz.Node**)((byte*)first + (size * 4));
+                    var last = (viz.Node**)((byte*)first + (size * 8));
                     for (var item = first; item != last; ++item)
                     {
                         var element = *item;
@@ -168,6 +168,26 @@ namespace GalviTec
             return true;
         }
 
+        /// <summary>
+        /// Wraps the native group and, recursively, its child groups and its actions.
+        /// </summary>
+        internal unsafe AnimationGroup(Animation animation, viz.AnimationGroup* animationGroup)
+        {
+            m_animation = animation;
+            m_animationGroup = animationGroup;
+            m_groups = new List<AnimationGroup>();
+            m_actions = new List<AnimationActionBase>();
+            var groupCount = animationGroup->GetGroupCount();
+            for (var i = 0; i < groupCount; i++)
+            {
+                m_groups.Add(new AnimationGroup(animation, animationGroup->GetGroup(i)));
+            }
+            var actionCount = animationGroup->GetActionCount();
+            for (var i = 0; i < actionCount; i++)
+            {
+                m_actions.Add(AnimationActionBase.Create(this, animationGroup->GetAction(i)));
+            }
+        }
         internal Animation GetAnimation() { return m_animation; }
         internal unsafe viz.AnimationGroup* GetNative() { return m_animationGroup; }
         /// <summary>
@@ -217,6 +237,11 @@ namespace GalviTec
     public class AnimationRotationAction : AnimationDurationActionBase
     {
         private unsafe viz.AnimationRotationAction* m_rotationAction;
+
+        internal unsafe AnimationRotationAction(AnimationGroup animationGroup, viz.AnimationActionBase* action) : base(animationGroup, action)
+        {
+            m_rotationAction = (viz.AnimationRotationAction*)action;
+        }
 
         public unsafe AnimationCoordinateSystem CenterCoordinateSystem
         {
@@ -301,6 +326,11 @@ namespace GalviTec
     {
         private unsafe viz.AnimationVisibilityAction* m_visibilityAction;
 
+        internal unsafe AnimationVisibilityAction(AnimationGroup animationGroup, viz.AnimationActionBase* action) : base(animationGroup, action)
+        {
+            m_visibilityAction = (viz.AnimationVisibilityAction*)action;
+        }
+
         public unsafe bool IsVisible
         {
             get
@@ -323,6 +353,11 @@ namespace GalviTec
     public class AnimationTranslationAction : AnimationDurationActionBase
     {
         private unsafe viz.AnimationTranslationAction* m_translationAction;
+
+        internal unsafe AnimationTranslationAction(AnimationGroup animationGroup, viz.AnimationActionBase* action) : base(animationGroup, action)
+        {
+            m_translationAction = (viz.AnimationTranslationAction*)action;
+        }
 
         public unsafe AnimationCoordinateSystem DirectionCoordinateSystem
         {
@@ -377,6 +412,20 @@ namespace GalviTec
         private List<Tuple<Vector3, Vector3>>? m_wires;
 
         /// <summary>
+        /// Copies the native wires into the managed list in the same order.
+        /// </summary>
+        internal unsafe AnimationWireAction(AnimationGroup animationGroup, viz.AnimationActionBase* action) : base(animationGroup, action)
+        {
+            m_wireAction = (viz.AnimationWireAction*)action;
+            m_wires = new List<Tuple<Vector3, Vector3>>();
+            var count = m_wireAction->GetWireCount();
+            for (uint i = 0; i < count; i++)
+            {
+                m_wires.Add(Tuple.Create(new Vector3(m_wireAction->GetWireStart(i)), new Vector3(m_wireAction->GetWireEnd(i))));
+            }
+        }
+
+        /// <summary>
         /// Resolved through the owning group's Animation, so the wired group can lie anywhere in
         /// the tree.
         /// </summary>
@@ -414,6 +463,21 @@ namespace GalviTec
             if (IsValid && wiredGroup != null)
             {
                 m_wireAction->SetWiredGroup(wiredGroup.GetNative());
+                GC.KeepAlive(this);
+            }
+        }
+        /// <summary>
+        /// Appends a wire to the native and the managed list, keeping the indices aligned.
+        /// </summary>
+        public unsafe void AddWire(Vector3 start, Vector3 end)
+        {
+            if (IsValid)
+            {
+                viz.Vector3 nativeStart, nativeEnd;
+                start.ToNative(&nativeStart);
+                end.ToNative(&nativeEnd);
+                m_wireAction->AddWire(&nativeStart, &nativeEnd);
+                m_wires.Add(Tuple.Create(start, end));
                 GC.KeepAlive(this);
             }
         }

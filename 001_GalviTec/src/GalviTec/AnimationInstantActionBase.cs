@@ -10,5 +10,10 @@ namespace GalviTec
 	public unsafe class AnimationInstantActionBase : AnimationActionBase
 	{
 		private unsafe viz.AnimationInstantActionBase* m_instantAction;
+
+		internal unsafe AnimationInstantActionBase(AnimationGroup animationGroup, viz.AnimationActionBase* action) : base(animationGroup, action)
+		{
+			m_instantAction = (viz.AnimationInstantActionBase*)action;
+		}
 	}
 }

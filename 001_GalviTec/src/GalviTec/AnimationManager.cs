@@ -91,6 +91,43 @@ namespace GalviTec
         }
         private FileEventDelegate m_fileEventDelegate;
         private AnimationEventDelegate m_animationEventDelegate;
+
+        /// <summary>
+        /// The callback delegates are kept in fields so the garbage collector cannot reclaim them while the engine holds them.
+        /// </summary>
+        internal unsafe AnimationManager(Core core, viz.AnimationManager* native)
+        {
+            m_animationManager = native;
+            m_animations = new List<Animation>();
+            m_fileEventDelegate = OnFileEvent;
+            core.GetNative()->AddFileEventCallback(m_fileEventDelegate);
+            m_animationEventDelegate = OnAnimationEvent;
+            native->SetOnAnimationEventCallback(m_animationEventDelegate);
+        }
+
+        /// <summary>
+        /// Only file event kind 4 (closed) is handled: every wrapper is dropped before Closed fires
+        /// with a count of zero.
+        /// </summary>
+        private unsafe void OnFileEvent(viz.FileEventArgs* args)
+        {
+            if (*(int*)args == 4)
+            {
+                Nullify();
+                Closed?.Invoke(this, new AnimationEventArgs(0U));
+            }
+        }
+        /// <summary>
+        /// The engine reports the new animation through OnAnimationEvent (kind 0), which adds its
+        /// wrapper; that wrapper is returned.
+        /// </summary>
+        public unsafe Animation CreateAnimation(string name)
+        {
+            var nativeAnimation = m_animationManager->CreateAnimation(name ?? string.Empty);
+            var animation = GetAnimation(nativeAnimation);
+            GC.KeepAlive(this);
+            return animation;
+        }
         /// <summary>
         /// The list is not changed here; an animation leaves m_animations only when
         /// OnAnimationEvent receives kind 1.
@@ -137,32 +174,32 @@ namespace GalviTec
         {
             // Byte span over the 4-byte entry size gives the count, e.g. pointers 8 bytes apart
             // mean 2 animations.
-            var eventArgs = new GalviTec.AnimationEventArgs((uint)(((nint)(*(viz.Animation***)((nint)args + 4 + 4)) - (nint)(*(viz.Animation***)((nint)args + 4))) >> 2));
+            var eventArgs = new GalviTec.AnimationEventArgs((uint)(((nint)(*(viz.Animation***)((nint)args + 8 + 8)) - (nint)(*(viz.Animation***)((nint)args + 8))) >> 3));
             // Created animations are added before the lookup below so GetAnimation finds them.
             if (*(int*)args == 0)
             {
-                var current = *(viz.Animation***)((nint)args + 4);
-                var end = *(viz.Animation***)((nint)args + 4 + 4);
+                var current = *(viz.Animation***)((nint)args + 8);
+                var end = *(viz.Animation***)((nint)args + 8 + 8);
                 if ((nint)current != (nint)end)
                 {
                     do
                     {
                         var nativeAnimation = *current;
                         m_animations.Add(new Animation(nativeAnimation));
-                        current = (viz.Animation**)((nint)current + 4);
+                        current = (viz.Animation**)((nint)current + 8);
                     }
                     while ((nint)current != (nint)end);
                 }
             }
-            var position = *(viz.Animation***)((nint)args + 4);
-            var last = *(viz.Animation***)((nint)args + 4 + 4);
+            var position = *(viz.Animation***)((nint)args + 8);
+            var last = *(viz.Animation***)((nint)args + 8 + 8);
             if ((nint)position != (nint)last)
             {
                 do
                 {
                     var nativeAnimation = *position;
                     eventArgs.AddAnimation(this.GetAnimation(nativeAnimation));
-                    position = (viz.Animation**)((nint)position + 4);
+                    position = (viz.Animation**)((nint)position + 8);
                 }
                 while ((nint)position != (nint)last);
             }

@@ -5,7 +5,7 @@ namespace GalviTec
     /// <summary>
     /// Camera object
     /// </summary>
-    public class Camera
+    public partial class Camera
     {
         /// <summary>
         /// Camera orbit mode

@@ -173,5 +173,22 @@ namespace GalviTec
                 m_segmentCount = value;
             }
         }
+
+        /// <summary>
+        /// Creates the native cone primitive with this shape's radii, height, top offset and segment count.
+        /// </summary>
+        protected override unsafe std.ack* CreateNative(std.ack* p0)
+        {
+            viz.ConePrimitive* primitive = viz.PrimitiveBase.New<viz.ConePrimitive>(viz.PrimitiveType.Cone);
+            FillNative(&primitive->header);
+            primitive->radius = m_radius;
+            primitive->topRadius = m_topRadius;
+            primitive->height = m_height;
+            m_topOffset.ToNative(&primitive->topOffset);
+            primitive->segmentCount = m_segmentCount;
+            // The header is the first member, so its address is the primitive's.
+            p0->_Myptr = &primitive->header;
+            return p0;
+        }
     }
 }

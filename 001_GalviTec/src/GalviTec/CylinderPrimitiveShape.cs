@@ -70,5 +70,20 @@ namespace GalviTec
                 m_segmentCount = value;
             }
         }
+
+        /// <summary>
+        /// Creates the native cylinder primitive with this shape's radius, height and segment count.
+        /// </summary>
+        protected override unsafe std.ack* CreateNative(std.ack* p0)
+        {
+            viz.CylinderPrimitive* primitive = viz.PrimitiveBase.New<viz.CylinderPrimitive>(viz.PrimitiveType.Cylinder);
+            FillNative(&primitive->header);
+            primitive->radius = m_radius;
+            primitive->height = m_height;
+            primitive->segmentCount = m_segmentCount;
+            // The header is the first member, so its address is the primitive's.
+            p0->_Myptr = &primitive->header;
+            return p0;
+        }
     }
 }

@@ -8,7 +8,7 @@ namespace GalviTec
     /// <summary>
     /// Entity
     /// </summary>
-    public class Entity : NullifiableBase
+    public partial class Entity : NullifiableBase
     {
         /// <summary>
         /// True if entity is empty

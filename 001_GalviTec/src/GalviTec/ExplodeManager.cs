@@ -6,7 +6,7 @@ namespace GalviTec
     /// Managed view over a native explode manager. Getters read the native fields directly, setters
     /// call native functions, and the four events are raised from native explode notifications.
     /// </summary>
-    public class ExplodeManager
+    public partial class ExplodeManager
     {
         public event EventHandler Activated;
 
@@ -172,5 +172,15 @@ namespace GalviTec
         /// while native code can still call it.
         /// </summary>
         private ExplodeEventDelegate m_eventDelegate;
+
+        /// <summary>
+        /// The callback delegates are kept in fields so the garbage collector cannot reclaim them while the engine holds them.
+        /// </summary>
+        internal unsafe ExplodeManager(Core core, viz.ExplodeManager* native)
+        {
+            m_explodeManager = native;
+            m_eventDelegate = OnExplodeEvent;
+            native->SetOnExplodeEventCallback(m_eventDelegate);
+        }
     }
 }

@@ -172,6 +172,23 @@ namespace GalviTec
         private float m_startAngleDegree;
         private float m_endAngleDegree;
         private ushort m_torusSegmentCount;
+
+        /// <summary>
+        /// Creates the native rectangular torus primitive with this shape's radius, tube size, arc and segment count.
+        /// </summary>
+        protected override unsafe std.ack* CreateNative(std.ack* p0)
+        {
+            viz.RectangularTorusPrimitive* primitive = viz.PrimitiveBase.New<viz.RectangularTorusPrimitive>(viz.PrimitiveType.RectangularTorus);
+            FillNative(&primitive->header);
+            primitive->torusRadius = m_torusRadius;
+            m_tubeSize.ToNative(&primitive->tubeSize);
+            primitive->startAngle = m_startAngleDegree;
+            primitive->endAngle = m_endAngleDegree;
+            primitive->torusSegmentCount = m_torusSegmentCount;
+            // The header is the first member, so its address is the primitive's.
+            p0->_Myptr = &primitive->header;
+            return p0;
+        }
     }
 }
 
@@ -259,7 +276,7 @@ namespace GalviTec
                         // The int at offset 260 of the shape's scene is passed to updPendingView
                         // to queue a view update. Every setter in this file that changes visible
                         // state ends with this step.
-                        NativeMethods.updPendingView(*(int*)((IntPtr)NativeMethods.shape___mthGetScene(m_shape) + 260));
+                        NativeMethods.updPendingView(*(nint*)((IntPtr)NativeMethods.shape___mthGetScene(m_shape) + 260));
                         GC.KeepAlive(this);
                     }
                     else
@@ -287,7 +304,7 @@ namespace GalviTec
                     if (*(bool*)((IntPtr)m_shape + 166) != value)
                     {
                         NativeMethods.shape___mthSetHighlighted(m_shape, value);
-                        NativeMethods.updPendingView(*(int*)((IntPtr)NativeMethods.shape___mthGetScene(m_shape) + 260));
+                        NativeMethods.updPendingView(*(nint*)((IntPtr)NativeMethods.shape___mthGetScene(m_shape) + 260));
                         GC.KeepAlive(this);
                     }
                     else
@@ -299,7 +316,7 @@ namespace GalviTec
         }
 
         /// <summary>
-        /// Gets a value indicating whether the shape is visible.
+        /// Gets or sets a value indicating whether the shape is visible.
         /// </summary>
         public unsafe bool IsVisible
         {
@@ -309,6 +326,22 @@ namespace GalviTec
             // fixed screen size. These offsets must match the native layout exactly.
             [return: MarshalAs(UnmanagedType.U1)]
             get { return m_shape != null && *(bool*)((IntPtr)m_shape + 164) != false; }
+
+            [param: MarshalAs(UnmanagedType.U1)]
+            set
+            {
+                if (m_shape != null)
+                {
+                    // Like IsSelected, the native setter (which reports Shown or Hidden) and the
+                    // view update run only when the flag actually changes.
+                    if (*(bool*)((IntPtr)m_shape + 164) != value)
+                    {
+                        NativeMethods.shape___mthSetVisible(m_shape, value);
+                        NativeMethods.updPendingView(*(nint*)((IntPtr)NativeMethods.shape___mthGetScene(m_shape) + 260));
+                    }
+                    GC.KeepAlive(this);
+                }
+            }
         }
 
         /// <summary>
@@ -343,7 +376,7 @@ namespace GalviTec
                     // This setter behaves differently from IsSelected and IsHighlighted. It calls
                     // native code and queues a view update even when the value is unchanged.
                     NativeMethods.shape___mthSetIsSelectable(m_shape, value);
-                    NativeMethods.updPendingView(*(int*)((IntPtr)NativeMethods.shape___mthGetScene(m_shape) + 260));
+                    NativeMethods.updPendingView(*(nint*)((IntPtr)NativeMethods.shape___mthGetScene(m_shape) + 260));
                     GC.KeepAlive(this);
                 }
             }
@@ -363,7 +396,7 @@ namespace GalviTec
                 if (m_shape != null)
                 {
                     NativeMethods.shape___mthSetIsHighlightable(m_shape, value);
-                    NativeMethods.updPendingView(*(int*)((IntPtr)NativeMethods.shape___mthGetScene(m_shape) + 260));
+                    NativeMethods.updPendingView(*(nint*)((IntPtr)NativeMethods.shape___mthGetScene(m_shape) + 260));
                     GC.KeepAlive(this);
                 }
             }
@@ -383,7 +416,7 @@ namespace GalviTec
                 if (m_shape != null)
                 {
                     NativeMethods.shape___mthSetDepthTestEnabled(m_shape, value);
-                    NativeMethods.updPendingView(*(int*)((IntPtr)NativeMethods.shape___mthGetScene(m_shape) + 260));
+                    NativeMethods.updPendingView(*(nint*)((IntPtr)NativeMethods.shape___mthGetScene(m_shape) + 260));
                     GC.KeepAlive(this);
                 }
             }
@@ -403,7 +436,7 @@ namespace GalviTec
                 if (m_shape != null)
                 {
                     NativeMethods.shape___mthSetPickingDepthTestEnabled(m_shape, value);
-                    NativeMethods.updPendingView(*(int*)((IntPtr)NativeMethods.shape___mthGetScene(m_shape) + 260));
+                    NativeMethods.updPendingView(*(nint*)((IntPtr)NativeMethods.shape___mthGetScene(m_shape) + 260));
                     GC.KeepAlive(this);
                 }
             }
@@ -423,14 +456,14 @@ namespace GalviTec
                 if (m_shape != null)
                 {
                     NativeMethods.shape___mthSetSectionClippingEnabled(m_shape, value);
-                    NativeMethods.updPendingView(*(int*)((IntPtr)NativeMethods.shape___mthGetScene(m_shape) + 260));
+                    NativeMethods.updPendingView(*(nint*)((IntPtr)NativeMethods.shape___mthGetScene(m_shape) + 260));
                     GC.KeepAlive(this);
                 }
             }
         }
 
         /// <summary>
-        /// Gets the position of the shape as a read-only <see cref="Vector3"/>.
+        /// Gets or sets the position of the shape as a <see cref="Vector3"/>.
         /// </summary>
         public unsafe Vector3 Position
         {
@@ -451,10 +484,20 @@ namespace GalviTec
                 }
                 return result;
             }
+            set
+            {
+                if (m_shape != null)
+                {
+                    // Written straight into the three floats at offset 180.
+                    value.ToNative((viz.Vector3*)((IntPtr)m_shape + 180));
+                    NativeMethods.updPendingView(*(nint*)((IntPtr)NativeMethods.shape___mthGetScene(m_shape) + 260));
+                    GC.KeepAlive(this);
+                }
+            }
         }
 
         /// <summary>
-        /// Gets the rotation of the shape as a read-only <see cref="Quaternion"/>.
+        /// Gets or sets the rotation of the shape as a <see cref="Quaternion"/>.
         /// </summary>
         public unsafe Quaternion Rotation
         {
@@ -475,6 +518,16 @@ namespace GalviTec
                 }
                 return result;
             }
+            set
+            {
+                if (m_shape != null)
+                {
+                    // Written straight into the four floats at offset 192, as given (not normalized).
+                    value.ToNative((viz.Quaternion*)((IntPtr)m_shape + 192));
+                    NativeMethods.updPendingView(*(nint*)((IntPtr)NativeMethods.shape___mthGetScene(m_shape) + 260));
+                    GC.KeepAlive(this);
+                }
+            }
         }
 
         /// <summary>
@@ -493,7 +546,7 @@ namespace GalviTec
                     *(bool*)((IntPtr)m_shape + 173) = value;
                     // The byte at offset 173 is written directly into native memory, not through a
                     // native setter. A view update is still queued afterwards.
-                    NativeMethods.updPendingView(*(int*)((IntPtr)NativeMethods.shape___mthGetScene(m_shape) + 260));
+                    NativeMethods.updPendingView(*(nint*)((IntPtr)NativeMethods.shape___mthGetScene(m_shape) + 260));
                     GC.KeepAlive(this);
                 }
             }
@@ -521,7 +574,7 @@ namespace GalviTec
                     *(float*)((IntPtr)m_shape + 176) = value;
                     // The float at offset 176 is written directly, with no range check. The value
                     // is stored even while IsFixedScreenSize is false.
-                    NativeMethods.updPendingView(*(int*)((IntPtr)NativeMethods.shape___mthGetScene(m_shape) + 260));
+                    NativeMethods.updPendingView(*(nint*)((IntPtr)NativeMethods.shape___mthGetScene(m_shape) + 260));
                     GC.KeepAlive(this);
                 }
             }
@@ -669,6 +722,89 @@ namespace GalviTec
         /// <summary>
         /// Null after Nullify or when constructed with null. IsValid reports this state.
         /// </summary>
+        /// <summary>
+        /// Gets or sets the category of the shape, a free text the application uses to group shapes.
+        /// </summary>
+        public unsafe string Category
+        {
+            get { return m_shape != null ? NativeMethods.shape___mthGetCategory(m_shape) : string.Empty; }
+            set
+            {
+                if (m_shape != null)
+                {
+                    NativeMethods.shape___mthSetCategory(m_shape, value ?? string.Empty);
+                    GC.KeepAlive(this);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the description of the shape, a free text.
+        /// </summary>
+        public unsafe string Description
+        {
+            get { return m_shape != null ? NativeMethods.shape___mthGetDescription(m_shape) : string.Empty; }
+            set
+            {
+                if (m_shape != null)
+                {
+                    NativeMethods.shape___mthSetDescription(m_shape, value ?? string.Empty);
+                    GC.KeepAlive(this);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Writes a vector into the geometry (the tagged union at offset 80) at <paramref name="offset"/>,
+        /// after checking that the geometry holds alternative <paramref name="tag"/>, and queues a view update.
+        /// An invalid wrapper ignores the value.
+        /// </summary>
+        private protected unsafe void SetGeometryVector(sbyte tag, int offset, Vector3 value)
+        {
+            if (m_shape == null)
+                return;
+            std.GeometryVariant* m_arguments = (std.GeometryVariant*)((IntPtr)m_shape + 80);
+            if (*(sbyte*)((IntPtr)m_arguments + 44) != tag)
+            {
+                NativeMethods.ThrowBadVariantAccess();
+                return;
+            }
+            value.ToNative((viz.Vector3*)((IntPtr)m_arguments + offset));
+            NativeMethods.updPendingView(*(nint*)((IntPtr)NativeMethods.shape___mthGetScene(m_shape) + 260));
+            GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// Writes a float into the geometry at <paramref name="offset"/>, like <see cref="SetGeometryVector"/>.
+        /// </summary>
+        private protected unsafe void SetGeometryFloat(sbyte tag, int offset, float value)
+        {
+            if (m_shape == null)
+                return;
+            std.GeometryVariant* m_arguments = (std.GeometryVariant*)((IntPtr)m_shape + 80);
+            if (*(sbyte*)((IntPtr)m_arguments + 44) != tag)
+            {
+                NativeMethods.ThrowBadVariantAccess();
+                return;
+            }
+            *(float*)((IntPtr)m_arguments + offset) = value;
+            NativeMethods.updPendingView(*(nint*)((IntPtr)NativeMethods.shape___mthGetScene(m_shape) + 260));
+            GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// Returns <paramref name="axis"/> with unit length; a zero vector throws.
+        /// </summary>
+        private protected static Vector3 NormalizedAxis(Vector3 axis)
+        {
+            Vector3 result = axis.Normalized();
+            if (result == Vector3.Zero)
+            {
+                throw new System.ArgumentException("The vector cannot be zero.", "value");
+            }
+            return result;
+        }
+
         private unsafe viz.Shape* m_shape;
     }
 
@@ -705,7 +841,7 @@ namespace GalviTec
                     if (value >= 1.0f && value <= 10.0f)
                     {
                         *(float*)((IntPtr)GetNative() + 56) = value;
-                        NativeMethods.updPendingView(*(int*)((IntPtr)NativeMethods.shape___mthGetScene(GetNative()) + 260));
+                        NativeMethods.updPendingView(*(nint*)((IntPtr)NativeMethods.shape___mthGetScene(GetNative()) + 260));
                         GC.KeepAlive(this);
                     }
                     else
@@ -743,14 +879,14 @@ namespace GalviTec
                 if (IsValid)
                 {
                     *(int*)((IntPtr)GetNative() + 60) = (int)value;
-                    NativeMethods.updPendingView(*(int*)((IntPtr)NativeMethods.shape___mthGetScene(GetNative()) + 260));
+                    NativeMethods.updPendingView(*(nint*)((IntPtr)NativeMethods.shape___mthGetScene(GetNative()) + 260));
                     GC.KeepAlive(this);
                 }
             }
         }
 
         /// <summary>
-        /// Gets the stroke color as a read-only <see cref="Color4"/>.
+        /// Gets or sets the stroke color as a <see cref="Color4"/>.
         /// </summary>
         public unsafe Color4 StrokeColor
         {
@@ -771,6 +907,60 @@ namespace GalviTec
                 }
                 return result;
             }
+            set
+            {
+                if (IsValid)
+                {
+                    value.ToNative((viz.Color4*)((IntPtr)GetNative() + 64));
+                    NativeMethods.updPendingView(*(nint*)((IntPtr)NativeMethods.shape___mthGetScene(GetNative()) + 260));
+                    GC.KeepAlive(this);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Gets the per-vertex colours of the stroke, in vertex order, as a new list. An empty list
+        /// means the whole stroke has <see cref="StrokeColor"/>.
+        /// </summary>
+        public unsafe System.Collections.Generic.List<Color4> GetVertexColors()
+        {
+            var result = new System.Collections.Generic.List<Color4>();
+            if (IsValid)
+            {
+                int count = NativeMethods.shape___mthGetVertexColorCount(GetNative());
+                for (int i = 0; i < count; i++)
+                {
+                    viz.Color4 color = NativeMethods.shape___mthGetVertexColor(GetNative(), i);
+                    result.Add(new Color4(&color));
+                }
+                GC.KeepAlive(this);
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Replaces the per-vertex colours of the stroke; an empty list goes back to <see cref="StrokeColor"/>.
+        /// </summary>
+        public unsafe void SetVertexColors(System.Collections.Generic.List<Color4> colors)
+        {
+            if (colors == null)
+            {
+                throw new System.ArgumentNullException("colors");
+            }
+            if (IsValid)
+            {
+                var nativeColors = new viz.Color4[colors.Count];
+                for (int i = 0; i < colors.Count; i++)
+                {
+                    fixed (viz.Color4* c = &nativeColors[i])
+                    {
+                        colors[i].ToNative(c);
+                    }
+                }
+                NativeMethods.shape___mthSetVertexColors(GetNative(), nativeColors);
+                NativeMethods.updPendingView(*(nint*)((IntPtr)NativeMethods.shape___mthGetScene(GetNative()) + 260));
+                GC.KeepAlive(this);
+            }
         }
 
         internal unsafe StrokedShape(viz.Shape* shape) : base(shape)
@@ -784,7 +974,7 @@ namespace GalviTec
     public class PointShape : Shape
     {
         /// <summary>
-        /// Gets the point position as a read-only <see cref="Vector3"/>.
+        /// Gets or sets the point position as a <see cref="Vector3"/>.
         /// </summary>
         public unsafe Vector3 Point
         {
@@ -816,6 +1006,10 @@ namespace GalviTec
                 }
                 return result;
             }
+            set
+            {
+                SetGeometryVector(0, 0, value);
+            }
         }
 
         /// <summary>
@@ -844,7 +1038,7 @@ namespace GalviTec
                     if (value >= 4.0f && value <= 10.0f)
                     {
                         *(float*)((IntPtr)GetNative() + 56) = value;
-                        NativeMethods.updPendingView(*(int*)((IntPtr)NativeMethods.shape___mthGetScene(GetNative()) + 260));
+                        NativeMethods.updPendingView(*(nint*)((IntPtr)NativeMethods.shape___mthGetScene(GetNative()) + 260));
                         GC.KeepAlive(this);
                     }
                     else
@@ -1097,7 +1291,7 @@ namespace GalviTec
         }
 
         /// <summary>
-        /// Gets the center point as a read-only <see cref="Vector3"/>.
+        /// Gets or sets the center point as a <see cref="Vector3"/>.
         /// </summary>
         public unsafe Vector3 Center
         {
@@ -1125,10 +1319,14 @@ namespace GalviTec
                 }
                 return result;
             }
+            set
+            {
+                SetGeometryVector(5, 0, value);
+            }
         }
 
         /// <summary>
-        /// Gets the U axis direction vector as a read-only <see cref="Vector3"/>.
+        /// Gets or sets the U axis direction vector as a <see cref="Vector3"/>.
         /// </summary>
         public unsafe Vector3 UAxis
         {
@@ -1158,10 +1356,14 @@ namespace GalviTec
                 }
                 return result;
             }
+            set
+            {
+                SetGeometryVector(5, 12, NormalizedAxis(value));
+            }
         }
 
         /// <summary>
-        /// Gets the V axis direction vector as a read-only <see cref="Vector3"/>.
+        /// Gets or sets the V axis direction vector as a <see cref="Vector3"/>.
         /// </summary>
         public unsafe Vector3 VAxis
         {
@@ -1189,10 +1391,14 @@ namespace GalviTec
                 }
                 return result;
             }
+            set
+            {
+                SetGeometryVector(5, 24, NormalizedAxis(value));
+            }
         }
 
         /// <summary>
-        /// Gets the width of the rectangle.
+        /// Gets or sets the width of the rectangle.
         /// </summary>
         public unsafe float Width
         {
@@ -1212,10 +1418,18 @@ namespace GalviTec
                 }
                 return 0.0f;
             }
+            set
+            {
+                if (value <= 0.0f)
+                {
+                    throw new System.ArgumentOutOfRangeException("value", "Width must be greater than zero.");
+                }
+                SetGeometryFloat(5, 36, value);
+            }
         }
 
         /// <summary>
-        /// Gets the height of the rectangle.
+        /// Gets or sets the height of the rectangle.
         /// </summary>
         public unsafe float Height
         {
@@ -1234,6 +1448,14 @@ namespace GalviTec
                     return 0.0f;
                 }
                 return 0.0f;
+            }
+            set
+            {
+                if (value <= 0.0f)
+                {
+                    throw new System.ArgumentOutOfRangeException("value", "Height must be greater than zero.");
+                }
+                SetGeometryFloat(5, 40, value);
             }
         }
 
@@ -1272,7 +1494,7 @@ namespace GalviTec
         }
 
         /// <summary>
-        /// Gets the center point as a read-only <see cref="Vector3"/>.
+        /// Gets or sets the center point as a <see cref="Vector3"/>.
         /// </summary>
         public unsafe Vector3 Center
         {
@@ -1300,10 +1522,14 @@ namespace GalviTec
                 }
                 return result;
             }
+            set
+            {
+                SetGeometryVector(6, 0, value);
+            }
         }
 
         /// <summary>
-        /// Gets the normal vector as a read-only <see cref="Vector3"/>.
+        /// Gets or sets the normal vector as a <see cref="Vector3"/>.
         /// </summary>
         public unsafe Vector3 Normal
         {
@@ -1332,10 +1558,14 @@ namespace GalviTec
                 }
                 return result;
             }
+            set
+            {
+                SetGeometryVector(6, 12, NormalizedAxis(value));
+            }
         }
 
         /// <summary>
-        /// Gets the radius of the circle.
+        /// Gets or sets the radius of the circle.
         /// </summary>
         public unsafe float Radius
         {
@@ -1354,6 +1584,14 @@ namespace GalviTec
                     return 0.0f;
                 }
                 return 0.0f;
+            }
+            set
+            {
+                if (value <= 0.0f)
+                {
+                    throw new System.ArgumentOutOfRangeException("value", "Radius must be greater than zero.");
+                }
+                SetGeometryFloat(6, 24, value);
             }
         }
 

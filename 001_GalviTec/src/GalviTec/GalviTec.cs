@@ -402,6 +402,25 @@ namespace GalviTec
             set { m_color = value; }
         }
         #endregion
+
+        #region Marshal
+        /// <summary>
+        /// Converts a <see cref="ColorMeshVertex"/> to native <see cref="viz.ColorMeshVertex"/>.
+        /// </summary>
+        /// <param name="a">The native vertex to fill.</param>
+        /// <returns>The same pointer as <paramref name="a"/>.</returns>
+        unsafe internal viz.ColorMeshVertex* ToNative(viz.ColorMeshVertex* a)
+        {
+            a->position.x = m_position.X;
+            a->position.y = m_position.Y;
+            a->position.z = m_position.Z;
+            a->normal.x = m_normal.X;
+            a->normal.y = m_normal.Y;
+            a->normal.z = m_normal.Z;
+            m_color.ToNative(&a->color);
+            return a;
+        }
+        #endregion
     }
 }
 
@@ -728,7 +747,7 @@ namespace GalviTec
         /// </summary>
         /// <param name="nativeMesh">Pointer to the native mesh structure.</param>
         /// <returns>A new <see cref="TriangleMesh{ColorMeshVertex}"/> instance.</returns>
-        unsafe internal static TriangleMesh<ColorMeshVertex> FromNativeColorTriangleMesh(viz.aci* nativeMesh)
+        unsafe internal static TriangleMesh<ColorMeshVertex> FromNativeColorTriangleMesh(viz.ColorTriangleMesh* nativeMesh)
         {
             TriangleMesh<ColorMeshVertex> result = new TriangleMesh<ColorMeshVertex>();
 
@@ -923,6 +942,47 @@ namespace GalviTec
             set => m_transformMatrix = value;
         }
         #endregion
+
+        #region Mesh
+        /// <summary>
+        /// Generates the triangle mesh of the shape: tessellated with its segment counts, coloured with
+        /// <see cref="Color"/>, placed by its axis anchors and transformed by <see cref="TransformMatrix"/>.
+        /// </summary>
+        /// <returns>A new mesh owned by the caller.</returns>
+        public unsafe TriangleMesh<ColorMeshVertex> GenerateTriangleMesh()
+        {
+            std.ack primitive = default;
+            CreateNative(&primitive);
+            try
+            {
+                viz.ColorTriangleMesh nativeMesh = primitive._Myptr->GenerateMesh();
+                try
+                {
+                    return TriangleMesh<ColorMeshVertex>.FromNativeColorTriangleMesh(&nativeMesh);
+                }
+                finally
+                {
+                    nativeMesh.Free();
+                }
+            }
+            finally
+            {
+                viz.PrimitiveBase.Destroy(primitive._Myptr);
+            }
+        }
+
+        /// <summary>
+        /// Writes the colour, the axis anchors and the transform into the header of a native primitive.
+        /// </summary>
+        private protected unsafe void FillNative(viz.PrimitiveBase* primitive)
+        {
+            m_color.ToNative(&primitive->color);
+            primitive->xAxisAnchor = (byte)m_xAxisAnchor;
+            primitive->yAxisAnchor = (byte)m_yAxisAnchor;
+            primitive->zAxisAnchor = (byte)m_zAxisAnchor;
+            m_transformMatrix.ToNative(&primitive->transform);
+        }
+        #endregion
     }
 }
 
@@ -975,6 +1035,19 @@ namespace GalviTec
             }
         }
         #endregion
+
+        /// <summary>
+        /// Creates the native box primitive with this shape's size.
+        /// </summary>
+        protected override unsafe std.ack* CreateNative(std.ack* p0)
+        {
+            viz.BoxPrimitive* primitive = viz.PrimitiveBase.New<viz.BoxPrimitive>(viz.PrimitiveType.Box);
+            FillNative(&primitive->header);
+            m_size.ToNative(&primitive->size);
+            // The header is the first member, so its address is the primitive's.
+            p0->_Myptr = &primitive->header;
+            return p0;
+        }
     }
 }
 
@@ -997,6 +1070,18 @@ namespace GalviTec
         #endregion
 
         #region ctor
+        /// <summary>
+        /// Initializes a new instance of the <see cref="Circle3"/> struct from a native <see cref="viz.Circle3"/> pointer.
+        /// </summary>
+        /// <param name="circle">A pointer to a native <see cref="viz.Circle3"/> value.</param>
+        unsafe internal Circle3(viz.Circle3* circle)
+        {
+            // Copied as stored, without the checks of the public constructor.
+            Center = new Vector3(&circle->center);
+            Normal = new Vector3(&circle->normal);
+            Radius = circle->radius;
+        }
+
         /// <summary>
         /// Initializes a new instance of the <see cref="Circle3"/> struct representing a 3D circle defined by its center, normal vector, and radius.
         /// </summary>

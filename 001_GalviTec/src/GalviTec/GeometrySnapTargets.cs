@@ -9,7 +9,15 @@ namespace GalviTec
     public sealed class GeometrySnapTargets
     {
         /// <summary>
-        /// Only built from a native struct, since there is no public constructor. Reads seven
+        /// Initializes a new instance with every snap target disabled (002's GeometryUtilityManager
+        /// builds one with an object initializer).
+        /// </summary>
+        public GeometrySnapTargets()
+        {
+        }
+
+        /// <summary>
+        /// Built from a native struct. Reads seven
         /// one-byte flags: endpoint at 0, midpoint at 1, circle centre at 2, edge at 3, circle at
         /// 4, plane at 5 and cylinder at 6.
         /// </summary>

@@ -8,7 +8,7 @@ namespace GalviTec
 	/// Keeps one Grid wrapper per native grid in m_grids and updates the list from native grid
 	/// events.
 	/// </summary>
-	public class GridManager
+	public partial class GridManager
 	{
 		public event EventHandler<GridEventArgs> Closed;
 
@@ -95,7 +95,7 @@ namespace GalviTec
 		{
 			// The count is the byte distance between the pointer bounds shifted right by 2, so 12
 			// bytes give 3.
-			var eventArgs = new GridEventArgs((uint)((long)args->m_grids.m_last - (long)args->m_grids.m_first >> 2));
+			var eventArgs = new GridEventArgs((uint)((long)args->m_grids.m_last - (long)args->m_grids.m_first >> 3));
 
 			// Wrappers must exist before the lookup loop below, or GetGrid would return null for
 			// new grids.
@@ -167,5 +167,18 @@ namespace GalviTec
 		private List<Grid> m_grids;
 		private FileEventDelegate m_fileEventDelegate;
 		private GridEventDelegate m_gridEventDelegate;
+
+		/// <summary>
+		/// The callback delegates are kept in fields so the garbage collector cannot reclaim them while the engine holds them.
+		/// </summary>
+		internal unsafe GridManager(Core core, viz.GridManager* native)
+		{
+		    m_gridManager = native;
+		    m_grids = new List<Grid>();
+		    m_fileEventDelegate = OnFileEvent;
+		    core.GetNative()->AddFileEventCallback(m_fileEventDelegate);
+		    m_gridEventDelegate = OnGridEvent;
+		    native->SetOnGridEventCallback(m_gridEventDelegate);
+		}
 	}
 }

@@ -4,7 +4,7 @@ using std;
 
 namespace GalviTec
 {
-	public sealed class InputBindingProfile
+	public sealed partial class InputBindingProfile
 	{
 		internal unsafe InputBindingProfile(viz.InputBindingProfile* profile)
 		{
@@ -15,7 +15,7 @@ namespace GalviTec
 			// at 28. Each element is 48 bytes, so three modes span 144 bytes. The loop adds
 			// nothing when begin equals end.
 			viz.ManipulationMode* ptr = *(viz.ManipulationMode**)((IntPtr)((void*)profile) + 24);
-			viz.ManipulationMode* ptr2 = *(viz.ManipulationMode**)((IntPtr)((void*)profile) + 24 + 4);
+			viz.ManipulationMode* ptr2 = *(viz.ManipulationMode**)((IntPtr)((void*)profile) + 24 + 8);
 			while (ptr != ptr2)
 			{
 				this.m_modes.Add(new ManipulationMode(ptr));

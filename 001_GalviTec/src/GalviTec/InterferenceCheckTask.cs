@@ -117,6 +117,10 @@ namespace GalviTec {
         /// <summary>
         /// Add a node to group 1
         /// </summary>
+        internal List<Node> Group1 => m_group1;
+
+        internal List<Node> Group2 => m_group2;
+
         public void AddGroup1(Node node) {
             // There is no duplicate check, so the same node can be added more than once.
             m_group1.Add(node);

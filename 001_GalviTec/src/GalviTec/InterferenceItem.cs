@@ -54,5 +54,15 @@ namespace GalviTec {
         /// The distance between the 2 interference items.
         /// </summary>
         public float Distance => m_distance;
+
+        internal InterferenceItem(Node node1, Node node2, InterferenceStatus status, Vector3 position1, Vector3 position2, Vector3 direction, float distance) {
+            m_node1 = node1;
+            m_node2 = node2;
+            m_status = status;
+            m_position1 = position1;
+            m_position2 = position2;
+            m_direction = direction;
+            m_distance = distance;
+        }
     }
 }

@@ -6,7 +6,7 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
-using GalviTec.Interop;
+using viz;
 
 namespace GalviTec
 {
@@ -16,14 +16,14 @@ namespace GalviTec
 
         public ReadOnlyCollection<Node> Nodes => _nodes.AsReadOnly();
 
-        internal unsafe NodeEventArgs(global::GalviTec.Interop.NodeEventArgs* args)
+        internal unsafe NodeEventArgs(viz.NodeEventArgs* args)
         {
             _nodes = null;
             // The count comes from the pointer range, so an empty range gives an empty list.
             uint numNodes = (uint)(args->nodes.end - args->nodes.begin);
             _nodes = new List<Node>((int)numNodes);
             // Every event creates a fresh Node wrapper for each native node.
-            for (global::GalviTec.Interop.Node** node = args->nodes.begin; node != args->nodes.end; node++)
+            for (viz.Node** node = args->nodes.begin; node != args->nodes.end; node++)
                 _nodes.Add(new Node(*node));
         }
 
@@ -60,9 +60,9 @@ namespace GalviTec
     /// <summary>
     /// Represents the scene of the GalviTec API.
     /// </summary>
-    public class Scene
+    public partial class Scene
     {
-        private unsafe global::GalviTec.Interop.Scene* m_scene;
+        private unsafe viz.Scene* m_scene;
         private NodeEventDelegate m_nodeEventDelegate;
         private BackgroundWorker m_queryAsyncWorker;
 
@@ -113,7 +113,7 @@ namespace GalviTec
         /// </summary>
         public unsafe Entity GetEntity(uint entityID)
         {
-            global::GalviTec.Interop.Entity* entity_ptr = this.m_scene->GetEntity(entityID);
+            viz.Entity* entity_ptr = this.m_scene->GetEntity(entityID);
             if (entity_ptr == null)
                 return null;
             return new Entity(entity_ptr);
@@ -128,14 +128,14 @@ namespace GalviTec
         /// <c>null</c> reference if the query is invalid.</returns>
         public unsafe Node Query(uint entityID, uint nodeIndex)
         {
-            global::GalviTec.Interop.Entity* entity_ptr = this.m_scene->GetEntity(entityID);
+            viz.Entity* entity_ptr = this.m_scene->GetEntity(entityID);
             if (entity_ptr == null)
                 return null;
             // Valid indexes are 0 to GetNumNodes() - 1. The bound is checked before GetNode is
             // called.
             if (nodeIndex >= entity_ptr->GetNumNodes())
                 return null;
-            global::GalviTec.Interop.Node* node_ptr = entity_ptr->GetNode(nodeIndex);
+            viz.Node* node_ptr = entity_ptr->GetNode(nodeIndex);
             if (node_ptr == null)
                 return null;
             // Obsolete nodes are reported as absent, the same as a missing node.
@@ -173,7 +173,7 @@ namespace GalviTec
         {
             // The cast passes the numeric value through unchanged, so the managed and interop
             // NodeDefaultPropertyType enums must keep identical values.
-            this.m_scene->LoadNodeDefaultProperties((global::GalviTec.Interop.NodeDefaultPropertyType)propertyTypes);
+            this.m_scene->LoadNodeDefaultProperties((viz.NodeDefaultPropertyType)propertyTypes);
         }
 
         /// <summary>
@@ -182,7 +182,7 @@ namespace GalviTec
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool IsNodeDefaultPropertiesLoaded(NodeDefaultPropertyType propertyTypes)
         {
-            return (bool)this.m_scene->IsNodeDefaultPropertiesLoaded((global::GalviTec.Interop.NodeDefaultPropertyType)propertyTypes);
+            return (bool)this.m_scene->IsNodeDefaultPropertiesLoaded((viz.NodeDefaultPropertyType)propertyTypes);
         }
 
         /// <summary>
@@ -198,10 +198,10 @@ namespace GalviTec
         /// </remarks>
         public unsafe void UnloadNodeDefaultProperties(NodeDefaultPropertyType propertyTypes)
         {
-            this.m_scene->UnloadNodeDefaultProperties((global::GalviTec.Interop.NodeDefaultPropertyType)propertyTypes);
+            this.m_scene->UnloadNodeDefaultProperties((viz.NodeDefaultPropertyType)propertyTypes);
         }
 
-        private unsafe void OnNodeEvent(global::GalviTec.Interop.NodeEventArgs* args)
+        private unsafe void OnNodeEvent(viz.NodeEventArgs* args)
         {
             // The args, and a wrapper for every node, are built before the switch. This happens
             // even when no handler is subscribed or the event type is not listed. Unlisted event
@@ -209,28 +209,28 @@ namespace GalviTec
             NodeEventArgs e = new NodeEventArgs(args);
             switch (args->eventType)
             {
-                case global::GalviTec.Interop.NodeEventType.Created:
+                case viz.NodeEventType.Created:
                     Created?.Invoke(this, e);
                     break;
-                case global::GalviTec.Interop.NodeEventType.Deleted:
+                case viz.NodeEventType.Deleted:
                     Deleted?.Invoke(this, e);
                     break;
-                case global::GalviTec.Interop.NodeEventType.NameChanged:
+                case viz.NodeEventType.NameChanged:
                     NameChanged?.Invoke(this, e);
                     break;
-                case global::GalviTec.Interop.NodeEventType.VisibilityChanged:
+                case viz.NodeEventType.VisibilityChanged:
                     VisibilityChanged?.Invoke(this, e);
                     break;
-                case global::GalviTec.Interop.NodeEventType.SelectionChanged:
+                case viz.NodeEventType.SelectionChanged:
                     SelectionChanged?.Invoke(this, e);
                     break;
-                case global::GalviTec.Interop.NodeEventType.ColorChanged:
+                case viz.NodeEventType.ColorChanged:
                     ColorChanged?.Invoke(this, e);
                     break;
-                case global::GalviTec.Interop.NodeEventType.AlphaChanged:
+                case viz.NodeEventType.AlphaChanged:
                     AlphaChanged?.Invoke(this, e);
                     break;
-                case global::GalviTec.Interop.NodeEventType.TransformChanged:
+                case viz.NodeEventType.TransformChanged:
                     Transformed?.Invoke(this, e);
                     break;
             }

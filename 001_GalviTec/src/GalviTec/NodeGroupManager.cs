@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace GalviTec
 {
-    public class NodeGroupManager
+    public partial class NodeGroupManager
     {
         #region Events
         public event EventHandler<NodeGroupEventArgs> Closed;
@@ -137,7 +137,7 @@ namespace GalviTec
         /// </summary>
         unsafe void OnFileEvent(viz.FileEventArgs* args)
         {
-            if (args->type == viz.FileEventType.Start)
+            if (args->eventType == viz.FileEventType.Start)
             {
                 Nullify();
                 NodeGroupEventArgs e = new NodeGroupEventArgs(0);

@@ -6,7 +6,7 @@ namespace GalviTec
 	/// <summary>
 	/// Both fields are private, so derived types reach them only through this class.
 	/// </summary>
-	public class NullifiableBase
+	public partial class NullifiableBase
 	{
 		private uint m_coreID;
 

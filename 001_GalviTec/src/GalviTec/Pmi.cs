@@ -67,6 +67,26 @@ namespace GalviTec
 			}
 		}
 
+		/// <summary>
+		/// Copies the entity ID and name, and wraps every element and view of the native PMI.
+		/// </summary>
+		internal unsafe Pmi(viz.Pmi* pmi)
+		{
+			m_pmi = pmi;
+			m_entityID = pmi->m_entityID;
+			m_name = pmi->GetName();
+			m_elements = new List<PmiElement>(pmi->GetElementCount());
+			for (int i = 0; i < pmi->GetElementCount(); i++)
+			{
+				m_elements.Add(new PmiElement(this, pmi->GetElement(i)));
+			}
+			m_views = new List<PmiView>(pmi->GetViewCount());
+			for (int i = 0; i < pmi->GetViewCount(); i++)
+			{
+				m_views.Add(new PmiView(pmi->GetView(i)));
+			}
+		}
+
 		internal unsafe viz.Pmi* GetNative()
 		{
 			return m_pmi;

@@ -44,13 +44,40 @@ namespace GalviTec
     /// Wraps the engine's manufacturing-information markups; element wrappers are looked up by
     /// native address in m_elements.
     /// </summary>
-    public class PmiManager
+    public partial class PmiManager
     {
         private unsafe viz.PmiManager* m_pmiManager;
         private List<Pmi> m_pmis;
         private Dictionary<IntPtr, PmiElement> m_elements;
         private FileEventDelegate m_fileEventDelegate;
         private PmiEventDelegate m_pmiEventDelegate;
+
+        /// <summary>
+        /// The callback delegates are kept in fields so the garbage collector cannot reclaim them while the engine holds them.
+        /// </summary>
+        internal unsafe PmiManager(Core core, viz.PmiManager* native)
+        {
+            m_pmiManager = native;
+            m_pmis = new List<Pmi>();
+            m_elements = new Dictionary<IntPtr, PmiElement>();
+            m_fileEventDelegate = OnFileEvent;
+            core.GetNative()->AddFileEventCallback(m_fileEventDelegate);
+            m_pmiEventDelegate = OnPmiEvent;
+            native->SetOnPmiEventCallback(m_pmiEventDelegate);
+        }
+
+        /// <summary>
+        /// Only file event kind 4 (closed) is handled: every wrapper is dropped before Closed fires
+        /// with a count of zero.
+        /// </summary>
+        private unsafe void OnFileEvent(viz.FileEventArgs* args)
+        {
+            if (*(int*)args == 4)
+            {
+                Nullify();
+                Closed?.Invoke(this, new PmiEventArgs(0U));
+            }
+        }
 
         public event EventHandler<PmiEventArgs> Loaded;
         public event EventHandler<PmiEventArgs> Closed;

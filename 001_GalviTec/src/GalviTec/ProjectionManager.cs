@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using GalviTec.Interop;
+using viz;
 
 namespace GalviTec
 {
@@ -10,7 +10,7 @@ namespace GalviTec
     public partial class ProjectionManager
     {
         private Core m_core;
-        private unsafe global::GalviTec.Interop.ProjectionManager* m_projectionManager;
+        private unsafe global::viz.ProjectionManager* m_projectionManager;
         private List<Projection> m_projections;
         private FileEventDelegate m_fileEventDelegate;
         private ProjectionEventDelegate m_projectionEventDelegate;
@@ -96,7 +96,7 @@ namespace GalviTec
         /// This is a linear search by native pointer. It returns null for a pointer that has no
         /// managed wrapper.
         /// </summary>
-        internal unsafe Projection GetProjection(global::GalviTec.Interop.Projection* nativeProjection)
+        internal unsafe Projection GetProjection(global::viz.Projection* nativeProjection)
         {
             foreach (Projection projection in m_projections)
                 if (projection.GetNative() == nativeProjection)
@@ -113,11 +113,11 @@ namespace GalviTec
             m_projections.Clear();
         }
 
-        private unsafe void OnFileEvent(global::GalviTec.Interop.FileEventArgs* args)
+        private unsafe void OnFileEvent(global::viz.FileEventArgs* args)
         {
             switch (args->eventType)
             {
-                case global::GalviTec.Interop.FileEventType.Cleared:
+                case global::viz.FileEventType.Cleared:
                     // Closed is raised only after the list is emptied, with a count of 0.
                     Nullify();
                     Closed?.Invoke(this, new ProjectionEventArgs(0));
@@ -125,21 +125,21 @@ namespace GalviTec
             }
         }
 
-        private unsafe void OnProjectionEvent(global::GalviTec.Interop.ProjectionEventArgs* args)
+        private unsafe void OnProjectionEvent(global::viz.ProjectionEventArgs* args)
         {
             // The count is the number of native pointers in the range; for example, three pointers
             // between begin and end give 3. Pointers without a wrapper are skipped below, so e may
             // hold fewer projections than this count.
             ProjectionEventArgs e = new ProjectionEventArgs((uint)(args->projections.end - args->projections.begin));
-            if (args->eventType == global::GalviTec.Interop.ProjectionEventType.Created)
+            if (args->eventType == global::viz.ProjectionEventType.Created)
             {
                 // On Created, the wrappers must be added before the lookup loop below, or
                 // GetProjection would not find them.
-                for (global::GalviTec.Interop.Projection** nativeProjection = args->projections.begin;
+                for (global::viz.Projection** nativeProjection = args->projections.begin;
                     nativeProjection != args->projections.end; nativeProjection++)
                     m_projections.Add(CreateManagedProjection(*nativeProjection));
             }
-            for (global::GalviTec.Interop.Projection** nativeProjection = args->projections.begin;
+            for (global::viz.Projection** nativeProjection = args->projections.begin;
                 nativeProjection != args->projections.end; nativeProjection++)
             {
                 Projection projection = GetProjection(*nativeProjection);
@@ -147,25 +147,25 @@ namespace GalviTec
             }
             switch (args->eventType)
             {
-                case global::GalviTec.Interop.ProjectionEventType.Created:
+                case global::viz.ProjectionEventType.Created:
                     Created?.Invoke(this, e);
                     break;
-                case global::GalviTec.Interop.ProjectionEventType.Deleted:
+                case global::viz.ProjectionEventType.Deleted:
                     Deleted?.Invoke(this, e);
                     break;
-                case global::GalviTec.Interop.ProjectionEventType.Executed:
+                case global::viz.ProjectionEventType.Executed:
                     Executed?.Invoke(this, e);
                     break;
-                case global::GalviTec.Interop.ProjectionEventType.VisibilityChanged:
+                case global::viz.ProjectionEventType.VisibilityChanged:
                     VisibilityChanged?.Invoke(this, e);
                     break;
-                case global::GalviTec.Interop.ProjectionEventType.StyleChanged:
+                case global::viz.ProjectionEventType.StyleChanged:
                     StyleChanged?.Invoke(this, e);
                     break;
             }
             // Removal happens after the handlers run, so Deleted subscribers still get the
             // wrappers while they are in the list and attached.
-            if (args->eventType == global::GalviTec.Interop.ProjectionEventType.Deleted)
+            if (args->eventType == global::viz.ProjectionEventType.Deleted)
             {
                 foreach (Projection projection in e.Projections)
                 {

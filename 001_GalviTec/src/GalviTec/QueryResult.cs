@@ -10,7 +10,7 @@ namespace GalviTec
     /// </summary>
     /// <see cref="Core.Query(System.Int32, System.Int32, System.Int32, System.Int32, Entity[], GalviTec.QueryOption, System.EventHandler{System.Object, GalviTec.QueryEventArgs})"/>
     /// <see cref="Core.QueryUnderMouse(System.EventHandler{System.Object, GalviTec.QueryUnderMouseEventArgs})"/>
-    public class QueryResult : NullifiableBase
+    public partial class QueryResult : NullifiableBase
     {
         /// <summary>
         /// True if query result is empty

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Security;
-using GalviTec.Util;
+
 
 namespace GalviTec
 {
@@ -10,7 +10,7 @@ namespace GalviTec
     /// GC.KeepAlive(this) afterwards, which keeps this instance reachable until the native call has
     /// returned.
     /// </summary>
-    public unsafe class SceneTree
+    public unsafe partial class SceneTree
     {
         public event EventHandler Rendered;
 
@@ -47,7 +47,7 @@ namespace GalviTec
         {
             // True for any filter type other than None. There is no setter; ClearNameFilter is the
             // way back to no filter.
-            get { var result = m_sceneTree->NameFilterType == SceneTreeNameFilterType.None; GC.KeepAlive(this); return !result; }
+            get { var result = m_sceneTree->NameFilterType == viz.SceneTreeNameFilterType.None; GC.KeepAlive(this); return !result; }
         }
 
         public bool IsNameFilterCaseSensitive

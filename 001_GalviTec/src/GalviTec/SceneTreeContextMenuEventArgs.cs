@@ -1,6 +1,6 @@
 using System;
 
-using GalviTec.Interop;
+using viz;
 
 namespace GalviTec
 {
@@ -10,7 +10,7 @@ namespace GalviTec
 
         public Node Node => _node;
 
-        internal unsafe SceneTreeContextMenuEventArgs(global::GalviTec.Interop.SceneTreeContextMenuEventArgs* eventArgs)
+        internal unsafe SceneTreeContextMenuEventArgs(viz.SceneTreeContextMenuEventArgs* eventArgs)
         {
             _node = null;
             // Node stays null when the native event carries no node, so handlers must check for

@@ -1,4 +1,4 @@
-using GalviTec.Interop;
+using viz;
 
 namespace GalviTec
 {
@@ -7,10 +7,10 @@ namespace GalviTec
     /// </summary>
     public class SceneTreePalette
     {
-        private unsafe global::GalviTec.Interop.SceneTree* m_sceneTree;
+        private unsafe viz.SceneTree* m_sceneTree;
         private Color3[] m_colors;
 
-        internal unsafe SceneTreePalette(global::GalviTec.Interop.SceneTree* sceneTree)
+        internal unsafe SceneTreePalette(viz.SceneTree* sceneTree)
         {
             m_sceneTree = sceneTree;
             // The colors start as null rather than an empty array, so any reader must handle null.

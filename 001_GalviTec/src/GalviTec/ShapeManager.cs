@@ -7,7 +7,7 @@ namespace GalviTec;
 /// Keeps a managed wrapper for each native shape and turns native file and shape callbacks into
 /// .NET events.
 /// </summary>
-public class ShapeManager
+public partial class ShapeManager
 {
     /// <summary>
     /// Raised when the file has been closed.

@@ -8,7 +8,7 @@ namespace GalviTec
     /// Mirrors the engine's spaces as managed Space wrappers and turns native space and file
     /// callbacks into .NET events.
     /// </summary>
-    public class SpaceManager
+    public partial class SpaceManager
     {
         public event EventHandler<SpaceEventArgs> Closed;
         /// <summary>
@@ -104,6 +104,19 @@ namespace GalviTec
         public IReadOnlyList<Space> Spaces { get { var spaces = m_spaces.AsReadOnly(); GC.KeepAlive(this); return spaces; } }
         private FileEventDelegate m_fileEventDelegate;
         private SpaceEventDelegate m_spaceEventDelegate;
+
+        /// <summary>
+        /// The callback delegates are kept in fields so the garbage collector cannot reclaim them while the engine holds them.
+        /// </summary>
+        internal unsafe SpaceManager(Core core, viz.SpaceManager* native)
+        {
+            m_spaceManager = native;
+            m_spaces = new List<Space>();
+            m_fileEventDelegate = OnFileEvent;
+            core.GetNative()->AddFileEventCallback(m_fileEventDelegate);
+            m_spaceEventDelegate = OnSpaceEvent;
+            native->SetOnSpaceEventCallback(m_spaceEventDelegate);
+        }
         /// <summary>
         /// The getter reads the flag byte straight from the native object, nonzero meaning true,
         /// while the setter goes through the engine call.
@@ -117,7 +130,7 @@ namespace GalviTec
         /// </summary>
         public unsafe void SelectSpaces(IEnumerable<Space> spaces, [MarshalAs(UnmanagedType.U1)] bool isSelected)
         {
-            var core = *(viz.Core**)((nint)m_spaceManager + 4);
+            var core = *(viz.Core**)((nint)m_spaceManager + 8);
             Module1.Core_BeginStateChange(*(viz.Scene**)((nint)core + 260));
             using (var enumerator = spaces.GetEnumerator())
             {
@@ -190,30 +203,30 @@ namespace GalviTec
             // null for them.
             if (*(int*)args == 0)
             {
-                var current = *(viz.Space***)((nint)args + 4);
-                var end = *(viz.Space***)((nint)args + 4 + 4);
+                var current = *(viz.Space***)((nint)args + 8);
+                var end = *(viz.Space***)((nint)args + 8 + 8);
                 if ((nint)current != (nint)end)
                 {
                     do
                     {
                         var nativeSpace = *current;
                         m_spaces.Add(new Space(nativeSpace));
-                        current = (viz.Space**)((nint)current + 4);
+                        current = (viz.Space**)((nint)current + 8);
                     }
                     while ((nint)current != (nint)end);
                 }
             }
             // Count is the byte span over the 4-byte entry size, e.g. pointers 12 bytes apart give
             // 3 spaces.
-            var eventArgs = new GalviTec.SpaceEventArgs((uint)(((nint)(*(viz.Space***)((nint)args + 4 + 4)) - (nint)(*(viz.Space***)((nint)args + 4))) >> 2));
-            var position = *(viz.Space***)((nint)args + 4);
-            var last = *(viz.Space***)((nint)args + 4 + 4);
+            var eventArgs = new GalviTec.SpaceEventArgs((uint)(((nint)(*(viz.Space***)((nint)args + 8 + 8)) - (nint)(*(viz.Space***)((nint)args + 8))) >> 3));
+            var position = *(viz.Space***)((nint)args + 8);
+            var last = *(viz.Space***)((nint)args + 8 + 8);
             if ((nint)position != (nint)last)
             {
                 do
                 {
                     eventArgs.AddSpace(GetSpace(*position));
-                    position = (viz.Space**)((nint)position + 4);
+                    position = (viz.Space**)((nint)position + 8);
                 }
                 while ((nint)position != (nint)last);
             }

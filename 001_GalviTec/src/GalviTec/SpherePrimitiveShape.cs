@@ -69,4 +69,19 @@ public class SpherePrimitiveShape : PrimitiveShapeBase
             m_longitudeSegmentCount = value;
         }
     }
+
+    /// <summary>
+    /// Creates the native sphere primitive with this shape's radius and segment counts.
+    /// </summary>
+    protected override unsafe std.ack* CreateNative(std.ack* p0)
+    {
+        viz.SpherePrimitive* primitive = viz.PrimitiveBase.New<viz.SpherePrimitive>(viz.PrimitiveType.Sphere);
+        FillNative(&primitive->header);
+        primitive->radius = m_radius;
+        primitive->latitudeSegmentCount = m_latitudeSegmentCount;
+        primitive->longitudeSegmentCount = m_longitudeSegmentCount;
+        // The header is the first member, so its address is the primitive's.
+        p0->_Myptr = &primitive->header;
+        return p0;
+    }
 }

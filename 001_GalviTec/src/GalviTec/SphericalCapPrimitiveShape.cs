@@ -96,4 +96,20 @@ public class SphericalCapPrimitiveShape : PrimitiveShapeBase
             m_longitudeSegmentCount = value;
         }
     }
+
+    /// <summary>
+    /// Creates the native spherical cap primitive with this shape's radius, height and segment counts.
+    /// </summary>
+    protected override unsafe std.ack* CreateNative(std.ack* p0)
+    {
+        viz.SphericalCapPrimitive* primitive = viz.PrimitiveBase.New<viz.SphericalCapPrimitive>(viz.PrimitiveType.SphericalCap);
+        FillNative(&primitive->header);
+        primitive->radius = m_radius;
+        primitive->height = m_height;
+        primitive->latitudeSegmentCount = m_latitudeSegmentCount;
+        primitive->longitudeSegmentCount = m_longitudeSegmentCount;
+        // The header is the first member, so its address is the primitive's.
+        p0->_Myptr = &primitive->header;
+        return p0;
+    }
 }

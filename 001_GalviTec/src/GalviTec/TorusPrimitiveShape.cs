@@ -184,4 +184,22 @@ public class TorusPrimitiveShape : PrimitiveShapeBase
             m_tubeSegmentCount = value;
         }
     }
+
+    /// <summary>
+    /// Creates the native torus primitive with this shape's radii, arc and segment counts.
+    /// </summary>
+    protected override unsafe std.ack* CreateNative(std.ack* p0)
+    {
+        viz.TorusPrimitive* primitive = viz.PrimitiveBase.New<viz.TorusPrimitive>(viz.PrimitiveType.Torus);
+        FillNative(&primitive->header);
+        primitive->torusRadius = m_torusRadius;
+        primitive->tubeRadius = m_tubeRadius;
+        primitive->startAngle = m_startAngleDegree;
+        primitive->endAngle = m_endAngleDegree;
+        primitive->torusSegmentCount = m_torusSegmentCount;
+        primitive->tubeSegmentCount = m_tubeSegmentCount;
+        // The header is the first member, so its address is the primitive's.
+        p0->_Myptr = &primitive->header;
+        return p0;
+    }
 }

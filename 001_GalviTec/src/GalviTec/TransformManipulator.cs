@@ -1,4 +1,4 @@
-using static viz;
+using viz;
 using System;
 using System.Runtime.InteropServices;
 using System.Threading.Tasks;
@@ -38,17 +38,17 @@ namespace GalviTec
 
         public bool IsRotationEnabled => IsValid && m_manipulator->m_flags.m_rotationEnabled;
 
-        public bool IsXAxisEnabled => IsValid && viz.TransformManipulator_IsAxisEnabled(m_manipulator, viz.AxisType.AXIS_TYPE_X);
+        public bool IsXAxisEnabled => IsValid && viz.TransformManipulator.IsAxisEnabled(m_manipulator, viz.AxisType.AXIS_TYPE_X);
 
-        public bool IsYAxisEnabled => IsValid && viz.TransformManipulator_IsAxisEnabled(m_manipulator, viz.AxisType.AXIS_TYPE_Y);
+        public bool IsYAxisEnabled => IsValid && viz.TransformManipulator.IsAxisEnabled(m_manipulator, viz.AxisType.AXIS_TYPE_Y);
 
-        public bool IsZAxisEnabled => IsValid && viz.TransformManipulator_IsAxisEnabled(m_manipulator, viz.AxisType.AXIS_TYPE_Z);
+        public bool IsZAxisEnabled => IsValid && viz.TransformManipulator.IsAxisEnabled(m_manipulator, viz.AxisType.AXIS_TYPE_Z);
 
-        public Vector3 XAxisDirection => IsValid ? new Vector3(viz.TransformManipulator_GetAxisDirection(m_manipulator, viz.AxisType.AXIS_TYPE_X)) : Vector3.UnitX;
+        public Vector3 XAxisDirection => IsValid ? new Vector3(viz.TransformManipulator.GetAxisDirection(m_manipulator, viz.AxisType.AXIS_TYPE_X)) : Vector3.UnitX;
 
-        public Vector3 YAxisDirection => IsValid ? new Vector3(viz.TransformManipulator_GetAxisDirection(m_manipulator, viz.AxisType.AXIS_TYPE_Y)) : Vector3.UnitY;
+        public Vector3 YAxisDirection => IsValid ? new Vector3(viz.TransformManipulator.GetAxisDirection(m_manipulator, viz.AxisType.AXIS_TYPE_Y)) : Vector3.UnitY;
 
-        public Vector3 ZAxisDirection => IsValid ? new Vector3(viz.TransformManipulator_GetAxisDirection(m_manipulator, viz.AxisType.AXIS_TYPE_Z)) : Vector3.UnitZ;
+        public Vector3 ZAxisDirection => IsValid ? new Vector3(viz.TransformManipulator.GetAxisDirection(m_manipulator, viz.AxisType.AXIS_TYPE_Z)) : Vector3.UnitZ;
 
         /// <summary>
         /// Step getters read the native fields directly but setters go through native calls. While
@@ -57,25 +57,25 @@ namespace GalviTec
         public float NormalTranslationStep
         {
             get { return (float)(IsValid ? m_manipulator->m_normalTranslationStep : 0.0); }
-            set { if (IsValid) viz.TransformManipulator_SetNormalTranslationStep(m_manipulator, value); }
+            set { if (IsValid) viz.TransformManipulator.SetNormalTranslationStep(m_manipulator, value); }
         }
 
         public float FineTranslationStep
         {
             get { return (float)(IsValid ? m_manipulator->m_fineTranslationStep : 0.0); }
-            set { if (IsValid) viz.TransformManipulator_SetFineTranslationStep(m_manipulator, value); }
+            set { if (IsValid) viz.TransformManipulator.SetFineTranslationStep(m_manipulator, value); }
         }
 
         public float NormalRotationStepDegree
         {
             get { return (float)(IsValid ? m_manipulator->m_normalRotationStepDegree : 0.0); }
-            set { if (IsValid) viz.TransformManipulator_SetNormalRotationStep(m_manipulator, value); }
+            set { if (IsValid) viz.TransformManipulator.SetNormalRotationStep(m_manipulator, value); }
         }
 
         public float FineRotationStepDegree
         {
             get { return (float)(IsValid ? m_manipulator->m_fineRotationStepDegree : 0.0); }
-            set { if (IsValid) viz.TransformManipulator_SetFineRotationStep(m_manipulator, value); }
+            set { if (IsValid) viz.TransformManipulator.SetFineRotationStep(m_manipulator, value); }
         }
 
         #endregion
@@ -106,9 +106,9 @@ namespace GalviTec
         /// Complete applies the adjustment (true) and Cancel discards it (false); both do nothing
         /// without a handle.
         /// </summary>
-        public void Complete() { if (IsValid) viz.TransformManipulator_ApplyAdjustment(m_manipulator, true); }
+        public void Complete() { if (IsValid) viz.TransformManipulator.ApplyAdjustment(m_manipulator, true); }
 
-        public void Cancel() { if (IsValid) viz.TransformManipulator_ApplyAdjustment(m_manipulator, false); }
+        public void Cancel() { if (IsValid) viz.TransformManipulator.ApplyAdjustment(m_manipulator, false); }
 
         /// <summary>
         /// Cancel must run before ReleaseNative, because it needs the native handle that

@@ -14,6 +14,18 @@ public struct Triangle3 : IEquatable<Triangle3>
     /// <summary>The third point.</summary>
     public Vector3 Point3;
 
+    /// <summary>
+    /// Initializes a new instance of the <see cref="Triangle3"/> struct from a native <see cref="viz.Triangle3"/> pointer.
+    /// </summary>
+    /// <param name="triangle">A pointer to a native <see cref="viz.Triangle3"/> value.</param>
+    unsafe internal Triangle3( viz.Triangle3* triangle )
+    {
+        // Copied as stored, without the distinct-points check of the public constructor.
+        Point1 = new Vector3( &triangle->point1 );
+        Point2 = new Vector3( &triangle->point2 );
+        Point3 = new Vector3( &triangle->point3 );
+    }
+
     /// <summary>Creates a 3D triangle by the points.</summary>
     /// <param name="point1">The first point.</param>
     /// <param name="point2">The second point.</param>

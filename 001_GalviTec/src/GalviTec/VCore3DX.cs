@@ -16,7 +16,7 @@ namespace GalviTec
     #endregion
 }
 
-namespace GalviTec
+namespace GalviTec.VCore3DX
 {
     #region 바인딩 및 사용자 입력 매핑 관련 클래스, 인터페이스, 이넘
 

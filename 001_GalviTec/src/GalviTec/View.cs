@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
+using static viz.ViewExports;
 
 namespace GalviTec
 {
@@ -99,6 +100,24 @@ namespace GalviTec
 
                     GC.KeepAlive(this);
                     return null;
+                }
+            }
+            set
+            {
+                unsafe
+                {
+                    if (m_view != null)
+                    {
+                        // A null value turns the override off and keeps the stored colour.
+                        if (value.HasValue)
+                        {
+                            value.Value.ToNative(&m_view->OverrideColorAlpha);
+                        }
+                        viz_View_EnableOverrideColorAlpha(m_view, value.HasValue);
+                        viz_View_UpdateAlpha(m_view);
+                        viz_View_RequestRender(m_view);
+                        GC.KeepAlive(this);
+                    }
                 }
             }
         }

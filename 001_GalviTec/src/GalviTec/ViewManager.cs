@@ -9,7 +9,7 @@ using System.Linq;
 /// Wraps a native view manager. The sub-view list is changed only in OnViewEvent, so m_subViews
 /// follows the native CREATED and DELETED callbacks rather than the calls that trigger them.
 /// </summary>
-public class ViewManager
+public partial class ViewManager
 {
     #region Events
 

@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 namespace viz
 {
     [StructLayout(LayoutKind.Explicit)]
-    public struct Core
+    public unsafe partial struct Core
     {
         /// <summary>
         /// Read-only here because the count comes from native memory.

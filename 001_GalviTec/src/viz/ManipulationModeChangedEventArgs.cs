@@ -3,7 +3,7 @@ namespace viz
     /// <summary>
     /// Adds no data, so handlers get only what ViewEventArgs carries.
     /// </summary>
-    public class ManipulationModeChangedEventArgs : ViewEventArgs
+    public unsafe partial struct ManipulationModeChangedEventArgs
     {
     }
 }

@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 namespace viz
 {
     [StructLayout(LayoutKind.Explicit)]
-    public unsafe struct ProjectionResult
+    public unsafe partial struct ProjectionResult
     {
         [FieldOffset(0)] private ProjectionCoordinateSystem coordinateSystem;
         [FieldOffset(52)] private ProjectedElementList projectedElements;
@@ -27,7 +27,7 @@ namespace viz
     }
 
     [StructLayout(LayoutKind.Sequential)]
-    public unsafe struct ProjectedElementList
+    public unsafe partial struct ProjectedElementList
     {
         public ProjectedElement* First;
         public ProjectedElement* Last;
@@ -42,7 +42,7 @@ namespace viz
     }
 
     [StructLayout(LayoutKind.Sequential)]
-    public unsafe struct ProjectedEdgeList
+    public unsafe partial struct ProjectedEdgeList
     {
         public ProjectedEdge* First;
         public ProjectedEdge* Last;

@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 namespace viz
 {
     [StructLayout(LayoutKind.Sequential)]
-    public struct Vector3
+    public partial struct Vector3
     {
         public float X;
         public float Y;
@@ -11,7 +11,7 @@ namespace viz
     }
 
     [StructLayout(LayoutKind.Sequential)]
-    public struct Point3
+    public partial struct Point3
     {
         public float X;
         public float Y;
@@ -31,13 +31,13 @@ namespace viz
     }
 
     [StructLayout(LayoutKind.Explicit)]
-    public unsafe struct Projection
+    public unsafe partial struct Projection
     {
         /// <summary>
         /// This is a native pointer and may be null, so callers should check HasProjection before
         /// dereferencing.
         /// </summary>
-        [FieldOffset(8)] private ProjectionResult* result;
+        [FieldOffset(8)] public ProjectionResult* result;
         /// <summary>
         /// Each Vector3 takes twelve bytes, so the origin follows at 24 and the flags at 36.
         /// </summary>

@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 namespace viz
 {
     [StructLayout(LayoutKind.Sequential)]
-    public struct Color
+    public partial struct Color
     {
         public float R;
         public float G;
@@ -12,7 +12,7 @@ namespace viz
     }
 
     [StructLayout(LayoutKind.Sequential)]
-    public struct Vector2
+    public partial struct Vector2
     {
         public float X;
         public float Y;
@@ -22,14 +22,14 @@ namespace viz
     /// Only its 24-byte size matters here, because it keeps the following message offsets aligned.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Size = 24)]
-    public struct NativeString
+    public partial struct NativeString
     {
     }
 
     [StructLayout(LayoutKind.Explicit)]
-    public struct TextDrawStyle
+    public partial struct TextDrawStyle
     {
-        [FieldOffset(32)] private Color color;
+        [FieldOffset(32)] public Color color;
         [FieldOffset(48)] private Color themeColor;
         [FieldOffset(64)] private bool hasThemeColor;
         [FieldOffset(68)] private float fontSize;
@@ -48,7 +48,7 @@ namespace viz
     }
 
     [StructLayout(LayoutKind.Explicit)]
-    public struct ViewMessage
+    public partial struct ViewMessage
     {
         [FieldOffset(0)] private NativeString text;
         [FieldOffset(24)] private Vector2 position;

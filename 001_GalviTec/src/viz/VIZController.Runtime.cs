@@ -26,7 +26,7 @@ namespace viz
     }
 
     [StructLayout(LayoutKind.Explicit)]
-    public struct ProjectionTaskProgress
+    public partial struct ProjectionTaskProgress
     {
         [FieldOffset(0)] private UInt64 totalCount;
         [FieldOffset(8)] private UInt64 processedCount;

@@ -13,7 +13,7 @@ namespace GalviTec.NET.Dialogs
     /// Search dialog over the model tree. Every scene change below runs inside a tree render guard
     /// and a render lock, and both are released in a finally block.
     /// </summary>
-    internal class SearchNodeDialog : Form
+    internal partial class SearchNodeDialog : Form
     {
         /// <summary>
         /// Match needs only a value, and the name may be empty. Comparisons need both a name and a

@@ -646,22 +646,6 @@ namespace GalviTec.NET.Interop
             return hs;
         }
 
-        private class DecalArrowInfo
-        {
-            internal Vector3 TargetPosition;
-            internal NET.Data.DecalArrowStyle Style;
-            internal List<Shape> Shapes;
-            internal EventHandler<DecalEventArgs> Moved;
-            internal EventHandler<DecalEventArgs> Rotated;
-            internal EventHandler<DecalEventArgs> Deleted;
-        }
-
-        private class ArrowDecalEntry
-        {
-            internal NET.Data.ArrowDecalStyle Style;
-            internal float Length;
-        }
-
 
         internal static bool MARKUP_ArrangeTraceEnabled = true;
 

@@ -8,6 +8,14 @@ namespace GalviTec.License
 		GalviTec_NET = 69,
 		VIZZARDX_Manager,
 		VIZZARDX_Standard = 76,
-		VIZZARDX_Trial
+		VIZZARDX_Trial,
+		GalviTec,
+		GalviTec_Lite,
+		VIZ_3DXtend,
+		VIZ_3DXtend_Lite,
+		GalviTec_EndUser,
+		GalviTec_Lite_EndUser,
+		VIZ_3DXtend_EndUser,
+		VIZ_3DXtend_Lite_EndUser
 	}
 }

@@ -6,7 +6,7 @@ namespace GalviTec.Markup
 	/// <summary>
 	/// Provides methods for creating and manipulating with decals.
 	/// </summary>
-	public class DecalManager
+	public partial class DecalManager
 	{
 		private unsafe viz.DecalManager* m_decalManager;
 
@@ -15,6 +15,32 @@ namespace GalviTec.Markup
 		// Prevent GC of delegates while callbacks provided to a C++ API.
 		private FileEventDelegate m_fileEventDelegate;
 		private DecalEventDelegate m_decalEventDelegate;
+
+		/// <summary>
+		/// The callback delegates are kept in fields so the garbage collector cannot reclaim them while the engine holds them.
+		/// </summary>
+		internal unsafe DecalManager(Core core, viz.DecalManager* native)
+		{
+			m_decalManager = native;
+			m_decals = new List<Decal>();
+			m_fileEventDelegate = OnFileEvent;
+			core.GetNative()->AddFileEventCallback(m_fileEventDelegate);
+			m_decalEventDelegate = OnDecalEvent;
+			native->SetOnDecalEventCallback(m_decalEventDelegate);
+		}
+
+		/// <summary>
+		/// Only file event kind 4 (closed) is handled: every wrapper is dropped before Closed fires
+		/// with a count of zero.
+		/// </summary>
+		private unsafe void OnFileEvent(viz.FileEventArgs* args)
+		{
+			if (*(int*)args == 4)
+			{
+				Nullify();
+				Closed?.Invoke(this, new DecalEventArgs(0U));
+			}
+		}
 
 		/// <summary>
 		/// Linear search by native pointer. Returns null when no wrapper exists, so event args can

@@ -1,4 +1,4 @@
-using static viz;
+using static Module1;
 
 namespace GalviTec.Markup
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace GalviTec.Markup
 {
-    public class MeasureManager
+    public partial class MeasureManager
     {
         #region Events
         public event EventHandler<MeasureEventArgs> Loaded;
@@ -53,6 +53,34 @@ namespace GalviTec.Markup
         FileEventDelegate m_fileEventDelegate;
         MeasureEventDelegate m_measureEventDelegate;
         MeasureCreationEventDelegate m_measureCreationEventDelegate;
+
+        /// <summary>
+        /// The callback delegates are kept in fields so the garbage collector cannot reclaim them while the engine holds them.
+        /// </summary>
+        internal unsafe MeasureManager(Core core, viz.MeasureManager* native)
+        {
+            m_measureManager = native;
+            m_measures = new List<Measure>();
+            m_fileEventDelegate = OnFileEvent;
+            core.GetNative()->AddFileEventCallback(m_fileEventDelegate);
+            m_measureEventDelegate = OnMeasureEvent;
+            native->SetOnMeasureEventCallback(m_measureEventDelegate);
+            m_measureCreationEventDelegate = OnMeasureCreationEvent;
+            native->SetOnMeasureCreationEventCallback(m_measureCreationEventDelegate);
+        }
+
+        /// <summary>
+        /// Only file event kind 4 (closed) is handled: every wrapper is dropped before Closed fires
+        /// with a count of zero.
+        /// </summary>
+        private unsafe void OnFileEvent(viz.FileEventArgs* args)
+        {
+            if (*(int*)args == 4)
+            {
+                Nullify();
+                Closed?.Invoke(this, new MeasureEventArgs(0U));
+            }
+        }
 
         unsafe void OnMeasureEvent(viz.MeasureEventArgs* args)
         {

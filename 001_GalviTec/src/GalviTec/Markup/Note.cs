@@ -117,6 +117,36 @@ namespace GalviTec.Markup
 		}
 
 		/// <summary>
+		/// Gets or sets the text of this <see cref="Note"/>.
+		/// </summary>
+		public string Text
+		{
+			get
+			{
+				if (m_note == null)
+				{
+					return default;
+				}
+
+				string returnValue = m_note->GetText();
+
+				GC.KeepAlive(this);
+				return returnValue;
+			}
+			set
+			{
+				if (m_note == null)
+				{
+					return;
+				}
+
+				m_note->SetText(value ?? string.Empty);
+				viz_interop.SubmitSceneChange(viz_interop.GetNativeScene(m_note)->GetCurrentStage()->m_id);
+				GC.KeepAlive(this);
+			}
+		}
+
+		/// <summary>
 		/// Gets a value indicating whether this <see cref="Note"/> is visible in the scene.
 		/// </summary>
 		public bool IsVisible

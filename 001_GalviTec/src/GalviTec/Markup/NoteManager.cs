@@ -8,12 +8,38 @@ namespace GalviTec.Markup
     /// Mirrors the engine's notes as Note wrappers and raises one .NET event for each engine note
     /// event.
     /// </summary>
-    public class NoteManager
+    public partial class NoteManager
     {
         private unsafe viz.NoteManager* m_noteManager;
         private List<Note> m_notes;
         private FileEventDelegate m_fileEventDelegate;
         private NoteEventDelegate m_noteEventDelegate;
+
+        /// <summary>
+        /// The callback delegates are kept in fields so the garbage collector cannot reclaim them while the engine holds them.
+        /// </summary>
+        internal unsafe NoteManager(Core core, viz.NoteManager* native)
+        {
+            m_noteManager = native;
+            m_notes = new List<Note>();
+            m_fileEventDelegate = OnFileEvent;
+            core.GetNative()->AddFileEventCallback(m_fileEventDelegate);
+            m_noteEventDelegate = OnNoteEvent;
+            native->SetOnNoteEventCallback(m_noteEventDelegate);
+        }
+
+        /// <summary>
+        /// Only file event kind 4 (closed) is handled: every wrapper is dropped before Closed fires
+        /// with a count of zero.
+        /// </summary>
+        private unsafe void OnFileEvent(viz.FileEventArgs* args)
+        {
+            if (*(int*)args == 4)
+            {
+                Nullify();
+                Closed?.Invoke(this, new NoteEventArgs(0U));
+            }
+        }
 
         public event EventHandler<NoteEventArgs> Loaded;
         public event EventHandler<NoteEventArgs> Closed;

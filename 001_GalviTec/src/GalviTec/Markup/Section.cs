@@ -31,7 +31,7 @@ namespace GalviTec.Markup
             {
                 // The wrapper keeps the address of the native face, so it is usable only while
                 // this section's native memory is.
-                var sectionFace = new SectionFace(&section->FaceAt(i));
+                var sectionFace = new SectionFace(section->FaceAt(i));
 
                 m_faces.Add(sectionFace);
             }

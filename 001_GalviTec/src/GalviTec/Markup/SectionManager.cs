@@ -2,19 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Security;
-using GalviTec.Util;
 
 namespace GalviTec.Markup
 {
-    [SuppressUnmanagedCodeSecurity]
-    [UnmanagedFunctionPointer(CallingConvention.ThisCall)]
-    internal unsafe delegate void FileEventDelegate(viz.SectionEventArgs* args);
-
-    [SuppressUnmanagedCodeSecurity]
-    [UnmanagedFunctionPointer(CallingConvention.ThisCall)]
-    internal unsafe delegate void SectionEventDelegate(viz.SectionEventArgs* args);
-
-    public unsafe class SectionManager
+    public unsafe partial class SectionManager
     {
         public event EventHandler<SectionEventArgs> Loaded;
         public event EventHandler<SectionEventArgs> Closed;
@@ -55,6 +46,32 @@ namespace GalviTec.Markup
 
         private FileEventDelegate m_fileEventDelegate;
         private SectionEventDelegate m_sectionEventDelegate;
+
+        /// <summary>
+        /// The callback delegates are kept in fields so the garbage collector cannot reclaim them while the engine holds them.
+        /// </summary>
+        internal unsafe SectionManager(Core core, viz.SectionManager* native)
+        {
+            m_sectionManager = native;
+            m_sections = new List<Section>();
+            m_fileEventDelegate = OnFileEvent;
+            core.GetNative()->AddFileEventCallback(m_fileEventDelegate);
+            m_sectionEventDelegate = OnSectionEvent;
+            native->SetOnSectionEventCallback(m_sectionEventDelegate);
+        }
+
+        /// <summary>
+        /// Only file event kind 4 (closed) is handled: every wrapper is dropped before Closed fires
+        /// with a count of zero.
+        /// </summary>
+        private unsafe void OnFileEvent(viz.FileEventArgs* args)
+        {
+            if (*(int*)args == 4)
+            {
+                Nullify();
+                Closed?.Invoke(this, new SectionEventArgs(0U));
+            }
+        }
 
         public void UpdateRenderingSpace()
         {
@@ -103,7 +120,7 @@ namespace GalviTec.Markup
                 args->EventType == viz.SectionEvent.Import)
             {
                 for (var item = args->SectionItems.begin(); item != args->SectionItems.end(); item++)
-                    m_sections.Add(new Section((int)*item));
+                    m_sections.Add(new Section(*item));
             }
 
             // Restore replaces the whole set. Old wrappers are nullified first, so stale
@@ -116,7 +133,7 @@ namespace GalviTec.Markup
                 m_sections.Clear();
 
                 for (var item = args->SectionItems.begin(); item != args->SectionItems.end(); item++)
-                    m_sections.Add(new Section((int)*item));
+                    m_sections.Add(new Section(*item));
             }
 
             // This must run after the additions above. An item that has no tracked wrapper becomes

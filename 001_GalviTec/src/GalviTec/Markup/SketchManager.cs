@@ -7,7 +7,7 @@ namespace GalviTec.Markup
     /// Forwards native sketch events to managed events and keeps each managed Sketch in the
     /// Snapshot that owns it.
     /// </summary>
-    public class SketchManager
+    public partial class SketchManager
     {
         /// <summary>
         /// Copying the field to a local first means a handler removed on another thread between the
@@ -136,6 +136,17 @@ namespace GalviTec.Markup
         private global::GalviTec.Markup.SnapshotManager m_snapshotManager;
 
         private global::GalviTec.Markup.SketchEventDelegate m_sketchEventDelegate;
+
+        /// <summary>
+        /// Sketches belong to snapshots, so the core's SnapshotManager must exist before this manager. The callback delegates are kept in fields so the garbage collector cannot reclaim them while the engine holds them.
+        /// </summary>
+        internal unsafe SketchManager(Core core, viz.SketchManager* native)
+        {
+            m_sketchManager = native;
+            m_snapshotManager = core.SnapshotManager;
+            m_sketchEventDelegate = OnSketchEvent;
+            native->SetOnSketchEventCallback(m_sketchEventDelegate);
+        }
         /// <summary>
         /// Native layout read here: the int at offset 0 is the event type, and offsets 4 and 8 hold
         /// the begin and end of an array of viz.Sketch pointers, 4 bytes per entry. The steps run
@@ -147,14 +158,14 @@ namespace GalviTec.Markup
             // The entry count is the byte distance between end and begin shifted right by 2. For
             // example, begin 0x2000 and end 0x200C give 12 >> 2 = 3. It is used only as list
             // capacity, and an empty range gives 0.
-            SketchEventArgs eventArgs = new SketchEventArgs((uint)(*(int*)((nint)args + 4 + 4) - *(int*)((nint)args + 4) >> 2));
+            SketchEventArgs eventArgs = new SketchEventArgs((uint)(*(nint*)((nint)args + 8 + 8) - *(nint*)((nint)args + 8) >> 3));
             viz.Sketch** current, end;
             // Wrappers for new sketches must be attached to their snapshot before the collection
             // loop below, or GetSketch finds nothing and the args get null entries.
             if (*(int*)(args) == (int)viz.SketchEventType.SketchEventType_Created /* 0x0 */)
             {
-                current = *(viz.Sketch***)((nint)args + 4);
-                end = *(viz.Sketch***)((nint)args + 4 + 4);
+                current = *(viz.Sketch***)((nint)args + 8);
+                end = *(viz.Sketch***)((nint)args + 8 + 8);
                 while (current != end)
                 {
                     viz.Sketch* nativeSketch = *current;
@@ -162,20 +173,20 @@ namespace GalviTec.Markup
                     // The pointer at offset 4 of a native sketch is its owning viz.Snapshot. That
                     // snapshot must already be tracked by m_snapshotManager; if GetSnapshot
                     // returns null, this line throws NullReferenceException.
-                    this.m_snapshotManager.GetSnapshot(*(viz.Snapshot**)((nint)nativeSketch + 4)).AddSketch(sketch);
-                    current = (viz.Sketch**)((nint)current + 4);
+                    this.m_snapshotManager.GetSnapshot(*(viz.Snapshot**)((nint)nativeSketch + 8)).AddSketch(sketch);
+                    current = (viz.Sketch**)((nint)current + 8);
                 }
             }
 
-            current = *(viz.Sketch***)((nint)args + 4);
-            end = *(viz.Sketch***)((nint)args + 4 + 4);
+            current = *(viz.Sketch***)((nint)args + 8);
+            end = *(viz.Sketch***)((nint)args + 8 + 8);
             while (current != end)
             {
                 // This runs for every event type; a native sketch with no wrapper adds a null
                 // entry.
-                eventArgs.AddSketch(this.m_snapshotManager.GetSnapshot(*(viz.Snapshot**)((nint)(*current) + 4))
+                eventArgs.AddSketch(this.m_snapshotManager.GetSnapshot(*(viz.Snapshot**)((nint)(*current) + 8))
                     .GetSketch(*current));
-                current = (viz.Sketch**)((nint)current + 4);
+                current = (viz.Sketch**)((nint)current + 8);
             }
 
             // Deleted sketches leave their snapshot's list before handlers run. Handlers therefore
@@ -185,7 +196,7 @@ namespace GalviTec.Markup
             {
                 foreach (GalviTec.Markup.Sketch sketch in eventArgs.Sketches)
                 {
-                    this.m_snapshotManager.GetSnapshot(*(viz.Snapshot**)((nint)sketch.GetNative() + 4)).RemoveSketch(sketch);
+                    this.m_snapshotManager.GetSnapshot(*(viz.Snapshot**)((nint)sketch.GetNative() + 8)).RemoveSketch(sketch);
                 }
             }
 

@@ -33,6 +33,30 @@ namespace GalviTec.Markup
             }
         }
 
+        /// <summary>
+        /// The snapshot's text (its name); null once the snapshot is detached.
+        /// </summary>
+        public unsafe string Text
+        {
+            get
+            {
+                try
+                {
+                    return (m_snapshot == (viz.Snapshot*)0) ? null : m_snapshot->GetText();
+                }
+                finally
+                {
+                    global::System.GC.KeepAlive(this);
+                }
+            }
+            set
+            {
+                if (m_snapshot != (viz.Snapshot*)0)
+                    m_snapshot->SetText(value ?? string.Empty);
+                global::System.GC.KeepAlive(this);
+            }
+        }
+
         public unsafe bool IsDeleted
         {
             [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1
@@ -81,7 +105,7 @@ namespace GalviTec.Markup
                     std.bok* value0 = (std.bok*)((nint)m_snapshot + 148);
                     // An int of 0 at offset 148 means no image, so null is returned without
                     // calling the converter.
-                    return (*(int*)value0 == 0) ? null : global::GalviTec.Converter.Convert(*(int*)value0);
+                    return (*(nint*)value0 == 0) ? null : global::GalviTec.Converter.Convert(*(nint*)value0);
                 }
                 finally
                 {
@@ -105,6 +129,12 @@ namespace GalviTec.Markup
                     global::System.GC.KeepAlive(this);
                 }
             }
+        }
+
+        internal unsafe Snapshot(viz.Snapshot* snapshot)
+        {
+            m_snapshot = snapshot;
+            m_sketches = new global::System.Collections.Generic.List<global::GalviTec.Markup.Sketch>();
         }
 
         internal unsafe viz.Snapshot* GetNative()

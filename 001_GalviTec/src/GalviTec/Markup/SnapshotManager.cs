@@ -7,7 +7,7 @@ namespace GalviTec.Markup
     /// Mirrors native snapshot events into managed events and owns the list of managed Snapshot
     /// wrappers, one per tracked native snapshot.
     /// </summary>
-    public class SnapshotManager
+    public partial class SnapshotManager
     {
         protected void raise_Loaded(object value0, SnapshotEventArgs value1)
         {
@@ -266,6 +266,32 @@ namespace GalviTec.Markup
         private global::GalviTec.FileEventDelegate m_fileEventDelegate;
 
         private global::GalviTec.Markup.SnapshotEventDelegate m_snapshotEventDelegate;
+
+        /// <summary>
+        /// The callback delegates are kept in fields so the garbage collector cannot reclaim them while the engine holds them.
+        /// </summary>
+        internal unsafe SnapshotManager(Core core, viz.SnapshotManager* native)
+        {
+            m_snapshotManager = native;
+            m_snapshots = new global::System.Collections.Generic.List<global::GalviTec.Markup.Snapshot>();
+            m_fileEventDelegate = OnFileEvent;
+            core.GetNative()->AddFileEventCallback(m_fileEventDelegate);
+            m_snapshotEventDelegate = OnSnapshotEvent;
+            native->SetOnSnapshotEventCallback(m_snapshotEventDelegate);
+        }
+
+        /// <summary>
+        /// Only file event kind 4 (closed) is handled: every wrapper is dropped before Closed fires
+        /// with a count of zero.
+        /// </summary>
+        private unsafe void OnFileEvent(viz.FileEventArgs* args)
+        {
+            if (*(int*)args == 4)
+            {
+                Nullify();
+                raise_Closed(this, new SnapshotEventArgs(0U));
+            }
+        }
         /// <summary>
         /// Same layout as the sketch event: the type is at offset 0, and the begin and end of a
         /// viz.Snapshot pointer array are at offsets 4 and 8. Order matters here. Wrappers for
@@ -277,7 +303,7 @@ namespace GalviTec.Markup
             // The entry count comes from pointer arithmetic. For example, begin 0x3000 and end
             // 0x3010 span 16 bytes, and 16 >> 2 = 4 snapshots. It is capacity only, and an empty
             // range gives 0.
-            SnapshotEventArgs eventArgs = new SnapshotEventArgs((uint)(*(int*)((nint)args + 4 + 4) - *(int*)((nint)args + 4) >> 2));
+            SnapshotEventArgs eventArgs = new SnapshotEventArgs((uint)(*(nint*)((nint)args + 8 + 8) - *(nint*)((nint)args + 8) >> 3));
             viz.Snapshot** current, end;
             // Imported goes through the same path as Created, and both create fresh wrappers.
             // Nothing checks for an existing wrapper, so a pointer reported twice gets two entries
@@ -285,24 +311,24 @@ namespace GalviTec.Markup
             if (*(int*)(args) == (int)viz.SnapshotEventType.SnapshotEventType_Created /* 0x0 */ ||
                 *(int*)(args) == (int)viz.SnapshotEventType.SnapshotEventType_Imported /* 0x2 */)
             {
-                current = *(viz.Snapshot***)((nint)args + 4);
-                end = *(viz.Snapshot***)((nint)args + 4 + 4);
+                current = *(viz.Snapshot***)((nint)args + 8);
+                end = *(viz.Snapshot***)((nint)args + 8 + 8);
                 while (current != end)
                 {
                     GalviTec.Markup.Snapshot snapshot = new Snapshot(*current);
                     m_snapshots.Add(snapshot);
-                    current = (viz.Snapshot**)((nint)current + 4);
+                    current = (viz.Snapshot**)((nint)current + 8);
                 }
             }
 
-            current = *(viz.Snapshot***)((nint)args + 4);
-            end = *(viz.Snapshot***)((nint)args + 4 + 4);
+            current = *(viz.Snapshot***)((nint)args + 8);
+            end = *(viz.Snapshot***)((nint)args + 8 + 8);
             while (current != end)
             {
                 // Restored and Updated rely on the snapshot already being tracked; an unknown
                 // pointer adds a null entry to the args.
                 eventArgs.AddSnapshot(this.GetSnapshot(*current));
-                current = (viz.Snapshot**)((nint)current + 4);
+                current = (viz.Snapshot**)((nint)current + 8);
             }
 
             // After this removal, GetSnapshot returns null for these snapshots, so sketch events

@@ -1,4 +1,4 @@
-using static viz;
+using viz;
 using System.Runtime.InteropServices;
 
 // ReSharper disable all

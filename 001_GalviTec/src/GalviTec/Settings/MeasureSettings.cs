@@ -1,5 +1,5 @@
 using System;
-using static viz;
+using viz;
 using GalviTec.Markup;
 
 namespace GalviTec.Settings
@@ -8,7 +8,7 @@ namespace GalviTec.Settings
     /// Live view of one native settings struct. Each property reads or writes that memory on every
     /// access with no managed copy, so a change is seen by everything sharing the struct.
     /// </summary>
-    public class MeasureSettings
+    public partial class MeasureSettings
     {
         /// <summary>
         /// This pointer is neither allocated nor freed here. The native struct must stay alive for

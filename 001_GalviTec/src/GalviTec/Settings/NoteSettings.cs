@@ -6,7 +6,7 @@ namespace GalviTec.Settings
 	/// Represents a collection of global style settings for the associated <see cref="Markup.NoteType"/> type in a scene.
 	/// A <see cref="Markup.Model"/> has one of these per completely assigned <see cref="Markup.NoteType"/> type.
 	/// </summary>
-	public class NoteSettings
+	public partial class NoteSettings
 	{
 
 		/// <summary>

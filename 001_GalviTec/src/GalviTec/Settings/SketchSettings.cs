@@ -4,7 +4,7 @@ namespace GalviTec.Settings
     /// Every property reads or writes the native settings directly with no null check, so
     /// m_sketchSettings must stay valid for the lifetime of this object.
     /// </summary>
-    public class SketchSettings
+    public partial class SketchSettings
     {
         public unsafe int TextSize
         {
@@ -93,7 +93,7 @@ namespace GalviTec.Settings
             }
         }
 
-        public unsafe global::GalviTec.Settings.StrokePattern LineStrokePattern
+        public unsafe global::GalviTec.StrokePattern LineStrokePattern
         {
             get
             {
@@ -101,7 +101,7 @@ namespace GalviTec.Settings
                 {
                     // The cast does not check the range, so any stored int comes back, including
                     // values with no named StrokePattern member.
-                    return (global::GalviTec.Settings.StrokePattern)(*(int*)((nint)m_sketchSettings + 32));
+                    return (global::GalviTec.StrokePattern)(*(int*)((nint)m_sketchSettings + 32));
                 }
                 finally
                 {

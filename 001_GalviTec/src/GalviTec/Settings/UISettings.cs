@@ -6,7 +6,7 @@ namespace GalviTec.Settings
     /// <summary>
     /// Represents the UI settings.
     /// </summary>
-    public class UISettings
+    public partial class UISettings
     {
         //
         // MEMBER VARIABLES
