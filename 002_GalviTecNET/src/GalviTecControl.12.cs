@@ -19,7 +19,6 @@ namespace GalviTec.NET
     /// <summary>
     /// GalviTec.NET Control
     /// </summary>
-    [ToolboxItem(false)]
     public partial class GalviTecControl : UserControl
     {
         //============================================================================

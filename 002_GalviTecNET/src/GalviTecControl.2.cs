@@ -10,7 +10,6 @@ using Data = GalviTec.NET.Data;
 
 namespace GalviTec.NET
 {
-	[ToolboxItem(false)]
 	public partial class GalviTecControl : UserControl
 	{
 		private void GalviTecControl_DragEnter(object sender, DragEventArgs e)

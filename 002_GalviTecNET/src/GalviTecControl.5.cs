@@ -15,7 +15,6 @@ namespace GalviTec.NET
     using Html;
     using Manager;
 
-    [ToolboxItem(false)]
     public partial class GalviTecControl : UserControl
     {
         private void toolbarSelectionBoxShow_Click(object sender, EventArgs e)

@@ -7,7 +7,6 @@ using GalviTec.Core;
 
 namespace GalviTec.NET
 {
-    [ToolboxItem(false)]
     public partial class GalviTecControl : UserControl
     {
         /// <summary>
