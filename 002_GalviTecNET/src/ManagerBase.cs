@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using GalviTec.Core;
 using UTIL = GalviTec.NET.Utility;
 using Observer = GalviTec.NET.Utility.Observer;
 using Zone = GalviTec.NET.Utility.Zone;
-using GalviTec.NET.Extentions;
 
 namespace GalviTec.NET
 {
@@ -295,7 +293,7 @@ namespace GalviTec.NET
                 ConePrimitiveShape nose = new ConePrimitiveShape((float)(totalHeight * 0.09), (float)(totalHeight * 0.32))
                 {
                     Color = Color4.FromColor(noseColor),
-                    ZAxisAnchor = AxisAnchor.Origin,
+                    ZAxisAnchor = AxisAnchor.Min,
                     TransformMatrix = Matrix4.CreateTranslation(tipPosition) * Matrix4.CreateRotation(Vector3.UnitZ, directVector),
                     SegmentCount = 24
                 };

@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Runtime.ConstrainedExecution;
 using System.Windows.Forms;
-using VIZCore._3DX.NET;
 
 namespace GalviTec.NET
 {
@@ -275,7 +274,7 @@ namespace GalviTec.NET
                     Value = BuildUdaValuePattern(val, valueFullMatch, out isRegex),
                     IsValueRegex = isRegex,
                     IsValueCaseSensitive = false,
-                    Operator = NodeAttributeQueryConditionOperator.Equal
+                    Operator = NodeAttributeQueryConditionOperator.Match
                 };
                 condition.NodeAttributeQueryConditions.Add(item);
 
@@ -334,7 +333,7 @@ namespace GalviTec.NET
                         IsCategoryCaseSensitive = false,
                         Name = attributeName,
                         IsNameCaseSensitive = false,
-                        Operator = NodeAttributeQueryConditionOperator.Contain
+                        Operator = NodeAttributeQueryConditionOperator.Match
                     });
                 }
 
@@ -356,7 +355,7 @@ namespace GalviTec.NET
                     Value = BuildUdaValuePattern(val, valueFullMatch, out isRegex),
                     IsValueRegex = isRegex,
                     IsValueCaseSensitive = false,
-                    Operator = NodeAttributeQueryConditionOperator.Equal
+                    Operator = NodeAttributeQueryConditionOperator.Match
                 };
                 condition.NodeAttributeQueryConditions.Add(item);
 
@@ -386,7 +385,7 @@ namespace GalviTec.NET
                     Value = BuildUdaValuePattern(val, valueFullMatch, out isRegex),
                     IsValueRegex = isRegex,
                     IsValueCaseSensitive = false,
-                    Operator = NodeAttributeQueryConditionOperator.Equal
+                    Operator = NodeAttributeQueryConditionOperator.Match
                 };
                 subCondition.NodeAttributeQueryConditions.Add(attriCondition);
 
@@ -419,7 +418,7 @@ namespace GalviTec.NET
                         Value = BuildUdaValuePattern(attr.Val, valueFullMatch, out isRegex),
                         IsValueRegex = isRegex,
                         IsValueCaseSensitive = false,
-                        Operator = NodeAttributeQueryConditionOperator.Equal
+                        Operator = NodeAttributeQueryConditionOperator.Match
                     };
                     condition.NodeAttributeQueryConditions.Add(item);
                 }
@@ -438,7 +437,7 @@ namespace GalviTec.NET
                 }
                 if (selectedNodeOnly)
                 {
-                    condition.SelectionState = QueryNodeSelectionState.Selected;
+                    condition.SelectionState = QueryNodeSelectionState.DirectSelected | QueryNodeSelectionState.IndirectSelected;
                 }
                 if (assemblyOnly)
                 {
@@ -448,19 +447,19 @@ namespace GalviTec.NET
                 {
                     if (ignoreBody)
                     {
-                        condition.NodeType = ((QueryNodeType.None | QueryNodeType.Assembly) | QueryNodeType.VisualReference);
+                        condition.NodeType = (((QueryNodeType)0 | QueryNodeType.Assembly) | QueryNodeType.Part);
                     }
                     else if (MODEL_EnableFace)
                     {
-                        condition.NodeType = (QueryNodeType.Assembly | QueryNodeType.VisualReference | QueryNodeType.BodyPart | QueryNodeType.BodyReference | QueryNodeType.FacePart);
+                        condition.NodeType = (QueryNodeType.Assembly | QueryNodeType.Part | QueryNodeType.Body | QueryNodeType.BodySet | QueryNodeType.Face);
                     }
                     else if (MODEL_EnableBody)
                     {
-                        condition.NodeType = (QueryNodeType.Assembly | QueryNodeType.VisualReference | QueryNodeType.BodyPart | QueryNodeType.BodyReference);
+                        condition.NodeType = (QueryNodeType.Assembly | QueryNodeType.Part | QueryNodeType.Body | QueryNodeType.BodySet);
                     }
                     else
                     {
-                        condition.NodeType = ((QueryNodeType.None | QueryNodeType.Assembly) | QueryNodeType.VisualReference);
+                        condition.NodeType = (((QueryNodeType)0 | QueryNodeType.Assembly) | QueryNodeType.Part);
                     }
                 }
                 // HasAttributes is always assigned, including when it is false.
@@ -501,7 +500,7 @@ namespace GalviTec.NET
                 // Contain takes boxes equal to or inside the zone. IncludingPart adds partial
                 // overlaps. IncludingPartOnly takes overlaps alone. Any other option leaves the
                 // relation at the condition's default.
-                if (option == Data.BoundBoxSearchOption.Contain)
+                if (option == Data.BoundBoxSearchOption.FullyContained)
                 {
                     condition.BoundingBoxRelation = QueryBoundingBoxRelation.Equal | QueryBoundingBoxRelation.Contain;
                 }
@@ -519,28 +518,28 @@ namespace GalviTec.NET
                 {
                     if (MODEL_EnableBody)
                     {
-                        condition.NodeType = (QueryNodeType.VisualReference | QueryNodeType.BodyPart | QueryNodeType.BodyReference);
+                        condition.NodeType = (QueryNodeType.Part | QueryNodeType.Body | QueryNodeType.BodySet);
                     }
                     else if (MODEL_EnableFace)
                     {
-                        condition.NodeType = (QueryNodeType.VisualReference | QueryNodeType.BodyPart | QueryNodeType.BodyReference | QueryNodeType.FacePart);
+                        condition.NodeType = (QueryNodeType.Part | QueryNodeType.Body | QueryNodeType.BodySet | QueryNodeType.Face);
                     }
                     else
                     {
-                        condition.NodeType = QueryNodeType.VisualReference;
+                        condition.NodeType = QueryNodeType.Part;
                     }
                 }
                 else if (MODEL_EnableBody)
                 {
-                    condition.NodeType = (QueryNodeType.Assembly | QueryNodeType.VisualReference | QueryNodeType.BodyPart | QueryNodeType.BodyReference);
+                    condition.NodeType = (QueryNodeType.Assembly | QueryNodeType.Part | QueryNodeType.Body | QueryNodeType.BodySet);
                 }
                 else if (MODEL_EnableFace)
                 {
-                    condition.NodeType = (QueryNodeType.Assembly | QueryNodeType.VisualReference | QueryNodeType.BodyPart | QueryNodeType.BodyReference | QueryNodeType.FacePart);
+                    condition.NodeType = (QueryNodeType.Assembly | QueryNodeType.Part | QueryNodeType.Body | QueryNodeType.BodySet | QueryNodeType.Face);
                 }
                 else
                 {
-                    condition.NodeType = ((QueryNodeType.None | QueryNodeType.Assembly) | QueryNodeType.VisualReference);
+                    condition.NodeType = (((QueryNodeType)0 | QueryNodeType.Assembly) | QueryNodeType.Part);
                 }
 
                 if (visibleOnly)
@@ -568,11 +567,11 @@ namespace GalviTec.NET
                 }
                 if (isBodyOnly)
                 {
-                    condition.NodeType = (QueryNodeType.None | QueryNodeType.BodyPart);
+                    condition.NodeType = ((QueryNodeType)0 | QueryNodeType.Body);
                 }
                 else
                 {
-                    condition.NodeType = (QueryNodeType.Assembly | QueryNodeType.VisualReference | QueryNodeType.BodyPart | QueryNodeType.BodyReference);
+                    condition.NodeType = (QueryNodeType.Assembly | QueryNodeType.Part | QueryNodeType.Body | QueryNodeType.BodySet);
                 }
                 condition.BoundingBox = new BoundingBox3(box.MinX, box.MinY, box.MinZ, box.MaxX, box.MaxY, box.MaxZ);
                 condition.IsRawBoundingBox = true;
@@ -600,11 +599,11 @@ namespace GalviTec.NET
                 }
                 if (isBodyOnly)
                 {
-                    condition.NodeType = (QueryNodeType.None | QueryNodeType.BodyPart);
+                    condition.NodeType = ((QueryNodeType)0 | QueryNodeType.Body);
                 }
                 else
                 {
-                    condition.NodeType = (QueryNodeType.Assembly | QueryNodeType.VisualReference | QueryNodeType.BodyPart | QueryNodeType.BodyReference);
+                    condition.NodeType = (QueryNodeType.Assembly | QueryNodeType.Part | QueryNodeType.Body | QueryNodeType.BodySet);
                 }
                 condition.BoundingBox = new BoundingBox3(box.MinX, box.MinY, box.MinZ, box.MaxX, box.MaxY, box.MaxZ);
                 condition.IsRawBoundingBox = true;
@@ -643,7 +642,7 @@ namespace GalviTec.NET
                 }
 
                 Node node = dataNode._Node;
-                if (option == Data.Object3DChildOption.All)
+                if (option == Data.Object3DChildOption.ALL_CHILDREN)
                 {
                     QueryResult result = node.Query(NodeFilter.All);
                     if (result.NodeCount == 0)
@@ -680,7 +679,7 @@ namespace GalviTec.NET
                 }
                 Node node = findResult.Entities[0].Nodes[0];
 
-                if (option == Data.Object3DChildOption.All)
+                if (option == Data.Object3DChildOption.ALL_CHILDREN)
                 {
                     QueryResult result = node.Query(NodeFilter.All);
                     if (result.NodeCount == 0)
@@ -733,7 +732,7 @@ namespace GalviTec.NET
                     return 0;
                 }
                 QueryCondition condition = new QueryCondition();
-                condition.NodeType = (QueryNodeType.None | QueryNodeType.BodyPart);
+                condition.NodeType = ((QueryNodeType)0 | QueryNodeType.Body);
                 // Counts BodyPart nodes within the found result only.
                 return (int)findResult.Filter(condition).NodeCount;
             }
@@ -770,7 +769,7 @@ namespace GalviTec.NET
             internal NodeStatusRaw OBJECT3D_GetNodeStatusRaw()
             {
                 QueryCondition condition = new QueryCondition();
-                condition.NodeType = (QueryNodeType.Assembly | QueryNodeType.VisualReference);
+                condition.NodeType = (QueryNodeType.Assembly | QueryNodeType.Part);
                 QueryResult result = VIZCore.Scene.Query(condition);
 
                 // Arrays are sized from NodeCount before iterating. The guard below keeps writes
@@ -988,7 +987,7 @@ namespace GalviTec.NET
                 }
                 if (selectedNodeOnly)
                 {
-                    condition.SelectionState = QueryNodeSelectionState.Selected;
+                    condition.SelectionState = QueryNodeSelectionState.DirectSelected | QueryNodeSelectionState.IndirectSelected;
                 }
                 // assemblyOnly defaults to true, so by default only the node types chosen by
                 // ResolveNodeType(true) are matched.
@@ -1029,7 +1028,7 @@ namespace GalviTec.NET
                 }
                 if (selectedNodeOnly)
                 {
-                    condition.SelectionState = QueryNodeSelectionState.Selected;
+                    condition.SelectionState = QueryNodeSelectionState.DirectSelected | QueryNodeSelectionState.IndirectSelected;
                 }
                 condition.NodeType = ResolveNodeType(assemblyOnly);
 

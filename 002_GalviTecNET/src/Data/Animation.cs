@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-using GalviTec.NET.Event.EventManager;
+using static GalviTec.NET.Event.EventManager;
 using GalviTec.NET.Utility;
 
 namespace GalviTec.NET.Data

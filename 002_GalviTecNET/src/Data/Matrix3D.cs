@@ -1268,7 +1268,7 @@ namespace GalviTec.NET.Data
         /// <returns></returns>
         public static float DegreesToRadians(float degree)
         {
-            return AngleFormatHelper.DegreesToRadians(degree);
+            return Utility.AngleFormatHelper.DegreesToRadians(degree);
         }
 
         /// <summary>
@@ -1278,7 +1278,7 @@ namespace GalviTec.NET.Data
         /// <returns></returns>
         public static float DegreesToRadians(double degree)
         {
-            return AngleFormatHelper.DegreesToRadians(degree);
+            return Utility.AngleFormatHelper.DegreesToRadians(degree);
         }
 
         /// <summary>

@@ -20,7 +20,7 @@ namespace GalviTec.NET.Data
         /// </summary>
         internal Note Note;
         internal GalviTecControl VIZCtrl;
-        internal NoteManager _NoteManager;
+        internal Manager.NoteManager _NoteManager;
         /// <summary>
         /// Holds the display size as text. ScreenDisplaySize parses it on each read and yields an
         /// empty size unless it splits into exactly two parts.

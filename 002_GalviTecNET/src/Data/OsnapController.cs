@@ -224,7 +224,7 @@ namespace GalviTec.NET.Data
             // Without ConfigureAwait the continuation resumes on the captured context, which is
             // the UI thread when called from a form.
             var result = await this.Controller.Completion;
-            if (result != GeometrySnapResult.Success)
+            if (result != GalviTec.OperationResult.Completed)
                 return null;
 
             // Snapped values are read only after a successful completion.

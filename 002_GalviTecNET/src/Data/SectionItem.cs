@@ -17,7 +17,7 @@ namespace GalviTec.NET.Data
         internal GalviTec.Markup.Section _Section;
         internal uint _ID;
         internal string _Title;
-        internal SectionManager.SectionTypes _SectionType;
+        internal Manager.SectionManager.SectionTypes _SectionType;
         internal List<SectionPlane> _Planes;
         internal bool _Visible;
         internal bool _IsShown;
@@ -27,7 +27,7 @@ namespace GalviTec.NET.Data
 
         public uint ID => _ID;
         public string Title => _Title;
-        public SectionManager.SectionTypes SectionType => _SectionType;
+        public Manager.SectionManager.SectionTypes SectionType => _SectionType;
         public List<SectionPlane> Planes => _Planes;
         /// <summary>
         /// True when any plane reports visible. Each plane looks up the same section by ID, so all
@@ -150,7 +150,7 @@ namespace GalviTec.NET.Data
                     maxZ = Math.Max(maxZ, z);
                 }
 
-                return new BoundBox3D(new NET.Interop.Vertex3D(minX, minY, minZ), new NET.Interop.Vertex3D(maxX, maxY, maxZ));
+                return new BoundBox3D(new Vertex3D(minX, minY, minZ), new Vertex3D(maxX, maxY, maxZ));
             }
         }
         
@@ -213,7 +213,7 @@ namespace GalviTec.NET.Data
                     sizes.Add(0);
 
                 // This is a size, not a placement: the minimum corner is always the origin.
-                return new BoundBox3D(new NET.Interop.Vertex3D(0,0,0), new NET.Interop.Vertex3D(sizes[0], sizes[1], sizes[2]));
+                return new BoundBox3D(new Vertex3D(0,0,0), new Vertex3D(sizes[0], sizes[1], sizes[2]));
             }
         }
         public SectionItem() : base()
@@ -229,7 +229,7 @@ namespace GalviTec.NET.Data
             _Section = section;
             _Planes = new List<SectionPlane>();
             this._ID = section.ID;
-            _SectionType = (SectionManager.SectionTypes)section.Type;
+            _SectionType = (Manager.SectionManager.SectionTypes)section.Type;
             _IsShown = (bool)section.IsVisible;
             _IsSelected = (bool)section.IsSelected;
             _IsValid = (bool)section.IsValid;
@@ -264,7 +264,7 @@ namespace GalviTec.NET.Data
         {
             if (VIZCore == null) return false;
 
-            if (SectionType != SectionManager.SectionTypes.SECTION_BOX) return false;
+            if (SectionType != Manager.SectionManager.SectionTypes.SECTION_BOX) return false;
 
             if (string.IsNullOrEmpty(path)) return false;
 

@@ -45,7 +45,7 @@ namespace GalviTec.NET.Data
             {
                 if(VIZCore is not null)
                 {
-                    VIZCore.SettingsManager.Section.BoundaryStrokeColor = new VIZAssist3DX.Color4(value);
+                    VIZCore.SettingsManager.Section.BoundaryStrokeColor = new GalviTec.Color4(value);
                     // Applied right after the single assignment, so setting several properties in
                     // a row applies once per property.
                     Interop.SettingsApplyScope.Apply(VIZCore);
@@ -125,7 +125,7 @@ namespace GalviTec.NET.Data
             {
                 if(VIZCore is not null)
                 {
-                    VIZCore.SettingsManager.Section.DisabledBoundaryStrokeColor = new VIZAssist3DX.Color4(value);
+                    VIZCore.SettingsManager.Section.DisabledBoundaryStrokeColor = new GalviTec.Color4(value);
                     Interop.SettingsApplyScope.Apply(VIZCore);
                 }
             }
@@ -152,7 +152,7 @@ namespace GalviTec.NET.Data
             {
                 if(VIZCore is not null)
                 {
-                    VIZCore.SettingsManager.Section.DisabledFaceFillColor = new VIZAssist3DX.Color4(value);
+                    VIZCore.SettingsManager.Section.DisabledFaceFillColor = new GalviTec.Color4(value);
                     Interop.SettingsApplyScope.Apply(VIZCore);
                 }
             }
@@ -179,7 +179,7 @@ namespace GalviTec.NET.Data
             {
                 if(VIZCore is not null)
                 {
-                    VIZCore.SettingsManager.Section.FaceFillColor = new VIZAssist3DX.Color4(value);
+                    VIZCore.SettingsManager.Section.FaceFillColor = new GalviTec.Color4(value);
                     Interop.SettingsApplyScope.Apply(VIZCore);
                 }
             }
@@ -206,7 +206,7 @@ namespace GalviTec.NET.Data
             {
                 if(VIZCore is not null)
                 {
-                    VIZCore.SettingsManager.Section.HighlightedBoundaryStrokeColor = new VIZAssist3DX.Color4(value);
+                    VIZCore.SettingsManager.Section.HighlightedBoundaryStrokeColor = new GalviTec.Color4(value);
                     Interop.SettingsApplyScope.Apply(VIZCore);
                 }
             }
@@ -260,7 +260,7 @@ namespace GalviTec.NET.Data
             {
                 if(VIZCore is not null)
                 {
-                    VIZCore.SettingsManager.Section.SelectedBoundaryStrokeColor = new VIZAssist3DX.Color4(value);
+                    VIZCore.SettingsManager.Section.SelectedBoundaryStrokeColor = new GalviTec.Color4(value);
                     Interop.SettingsApplyScope.Apply(VIZCore);
                 }
             }
@@ -313,7 +313,7 @@ namespace GalviTec.NET.Data
                     return new Color();
                 else
                 {
-                    VIZAssist3DX.Color3 c3 = VIZCore.SettingsManager.Section.CapFillColor;
+                    GalviTec.Color3 c3 = VIZCore.SettingsManager.Section.CapFillColor;
                     // Color3 carries no alpha, so the cap fill always reads back fully opaque. The
                     // int cast truncates instead of rounding, so a channel of 0.5 gives 127, not
                     // 128.
@@ -326,7 +326,7 @@ namespace GalviTec.NET.Data
                 {
                     // The alpha of the incoming color is dropped, and each channel is scaled from
                     // 0..255 into 0..1. For example, 128 becomes about 0.502.
-                    VIZCore.SettingsManager.Section.CapFillColor = new VIZAssist3DX.Color3(value.R / 255f, value.G / 255f, value.B / 255f);
+                    VIZCore.SettingsManager.Section.CapFillColor = new GalviTec.Color3(value.R / 255f, value.G / 255f, value.B / 255f);
                     Interop.SettingsApplyScope.Apply(VIZCore);
                 }
             }
@@ -380,7 +380,7 @@ namespace GalviTec.NET.Data
             {
                 if(VIZCore is not null)
                 {
-                    VIZCore.SettingsManager.Section.CapStrokeColor = new VIZAssist3DX.Color4(value);
+                    VIZCore.SettingsManager.Section.CapStrokeColor = new GalviTec.Color4(value);
                     Interop.SettingsApplyScope.Apply(VIZCore);
                 }
             }
@@ -417,7 +417,7 @@ namespace GalviTec.NET.Data
         /// Uses style ID 0, the core default, and then fills the snapshot from the current
         /// settings.
         /// </summary>
-        internal SectionStyle(GalviTec.NET.Core vizcore)
+        internal SectionStyle(GalviTec.Core vizcore)
             : base(vizcore)
         {
             _ID = 0;
@@ -426,7 +426,7 @@ namespace GalviTec.NET.Data
         /// <summary>
         /// Stores the id for ID and then fills the snapshot from the current settings.
         /// </summary>
-        internal SectionStyle(GalviTec.NET.Core vizcore, uint id)
+        internal SectionStyle(GalviTec.Core vizcore, uint id)
             : base(vizcore)
         {
             _ID = id;

@@ -14,7 +14,7 @@ namespace GalviTec.NET.Data
         /// once, with no snapshot or apply step as in SectionStyle. Min, max and bound box are
         /// rebuilt from its BoundingBox on every read.
         /// </summary>
-        private VIZAssist3DX.Space _Space;
+        private GalviTec.Space _Space;
         /// <summary>
         /// Starts null. While it is null, renaming the box raises no event. Title returns early on
         /// an equal name, so the event fires only on a real change, carrying a one-element list
@@ -88,17 +88,17 @@ namespace GalviTec.NET.Data
         /// <summary>
         /// Set Box Face color, only works if the color setting is set to 'User'
         /// </summary>
-        public System.Drawing.Color FaceColor { get { return _Space.FaceFillColor.ToColor(); } set { _Space.FaceFillColor = new VIZAssist3DX.Color4(value); } }
+        public System.Drawing.Color FaceColor { get { return _Space.FaceFillColor.ToColor(); } set { _Space.FaceFillColor = new GalviTec.Color4(value); } }
 
         /// <summary>
         /// Set Box Line color, only works if the color setting is set to 'User'
         /// </summary>
-        public System.Drawing.Color LineColor { get { return _Space.BoundaryStrokeColor.ToColor(); } set { _Space.BoundaryStrokeColor = new VIZAssist3DX.Color4(value); } }
+        public System.Drawing.Color LineColor { get { return _Space.BoundaryStrokeColor.ToColor(); } set { _Space.BoundaryStrokeColor = new GalviTec.Color4(value); } }
 
         /// <summary>
         /// _ID is not set here and stays 0 until assigned.
         /// </summary>
-        internal SelectionBox(GalviTec.NET.Core vizcore, VIZAssist3DX.Space space) : base(vizcore)
+        internal SelectionBox(GalviTec.Core vizcore, GalviTec.Space space) : base(vizcore)
         {
             _Space = space;
         }
@@ -107,7 +107,7 @@ namespace GalviTec.NET.Data
         /// Get 3D Objects from this selection box
         /// </summary>
         /// <param name="partType">Set if you want a single part per 3D Object(part), Default is single 3D part per Object</param>
-        public List<GalviTec.NET.Data.Node> GetObject3DIndex(GalviTec.NET.Enum.BoundBoxSearchOption option, bool visibleOnly = true, bool partType = false)
+        public List<GalviTec.NET.Data.Node> GetObject3DIndex(GalviTec.NET.Data.BoundBoxSearchOption option, bool visibleOnly = true, bool partType = false)
         {
             // With the defaults, only visible parts are returned and partType is false.
             return SELECTIONBOX_GetObject(_Space, option, visibleOnly, partType);
@@ -146,7 +146,7 @@ namespace GalviTec.NET.Data
                 get { return _ZAxis; }
             }
 
-            internal SelectionBoxController(GalviTec.NET.Core vizcore, string raw)
+            internal SelectionBoxController(GalviTec.Core vizcore, string raw)
                 : base(vizcore)
             {
                 string[] data = GalviTec.NET.Interop.VIZCoreBase.GetColumnData(raw);

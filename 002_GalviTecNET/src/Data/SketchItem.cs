@@ -87,12 +87,12 @@ namespace GalviTec.NET.Data
             }
         }
 
-        public SketchType Type
+        public Markup.SketchType Type
         {
             get
             {
                 // Enum cast from the engine type. SketchType values must stay aligned with it.
-                return (SketchType)Sketch.Type;
+                return (Markup.SketchType)Sketch.Type;
             }
         }
         internal SketchItem(Core vizcore, GalviTec.Markup.Sketch sketch) : base(vizcore)

@@ -9,6 +9,10 @@ using GalviTec.NET.Manager;
 namespace GalviTec.NET.Event
 {
     using Node = GalviTec.NET.Data.Node;
+    using Animation = GalviTec.NET.Data.Animation;
+    using PmiElement = GalviTec.NET.Data.PmiElement;
+    using PmiManager = GalviTec.NET.Manager.PmiManager;
+    using ProjectionManager = GalviTec.NET.Manager.ProjectionManager;
 
     /// <summary>
     /// Holds only nested event argument types and delegate signatures. It has no state or members
@@ -434,7 +438,7 @@ namespace GalviTec.NET.Event
         public class NoteEventArgs : EventArgs
         {
             public uint ID { get; }
-            public NoteType Type { get; }
+            public Markup.NoteType Type { get; }
             public NoteItem Note { get; }
             public NoteEventArgs(NoteItem note)
             {
@@ -449,9 +453,9 @@ namespace GalviTec.NET.Event
         public class NoteVisibilityChangedEventArgs : EventArgs
         {
             public uint ID { get; }
-            public NoteType Type { get; }
+            public Markup.NoteType Type { get; }
             public bool Visible { get; }
-            public NoteVisibilityChangedEventArgs(uint noteID, NoteType type, Boolean IsShow)
+            public NoteVisibilityChangedEventArgs(uint noteID, Markup.NoteType type, Boolean IsShow)
             {
                 ID = noteID;
                 Type = type;

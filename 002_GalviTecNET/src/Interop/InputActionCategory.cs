@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using GalviTec.NET.Controls;
 
 namespace GalviTec.NET.Interop
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using GalviTec.NET.Utility.Generic;
-using GalviTec.Shape;
 
 namespace GalviTec.NET.Interop
 {

@@ -2,10 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using GalviTec.Core.UI.Controls.ModelTree;
-using GalviTec.Core.Utilities;
-using GalviTec.Interfaces;
-using GalviTec.NET.UI.Controls;
 using GalviTec.NET.Utility.Zone;
 
 namespace GalviTec.NET.Interop

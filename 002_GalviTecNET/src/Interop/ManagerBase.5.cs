@@ -5,16 +5,12 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using GalviTec.Markup;
-using GalviTec.Types;
 
-using GalviTec.NET.Utility.Clipping;
 using GalviTec.NET.Utility.Zone;
 
-using LinqToShape = GalviTec.NET.Utility.LinqToShape;
 using Zone = GalviTec.NET.Utility.Zone;
 using GalviTec.NET.Utility;
 
-using GalviTec.NET.Utility.Markup;
 
 namespace GalviTec.NET.Interop
 {
@@ -36,21 +32,21 @@ namespace GalviTec.NET.Interop
             entry.Mesh.GetBounds(out zMin, out zMax);
 
             QueryCondition cond = new QueryCondition();
-            cond.BoundingBoxRelation = QueryBoundingBoxRelation.Intersect;
+            cond.BoundingBoxRelation = QueryBoundingBoxRelation.Touch | QueryBoundingBoxRelation.Equal | QueryBoundingBoxRelation.Contain | QueryBoundingBoxRelation.Within | QueryBoundingBoxRelation.Overlap;
 
             if (partType)
             {
                 // Body takes precedence over face when both are enabled; with neither, plain part
                 // nodes are queried.
-                if (MODEL_EnableBody) cond.NodeType = QueryNodeType.Part_Body;
-                else if (MODEL_EnableFace) cond.NodeType = QueryNodeType.Part_TriMesh;
+                if (MODEL_EnableBody) cond.NodeType = QueryNodeType.Part | QueryNodeType.Body | QueryNodeType.BodySet;
+                else if (MODEL_EnableFace) cond.NodeType = QueryNodeType.Part | QueryNodeType.Body | QueryNodeType.BodySet | QueryNodeType.Face;
                 else cond.NodeType = QueryNodeType.Part;
             }
             else
             {
-                if (MODEL_EnableBody) cond.NodeType = QueryNodeType.PartInstance_Body;
-                else if (MODEL_EnableFace) cond.NodeType = QueryNodeType.PartInstance_TriMesh;
-                else cond.NodeType = QueryNodeType.PartInstance;
+                if (MODEL_EnableBody) cond.NodeType = QueryNodeType.Part | QueryNodeType.Body | QueryNodeType.BodySet;
+                else if (MODEL_EnableFace) cond.NodeType = QueryNodeType.Part | QueryNodeType.Body | QueryNodeType.BodySet | QueryNodeType.Face;
+                else cond.NodeType = QueryNodeType.Part;
             }
 
             if (visibleOnly) cond.IsVisible = true;
@@ -89,7 +85,7 @@ namespace GalviTec.NET.Interop
             bool partially = cornersInside > 0 || ZONE_CenterInBox(box, zoneMin, zoneMax);
             bool fully = cornersInside == 8;
 
-            if (option == NET.Data.BoundBoxSearchOption.FullyIncludedOnly)
+            if (option == NET.Data.BoundBoxSearchOption.FullyContained)
                 return fully;
             // IncludingPartOnly leaves out nodes with all eight corners inside, so it returns only
             // boundary-crossing nodes, not the union of partial and full.
@@ -100,7 +96,7 @@ namespace GalviTec.NET.Interop
 
         /// <summary>
         /// Returns true when <paramref name="box"/> is inside zone policy.
-        /// Fully included follows <see cref="NET.Data.BoundBoxSearchOption.FullyIncludedOnly"/>.
+        /// Fully included follows <see cref="NET.Data.BoundBoxSearchOption.FullyContained"/>.
         /// Partially included follows <see cref="NET.Data.BoundBoxSearchOption.IncludingPartOnly"/>.
         /// </summary>
         internal static bool ZONE_ContainsBox(Zone.ZoneEntry entry, BoundingBox3 box, NET.Data.BoundBoxSearchOption option, Zone.V3 zoneMin, Zone.V3 zoneMax)

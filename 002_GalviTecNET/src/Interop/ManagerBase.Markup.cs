@@ -4,8 +4,6 @@ using System.Linq;
 using System.Drawing;
 
 using GalviTec.NET.Data;
-using GalviTec.Core;
-using GalviTec.NET.Consts;
 using GalviTec.Markup;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;

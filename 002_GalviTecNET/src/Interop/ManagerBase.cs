@@ -3,25 +3,13 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using GalviTec.NET.Options;
 using GalviTec.NET.Manager;
 using GalviTec.NET.Utility.Zone;
 using GalviTec.NET.Data;
-using GalviTec.NET.Dialogs;
 using GalviTec.NET.Utility;
 using GalviTec.NET.Utility.Observer;
-using GalviTec.Interoperation;
 using GalviTec.Markup;
-using GalviTec.IO;
-using GalviTec.NET.IO;
-using GalviTec.NET.Options.Annotation;
-using GalviTec.NET.Options.Arrow;
-using GalviTec.NET.Options.IO;
-using GalviTec.NET.Options.LDraw;
-using GalviTec.NET.Options.Markup;
-using GalviTec.NET.Options.Observer;
 using Color = System.Drawing.Color;
-using GalviTec.NET.Options.Compare;
 
 namespace GalviTec.NET.Interop
 {
@@ -250,7 +238,7 @@ namespace GalviTec.NET.Interop
             selectionFinished = (sender, e) =>
             {
                 VIZCore.SelectionManager.SpatialPositionSelectionFinished -= selectionFinished;
-                if (e.Status != SpatialPositionSelectionStatus.Success)
+                if (e.Status != SpatialSelectionStatus.Completed)
                     return;
 
                 DecalArrowInfo arrowInfo;
@@ -331,7 +319,7 @@ namespace GalviTec.NET.Interop
             selectionFinished = (sender, e) =>
             {
                 VIZCore.SelectionManager.SpatialPositionSelectionFinished -= selectionFinished;
-                if (e.Status != SpatialPositionSelectionStatus.Success)
+                if (e.Status != SpatialSelectionStatus.Completed)
                     return;
 
                 DECAL_ConnectArrow(decal, e.Position, arrowStyle);

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using GalviTec.NET.Controls;
 using GalviTec.NET.Controls.Ribbon;
 using GalviTec.NET.Data;
-using Point = GalviTec.NET.Data.Point;
 
 namespace GalviTec.NET.Interop
 {
@@ -104,7 +102,7 @@ namespace GalviTec.NET.Interop
                 {
                     OVERRIDECOLOR_RestoreCustomColor(result);
                 }
-                result.SetNodesSelectionState(NodeSelectionState.Selected);
+                result.SetNodesSelectionState(NodeSelectionState.DirectSelected);
             }
             else
             {
@@ -112,7 +110,7 @@ namespace GalviTec.NET.Interop
                 // OVERRIDECOLOR_GetSelectedNodes and OVERRIDECOLOR_Clear find highlighted nodes
                 // only through that flag.
                 OVERRIDECOLOR_RestoreCustomColor(result);
-                result.SetNodesSelectionState(NodeSelectionState.None);
+                result.SetNodesSelectionState(NodeSelectionState.Deselected);
                 result.SetNodesOverrideColorIgnored(false);
             }
 
@@ -185,7 +183,7 @@ namespace GalviTec.NET.Interop
 
             var selectNodes = VIZCore.Scene.Query(NodeFilter.DirectSelected);
             if (selectNodes.NodeCount != 0)
-                selectNodes.SetNodesSelectionState(NodeSelectionState.None);
+                selectNodes.SetNodesSelectionState(NodeSelectionState.Deselected);
 
             ctrl.View.SetSelectionObject3DType();
 
@@ -201,8 +199,8 @@ namespace GalviTec.NET.Interop
                 // Selected roots are captured before every root is deselected, then selected
                 // again. The scene-wide reset therefore does not drop root selection.
                 var selected = VIZCore.Scene.Query(NodeFilter.SelectedRoot);
-                rootNodes.SetNodesSelectionState(NodeSelectionState.None);
-                selected.SetNodesSelectionState(NodeSelectionState.Selected);
+                rootNodes.SetNodesSelectionState(NodeSelectionState.Deselected);
+                selected.SetNodesSelectionState(NodeSelectionState.DirectSelected);
                 // Each link in this chain may be null; if one is, the lock step is skipped.
                 ctrl?.CoreCtrl?.Object3D?.NodeLock?.ReapplyLocks();
             }
@@ -723,7 +721,7 @@ namespace GalviTec.NET.Interop
             }
         }
 
-        internal void Frame_SetPlaneStrokePatternForAllFrames(GalviTec.NET.Data.StrokePattern pattern)
+        internal void Frame_SetPlaneStrokePatternForAllFrames(GalviTec.StrokePattern pattern)
         {
             foreach (var item in VIZCore.GridManager.Grids)
             {
@@ -731,7 +729,7 @@ namespace GalviTec.NET.Interop
                 {
                     // The cast maps enums by their numeric value between the two StrokePattern
                     // types, so both must keep matching values.
-                    item.PlaneStrokePattern = (GalviTec.NET.StrokePattern)pattern;
+                    item.PlaneStrokePattern = (GalviTec.StrokePattern)pattern;
                 }
             }
         }
@@ -771,18 +769,18 @@ namespace GalviTec.NET.Interop
             }
         }
 
-        internal void Frame_SetFrameLineStrokePatternForAllFrames(GalviTec.NET.Data.StrokePattern pattern)
+        internal void Frame_SetFrameLineStrokePatternForAllFrames(GalviTec.StrokePattern pattern)
         {
             foreach (var item in VIZCore.GridManager.Grids)
             {
                 if (item != null && item.IsDeleted == false && item.IsValid == true)
                 {
                     if (item.XAxis.IsValid == true)
-                        item.XAxis.GridLineStrokePattern = (GalviTec.NET.StrokePattern)pattern;
+                        item.XAxis.GridLineStrokePattern = (GalviTec.StrokePattern)pattern;
                     if (item.YAxis.IsValid == true)
-                        item.YAxis.GridLineStrokePattern = (GalviTec.NET.StrokePattern)pattern;
+                        item.YAxis.GridLineStrokePattern = (GalviTec.StrokePattern)pattern;
                     if (item.ZAxis.IsValid == true)
-                        item.ZAxis.GridLineStrokePattern = (GalviTec.NET.StrokePattern)pattern;
+                        item.ZAxis.GridLineStrokePattern = (GalviTec.StrokePattern)pattern;
                 }
             }
         }

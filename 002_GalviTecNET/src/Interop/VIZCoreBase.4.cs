@@ -46,7 +46,7 @@ namespace GalviTec.NET.Interop
             foreach (var measure in measures)
                 measure.IsSelected = selection;
         }
-        internal void MEASURE_SetCustomStyle(IEnumerable<Measure> measures, MeasureCustomStyle style)
+        internal void MEASURE_SetCustomStyle(IEnumerable<Measure> measures, GalviTec.Markup.MeasureCustomStyle style)
         {
             if (measures == null)
                 return;
@@ -131,25 +131,25 @@ namespace GalviTec.NET.Interop
         /// <summary>
         /// Flags without a matching core type are dropped. Callers skip the load when nothing maps.
         /// </summary>
-        private static NodeDefaultPropertyType MODEL_ToCoreNodeDefaultPropertyType(NodeDefaultPropertyKind kinds)
+        private static NodeDefaultPropertyType MODEL_ToCoreNodeDefaultPropertyType(NodeDefaultPropertyType kinds)
         {
             NodeDefaultPropertyType result = NodeDefaultPropertyType.None;
 
-            if ((kinds & NodeDefaultPropertyKind.Color) != 0)
+            if ((kinds & NodeDefaultPropertyType.Color) != 0)
                 result |= NodeDefaultPropertyType.Color;
-            if ((kinds & NodeDefaultPropertyKind.SurfaceArea) != 0)
+            if ((kinds & NodeDefaultPropertyType.SurfaceArea) != 0)
                 result |= NodeDefaultPropertyType.SurfaceArea;
-            if ((kinds & NodeDefaultPropertyKind.Volume) != 0)
+            if ((kinds & NodeDefaultPropertyType.Volume) != 0)
                 result |= NodeDefaultPropertyType.Volume;
-            if ((kinds & NodeDefaultPropertyKind.CenterOfVolume) != 0)
+            if ((kinds & NodeDefaultPropertyType.CenterOfVolume) != 0)
                 result |= NodeDefaultPropertyType.CenterOfVolume;
-            if ((kinds & NodeDefaultPropertyKind.TriangleCount) != 0)
+            if ((kinds & NodeDefaultPropertyType.TriangleCount) != 0)
                 result |= NodeDefaultPropertyType.TriangleCount;
 
             return result;
         }
 
-        internal void MODEL_LoadNodeDefaultProperties(NodeDefaultPropertyKind kinds)
+        internal void MODEL_LoadNodeDefaultProperties(NodeDefaultPropertyType kinds)
         {
             if (VIZCore == null)
                 return;
@@ -161,7 +161,7 @@ namespace GalviTec.NET.Interop
             VIZCore.Scene.LoadNodeDefaultProperties(coreType);
         }
 
-        internal void MODEL_LoadNodeDefaultProperties(NodeDefaultPropertyKind kinds, List<DataNode> nodes)
+        internal void MODEL_LoadNodeDefaultProperties(NodeDefaultPropertyType kinds, List<DataNode> nodes)
         {
             if (VIZCore == null)
                 return;

@@ -4,11 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
 using System.Reflection;
-using GalviTec.Core;
-using GalviTec.VMDS;
 using GalviTec.Markup;
-using GalviTec.Controls;
-using GalviTec.NET.Data.Graph;
 using GalviTec.NET.Data;
 using GalviTec.NET.Manager;
 
@@ -306,7 +302,7 @@ namespace GalviTec.NET.Interop
                 condition.IsVisible = true;
 
             if (selectedNodeOnly)
-                condition.SelectionState = QueryNodeSelectionState.SelectedMask;
+                condition.SelectionState = QueryNodeSelectionState.DirectSelected | QueryNodeSelectionState.IndirectSelected;
 
             condition.NodeType = ResolveNodeType(assemblyOnly);
 
@@ -322,7 +318,7 @@ namespace GalviTec.NET.Interop
 
             var condition = new QueryCondition();
             if (visibleOnly) condition.IsVisible = true;
-            if (selectedNodeOnly) condition.SelectionState = QueryNodeSelectionState.SelectedMask;
+            if (selectedNodeOnly) condition.SelectionState = QueryNodeSelectionState.DirectSelected | QueryNodeSelectionState.IndirectSelected;
             condition.NodeType = ResolveNodeType(assemblyOnly);
 
             // The engine query carries only the visibility, selection and type filters. Name
@@ -698,17 +694,17 @@ namespace GalviTec.NET.Interop
                 // 전역 baseline: CATIA 방식 매핑
                 .Global(g =>
                 {
-                    g.Drag(MouseButtonFlags.Left).Does(DragAction.SelectDrag);
-                    g.Click(MouseButtonFlags.Middle).Does(DiscreteAction.ViewZoomTouchToFit);
-                    g.Drag(MouseButtonFlags.Middle).Does(DragAction.ViewPan);
-                    g.Drag(MouseButtonFlags.Left | MouseButtonFlags.Middle).Does(DragAction.ViewRotate);
-                    g.Drag(MouseButtonFlags.Middle | MouseButtonFlags.Right).Does(DragAction.ViewRotate);
+                    g.Drag(MouseButtonFlags.Left).Does(DragAction.PickInRegion);
+                    g.Click(MouseButtonFlags.Middle).Does(DiscreteAction.FitAtCursor);
+                    g.Drag(MouseButtonFlags.Middle).Does(DragAction.Pan);
+                    g.Drag(MouseButtonFlags.Left | MouseButtonFlags.Middle).Does(DragAction.Orbit);
+                    g.Drag(MouseButtonFlags.Middle | MouseButtonFlags.Right).Does(DragAction.Orbit);
                     // Sequence drags depend on press order: holding Middle and then pressing Left
                     // zooms, while the simultaneous Left | Middle chord above rotates.
-                    g.SequenceDrag(MouseButtonFlags.Middle, MouseButtonFlags.Left).Does(DragAction.ViewZoom);
-                    g.SequenceDrag(MouseButtonFlags.Middle, MouseButtonFlags.Right).Does(DragAction.ViewZoom);
-                    g.Drag(MouseButtonFlags.Middle, ModifierKeyFlags.Control).Does(DragAction.ViewZoom);
-                    g.Wheel().Does(WheelAction.ViewZoomTouch);
+                    g.SequenceDrag(MouseButtonFlags.Middle, MouseButtonFlags.Left).Does(DragAction.ZoomDrag);
+                    g.SequenceDrag(MouseButtonFlags.Middle, MouseButtonFlags.Right).Does(DragAction.ZoomDrag);
+                    g.Drag(MouseButtonFlags.Middle, ModifierKeyFlags.Control).Does(DragAction.ZoomDrag);
+                    g.Wheel().Does(WheelAction.ZoomWheel);
                 })
                 // Walk/Fly를 토글 모드로 추가
                 .AddMode("Walk", m => INPUT_ConfigureWalkMode(m))
@@ -722,19 +718,19 @@ namespace GalviTec.NET.Interop
             return InputBindingProfileBuilder.FromBase()
                 .Global(g =>
                 {
-                    g.Drag(MouseButtonFlags.Left).Does(DragAction.SelectDrag);
-                    g.Drag(MouseButtonFlags.Middle).Does(DragAction.ViewRotate);
-                    g.Drag(MouseButtonFlags.Middle | MouseButtonFlags.Right).Does(DragAction.ViewPan);
-                    g.Drag(MouseButtonFlags.Left | MouseButtonFlags.Middle).Does(DragAction.ViewZoom);
-                    g.Drag(MouseButtonFlags.Middle, ModifierKeyFlags.Shift).Does(DragAction.ViewPan);
-                    g.Drag(MouseButtonFlags.Middle, ModifierKeyFlags.Control).Does(DragAction.ViewZoom);
-                    g.Wheel().Does(WheelAction.ViewZoomTouch);
-                    g.DoubleClick(MouseButtonFlags.Left).Does(DiscreteAction.ViewZoomPointToTouch);
-                    g.LongPress(MouseButtonFlags.Middle).Does(DiscreteAction.ViewZoomToFit);
+                    g.Drag(MouseButtonFlags.Left).Does(DragAction.PickInRegion);
+                    g.Drag(MouseButtonFlags.Middle).Does(DragAction.Orbit);
+                    g.Drag(MouseButtonFlags.Middle | MouseButtonFlags.Right).Does(DragAction.Pan);
+                    g.Drag(MouseButtonFlags.Left | MouseButtonFlags.Middle).Does(DragAction.ZoomDrag);
+                    g.Drag(MouseButtonFlags.Middle, ModifierKeyFlags.Shift).Does(DragAction.Pan);
+                    g.Drag(MouseButtonFlags.Middle, ModifierKeyFlags.Control).Does(DragAction.ZoomDrag);
+                    g.Wheel().Does(WheelAction.ZoomWheel);
+                    g.DoubleClick(MouseButtonFlags.Left).Does(DiscreteAction.CenterViewAtCursor);
+                    g.LongPress(MouseButtonFlags.Middle).Does(DiscreteAction.FitAtCursor);
                 })
-                .AddMode("Orbit", m => m.Drag(MouseButtonFlags.Left).Does(DragAction.ViewRotate))
-                .AddMode("Pan", m => m.Drag(MouseButtonFlags.Left).Does(DragAction.ViewPan))
-                .AddMode("Zoom", m => m.Drag(MouseButtonFlags.Left).Does(DragAction.ViewZoom))
+                .AddMode("Orbit", m => m.Drag(MouseButtonFlags.Left).Does(DragAction.Orbit))
+                .AddMode("Pan", m => m.Drag(MouseButtonFlags.Left).Does(DragAction.Pan))
+                .AddMode("Zoom", m => m.Drag(MouseButtonFlags.Left).Does(DragAction.ZoomDrag))
                 .AddMode("Fly", m => INPUT_ConfigureFlyMode(m));
         }
     }

@@ -1,9 +1,5 @@
 using System.Collections.Generic;
 using GalviTec.NET.Data;
-using GalviTec.NET.Input;
-using GalviTec.NET.Input.BindingMap;
-using GalviTec.NET.Internal;
-using GalviTec.NET.QuickMenu;
 using System.Windows.Forms;
 
 namespace GalviTec.NET.Interop

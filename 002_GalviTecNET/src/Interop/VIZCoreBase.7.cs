@@ -180,17 +180,17 @@ namespace GalviTec.NET.Interop
         {
             var condition = new QueryCondition();
             // Any other option value leaves BoundingBoxRelation at its default.
-            if (option == BoundBoxSearchOption.RecursionOnly)
+            if (option == BoundBoxSearchOption.FullyContained)
             {
-                condition.BoundingBoxRelation = QueryBoundingBoxRelation.WithinOnly;
+                condition.BoundingBoxRelation = QueryBoundingBoxRelation.Equal | QueryBoundingBoxRelation.Contain;
             }
             else if (option == BoundBoxSearchOption.IncludingPart)
             {
-                condition.BoundingBoxRelation = QueryBoundingBoxRelation.Part;
+                condition.BoundingBoxRelation = QueryBoundingBoxRelation.Overlap | QueryBoundingBoxRelation.Equal | QueryBoundingBoxRelation.Contain;
             }
             else if (option == BoundBoxSearchOption.IncludingPartOnly)
             {
-                condition.BoundingBoxRelation = QueryBoundingBoxRelation.PartOnly;
+                condition.BoundingBoxRelation = QueryBoundingBoxRelation.Overlap;
             }
 
             if (partType)
@@ -198,11 +198,11 @@ namespace GalviTec.NET.Interop
                 // Body takes precedence over Face when both are enabled.
                 if (MODEL_EnableBody)
                 {
-                    condition.NodeType = QueryNodeType.PartSheetMetalBody;
+                    condition.NodeType = QueryNodeType.Part | QueryNodeType.Body | QueryNodeType.BodySet;
                 }
                 else if (MODEL_EnableFace)
                 {
-                    condition.NodeType = QueryNodeType.PartSheetMetalFace;
+                    condition.NodeType = QueryNodeType.Part | QueryNodeType.Body | QueryNodeType.BodySet | QueryNodeType.Face;
                 }
                 else
                 {
@@ -213,15 +213,15 @@ namespace GalviTec.NET.Interop
             {
                 if (MODEL_EnableBody)
                 {
-                    condition.NodeType = QueryNodeType.ModelSheetMetalBody;
+                    condition.NodeType = QueryNodeType.Assembly | QueryNodeType.Part | QueryNodeType.Body | QueryNodeType.BodySet;
                 }
                 else if (MODEL_EnableFace)
                 {
-                    condition.NodeType = QueryNodeType.ModelSheetMetalFace;
+                    condition.NodeType = QueryNodeType.Assembly | QueryNodeType.Part | QueryNodeType.Body | QueryNodeType.BodySet | QueryNodeType.Face;
                 }
                 else
                 {
-                    condition.NodeType = QueryNodeType.Model;
+                    condition.NodeType = QueryNodeType.Assembly | QueryNodeType.Part;
                 }
             }
 
@@ -488,7 +488,7 @@ namespace GalviTec.NET.Interop
                     Value = value ?? string.Empty,
                     IsValueRegex = false,
                     IsValueCaseSensitive = true,
-                    Operator = NodeAttributeQueryConditionOperator.StringEqualTo
+                    Operator = NodeAttributeQueryConditionOperator.Match
                 });
 
                 // Category and name match case-insensitively, but the value must match exactly and

@@ -12,16 +12,10 @@ using System.Runtime.Versioning;
 using System.Windows.Forms.VisualStyles;
 
 
-using GalviTec.Library;
 using GalviTec.Markup;
 using GalviTec.NET.Data;
-using GalviTec.NET.Interop.Serialize;
-using GalviTec.NET.Controls;
 
-using GalviTec.NET.Interop.App;
 
-using GalviTec.NET.Interop.Constants;
-using static GalviTec.NET.Interop.Constants.OffsetsBase;
 
 using MeasureType = GalviTec.Markup.MeasureType;
 using File = System.IO.File;

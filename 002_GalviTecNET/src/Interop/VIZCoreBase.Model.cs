@@ -2,12 +2,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
-using GalviTec.Core;
-using GalviTec.Mesh;
 using GalviTec.NET.Data;
 using GalviTec.NET.Manager;
 using GalviTec.NET.Utility;
-using GalviTec.Node;
 
 #nullable disable
 
@@ -22,7 +19,7 @@ namespace GalviTec.NET.Interop
         // 메시가 있는 노드의 변환된 메시를 목록에 추가한다.
         // 같은 노드는 (EntityID, Index) 기준으로 중복 방지.
         private void MODEL_AddBodyMesh(Data.Node node,
-                                       List<GalviTec.Mesh.TriangleMesh<ColorMeshVertex>> meshList,
+                                       List<GalviTec.TriangleMesh<ColorMeshVertex>> meshList,
                                        HashSet<long> seen,
                                        List<string> outNames = null)
         {
@@ -34,9 +31,9 @@ namespace GalviTec.NET.Interop
             // The key is recorded before the mesh checks below. A node whose mesh is missing or
             // empty is therefore also marked as seen and is not tried again.
             if (!seen.Add(key)) return;
-            GalviTec.Node.Node nx = node._Node;
+            GalviTec.Node nx = node._Node;
             if (nx == null) return;
-            GalviTec.Mesh.TriangleMesh<ColorMeshVertex> mesh = nx.GetTransformedColorTriangleMesh();
+            GalviTec.TriangleMesh<ColorMeshVertex> mesh = nx.GetTransformedColorTriangleMesh();
             if (mesh == null || mesh.Indices.Count == 0) return;
             meshList.Add(mesh);
             // The name is added only after its mesh, and both are skipped together. This keeps
@@ -44,10 +41,10 @@ namespace GalviTec.NET.Interop
             outNames?.Add(MODEL_GetEffectiveNodeName(nx));
         }
 
-        private static string MODEL_GetEffectiveNodeName(GalviTec.Node.Node node)
+        private static string MODEL_GetEffectiveNodeName(GalviTec.Node node)
         {
             // 자신 → 조상 순서로 비어 있지 않은 Name을 찾는다.
-            for (GalviTec.Node.Node n = node; n != null; n = n.Parent)
+            for (GalviTec.Node n = node; n != null; n = n.Parent)
             {
                 // Whitespace-only names are skipped like empty ones. If no ancestor has a name,
                 // the result is empty.
@@ -257,7 +254,7 @@ namespace GalviTec.NET.Interop
         }
 
         // --- [객체 관리] 쿼리 결과 변환
-        internal List<Data.Node> OBJECT3D_ToNodes(GalviTec.Core.QueryResult queryResult)
+        internal List<Data.Node> OBJECT3D_ToNodes(GalviTec.QueryResult queryResult)
         {
             if (queryResult == null) return new List<Data.Node>();
 
@@ -270,9 +267,9 @@ namespace GalviTec.NET.Interop
                 .ToList();
         }
 
-        internal GalviTec.Core.QueryResult OBJECT3D_Query(List<Data.Node> nodes)
+        internal GalviTec.QueryResult OBJECT3D_Query(List<Data.Node> nodes)
         {
-            var queryIds = new List<GalviTec.Core.QueryID>();
+            var queryIds = new List<GalviTec.QueryID>();
             // The list itself must not be null. Null entries in it are skipped.
             foreach (Data.Node n in nodes)
             {
@@ -284,9 +281,9 @@ namespace GalviTec.NET.Interop
             return VIZCore.Scene.Query(queryIds);
         }
 
-        internal GalviTec.Core.QueryResult OBJECT3D_Query(Data.Node node)
+        internal GalviTec.QueryResult OBJECT3D_Query(Data.Node node)
         {
-            var queryIds = new List<GalviTec.Core.QueryID> { new QueryID((uint)node.EntityID, (uint)node.Index) };
+            var queryIds = new List<GalviTec.QueryID> { new QueryID((uint)node.EntityID, (uint)node.Index) };
 
             return VIZCore.Scene.Query(queryIds);
         }
@@ -294,15 +291,15 @@ namespace GalviTec.NET.Interop
         // --- [객체 관리] 노드 속성 일괄 변경 (트랜잭션)
         // 동일 엔티티에 속한 modification들을 하나의 SceneModification으로 묶어 ApplySceneModification 한 번에 커밋.
         // 이후 반영된 노드 목록을 반환.
-        internal List<GalviTec.Node.Node> OBJECT3D_ApplyNodeModifications(List<GalviTec.Core.NodeModification> items)
+        internal List<GalviTec.Node> OBJECT3D_ApplyNodeModifications(List<GalviTec.NodeModification> items)
         {
             // All items are sent in one ApplySceneModification call. Any status other than Success
             // returns an empty list, the same as for empty input.
-            var actualList = new List<GalviTec.Node.Node>();
+            var actualList = new List<GalviTec.Node>();
             if (items == null || items.Count == 0) return actualList;
 
-            var sceneModification = new GalviTec.Core.SceneModification();
-            var entityModifications = new System.Collections.Generic.Dictionary<uint, GalviTec.Core.EntityModification>();
+            var sceneModification = new GalviTec.SceneModification();
+            var entityModifications = new System.Collections.Generic.Dictionary<uint, GalviTec.EntityModification>();
 
             foreach (var item in items)
             {
@@ -313,9 +310,9 @@ namespace GalviTec.NET.Interop
                 // Each entity gets one EntityModification, created and added to the scene
                 // modification on first sight. Later items for that entity are appended to it in
                 // input order.
-                if (!entityModifications.TryGetValue(entityId, out GalviTec.Core.EntityModification entityMod))
+                if (!entityModifications.TryGetValue(entityId, out GalviTec.EntityModification entityMod))
                 {
-                    entityMod = new GalviTec.Core.EntityModification { TargetEntity = VIZCore.Scene.GetEntity(entityId) };
+                    entityMod = new GalviTec.EntityModification { TargetEntity = VIZCore.Scene.GetEntity(entityId) };
                     entityModifications.Add(entityId, entityMod);
                     sceneModification.EntityModifications.Add(entityMod);
                 }
@@ -324,7 +321,7 @@ namespace GalviTec.NET.Interop
             }
 
             var result = VIZCore.Scene.ApplySceneModification(sceneModification);
-            if (result == null || result.Status != GalviTec.Core.ModificationStatus.Success) return actualList;
+            if (result == null || result.Status != GalviTec.SceneModificationStatus.Applied) return actualList;
 
             foreach (var entityResult in result.EntityResults)
             {
@@ -335,7 +332,7 @@ namespace GalviTec.NET.Interop
         }
 
         // --- [엔티티 관리] 신규 엔티티 생성
-        internal Core.Entity SCENE_CreateEntity(string name)
+        internal Entity SCENE_CreateEntity(string name)
         {
             if (string.IsNullOrEmpty(name)) return null;
             return VIZCore.Scene.CreateEntity(name);
@@ -343,26 +340,26 @@ namespace GalviTec.NET.Interop
 
         // --- [객체 관리] 엔티티에 Assembly Root 노드 부착
         // 지정한 이름의 Assembly 노드를 추가하고, 추가된 노드 목록을 반환한다
-        internal List<GalviTec.Node.Node> OBJECT3D_AddRootNode(Entity entity, string name)
+        internal List<GalviTec.Node> OBJECT3D_AddRootNode(Entity entity, string name)
         {
-            var actualList = new List<GalviTec.Node.Node>();
+            var actualList = new List<GalviTec.Node>();
             if (entity == null) return actualList;
 
-            var sceneModification = new Core.SceneModification();
-            var entityMod = new Core.EntityModification { TargetEntity = entity };
+            var sceneModification = new SceneModification();
+            var entityMod = new EntityModification { TargetEntity = entity };
 
             var assemblyFragment = new NodeAssemblyFragment { Name = name };
             // TargetNode is null, so this Add is not attached under any existing node.
-            entityMod.NodeModifications.Add(new Core.NodeModification
+            entityMod.NodeModifications.Add(new NodeModification
             {
-                Operation = Core.NodeModificationOperation.Add,
+                Operation = NodeModificationOperation.Add,
                 TargetNode = null,
                 NodeFragment = assemblyFragment
             });
             sceneModification.EntityModifications.Add(entityMod);
 
             var result = VIZCore.Scene.ApplySceneModification(sceneModification);
-            if (result == null || result.Status != Core.ModificationStatus.Success) return actualList;
+            if (result == null || result.Status != SceneModificationStatus.Applied) return actualList;
 
             foreach (var entityResult in result.EntityResults)
             {
@@ -379,7 +376,7 @@ namespace GalviTec.NET.Interop
 
         internal bool OBJECT3D_GetSelectedObjectsVisibleStatus()
         {
-            GalviTec.Core.QueryResult result = VIZCore.Scene.Query(NodeFilter.SelectedRoot);
+            GalviTec.QueryResult result = VIZCore.Scene.Query(NodeFilter.SelectedRoot);
             if (result.NodeCount == 0)
                 return false;
 
@@ -388,7 +385,7 @@ namespace GalviTec.NET.Interop
             return result.Entities[0].Nodes[0].IsVisible;
         }
 
-        internal List<Data.PickableObject> OBJECT3D_GetPickableObjects(System.Drawing.Point point, Data.PickableObjectFilter filter,
+        internal List<Data.PickableObject> OBJECT3D_GetPickableObjects(System.Drawing.Point point, PickableObjectFilter filter,
             Manager.PmiManager pmiManager, Manager.SelectionBoxManager selectionBoxManager)
         {
             var itemList = new List<Data.PickableObject>();
@@ -396,7 +393,7 @@ namespace GalviTec.NET.Interop
 
             // Only the low nine bits (0x1ff) of the filter are passed on. Any higher flag bits are
             // dropped before the cast.
-            var pickableObjects = VIZCore.ViewManager.ActiveView.GetPickableObjects(point, (Core.PickableObjectFilter)((uint)filter & 0x1ff));
+            var pickableObjects = VIZCore.ViewManager.ActiveView.GetPickableObjects(point, (PickableObjectFilter)((uint)filter & 0x1ff));
             if (pickableObjects == null) return itemList;
 
             foreach (var pickableObject in pickableObjects)
@@ -406,33 +403,33 @@ namespace GalviTec.NET.Interop
                 // Object types without a case leave item null and are left out of the result.
                 switch (pickableObject.Type)
                 {
-                    case GalviTec.Core.PickableObjectType.Node:
-                        item = new Data.Node(VIZCore, (GalviTec.Node.Node)pickableObject.Object);
+                    case GalviTec.PickableObjectType.Node:
+                        item = new Data.Node(VIZCore, (GalviTec.Node)pickableObject.Object);
                         break;
-                    case GalviTec.Core.PickableObjectType.Note:
+                    case GalviTec.PickableObjectType.Note:
                         item = new Data.NoteItem(VIZCore, (GalviTec.Markup.Note)pickableObject.Object);
                         break;
-                    case GalviTec.Core.PickableObjectType.Measure:
+                    case GalviTec.PickableObjectType.Measure:
                         item = new Data.MeasureItem(VIZCore, (GalviTec.Markup.Measure)pickableObject.Object);
                         break;
-                    case GalviTec.Core.PickableObjectType.Section:
+                    case GalviTec.PickableObjectType.Section:
                         item = new Data.SectionItem(VIZCore, (GalviTec.Markup.Section)pickableObject.Object);
                         break;
-                    case GalviTec.Core.PickableObjectType.Sketch:
+                    case GalviTec.PickableObjectType.Sketch:
                         item = new Data.SketchItem(VIZCore, (GalviTec.Markup.Sketch)pickableObject.Object);
                         break;
-                    case GalviTec.Core.PickableObjectType.Decal:
+                    case GalviTec.PickableObjectType.Decal:
                         item = new Data.DecalItem(VIZCore, (GalviTec.Markup.Decal)pickableObject.Object);
                         break;
-                    case GalviTec.Core.PickableObjectType.Shape:
-                        item = new Data.ShapeItem(VIZCore, (GalviTec.Shape.Shape)pickableObject.Object);
+                    case GalviTec.PickableObjectType.Shape:
+                        item = new Data.ShapeItem(VIZCore, (GalviTec.Shape)pickableObject.Object);
                         break;
-                    case GalviTec.Core.PickableObjectType.Space:
+                    case GalviTec.PickableObjectType.Space:
                         // The 'as' cast yields null for a non-Space object, and WrapPickedSpace
                         // then returns null, so the pick is skipped.
                         item = WrapPickedSpace(pickableObject.Object as Space, selectionBoxManager);
                         break;
-                    case GalviTec.Core.PickableObjectType.Pmi:
+                    case GalviTec.PickableObjectType.Pmi:
                         item = WrapPickedPmi(pickableObject.Object, pmiManager);
                         break;
                 }
@@ -441,7 +438,7 @@ namespace GalviTec.NET.Interop
                 {
                     // This cast assumes Data.PickableObjectType matches the core enum value for
                     // value.
-                    itemList.Add(new Data.PickableObject((Data.PickableObjectType)pickableObject.Type, item));
+                    itemList.Add(new Data.PickableObject((PickableObjectType)pickableObject.Type, item));
                 }
             }
 
@@ -476,11 +473,11 @@ namespace GalviTec.NET.Interop
         {
             if (pmiManager == null) return null;
 
-            if (pickedObject is GalviTec.Markup.PmiElement pmiElement)
+            if (pickedObject is GalviTec.PmiElement pmiElement)
             {
                 return pmiManager.FindElement(pmiElement);
             }
-            if (pickedObject is GalviTec.Markup.Pmi pmi)
+            if (pickedObject is GalviTec.Pmi pmi)
             {
                 return pmiManager.FindItem(pmi);
             }
@@ -496,16 +493,16 @@ namespace GalviTec.NET.Interop
 
             // Each type is queried separately, so the result is grouped by type in this array
             // order.
-            GalviTec.Core.NodeType[] nodeTypes = new[]
+            GalviTec.NodeType[] nodeTypes = new[]
             {
-                GalviTec.Core.NodeType.Assembly,
-                GalviTec.Core.NodeType.Part,
-                GalviTec.Core.NodeType.Body,
-                GalviTec.Core.NodeType.BodySet,
-                GalviTec.Core.NodeType.Face
+                GalviTec.NodeType.Assembly,
+                GalviTec.NodeType.Part,
+                GalviTec.NodeType.Body,
+                GalviTec.NodeType.BodySet,
+                GalviTec.NodeType.Face
             };
 
-            foreach (GalviTec.Core.NodeType type in nodeTypes)
+            foreach (GalviTec.NodeType type in nodeTypes)
             {
                 var renderedNodes = VIZCore.ViewManager.View.GetRenderedNodes(type);
                 foreach (var node in renderedNodes)
@@ -517,18 +514,18 @@ namespace GalviTec.NET.Interop
             return nodes;
         }
 
-        internal List<Data.Node> OBJECT3D_GetRenderedNodes(Data.NodeKind nodeKind)
+        internal List<Data.Node> OBJECT3D_GetRenderedNodes(NodeType nodeKind)
         {
             var nodes = new List<Data.Node>();
             if (VIZCore == null) return nodes;
 
             if (VIZCore.IsFileOpened == false) return nodes;
 
-            if (nodeKind == Data.NodeKind.UNKNOWN) return nodes;
+            if (nodeKind == NodeType.Unknown) return nodes;
 
             // This cast relies on Data.NodeKind sharing numeric values with NodeType. UNKNOWN is
             // filtered out above because it has no counterpart to pass.
-            var renderedNodes = VIZCore.ViewManager.View.GetRenderedNodes((GalviTec.Core.NodeType)nodeKind);
+            var renderedNodes = VIZCore.ViewManager.View.GetRenderedNodes((GalviTec.NodeType)nodeKind);
             foreach (var node in renderedNodes)
             {
                 var wrappedNode = new Data.Node(VIZCore, node);
@@ -615,17 +612,17 @@ namespace GalviTec.NET.Interop
                     VIZCore.SelectionManager.InvertSelectionAllNodes();
                     break;
                 case Data.Object3dSelectionModes.SELECT_ROOT:
-                    GalviTec.Core.QueryResult queryResult = VIZCore.Scene.Query(GalviTec.Core.NodeFilter.Selected);
+                    GalviTec.QueryResult queryResult = VIZCore.Scene.Query(GalviTec.NodeFilter.Selected);
                     // Only the first entity that has a selection is used to select roots.
                     if (queryResult.Entities.Count == 0) return;
-                    queryResult.Entities[0].Query(GalviTec.Core.NodeFilter.Root).SelectNodes(true, true);
+                    queryResult.Entities[0].Query(GalviTec.NodeFilter.Root).SelectNodes(true, true);
                     break;
             }
         }
 
         internal List<int> OBJECT3D_GetNodePathIndex(int entityID, int index, bool top_down = true)
         {
-            GalviTec.Node.Node node = OBJECT3D_GetNodeByEntry(entityID, index);
+            GalviTec.Node node = OBJECT3D_GetNodeByEntry(entityID, index);
             if (node == null) return null;
 
             List<int> numberList = new List<int>();
@@ -666,9 +663,9 @@ namespace GalviTec.NET.Interop
                     break;
                 case Data.Object3dFilter.ALL:
                     nodeCondition.NodeType = QueryNodeType.Assembly | QueryNodeType.Part;
-                    foreach (GalviTec.Core.Entity entity in VIZCore.Scene.Query(nodeCondition).Entities)
+                    foreach (GalviTec.Entity entity in VIZCore.Scene.Query(nodeCondition).Entities)
                     {
-                        foreach (GalviTec.Node.Node node in entity.Nodes)
+                        foreach (GalviTec.Node node in entity.Nodes)
                         {
                             itemList.Add(new Data.Node(VIZCore, node));
                         }
@@ -676,9 +673,9 @@ namespace GalviTec.NET.Interop
                     break;
                 case Data.Object3dFilter.PART:
                     nodeCondition.NodeType = QueryNodeType.Part;
-                    foreach (GalviTec.Core.Entity entity in VIZCore.Scene.Query(nodeCondition).Entities)
+                    foreach (GalviTec.Entity entity in VIZCore.Scene.Query(nodeCondition).Entities)
                     {
-                        foreach (GalviTec.Node.Node node in entity.Nodes)
+                        foreach (GalviTec.Node node in entity.Nodes)
                         {
                             itemList.Add(new Data.Node(VIZCore, node));
                         }
@@ -693,7 +690,7 @@ namespace GalviTec.NET.Interop
                 case Data.Object3dFilter.VISIBLE_PART:
                     nodeCondition.NodeType = QueryNodeType.Part;
                     nodeCondition.IsVisible = true;
-                    foreach (GalviTec.Core.Entity entity in VIZCore.Scene.Query(nodeCondition).Entities)
+                    foreach (GalviTec.Entity entity in VIZCore.Scene.Query(nodeCondition).Entities)
                     {
                         foreach (var node in entity.Nodes)
                         {
@@ -704,7 +701,7 @@ namespace GalviTec.NET.Interop
                 case Data.Object3dFilter.HIDDEN_NODE:
                     // Only visibility is set, so hidden nodes of every type are returned.
                     nodeCondition.IsVisible = false;
-                    foreach (GalviTec.Core.Entity entity in VIZCore.Scene.Query(nodeCondition).Entities)
+                    foreach (GalviTec.Entity entity in VIZCore.Scene.Query(nodeCondition).Entities)
                     {
                         foreach (var node in entity.Nodes)
                         {
@@ -714,7 +711,7 @@ namespace GalviTec.NET.Interop
                     break;
                 case Data.Object3dFilter.SELECTED_PART:
                     nodeCondition.NodeType = QueryNodeType.Part;
-                    nodeCondition.SelectionState = QueryNodeSelectionState.Selected;
+                    nodeCondition.SelectionState = QueryNodeSelectionState.DirectSelected | QueryNodeSelectionState.IndirectSelected;
                     foreach (var entity in VIZCore.Scene.Query(nodeCondition).Entities)
                     {
                         foreach (var node in entity.Nodes)
@@ -726,7 +723,7 @@ namespace GalviTec.NET.Interop
                     // carry over.
                     nodeCondition = new QueryCondition();
                     nodeCondition.NodeType = QueryNodeType.Part;
-                    nodeCondition.SelectionState = QueryNodeSelectionState.PartiallySelected;
+                    nodeCondition.SelectionState = QueryNodeSelectionState.IndirectSelected;
                     foreach (var entity in VIZCore.Scene.Query(nodeCondition).Entities)
                     {
                         foreach (var node in entity.Nodes)
@@ -751,7 +748,7 @@ namespace GalviTec.NET.Interop
                 case Data.Object3dFilter.VISIBLE_BODY:
                     nodeCondition.NodeType = QueryNodeType.Body;
                     nodeCondition.IsVisible = true;
-                    foreach (GalviTec.Core.Entity entity in VIZCore.Scene.Query(nodeCondition).Entities)
+                    foreach (GalviTec.Entity entity in VIZCore.Scene.Query(nodeCondition).Entities)
                     {
                         foreach (var node in entity.Nodes)
                         {
@@ -761,10 +758,10 @@ namespace GalviTec.NET.Interop
                     break;
                 case Data.Object3dFilter.DESELECT_NODE:
                     nodeCondition.NodeType = QueryNodeType.Assembly;
-                    nodeCondition.SelectionState = QueryNodeSelectionState.Unselected;
-                    foreach (GalviTec.Core.Entity entity in VIZCore.Scene.Query(nodeCondition).Entities)
+                    nodeCondition.SelectionState = QueryNodeSelectionState.Deselected;
+                    foreach (GalviTec.Entity entity in VIZCore.Scene.Query(nodeCondition).Entities)
                     {
-                        foreach (GalviTec.Node.Node node in entity.Nodes)
+                        foreach (GalviTec.Node node in entity.Nodes)
                         {
                             itemList.Add(new Data.Node(VIZCore, node));
                         }
@@ -772,10 +769,10 @@ namespace GalviTec.NET.Interop
                     // Reusing the condition works here because both NodeType and SelectionState
                     // are reassigned.
                     nodeCondition.NodeType = QueryNodeType.Part;
-                    nodeCondition.SelectionState = QueryNodeSelectionState.Unselected;
-                    foreach (GalviTec.Core.Entity entity in VIZCore.Scene.Query(nodeCondition).Entities)
+                    nodeCondition.SelectionState = QueryNodeSelectionState.Deselected;
+                    foreach (GalviTec.Entity entity in VIZCore.Scene.Query(nodeCondition).Entities)
                     {
-                        foreach (GalviTec.Node.Node node in entity.Nodes)
+                        foreach (GalviTec.Node node in entity.Nodes)
                         {
                             itemList.Add(new Data.Node(VIZCore, node));
                         }
@@ -786,7 +783,7 @@ namespace GalviTec.NET.Interop
             return itemList;
         }
 
-        internal List<Data.Node> OBJECT3D_GetObjectByFilter(GalviTec.Core.NodeFilter filter)
+        internal List<Data.Node> OBJECT3D_GetObjectByFilter(GalviTec.NodeFilter filter)
         {
             var queryResult = VIZCore.Scene.Query(filter);
 
@@ -795,11 +792,11 @@ namespace GalviTec.NET.Interop
 
         internal List<Data.Node> OBJECT3D_GetObjectByDepth(int depth)
         {
-            GalviTec.Core.QueryCondition condition = new GalviTec.Core.QueryCondition();
+            GalviTec.QueryCondition condition = new GalviTec.QueryCondition();
             // A negative depth wraps to a large uint level.
             condition.NodeLevel = (uint)depth;
 
-            GalviTec.Core.QueryResult result = VIZCore.Scene.Query(condition);
+            GalviTec.QueryResult result = VIZCore.Scene.Query(condition);
 
             return OBJECT3D_ToNodes(result);
         }
@@ -810,23 +807,23 @@ namespace GalviTec.NET.Interop
             var queryParams = new List<QueryID>();
 
             queryParams.Add(new QueryID((uint)entityID, (uint)index));
-            GalviTec.Core.QueryResult queryResult = VIZCore.Scene.Query(queryParams);
-            GalviTec.Core.QueryCondition nodeCondition = new GalviTec.Core.QueryCondition();
+            GalviTec.QueryResult queryResult = VIZCore.Scene.Query(queryParams);
+            GalviTec.QueryCondition nodeCondition = new GalviTec.QueryCondition();
 
             if (queryResult.NodeCount == 0) return itemList;
 
             // A kind without a branch leaves NodeType at its default value.
             if (kind == Data.NodeFilterKind.ALL)
-                nodeCondition.NodeType = GalviTec.Core.QueryNodeType.All;
+                nodeCondition.NodeType = GalviTec.QueryNodeType.Assembly | GalviTec.QueryNodeType.Part | GalviTec.QueryNodeType.Body | GalviTec.QueryNodeType.BodySet | GalviTec.QueryNodeType.Face;
             else if (kind == Data.NodeFilterKind.ASSEMBLY)
-                nodeCondition.NodeType = GalviTec.Core.QueryNodeType.Assembly;
+                nodeCondition.NodeType = GalviTec.QueryNodeType.Assembly;
             else if (kind == Data.NodeFilterKind.PART)
-                nodeCondition.NodeType = GalviTec.Core.QueryNodeType.Part;
+                nodeCondition.NodeType = GalviTec.QueryNodeType.Part;
             else if (kind == Data.NodeFilterKind.BODY)
-                nodeCondition.NodeType = GalviTec.Core.QueryNodeType.Body;
+                nodeCondition.NodeType = GalviTec.QueryNodeType.Body;
 
             // The query runs on the found node, not on the whole scene.
-            GalviTec.Core.QueryResult tempResult = queryResult.Entities[0].Nodes[0].Query(nodeCondition);
+            GalviTec.QueryResult tempResult = queryResult.Entities[0].Nodes[0].Query(nodeCondition);
 
             if (tempResult.NodeCount == 0) return itemList;
 
@@ -834,39 +831,39 @@ namespace GalviTec.NET.Interop
             return itemList;
         }
 
-        internal Data.NodeKind OBJECT3D_GetNodeKind(int entityID, int index)
+        internal NodeType OBJECT3D_GetNodeKind(int entityID, int index)
         {
             var queryParams = new List<QueryID>();
 
             queryParams.Add(new QueryID((uint)entityID, (uint)index));
-            GalviTec.Core.QueryResult queryResult = VIZCore.Scene.Query(queryParams);
+            GalviTec.QueryResult queryResult = VIZCore.Scene.Query(queryParams);
 
-            if (queryResult.NodeCount == 0) return Data.NodeKind.UNKNOWN;
+            if (queryResult.NodeCount == 0) return NodeType.Unknown;
 
-            Data.NodeKind type = Data.NodeKind.UNKNOWN;
+            NodeType type = NodeType.Unknown;
 
-            GalviTec.Core.NodeType nodeType = queryResult.Entities[0].Nodes[0].NodeType;
+            GalviTec.NodeType nodeType = queryResult.Entities[0].Nodes[0].NodeType;
 
-            if (nodeType == GalviTec.Core.NodeType.Assembly)
+            if (nodeType == GalviTec.NodeType.Assembly)
             {
-                type = Data.NodeKind.ASSEMBLY;
+                type = NodeType.Assembly;
             }
-            else if (nodeType == GalviTec.Core.NodeType.Part)
+            else if (nodeType == GalviTec.NodeType.Part)
             {
-                type = Data.NodeKind.PART;
+                type = NodeType.Part;
             }
-            else if (nodeType == GalviTec.Core.NodeType.Body)
+            else if (nodeType == GalviTec.NodeType.Body)
             {
-                type = Data.NodeKind.BODY;
+                type = NodeType.Body;
             }
-            else if (nodeType == GalviTec.Core.NodeType.BodySet)
+            else if (nodeType == GalviTec.NodeType.BodySet)
             {
-                type = Data.NodeKind.BODYSET;
+                type = NodeType.BodySet;
             }
             else
             {
                 // Face and any other type not listed map to UNKNOWN.
-                type = Data.NodeKind.UNKNOWN;
+                type = NodeType.Unknown;
             }
             return type;
         }

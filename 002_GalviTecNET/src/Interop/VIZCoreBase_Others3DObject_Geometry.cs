@@ -506,8 +506,8 @@ namespace GalviTec.NET.Interop
         /// <returns>最大線分数に達して打ち切った場合は false</returns>
         private static bool OBJECT3D_GEOMETRY_PROPERTY_AddFeatureEdges(GalviTec.NET.Data.TriangleMesh mesh, double cosLimit, List<Data.Vector3D> result, ref int segmentCount, int maxSegmentCount)
         {
-            List<Data.Vertex3D> vertices = mesh.Vertices;
-            List<int> indices = mesh.Indices;
+            List<Data.Vertex3D> vertices = mesh.Vertices.ConvertAll(v => new Data.Vertex3D(v.Position));
+            List<int> indices = mesh.Indices.ConvertAll(i => (int)i);
             if (vertices == null || indices == null || indices.Count < 3)
             {
                 return true;
@@ -717,7 +717,7 @@ namespace GalviTec.NET.Interop
                         continue;
                     }
 
-                    List<Data.Vertex3D> vertices = tm.Vertices;
+                    List<Data.Vertex3D> vertices = tm.Vertices.ConvertAll(v => new Data.Vertex3D(v.Position));
                     if (vertices == null || vertices.Count < 12)
                     {
                         // 頂点数が少ないものは配管外として除外

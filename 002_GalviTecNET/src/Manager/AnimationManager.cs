@@ -4,13 +4,15 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Threading.Tasks;
 using GalviTec.NET.Data;
-using GalviTec.NET.Event.EventManager;
+using static GalviTec.NET.Event.EventManager;
 using GalviTec.NET.Interop;
 using GalviTec.NET.Utility;
-using Animation = GalviTec.NET.Data.Animation;
 
 namespace GalviTec.NET.Manager
 {
+    using AnimationEventArgs = GalviTec.NET.Event.EventManager.AnimationEventArgs;
+    using Animation = GalviTec.NET.Data.Animation;
+    using OperationResult = GalviTec.NET.Data.OperationResult;
     /// <summary>
     /// Manager for handling animation operations in a 3D view.
     /// </summary>
@@ -232,7 +234,7 @@ namespace GalviTec.NET.Manager
                 return false;
             }
 
-            var animations = new List<GalviTec.NET.Interop.Animation>();
+            var animations = new List<GalviTec.Animation>();
             foreach (var animation in _animationList)
             {
                 // Wrappers without a core animation are left out of the file.
@@ -290,7 +292,7 @@ namespace GalviTec.NET.Manager
 
             // Core animations that were created during this call and must be
             // registered into _animationList once the native import has finished.
-            var createdInCore = new List<GalviTec.NET.Interop.Animation>();
+            var createdInCore = new List<GalviTec.Animation>();
 
             try
             {

@@ -9,10 +9,12 @@ using System.Globalization;
 using System.Net;
 using GalviTec.NET.Data;
 using GalviTec.NET.Utility;
-using GalviTec.NET.Event.EventManager;
+using static GalviTec.NET.Event.EventManager;
 
 namespace GalviTec.NET.Manager
 {
+    using Node = GalviTec.NET.Data.Node;
+    using OperationResult = GalviTec.NET.Data.OperationResult;
     /// <summary>
     /// VIZ-Core 의 ClashManager 를 래핑하여 간섭검사 기능 접근을 쉽게 정리한 클래스
     /// </summary>
@@ -343,13 +345,13 @@ namespace GalviTec.NET.Manager
             // Create call or caller set.
             if (IsAssembly)
             {
-                task.Group1Type = InterferenceCheckNodeType.ASSEMBLY;
-                task.Group2Type = InterferenceCheckNodeType.ASSEMBLY;
+                task.Group1Type = InterferenceCheckNodeType.Assembly;
+                task.Group2Type = InterferenceCheckNodeType.Assembly;
             }
             else
             {
-                task.Group1Type = InterferenceCheckNodeType.PART;
-                task.Group2Type = InterferenceCheckNodeType.PART;
+                task.Group1Type = InterferenceCheckNodeType.Part;
+                task.Group2Type = InterferenceCheckNodeType.Part;
 
             }
             item.Task = task;
@@ -1162,8 +1164,8 @@ namespace GalviTec.NET.Manager
         internal bool SetGroup(InterferenceCheckTask task, ClashTest item)
         {
             if (item.ID == -1) return false;
-            List<Node> group1 = new List<Node>();
-            List<Node> group2 = new List<Node>();
+            List<GalviTec.Node> group1 = new List<GalviTec.Node>();
+            List<GalviTec.Node> group2 = new List<GalviTec.Node>();
 
             foreach(var src in item.GroupA)
             {
@@ -1175,7 +1177,7 @@ namespace GalviTec.NET.Manager
                     return false;
                 }
                 // Only the first node of the first entity returned is used for each source node.
-                Node node = queryResult.Entities[0].Nodes[0];
+                GalviTec.Node node = queryResult.Entities[0].Nodes[0];
                 group1.Add(node);
 
             }
@@ -1186,7 +1188,7 @@ namespace GalviTec.NET.Manager
                 {
                     return false;
                 }
-                Node node = queryResult.Entities[0].Nodes[0];
+                GalviTec.Node node = queryResult.Entities[0].Nodes[0];
                 group2.Add(node);
             }
             // This list is empty only when GroupA itself is empty.
@@ -1257,13 +1259,13 @@ namespace GalviTec.NET.Manager
 
             if (IsAssembly)
             {
-                task.Group1Type = InterferenceCheckNodeType.ASSEMBLY;
-                task.Group2Type = InterferenceCheckNodeType.ASSEMBLY;
+                task.Group1Type = InterferenceCheckNodeType.Assembly;
+                task.Group2Type = InterferenceCheckNodeType.Assembly;
             }
             else
             {
-                task.Group1Type = InterferenceCheckNodeType.PART;
-                task.Group2Type = InterferenceCheckNodeType.PART;
+                task.Group1Type = InterferenceCheckNodeType.Part;
+                task.Group2Type = InterferenceCheckNodeType.Part;
 
             }
             ClashTests[item.ID].Task = task;

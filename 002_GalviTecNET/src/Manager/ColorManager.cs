@@ -5,14 +5,14 @@ using System.IO;
 using System.Linq;
 using GalviTec.NET.Data;
 using GalviTec.NET.Dialogs;
-using GalviTec.NET.Event.EventManager;
+using static GalviTec.NET.Event.EventManager;
 using GalviTec.NET.Interop;
 using GalviTec.NET.Utility;
-using GalviTec.Wrapper;
-using Node = GalviTec.NET.Data.Node;
+using Wrapper = GalviTec;
 
 namespace GalviTec.NET.Manager
 {
+    using Node = GalviTec.NET.Data.Node;
     /// <summary>
     /// Reads and changes node colour and alpha, raises colour-changed events, and keeps the custom
     /// palette in UserSetting.ini under the user's application data folder.

@@ -9,11 +9,12 @@ using GalviTec.NET.Dialogs;
 using GalviTec.NET.Interop;
 using GalviTec.NET.Utility;
 using DialogHelper = GalviTec.NET.Utility.DialogHelper;
-using CompareResult = GalviTec.NET.Data.CompareResult;
-using Node = GalviTec.NET.Interop.Node;
+using Node = GalviTec.Node;
 
 namespace GalviTec.NET.Manager
 {
+    using CompareResult = GalviTec.NET.Data.CompareResult;
+    using OperationResult = GalviTec.NET.Data.OperationResult;
     /// <summary>
     /// Wraps the core compare manager for the control. Each guarded call records its outcome in
     /// LastOperationResult. A null core gives NotInitialized, and a null node or node handle gives
@@ -78,8 +79,8 @@ namespace GalviTec.NET.Manager
                 return null;
             }
 
-            Interop.CompareResult compareResult =
-                this.VIZCore.CompareManager.Compare((Interop.NodeCompareMethod)nodeCompareType, node1._Node, node2._Node);
+            GalviTec.CompareResult compareResult =
+                this.VIZCore.CompareManager.Compare((GalviTec.NodeCompareMethod)nodeCompareType, node1._Node, node2._Node);
             LastOperationResult = OperationResult.Success;
 
             // The core result is wrapped together with the core so it can be turned into Data.Node
@@ -205,9 +206,9 @@ namespace GalviTec.NET.Manager
 
             try
             {
-                Interop.CompareResult result =
+                GalviTec.CompareResult result =
                     await this.VIZCore.CompareManager.CompareAsync(
-                        (Interop.NodeCompareMethod)nodeCompareType, node1._Node, node2._Node);
+                        (GalviTec.NodeCompareMethod)nodeCompareType, node1._Node, node2._Node);
 
                 // LastOperationResult is set only after the awaited compare returns. If the await
                 // throws, the exception reaches the caller and the earlier value stays in place.
@@ -260,9 +261,9 @@ namespace GalviTec.NET.Manager
 
             try
             {
-                Interop.CompareResult result =
+                GalviTec.CompareResult result =
                     await this.VIZCore.CompareManager.CompareAsync(
-                        (Interop.NodeCompareMethod)nodeCompareType, node1._Node, node2._Node, viewProgress);
+                        (GalviTec.NodeCompareMethod)nodeCompareType, node1._Node, node2._Node, viewProgress);
 
                 LastOperationResult = OperationResult.Success;
 
@@ -529,7 +530,7 @@ namespace GalviTec.NET.Manager
                 }
 
                 var result = this.VIZCore.CompareManager.Compare(
-                    (Interop.NodeCompareMethod)compareType, node1, node2);
+                    (GalviTec.NodeCompareMethod)compareType, node1, node2);
 
                 // [Restore original positions after comparison computing has completed]
                 if (!isIdentity1)

@@ -11,6 +11,7 @@ using GalviTec.NET.Rendering;
 
 namespace GalviTec.NET.Manager
 {
+    using Node = GalviTec.NET.Data.Node;
     /// <summary>특수 효과 관리자 (v1.5.26.906 — 용접 불꽃, .912 — 마커, .915 — 텍스트 라벨, .934 — 가스 구름).</summary>
     public partial class EffectManager : ManagerBase
     {

@@ -7,6 +7,7 @@ using GalviTec.NET.Interop;
 
 namespace GalviTec.NET.Manager
 {
+    using ExplodeMode = GalviTec.NET.Data.ExplodeMode;
     public class ExplodeManager : ManagerBase
     {
         // ------------------------------------------------------------------
@@ -69,7 +70,7 @@ namespace GalviTec.NET.Manager
                 if (VIZCore == null) return;
                 // The two ExplodeMode enums are cast by numeric value, so their members must keep
                 // the same values.
-                VIZCore.ExplodeManager.Mode = (GalviTec.Core.ExplodeMode)value;
+                VIZCore.ExplodeManager.Mode = (GalviTec.ExplodeMode)value;
             }
         }
 

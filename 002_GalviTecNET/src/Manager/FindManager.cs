@@ -10,6 +10,8 @@ using GalviTec.NET.Utility;
 
 namespace GalviTec.NET.Manager
 {
+    using OperationResult = GalviTec.NET.Data.OperationResult;
+    using Node = GalviTec.NET.Data.Node;
     /// <summary>
     /// Most operations record their outcome in LastOperationResult, so a caller can tell an empty
     /// list or false caused by an error from a real empty result. Searches also record the strategy

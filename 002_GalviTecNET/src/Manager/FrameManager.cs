@@ -11,6 +11,7 @@ using GalviTec.NET.Interop;
 
 namespace GalviTec.NET.Manager
 {
+    using OperationResult = GalviTec.NET.Data.OperationResult;
     public class FrameManager : ManagerBase
     {
         internal GalviTecControl VIZCtrl;

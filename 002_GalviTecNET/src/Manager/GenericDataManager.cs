@@ -11,6 +11,7 @@ using GalviTec.NET.Utility.Generic;
 
 namespace GalviTec.NET.Manager
 {
+    using OperationResult = GalviTec.NET.Data.OperationResult;
     /// <summary>
     /// Owns the loaded generic files, the shapes drawn for them, per-layer visibility and edited
     /// bevel labels. Every public member returns an empty or neutral result while VIZCore is null.

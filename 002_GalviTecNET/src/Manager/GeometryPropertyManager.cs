@@ -11,6 +11,7 @@ using GalviTec.NET.Utility;
 
 namespace GalviTec.NET.Manager
 {
+    using Node = GalviTec.NET.Data.Node;
     /// <summary>
     /// Most queries return an empty or zero result instead of throwing when no core is attached;
     /// the exceptions are the index check in FromIndex and the null check in the single-node

@@ -4,6 +4,7 @@ using GalviTec.NET.Dialogs;
 
 namespace GalviTec.NET.Manager
 {
+    using Node = GalviTec.NET.Data.Node;
     /// <summary>
     /// Geometry 유틸리티 manager
     /// </summary>

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using GalviTec.NET.Data;
-using GalviTec.NET.Event.EventManager;
+using static GalviTec.NET.Event.EventManager;
 using GalviTec.NET.Interop;
 
 namespace GalviTec.NET.Manager

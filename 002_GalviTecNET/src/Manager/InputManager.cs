@@ -7,6 +7,7 @@ using System.IO;
 
 namespace GalviTec.NET.Manager
 {
+    using OperationResult = GalviTec.NET.Data.OperationResult;
     /// <summary>
     /// Drives the core's input bindings from built-in presets plus named custom presets stored as
     /// INI files. Failed operations report through LastOperationResult.

@@ -7,10 +7,7 @@ using System.Resources;
 using System.Text;
 using System.Xml;
 
-using GalviTec.SDK;
 using GalviTec.NET.Interop;
-using GalviTec.NET.Interop.Interface;
-using GalviTec.NET.Exceptions;
 using GalviTec.NET.Controls;
 
 namespace GalviTec.NET.Manager

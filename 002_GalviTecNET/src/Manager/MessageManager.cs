@@ -31,13 +31,13 @@ namespace GalviTec.NET.Manager
         /// model is open, or the core returns no overlay. Only overlays created successfully are
         /// added to Messages.
         /// </summary>
-        public MessageItem Create(string text,  GalviTec.NET.Data.Vector2 position, System.Drawing.Color color, TextSizeType textSize, bool UseShadow = false, bool Visible = true)
+        public MessageItem Create(string text,  GalviTec.Vector2 position, System.Drawing.Color color, TextSizeType textSize, bool UseShadow = false, bool Visible = true)
         {
             if (VIZCore == null) { return null; }
             if (string.IsNullOrEmpty(text)) { return null; }
             if (VIZCtrl.Model.IsOpen() == false) { return null; }
 
-            ViewMessage viewMessage = VIZCore.ViewManager.CreateViewMessage(text, position.ToVector2(), new Color4(color), (int)textSize, UseShadow);
+            ViewMessage viewMessage = VIZCore.ViewManager.CreateViewMessage(text, position, new Color4(color), (int)textSize, UseShadow);
             if (viewMessage == null) { return null; }
             // The create call above has no visibility argument, so a hidden overlay is created
             // first and then hidden here.
@@ -53,12 +53,12 @@ namespace GalviTec.NET.Manager
         /// Unlike the overload above, this one leaves colour, size, shadow and visibility to the
         /// core's defaults.
         /// </summary>
-        public MessageItem Create(string text,  GalviTec.NET.Data.Vector2 position)
+        public MessageItem Create(string text,  GalviTec.Vector2 position)
         {
             if (VIZCore == null) { return null; }
             if (string.IsNullOrEmpty(text)) { return null; }
             if (VIZCtrl.Model.IsOpen() == false) { return null; }
-            ViewMessage viewMessage = VIZCore.ViewManager.CreateViewMessage(text, position.ToVector2());
+            ViewMessage viewMessage = VIZCore.ViewManager.CreateViewMessage(text, position);
             if (viewMessage == null) { return null; }
             MessageItem message = new MessageItem(VIZCore, viewMessage, this);
             _messages.Add(message);

@@ -2528,13 +2528,13 @@ namespace GalviTec.NET.Manager
         /// </summary>
         private void ShowExportError()
         {
-            var text = GalviTec.NET.LanguageManager.GetString("T02045", "파일을 내보낼 수 없습니다.");
+            var text = GalviTec.NET.Manager.LanguageManager.GetString("T02045", "파일을 내보낼 수 없습니다.");
             // The core's reason, when present, is appended on a new line.
             if (!string.IsNullOrEmpty(this.LastFileOperationMessage))
                 text = string.Format("{0}{1}{2}", text, Environment.NewLine, this.LastFileOperationMessage);
 
             MessageBox.Show(text,
-                GalviTec.NET.LanguageManager.GetString("T01302", "안내"),
+                GalviTec.NET.Manager.LanguageManager.GetString("T01302", "안내"),
                 MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 

@@ -4,14 +4,12 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using GalviTec.NET.Data;
 using GalviTec.NET.Event;
 using GalviTec.NET.Interop;
-using GalviTec.NET.UITool;
-using GalviTec.NET.Util;
 
 namespace GalviTec.NET.Manager
 {
+    using GalviTec.NET.Data;
     /// <summary>
     /// 모델트리 관련 기능을 제공하는 매니저 클래스입니다.
     /// </summary>

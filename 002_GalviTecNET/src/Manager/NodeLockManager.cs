@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using GalviTec.SDK;
 using GalviTec.NET.Interop;
-using GalviTec.NET.Interop.Interface;
-using GalviTec.NET.Exceptions;
 using GalviTec.NET.Controls;
 
 namespace GalviTec.NET.Manager

@@ -12,8 +12,8 @@ namespace GalviTec.NET.Manager
     using GalviTec.NET.Interop;
     using GalviTec.NET.Utility;
     using HorizontalAlignment = Data.HorizontalAlignment;
-    using NoteType = Data.NoteType;
-    using NoteSymbolType = Data.NoteSymbolType;
+    using NoteType = GalviTec.Markup.NoteType;
+    using NoteSymbolType = GalviTec.Markup.NoteSymbolType;
     using NoteCustomStyle = Data.NoteCustomStyle;
 
     /// <summary>
@@ -451,7 +451,7 @@ namespace GalviTec.NET.Manager
         /// <param name="symbolText">
         /// If symbolType is NoteSymbolType.Text, this value is the text of the symbol.
         /// If symbolType is NoteSymbolType.Image, this value is the path of the image file.</param>
-        public void AddNoteSurface(Data.NodeKind targetNodeType, NoteSymbolType symbolType, string symbolText)
+        public void AddNoteSurface(NodeType targetNodeType, NoteSymbolType symbolType, string symbolText)
         {
             if (this.VIZCore == null)
                 return;
@@ -459,7 +459,7 @@ namespace GalviTec.NET.Manager
             if (symbolText.Length > this.MaxTextLength)
                 throw new ArgumentOutOfRangeException(string.Format("The maximum length of the text is {0}.", this.MaxTextLength));
 
-            // Enum casts convert by underlying value. Data.NodeKind must keep the same numeric
+            // Enum casts convert by underlying value. NodeType must keep the same numeric
             // values as NodeType, and Data.NoteSymbolType the same values as the markup
             // NoteSymbolType.
             this.VIZCore.NoteManager.CreateSurfaceNoteInteractively((NodeType)targetNodeType, (GalviTec.Markup.NoteSymbolType)symbolType, symbolText);

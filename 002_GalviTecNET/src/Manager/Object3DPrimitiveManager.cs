@@ -2,11 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using GalviTec.NET.Data;
 using GalviTec.NET.Importer;
 
 namespace GalviTec.NET.Manager
 {
+    using GalviTec.NET.Data;
     /// <summary>
     /// Object3DPrimitive 라이브러리를 통한 3D 객체 편집을 관리합니다.
     /// </summary>
@@ -109,13 +109,13 @@ namespace GalviTec.NET.Manager
             // UNKNOWN marks a node reference that is no longer valid. It throws instead of
             // returning null, so the caller knows to query the node again rather than treating it
             // as "nothing added".
-            if (node.Kind == NodeKind.UNKNOWN)
+            if (node.Kind == NodeType.Unknown)
                 throw new ArgumentException("무효화된 노드 참조입니다. 노드를 다시 조회한 후 사용하세요.", nameof(node));
             // Body sets and bodies cannot take a new Part, so they are rejected with null instead
             // of an exception.
-            if (node.Kind == NodeKind.BODYSET)
+            if (node.Kind == NodeType.BodySet)
                 return null;
-            if (node.Kind == NodeKind.BODY)
+            if (node.Kind == NodeType.Body)
                 return null;
 
             // The query turns the public Node into the core node used as the modification target.
@@ -227,11 +227,11 @@ namespace GalviTec.NET.Manager
             // IsCreateAssembly adds an Assembly above that. All added levels share nodeName.
             if (VIZCore == null)
                 return null;
-            if (node.Kind == NodeKind.UNKNOWN)
+            if (node.Kind == NodeType.Unknown)
                 throw new ArgumentException("무효화된 노드 참조입니다. 노드를 다시 조회한 후 사용하세요.", nameof(node));
-            if (node.Kind == NodeKind.BODYSET)
+            if (node.Kind == NodeType.BodySet)
                 return null;
-            if (node.Kind == NodeKind.BODY)
+            if (node.Kind == NodeType.Body)
                 return null;
 
             var parents = this.OBJECT3D_Query(node);
@@ -240,9 +240,9 @@ namespace GalviTec.NET.Manager
             // three axes.
             var shape = new BoxPrimitiveShape(new Vector3(size.X, size.Y, size.Z));
             shape.Color = Color4.FromColor(color);
-            shape.XAxisAnchor = (Object3DPrimitives.AxisAnchor)axisAnchor;
-            shape.YAxisAnchor = (Object3DPrimitives.AxisAnchor)axisAnchor;
-            shape.ZAxisAnchor = (Object3DPrimitives.AxisAnchor)axisAnchor;
+            shape.XAxisAnchor = (GalviTec.AxisAnchor)axisAnchor;
+            shape.YAxisAnchor = (GalviTec.AxisAnchor)axisAnchor;
+            shape.ZAxisAnchor = (GalviTec.AxisAnchor)axisAnchor;
             // Only a translation is set. Primitives added here are never rotated or scaled.
             shape.TransformMatrix = Matrix4.CreateTranslation(new Vector3(move.X, move.Y, move.Z));
 
@@ -256,7 +256,7 @@ namespace GalviTec.NET.Manager
             var nodeModifications = new List<NodeModification>();
 
             // A Part can hold bodies directly, so no wrapper is created for it.
-            if (node.Kind == NodeKind.PART)
+            if (node.Kind == NodeType.Part)
             {
                 nodeModifications.Add(new NodeModification
                 {
@@ -331,11 +331,11 @@ namespace GalviTec.NET.Manager
             // is zero the loop adds no bodies, but the empty body set is still queued.
             if (VIZCore == null)
                 return null;
-            if (node.Kind == NodeKind.UNKNOWN)
+            if (node.Kind == NodeType.Unknown)
                 throw new ArgumentException("무효화된 노드 참조입니다. 노드를 다시 조회한 후 사용하세요.", nameof(node));
-            if (node.Kind == NodeKind.BODYSET)
+            if (node.Kind == NodeType.BodySet)
                 return null;
-            if (node.Kind == NodeKind.BODY)
+            if (node.Kind == NodeType.Body)
                 return null;
 
             var parents = this.OBJECT3D_Query(node);
@@ -363,9 +363,9 @@ namespace GalviTec.NET.Manager
 
                     var shape = new BoxPrimitiveShape(new Vector3(size.X, size.Y, size.Z));
                     shape.Color = Color4.FromColor(color);
-                    shape.XAxisAnchor = (Object3DPrimitives.AxisAnchor)axisAnchor;
-                    shape.YAxisAnchor = (Object3DPrimitives.AxisAnchor)axisAnchor;
-                    shape.ZAxisAnchor = (Object3DPrimitives.AxisAnchor)axisAnchor;
+                    shape.XAxisAnchor = (GalviTec.AxisAnchor)axisAnchor;
+                    shape.YAxisAnchor = (GalviTec.AxisAnchor)axisAnchor;
+                    shape.ZAxisAnchor = (GalviTec.AxisAnchor)axisAnchor;
                     shape.TransformMatrix = Matrix4.CreateTranslation(new Vector3(movedd.X, movedd.Y, movedd.Z));
 
                     node_body = new NodeBodyFragment();
@@ -380,7 +380,7 @@ namespace GalviTec.NET.Manager
 
             // Under a Part the body set attaches directly. Under any other node, a Part named
             // nodeName wraps it, with an optional Assembly above.
-            if (node.Kind == NodeKind.PART)
+            if (node.Kind == NodeType.Part)
             {
                 nodeModifications.Add(new NodeModification
                 {
@@ -520,7 +520,7 @@ namespace GalviTec.NET.Manager
                             // overload. The values passed are param[1], param[0], param[4] and
                             // then (param[2], param[3]), in that order.
                             this.AddPrimitiveCone(node, primitiveName, false, axisAnchor, selectedColor,
-                                param[1], param[0], param[4], new Data.Vector2(param[2], param[3]), coordinate);
+                                param[1], param[0], param[4], new GalviTec.Vector2(param[2], param[3]), coordinate);
                             break;
                         case Data.Primitives.SPHERE:
                             this.AddPrimitiveSphere(node, primitiveName, false, axisAnchor, selectedColor,
@@ -544,8 +544,8 @@ namespace GalviTec.NET.Manager
                             // size from param[0..1], the height from param[6] and the top offset
                             // from param[4..5].
                             this.AddPrimitivePyramid(node, primitiveName, false, axisAnchor, selectedColor,
-                                new Data.Vector2(param[2], param[3]), new Data.Vector2(param[0], param[1]),
-                                param[6], new Data.Vector2(param[4], param[5]), coordinate);
+                                new GalviTec.Vector2(param[2], param[3]), new GalviTec.Vector2(param[0], param[1]),
+                                param[6], new GalviTec.Vector2(param[4], param[5]), coordinate);
                             break;
                         case Data.Primitives.SPHEROID:
                             this.AddPrimitiveSpheroid(node, primitiveName, false, axisAnchor, selectedColor,
@@ -561,7 +561,7 @@ namespace GalviTec.NET.Manager
                             // inner 4, outer 6 and param[3] = 2 give a ring of 5 and a 2 × 2
                             // section swept from 0 to param[2] degrees.
                             this.AddPrimitiveRectangularTorus(node, primitiveName, false, axisAnchor, selectedColor,
-                                (param[0] + param[1]) / 2f, new Data.Vector2(param[1] - param[0], param[3]),
+                                (param[0] + param[1]) / 2f, new GalviTec.Vector2(param[1] - param[0], param[3]),
                                 0f, param[2], coordinate);
                             break;
                         default:
@@ -605,16 +605,16 @@ namespace GalviTec.NET.Manager
             // missing core or a body or body set target, and an empty list when nothing is added.
             if (VIZCore == null)
                 return null;
-            if (parentNode.Kind == NodeKind.BODYSET)
+            if (parentNode.Kind == NodeType.BodySet)
                 return null;
-            if (parentNode.Kind == NodeKind.BODY)
+            if (parentNode.Kind == NodeType.Body)
                 return null;
 
             List<Node> list = new List<Node>();
 
             var nodeModifications = new List<NodeModification>();
 
-            if (parentNode.Kind == NodeKind.PART)
+            if (parentNode.Kind == NodeType.Part)
             {
                 // The target is queried once for the whole batch. The sphere, cap and mesh batch
                 // methods query it once per entry instead, with the same result.
@@ -628,9 +628,9 @@ namespace GalviTec.NET.Manager
 
                     var shape = new BoxPrimitiveShape(new Vector3(primitive.Size.X, primitive.Size.Y, primitive.Size.Z));
                     shape.Color = Color4.FromColor(color);
-                    shape.XAxisAnchor = (Object3DPrimitives.AxisAnchor)primitive.XAxisAnchor;
-                    shape.YAxisAnchor = (Object3DPrimitives.AxisAnchor)primitive.YAxisAnchor;
-                    shape.ZAxisAnchor = (Object3DPrimitives.AxisAnchor)primitive.ZAxisAnchor;
+                    shape.XAxisAnchor = (GalviTec.AxisAnchor)primitive.XAxisAnchor;
+                    shape.YAxisAnchor = (GalviTec.AxisAnchor)primitive.YAxisAnchor;
+                    shape.ZAxisAnchor = (GalviTec.AxisAnchor)primitive.ZAxisAnchor;
                     shape.TransformMatrix = Matrix4.CreateTranslation(new Vector3(primitive.Move.X, primitive.Move.Y, primitive.Move.Z));
 
                     var node_body = new NodeBodyFragment();
@@ -686,9 +686,9 @@ namespace GalviTec.NET.Manager
 
                     var shape = new BoxPrimitiveShape(new Vector3(primitive.Size.X, primitive.Size.Y, primitive.Size.Z));
                     shape.Color = Color4.FromColor(color);
-                    shape.XAxisAnchor = (Object3DPrimitives.AxisAnchor)primitive.XAxisAnchor;
-                    shape.YAxisAnchor = (Object3DPrimitives.AxisAnchor)primitive.YAxisAnchor;
-                    shape.ZAxisAnchor = (Object3DPrimitives.AxisAnchor)primitive.ZAxisAnchor;
+                    shape.XAxisAnchor = (GalviTec.AxisAnchor)primitive.XAxisAnchor;
+                    shape.YAxisAnchor = (GalviTec.AxisAnchor)primitive.YAxisAnchor;
+                    shape.ZAxisAnchor = (GalviTec.AxisAnchor)primitive.ZAxisAnchor;
                     shape.TransformMatrix = Matrix4.CreateTranslation(new Vector3(primitive.Move.X, primitive.Move.Y, primitive.Move.Z));
 
                     var node_body = new NodeBodyFragment();
@@ -756,11 +756,11 @@ namespace GalviTec.NET.Manager
             // first, so the default 12 is kept and 4 becomes 8.
             if (VIZCore == null)
                 return null;
-            if (node.Kind == NodeKind.UNKNOWN)
+            if (node.Kind == NodeType.Unknown)
                 throw new ArgumentException("무효화된 노드 참조입니다. 노드를 다시 조회한 후 사용하세요.", nameof(node));
-            if (node.Kind == NodeKind.BODYSET)
+            if (node.Kind == NodeType.BodySet)
                 return null;
-            if (node.Kind == NodeKind.BODY)
+            if (node.Kind == NodeType.Body)
                 return null;
 
             segmentCount = this.SetSegmentCount(segmentCount);
@@ -770,9 +770,9 @@ namespace GalviTec.NET.Manager
             // The anchor, color and translation follow the same rules as the box.
             var shape = new CylinderPrimitiveShape(radius, height);
             shape.Color = Color4.FromColor(color);
-            shape.XAxisAnchor = (Object3DPrimitives.AxisAnchor)axisAnchor;
-            shape.YAxisAnchor = (Object3DPrimitives.AxisAnchor)axisAnchor;
-            shape.ZAxisAnchor = (Object3DPrimitives.AxisAnchor)axisAnchor;
+            shape.XAxisAnchor = (GalviTec.AxisAnchor)axisAnchor;
+            shape.YAxisAnchor = (GalviTec.AxisAnchor)axisAnchor;
+            shape.ZAxisAnchor = (GalviTec.AxisAnchor)axisAnchor;
             shape.TransformMatrix = Matrix4.CreateTranslation(new Vector3(move.X, move.Y, move.Z));
             shape.SegmentCount = segmentCount;
 
@@ -787,7 +787,7 @@ namespace GalviTec.NET.Manager
 
             // The same wrapping rules as AddPrimitiveBox apply: a body goes directly under a Part,
             // otherwise a Part is added, with an Assembly if requested.
-            if (node.Kind == NodeKind.PART)
+            if (node.Kind == NodeType.Part)
             {
                 nodeModifications.Add(new NodeModification
                 {
@@ -861,11 +861,11 @@ namespace GalviTec.NET.Manager
             // clamped to 8..128.
             if (VIZCore == null)
                 return null;
-            if (node.Kind == NodeKind.UNKNOWN)
+            if (node.Kind == NodeType.Unknown)
                 throw new ArgumentException("무효화된 노드 참조입니다. 노드를 다시 조회한 후 사용하세요.", nameof(node));
-            if (node.Kind == NodeKind.BODYSET)
+            if (node.Kind == NodeType.BodySet)
                 return null;
-            if (node.Kind == NodeKind.BODY)
+            if (node.Kind == NodeType.Body)
                 return null;
 
             segmentCount = this.SetSegmentCount(segmentCount);
@@ -889,9 +889,9 @@ namespace GalviTec.NET.Manager
 
                     var shape = new CylinderPrimitiveShape(radius, height);
                     shape.Color = Color4.FromColor(color);
-                    shape.XAxisAnchor = (Object3DPrimitives.AxisAnchor)axisAnchor;
-                    shape.YAxisAnchor = (Object3DPrimitives.AxisAnchor)axisAnchor;
-                    shape.ZAxisAnchor = (Object3DPrimitives.AxisAnchor)axisAnchor;
+                    shape.XAxisAnchor = (GalviTec.AxisAnchor)axisAnchor;
+                    shape.YAxisAnchor = (GalviTec.AxisAnchor)axisAnchor;
+                    shape.ZAxisAnchor = (GalviTec.AxisAnchor)axisAnchor;
                     shape.TransformMatrix = Matrix4.CreateTranslation(new Vector3(movedd.X, movedd.Y, movedd.Z));
                     shape.SegmentCount = segmentCount;
 
@@ -905,7 +905,7 @@ namespace GalviTec.NET.Manager
 
             var nodeModifications = new List<NodeModification>();
 
-            if (node.Kind == NodeKind.PART)
+            if (node.Kind == NodeType.Part)
             {
                 nodeModifications.Add(new NodeModification
                 {
@@ -977,16 +977,16 @@ namespace GalviTec.NET.Manager
             // as AddMultiPrimitiveBox.
             if (VIZCore == null)
                 return null;
-            if (parentNode.Kind == NodeKind.BODYSET)
+            if (parentNode.Kind == NodeType.BodySet)
                 return null;
-            if (parentNode.Kind == NodeKind.BODY)
+            if (parentNode.Kind == NodeType.Body)
                 return null;
 
             List<Node> list = new List<Node>();
 
             var nodeModifications = new List<NodeModification>();
 
-            if (parentNode.Kind == NodeKind.PART)
+            if (parentNode.Kind == NodeType.Part)
             {
                 var queryResult = this.OBJECT3D_Query(parentNode);
 
@@ -1001,9 +1001,9 @@ namespace GalviTec.NET.Manager
 
                     var shape = new CylinderPrimitiveShape(primitive.Radius, primitive.Height);
                     shape.Color = Color4.FromColor(color);
-                    shape.XAxisAnchor = (Object3DPrimitives.AxisAnchor)primitive.XAxisAnchor;
-                    shape.YAxisAnchor = (Object3DPrimitives.AxisAnchor)primitive.YAxisAnchor;
-                    shape.ZAxisAnchor = (Object3DPrimitives.AxisAnchor)primitive.ZAxisAnchor;
+                    shape.XAxisAnchor = (GalviTec.AxisAnchor)primitive.XAxisAnchor;
+                    shape.YAxisAnchor = (GalviTec.AxisAnchor)primitive.YAxisAnchor;
+                    shape.ZAxisAnchor = (GalviTec.AxisAnchor)primitive.ZAxisAnchor;
                     shape.TransformMatrix = Matrix4.CreateTranslation(new Vector3(primitive.Move.X, primitive.Move.Y, primitive.Move.Z));
                     shape.SegmentCount = primitive.SegmentCount;
 
@@ -1056,9 +1056,9 @@ namespace GalviTec.NET.Manager
 
                     var shape = new CylinderPrimitiveShape(primitive.Radius, primitive.Height);
                     shape.Color = Color4.FromColor(color);
-                    shape.XAxisAnchor = (Object3DPrimitives.AxisAnchor)primitive.XAxisAnchor;
-                    shape.YAxisAnchor = (Object3DPrimitives.AxisAnchor)primitive.YAxisAnchor;
-                    shape.ZAxisAnchor = (Object3DPrimitives.AxisAnchor)primitive.ZAxisAnchor;
+                    shape.XAxisAnchor = (GalviTec.AxisAnchor)primitive.XAxisAnchor;
+                    shape.YAxisAnchor = (GalviTec.AxisAnchor)primitive.YAxisAnchor;
+                    shape.ZAxisAnchor = (GalviTec.AxisAnchor)primitive.ZAxisAnchor;
                     shape.TransformMatrix = Matrix4.CreateTranslation(new Vector3(primitive.Move.X, primitive.Move.Y, primitive.Move.Z));
                     shape.SegmentCount = primitive.SegmentCount;
 
@@ -1127,11 +1127,11 @@ namespace GalviTec.NET.Manager
             // 8..128 before it is set on the shape.
             if (VIZCore == null)
                 return null;
-            if (node.Kind == NodeKind.UNKNOWN)
+            if (node.Kind == NodeType.Unknown)
                 throw new ArgumentException("무효화된 노드 참조입니다. 노드를 다시 조회한 후 사용하세요.", nameof(node));
-            if (node.Kind == NodeKind.BODYSET)
+            if (node.Kind == NodeType.BodySet)
                 return null;
-            if (node.Kind == NodeKind.BODY)
+            if (node.Kind == NodeType.Body)
                 return null;
 
             segmentCount = this.SetSegmentCount(segmentCount);
@@ -1143,9 +1143,9 @@ namespace GalviTec.NET.Manager
             var shape = new ConePrimitiveShape(radius, height);
             shape.SegmentCount = segmentCount;
             shape.Color = Color4.FromColor(color);
-            shape.XAxisAnchor = (Object3DPrimitives.AxisAnchor)axisAnchor;
-            shape.YAxisAnchor = (Object3DPrimitives.AxisAnchor)axisAnchor;
-            shape.ZAxisAnchor = (Object3DPrimitives.AxisAnchor)axisAnchor;
+            shape.XAxisAnchor = (GalviTec.AxisAnchor)axisAnchor;
+            shape.YAxisAnchor = (GalviTec.AxisAnchor)axisAnchor;
+            shape.ZAxisAnchor = (GalviTec.AxisAnchor)axisAnchor;
             shape.TransformMatrix = Matrix4.CreateTranslation(new Vector3(move.X, move.Y, move.Z));
 
             var node_body = new NodeBodyFragment();
@@ -1157,7 +1157,7 @@ namespace GalviTec.NET.Manager
 
             var nodeModifications = new List<NodeModification>();
 
-            if (node.Kind == NodeKind.PART)
+            if (node.Kind == NodeType.Part)
             {
                 nodeModifications.Add(new NodeModification
                 {
@@ -1230,11 +1230,11 @@ namespace GalviTec.NET.Manager
             // rules are the same as for the other cones.
             if (VIZCore == null)
                 return null;
-            if (node.Kind == NodeKind.UNKNOWN)
+            if (node.Kind == NodeType.Unknown)
                 throw new ArgumentException("무효화된 노드 참조입니다. 노드를 다시 조회한 후 사용하세요.", nameof(node));
-            if (node.Kind == NodeKind.BODYSET)
+            if (node.Kind == NodeType.BodySet)
                 return null;
-            if (node.Kind == NodeKind.BODY)
+            if (node.Kind == NodeType.Body)
                 return null;
 
             segmentCount = this.SetSegmentCount(segmentCount);
@@ -1244,9 +1244,9 @@ namespace GalviTec.NET.Manager
             var shape = new ConePrimitiveShape(bottomRadius, topRadius, height);
             shape.SegmentCount = segmentCount;
             shape.Color = Color4.FromColor(color);
-            shape.XAxisAnchor = (Object3DPrimitives.AxisAnchor)axisAnchor;
-            shape.YAxisAnchor = (Object3DPrimitives.AxisAnchor)axisAnchor;
-            shape.ZAxisAnchor = (Object3DPrimitives.AxisAnchor)axisAnchor;
+            shape.XAxisAnchor = (GalviTec.AxisAnchor)axisAnchor;
+            shape.YAxisAnchor = (GalviTec.AxisAnchor)axisAnchor;
+            shape.ZAxisAnchor = (GalviTec.AxisAnchor)axisAnchor;
             shape.TransformMatrix = Matrix4.CreateTranslation(new Vector3(move.X, move.Y, move.Z));
 
             var node_body = new NodeBodyFragment();
@@ -1258,7 +1258,7 @@ namespace GalviTec.NET.Manager
 
             var nodeModifications = new List<NodeModification>();
 
-            if (node.Kind == NodeKind.PART)
+            if (node.Kind == NodeType.Part)
             {
                 nodeModifications.Add(new NodeModification
                 {
@@ -1330,11 +1330,11 @@ namespace GalviTec.NET.Manager
             // copied into the library vector type field by field.
             if (VIZCore == null)
                 return null;
-            if (node.Kind == NodeKind.UNKNOWN)
+            if (node.Kind == NodeType.Unknown)
                 throw new ArgumentException("무효화된 노드 참조입니다. 노드를 다시 조회한 후 사용하세요.", nameof(node));
-            if (node.Kind == NodeKind.BODYSET)
+            if (node.Kind == NodeType.BodySet)
                 return null;
-            if (node.Kind == NodeKind.BODY)
+            if (node.Kind == NodeType.Body)
                 return null;
 
             segmentCount = this.SetSegmentCount(segmentCount);
@@ -1344,9 +1344,9 @@ namespace GalviTec.NET.Manager
             var shape = new ConePrimitiveShape(radius, height, new Vector2(topOffset.X, topOffset.Y));
             shape.SegmentCount = segmentCount;
             shape.Color = Color4.FromColor(color);
-            shape.XAxisAnchor = (Object3DPrimitives.AxisAnchor)axisAnchor;
-            shape.YAxisAnchor = (Object3DPrimitives.AxisAnchor)axisAnchor;
-            shape.ZAxisAnchor = (Object3DPrimitives.AxisAnchor)axisAnchor;
+            shape.XAxisAnchor = (GalviTec.AxisAnchor)axisAnchor;
+            shape.YAxisAnchor = (GalviTec.AxisAnchor)axisAnchor;
+            shape.ZAxisAnchor = (GalviTec.AxisAnchor)axisAnchor;
             shape.TransformMatrix = Matrix4.CreateTranslation(new Vector3(move.X, move.Y, move.Z));
 
             var node_body = new NodeBodyFragment();
@@ -1358,7 +1358,7 @@ namespace GalviTec.NET.Manager
 
             var nodeModifications = new List<NodeModification>();
 
-            if (node.Kind == NodeKind.PART)
+            if (node.Kind == NodeType.Part)
             {
                 nodeModifications.Add(new NodeModification
                 {
@@ -1431,11 +1431,11 @@ namespace GalviTec.NET.Manager
             // rules match the single-cone overloads.
             if (VIZCore == null)
                 return null;
-            if (node.Kind == NodeKind.UNKNOWN)
+            if (node.Kind == NodeType.Unknown)
                 throw new ArgumentException("무효화된 노드 참조입니다. 노드를 다시 조회한 후 사용하세요.", nameof(node));
-            if (node.Kind == NodeKind.BODYSET)
+            if (node.Kind == NodeType.BodySet)
                 return null;
-            if (node.Kind == NodeKind.BODY)
+            if (node.Kind == NodeType.Body)
                 return null;
 
             segmentCount = this.SetSegmentCount(segmentCount);
@@ -1445,9 +1445,9 @@ namespace GalviTec.NET.Manager
             var shape = new ConePrimitiveShape(bottomRadius, topRadius, height, new Vector2(topOffset.X, topOffset.Y));
             shape.SegmentCount = segmentCount;
             shape.Color = Color4.FromColor(color);
-            shape.XAxisAnchor = (Object3DPrimitives.AxisAnchor)axisAnchor;
-            shape.YAxisAnchor = (Object3DPrimitives.AxisAnchor)axisAnchor;
-            shape.ZAxisAnchor = (Object3DPrimitives.AxisAnchor)axisAnchor;
+            shape.XAxisAnchor = (GalviTec.AxisAnchor)axisAnchor;
+            shape.YAxisAnchor = (GalviTec.AxisAnchor)axisAnchor;
+            shape.ZAxisAnchor = (GalviTec.AxisAnchor)axisAnchor;
             shape.TransformMatrix = Matrix4.CreateTranslation(new Vector3(move.X, move.Y, move.Z));
 
             var node_body = new NodeBodyFragment();
@@ -1459,7 +1459,7 @@ namespace GalviTec.NET.Manager
 
             var nodeModifications = new List<NodeModification>();
 
-            if (node.Kind == NodeKind.PART)
+            if (node.Kind == NodeType.Part)
             {
                 nodeModifications.Add(new NodeModification
                 {
@@ -1530,16 +1530,16 @@ namespace GalviTec.NET.Manager
             // from which optional fields are set.
             if (VIZCore == null)
                 return null;
-            if (parentNode.Kind == NodeKind.BODYSET)
+            if (parentNode.Kind == NodeType.BodySet)
                 return null;
-            if (parentNode.Kind == NodeKind.BODY)
+            if (parentNode.Kind == NodeType.Body)
                 return null;
 
             List<Node> list = new List<Node>();
 
             var nodeModifications = new List<NodeModification>();
 
-            if (parentNode.Kind == NodeKind.PART)
+            if (parentNode.Kind == NodeType.Part)
             {
                 var queryResult = this.OBJECT3D_Query(parentNode);
 
@@ -1588,9 +1588,9 @@ namespace GalviTec.NET.Manager
                         if (shape != null)
                         {
                             shape.Color = Color4.FromColor(primitive.Color);
-                            shape.XAxisAnchor = (Object3DPrimitives.AxisAnchor)primitive.XAxisAnchor;
-                            shape.YAxisAnchor = (Object3DPrimitives.AxisAnchor)primitive.YAxisAnchor;
-                            shape.ZAxisAnchor = (Object3DPrimitives.AxisAnchor)primitive.ZAxisAnchor;
+                            shape.XAxisAnchor = (GalviTec.AxisAnchor)primitive.XAxisAnchor;
+                            shape.YAxisAnchor = (GalviTec.AxisAnchor)primitive.YAxisAnchor;
+                            shape.ZAxisAnchor = (GalviTec.AxisAnchor)primitive.ZAxisAnchor;
                             shape.TransformMatrix = Matrix4.CreateTranslation(new Vector3(primitive.Move.X, primitive.Move.Y, primitive.Move.Z));
                             shape.SegmentCount = primitive.SegmentCount;
                         }
@@ -1680,9 +1680,9 @@ namespace GalviTec.NET.Manager
                         if (shape != null)
                         {
                             shape.Color = Color4.FromColor(primitive.Color);
-                            shape.XAxisAnchor = (Object3DPrimitives.AxisAnchor)primitive.XAxisAnchor;
-                            shape.YAxisAnchor = (Object3DPrimitives.AxisAnchor)primitive.YAxisAnchor;
-                            shape.ZAxisAnchor = (Object3DPrimitives.AxisAnchor)primitive.ZAxisAnchor;
+                            shape.XAxisAnchor = (GalviTec.AxisAnchor)primitive.XAxisAnchor;
+                            shape.YAxisAnchor = (GalviTec.AxisAnchor)primitive.YAxisAnchor;
+                            shape.ZAxisAnchor = (GalviTec.AxisAnchor)primitive.ZAxisAnchor;
                             shape.TransformMatrix = Matrix4.CreateTranslation(new Vector3(primitive.Move.X, primitive.Move.Y, primitive.Move.Z));
                             shape.SegmentCount = primitive.SegmentCount;
                         }
@@ -1752,11 +1752,11 @@ namespace GalviTec.NET.Manager
             // count, so nothing is clamped.
             if (VIZCore == null)
                 return null;
-            if (node.Kind == NodeKind.UNKNOWN)
+            if (node.Kind == NodeType.Unknown)
                 throw new ArgumentException("무효화된 노드 참조입니다. 노드를 다시 조회한 후 사용하세요.", nameof(node));
-            if (node.Kind == NodeKind.BODYSET)
+            if (node.Kind == NodeType.BodySet)
                 return null;
-            if (node.Kind == NodeKind.BODY)
+            if (node.Kind == NodeType.Body)
                 return null;
 
             var parents = this.OBJECT3D_Query(node);
@@ -1764,9 +1764,9 @@ namespace GalviTec.NET.Manager
             // The bottom size is copied field by field into the library vector type.
             var shape = new PyramidPrimitiveShape(new Vector2(bottomSize.X, bottomSize.Y), height);
             shape.Color = Color4.FromColor(color);
-            shape.XAxisAnchor = (Object3DPrimitives.AxisAnchor)axisAnchor;
-            shape.YAxisAnchor = (Object3DPrimitives.AxisAnchor)axisAnchor;
-            shape.ZAxisAnchor = (Object3DPrimitives.AxisAnchor)axisAnchor;
+            shape.XAxisAnchor = (GalviTec.AxisAnchor)axisAnchor;
+            shape.YAxisAnchor = (GalviTec.AxisAnchor)axisAnchor;
+            shape.ZAxisAnchor = (GalviTec.AxisAnchor)axisAnchor;
             shape.TransformMatrix = Matrix4.CreateTranslation(new Vector3(move.X, move.Y, move.Z));
 
             var node_body = new NodeBodyFragment();
@@ -1778,7 +1778,7 @@ namespace GalviTec.NET.Manager
 
             var nodeModifications = new List<NodeModification>();
 
-            if (node.Kind == NodeKind.PART)
+            if (node.Kind == NodeType.Part)
             {
                 nodeModifications.Add(new NodeModification
                 {
@@ -1849,19 +1849,19 @@ namespace GalviTec.NET.Manager
             // This overload adds a top offset on X and Y to the base-and-height pyramid.
             if (VIZCore == null)
                 return null;
-            if (node.Kind == NodeKind.UNKNOWN)
+            if (node.Kind == NodeType.Unknown)
                 throw new ArgumentException("무효화된 노드 참조입니다. 노드를 다시 조회한 후 사용하세요.", nameof(node));
-            if (node.Kind == NodeKind.BODYSET)
+            if (node.Kind == NodeType.BodySet)
                 return null;
-            if (node.Kind == NodeKind.BODY)
+            if (node.Kind == NodeType.Body)
                 return null;
 
             var parents = this.OBJECT3D_Query(node);
             var shape = new PyramidPrimitiveShape(new Vector2(bottomSize.X, bottomSize.Y), height, new Vector2(topOffset.X, topOffset.Y));
             shape.Color = Color4.FromColor(color);
-            shape.XAxisAnchor = (Object3DPrimitives.AxisAnchor)axisAnchor;
-            shape.YAxisAnchor = (Object3DPrimitives.AxisAnchor)axisAnchor;
-            shape.ZAxisAnchor = (Object3DPrimitives.AxisAnchor)axisAnchor;
+            shape.XAxisAnchor = (GalviTec.AxisAnchor)axisAnchor;
+            shape.YAxisAnchor = (GalviTec.AxisAnchor)axisAnchor;
+            shape.ZAxisAnchor = (GalviTec.AxisAnchor)axisAnchor;
             shape.TransformMatrix = Matrix4.CreateTranslation(new Vector3(move.X, move.Y, move.Z));
 
             var node_body = new NodeBodyFragment();
@@ -1873,7 +1873,7 @@ namespace GalviTec.NET.Manager
 
             var nodeModifications = new List<NodeModification>();
 
-            if (node.Kind == NodeKind.PART)
+            if (node.Kind == NodeType.Part)
             {
                 nodeModifications.Add(new NodeModification
                 {
@@ -1945,20 +1945,20 @@ namespace GalviTec.NET.Manager
             // size rather than meeting at a point.
             if (VIZCore == null)
                 return null;
-            if (node.Kind == NodeKind.UNKNOWN)
+            if (node.Kind == NodeType.Unknown)
                 throw new ArgumentException("무효화된 노드 참조입니다. 노드를 다시 조회한 후 사용하세요.", nameof(node));
-            if (node.Kind == NodeKind.BODYSET)
+            if (node.Kind == NodeType.BodySet)
                 return null;
-            if (node.Kind == NodeKind.BODY)
+            if (node.Kind == NodeType.Body)
                 return null;
 
             var parents = this.OBJECT3D_Query(node);
 
             var shape = new PyramidPrimitiveShape(new Vector2(bottomSize.X, bottomSize.Y), new Vector2(topSize.X, topSize.Y), height);
             shape.Color = Color4.FromColor(color);
-            shape.XAxisAnchor = (Object3DPrimitives.AxisAnchor)axisAnchor;
-            shape.YAxisAnchor = (Object3DPrimitives.AxisAnchor)axisAnchor;
-            shape.ZAxisAnchor = (Object3DPrimitives.AxisAnchor)axisAnchor;
+            shape.XAxisAnchor = (GalviTec.AxisAnchor)axisAnchor;
+            shape.YAxisAnchor = (GalviTec.AxisAnchor)axisAnchor;
+            shape.ZAxisAnchor = (GalviTec.AxisAnchor)axisAnchor;
             shape.TransformMatrix = Matrix4.CreateTranslation(new Vector3(move.X, move.Y, move.Z));
 
             var node_body = new NodeBodyFragment();
@@ -1970,7 +1970,7 @@ namespace GalviTec.NET.Manager
 
             var nodeModifications = new List<NodeModification>();
 
-            if (node.Kind == NodeKind.PART)
+            if (node.Kind == NodeType.Part)
             {
                 nodeModifications.Add(new NodeModification
                 {
@@ -2043,20 +2043,20 @@ namespace GalviTec.NET.Manager
             // other pyramid overloads.
             if (VIZCore == null)
                 return null;
-            if (node.Kind == NodeKind.UNKNOWN)
+            if (node.Kind == NodeType.Unknown)
                 throw new ArgumentException("무효화된 노드 참조입니다. 노드를 다시 조회한 후 사용하세요.", nameof(node));
-            if (node.Kind == NodeKind.BODYSET)
+            if (node.Kind == NodeType.BodySet)
                 return null;
-            if (node.Kind == NodeKind.BODY)
+            if (node.Kind == NodeType.Body)
                 return null;
 
             var parents = this.OBJECT3D_Query(node);
 
             var shape = new PyramidPrimitiveShape(new Vector2(bottomSize.X, bottomSize.Y), new Vector2(topSize.X, topSize.Y), height, new Vector2(topOffset.X, topOffset.Y));
             shape.Color = Color4.FromColor(color);
-            shape.XAxisAnchor = (Object3DPrimitives.AxisAnchor)axisAnchor;
-            shape.YAxisAnchor = (Object3DPrimitives.AxisAnchor)axisAnchor;
-            shape.ZAxisAnchor = (Object3DPrimitives.AxisAnchor)axisAnchor;
+            shape.XAxisAnchor = (GalviTec.AxisAnchor)axisAnchor;
+            shape.YAxisAnchor = (GalviTec.AxisAnchor)axisAnchor;
+            shape.ZAxisAnchor = (GalviTec.AxisAnchor)axisAnchor;
             shape.TransformMatrix = Matrix4.CreateTranslation(new Vector3(move.X, move.Y, move.Z));
 
             var node_body = new NodeBodyFragment();
@@ -2068,7 +2068,7 @@ namespace GalviTec.NET.Manager
 
             var nodeModifications = new List<NodeModification>();
 
-            if (node.Kind == NodeKind.PART)
+            if (node.Kind == NodeType.Part)
             {
                 nodeModifications.Add(new NodeModification
                 {
@@ -2139,16 +2139,16 @@ namespace GalviTec.NET.Manager
             // optional vectors are set.
             if (VIZCore == null)
                 return null;
-            if (parentNode.Kind == NodeKind.BODYSET)
+            if (parentNode.Kind == NodeType.BodySet)
                 return null;
-            if (parentNode.Kind == NodeKind.BODY)
+            if (parentNode.Kind == NodeType.Body)
                 return null;
 
             List<Node> list = new List<Node>();
 
             var nodeModifications = new List<NodeModification>();
 
-            if (parentNode.Kind == NodeKind.PART)
+            if (parentNode.Kind == NodeType.Part)
             {
                 var queryResult = this.OBJECT3D_Query(parentNode);
 
@@ -2192,9 +2192,9 @@ namespace GalviTec.NET.Manager
                         if (shape != null)
                         {
                             shape.Color = Color4.FromColor(primitive.Color);
-                            shape.XAxisAnchor = (Object3DPrimitives.AxisAnchor)primitive.XAxisAnchor;
-                            shape.YAxisAnchor = (Object3DPrimitives.AxisAnchor)primitive.YAxisAnchor;
-                            shape.ZAxisAnchor = (Object3DPrimitives.AxisAnchor)primitive.ZAxisAnchor;
+                            shape.XAxisAnchor = (GalviTec.AxisAnchor)primitive.XAxisAnchor;
+                            shape.YAxisAnchor = (GalviTec.AxisAnchor)primitive.YAxisAnchor;
+                            shape.ZAxisAnchor = (GalviTec.AxisAnchor)primitive.ZAxisAnchor;
                             shape.TransformMatrix = Matrix4.CreateTranslation(new Vector3(primitive.Move.X, primitive.Move.Y, primitive.Move.Z));
                         }
                     }
@@ -2282,9 +2282,9 @@ namespace GalviTec.NET.Manager
                         if (shape != null)
                         {
                             shape.Color = Color4.FromColor(primitive.Color);
-                            shape.XAxisAnchor = (Object3DPrimitives.AxisAnchor)primitive.XAxisAnchor;
-                            shape.YAxisAnchor = (Object3DPrimitives.AxisAnchor)primitive.YAxisAnchor;
-                            shape.ZAxisAnchor = (Object3DPrimitives.AxisAnchor)primitive.ZAxisAnchor;
+                            shape.XAxisAnchor = (GalviTec.AxisAnchor)primitive.XAxisAnchor;
+                            shape.YAxisAnchor = (GalviTec.AxisAnchor)primitive.YAxisAnchor;
+                            shape.ZAxisAnchor = (GalviTec.AxisAnchor)primitive.ZAxisAnchor;
                             shape.TransformMatrix = Matrix4.CreateTranslation(new Vector3(primitive.Move.X, primitive.Move.Y, primitive.Move.Z));
                         }
                     }
@@ -2354,11 +2354,11 @@ namespace GalviTec.NET.Manager
             // segment count is set, clamped to 8..128.
             if (VIZCore == null)
                 return null;
-            if (node.Kind == NodeKind.UNKNOWN)
+            if (node.Kind == NodeType.Unknown)
                 throw new ArgumentException("무효화된 노드 참조입니다. 노드를 다시 조회한 후 사용하세요.", nameof(node));
-            if (node.Kind == NodeKind.BODYSET)
+            if (node.Kind == NodeType.BodySet)
                 return null;
-            if (node.Kind == NodeKind.BODY)
+            if (node.Kind == NodeType.Body)
                 return null;
 
             torusSegmentCount = this.SetSegmentCount(torusSegmentCount);
@@ -2370,9 +2370,9 @@ namespace GalviTec.NET.Manager
 
             shape.TorusSegmentCount = torusSegmentCount;
             shape.Color = Color4.FromColor(color);
-            shape.XAxisAnchor = (Object3DPrimitives.AxisAnchor)axisAnchor;
-            shape.YAxisAnchor = (Object3DPrimitives.AxisAnchor)axisAnchor;
-            shape.ZAxisAnchor = (Object3DPrimitives.AxisAnchor)axisAnchor;
+            shape.XAxisAnchor = (GalviTec.AxisAnchor)axisAnchor;
+            shape.YAxisAnchor = (GalviTec.AxisAnchor)axisAnchor;
+            shape.ZAxisAnchor = (GalviTec.AxisAnchor)axisAnchor;
             shape.TransformMatrix = Matrix4.CreateTranslation(new Vector3(move.X, move.Y, move.Z));
 
             var node_body = new NodeBodyFragment();
@@ -2384,7 +2384,7 @@ namespace GalviTec.NET.Manager
 
             var nodeModifications = new List<NodeModification>();
 
-            if (node.Kind == NodeKind.PART)
+            if (node.Kind == NodeType.Part)
             {
                 nodeModifications.Add(new NodeModification
                 {
@@ -2458,11 +2458,11 @@ namespace GalviTec.NET.Manager
             // The ring count is clamped the same way.
             if (VIZCore == null)
                 return null;
-            if (node.Kind == NodeKind.UNKNOWN)
+            if (node.Kind == NodeType.Unknown)
                 throw new ArgumentException("무효화된 노드 참조입니다. 노드를 다시 조회한 후 사용하세요.", nameof(node));
-            if (node.Kind == NodeKind.BODYSET)
+            if (node.Kind == NodeType.BodySet)
                 return null;
-            if (node.Kind == NodeKind.BODY)
+            if (node.Kind == NodeType.Body)
                 return null;
 
             torusSegmentCount = this.SetSegmentCount(torusSegmentCount);
@@ -2472,9 +2472,9 @@ namespace GalviTec.NET.Manager
             var shape = new RectangularTorusPrimitiveShape(torusRadius, new Vector2(tubeSize.X, tubeSize.Y), startAngleDegree, endAngleDegree);
             shape.TorusSegmentCount = torusSegmentCount;
             shape.Color = Color4.FromColor(color);
-            shape.XAxisAnchor = (Object3DPrimitives.AxisAnchor)axisAnchor;
-            shape.YAxisAnchor = (Object3DPrimitives.AxisAnchor)axisAnchor;
-            shape.ZAxisAnchor = (Object3DPrimitives.AxisAnchor)axisAnchor;
+            shape.XAxisAnchor = (GalviTec.AxisAnchor)axisAnchor;
+            shape.YAxisAnchor = (GalviTec.AxisAnchor)axisAnchor;
+            shape.ZAxisAnchor = (GalviTec.AxisAnchor)axisAnchor;
             shape.TransformMatrix = Matrix4.CreateTranslation(new Vector3(move.X, move.Y, move.Z));
 
             var node_body = new NodeBodyFragment();
@@ -2486,7 +2486,7 @@ namespace GalviTec.NET.Manager
 
             var nodeModifications = new List<NodeModification>();
 
-            if (node.Kind == NodeKind.PART)
+            if (node.Kind == NodeType.Part)
             {
                 nodeModifications.Add(new NodeModification
                 {
@@ -2556,16 +2556,16 @@ namespace GalviTec.NET.Manager
             // rules as the other batch methods.
             if (VIZCore == null)
                 return null;
-            if (parentNode.Kind == NodeKind.BODYSET)
+            if (parentNode.Kind == NodeType.BodySet)
                 return null;
-            if (parentNode.Kind == NodeKind.BODY)
+            if (parentNode.Kind == NodeType.Body)
                 return null;
 
             List<Node> list = new List<Node>();
 
             var nodeModifications = new List<NodeModification>();
 
-            if (parentNode.Kind == NodeKind.PART)
+            if (parentNode.Kind == NodeType.Part)
             {
                 var queryResult = this.OBJECT3D_Query(parentNode);
 
@@ -2601,9 +2601,9 @@ namespace GalviTec.NET.Manager
                         if (shape != null)
                         {
                             shape.Color = Color4.FromColor(primitive.Color);
-                            shape.XAxisAnchor = (Object3DPrimitives.AxisAnchor)primitive.XAxisAnchor;
-                            shape.YAxisAnchor = (Object3DPrimitives.AxisAnchor)primitive.YAxisAnchor;
-                            shape.ZAxisAnchor = (Object3DPrimitives.AxisAnchor)primitive.ZAxisAnchor;
+                            shape.XAxisAnchor = (GalviTec.AxisAnchor)primitive.XAxisAnchor;
+                            shape.YAxisAnchor = (GalviTec.AxisAnchor)primitive.YAxisAnchor;
+                            shape.ZAxisAnchor = (GalviTec.AxisAnchor)primitive.ZAxisAnchor;
                             shape.TransformMatrix = Matrix4.CreateTranslation(new Vector3(primitive.Move.X, primitive.Move.Y, primitive.Move.Z));
                             shape.TorusSegmentCount = primitive.TorusSegmentCount;
                         }
@@ -2682,9 +2682,9 @@ namespace GalviTec.NET.Manager
                         if (shape != null)
                         {
                             shape.Color = Color4.FromColor(primitive.Color);
-                            shape.XAxisAnchor = (Object3DPrimitives.AxisAnchor)primitive.XAxisAnchor;
-                            shape.YAxisAnchor = (Object3DPrimitives.AxisAnchor)primitive.YAxisAnchor;
-                            shape.ZAxisAnchor = (Object3DPrimitives.AxisAnchor)primitive.ZAxisAnchor;
+                            shape.XAxisAnchor = (GalviTec.AxisAnchor)primitive.XAxisAnchor;
+                            shape.YAxisAnchor = (GalviTec.AxisAnchor)primitive.YAxisAnchor;
+                            shape.ZAxisAnchor = (GalviTec.AxisAnchor)primitive.ZAxisAnchor;
                             shape.TransformMatrix = Matrix4.CreateTranslation(new Vector3(primitive.Move.X, primitive.Move.Y, primitive.Move.Z));
                             shape.TorusSegmentCount = primitive.TorusSegmentCount;
                         }
@@ -2754,11 +2754,11 @@ namespace GalviTec.NET.Manager
             // directions.
             if (VIZCore == null)
                 return null;
-            if (node.Kind == NodeKind.UNKNOWN)
+            if (node.Kind == NodeType.Unknown)
                 throw new ArgumentException("무효화된 노드 참조입니다. 노드를 다시 조회한 후 사용하세요.", nameof(node));
-            if (node.Kind == NodeKind.BODYSET)
+            if (node.Kind == NodeType.BodySet)
                 return null;
-            if (node.Kind == NodeKind.BODY)
+            if (node.Kind == NodeType.Body)
                 return null;
 
             segmentCount = this.SetSegmentCount(segmentCount);
@@ -2770,9 +2770,9 @@ namespace GalviTec.NET.Manager
             shape.LatitudeSegmentCount = segmentCount;
             shape.LongitudeSegmentCount = segmentCount;
             shape.Color = Color4.FromColor(color);
-            shape.XAxisAnchor = (Object3DPrimitives.AxisAnchor)axisAnchor;
-            shape.YAxisAnchor = (Object3DPrimitives.AxisAnchor)axisAnchor;
-            shape.ZAxisAnchor = (Object3DPrimitives.AxisAnchor)axisAnchor;
+            shape.XAxisAnchor = (GalviTec.AxisAnchor)axisAnchor;
+            shape.YAxisAnchor = (GalviTec.AxisAnchor)axisAnchor;
+            shape.ZAxisAnchor = (GalviTec.AxisAnchor)axisAnchor;
             shape.TransformMatrix = Matrix4.CreateTranslation(new Vector3(move.X, move.Y, move.Z));
 
             var node_body = new NodeBodyFragment();
@@ -2784,7 +2784,7 @@ namespace GalviTec.NET.Manager
 
             var nodeModifications = new List<NodeModification>();
 
-            if (node.Kind == NodeKind.PART)
+            if (node.Kind == NodeType.Part)
             {
                 nodeModifications.Add(new NodeModification
                 {
@@ -2855,16 +2855,16 @@ namespace GalviTec.NET.Manager
             // longitude counts.
             if (VIZCore == null)
                 return null;
-            if (parentNode.Kind == NodeKind.BODYSET)
+            if (parentNode.Kind == NodeType.BodySet)
                 return null;
-            if (parentNode.Kind == NodeKind.BODY)
+            if (parentNode.Kind == NodeType.Body)
                 return null;
 
             List<Node> list = new List<Node>();
 
             var nodeModifications = new List<NodeModification>();
 
-            if (parentNode.Kind == NodeKind.PART)
+            if (parentNode.Kind == NodeType.Part)
             {
                 foreach (var primitive in primitives)
                 {
@@ -2876,9 +2876,9 @@ namespace GalviTec.NET.Manager
 
                     var shape = new SpherePrimitiveShape(primitive.Radius);
                     shape.Color = Color4.FromColor(primitive.Color);
-                    shape.XAxisAnchor = (Object3DPrimitives.AxisAnchor)primitive.XAxisAnchor;
-                    shape.YAxisAnchor = (Object3DPrimitives.AxisAnchor)primitive.YAxisAnchor;
-                    shape.ZAxisAnchor = (Object3DPrimitives.AxisAnchor)primitive.ZAxisAnchor;
+                    shape.XAxisAnchor = (GalviTec.AxisAnchor)primitive.XAxisAnchor;
+                    shape.YAxisAnchor = (GalviTec.AxisAnchor)primitive.YAxisAnchor;
+                    shape.ZAxisAnchor = (GalviTec.AxisAnchor)primitive.ZAxisAnchor;
                     shape.TransformMatrix = Matrix4.CreateTranslation(new Vector3(primitive.Move.X, primitive.Move.Y, primitive.Move.Z));
                     shape.LatitudeSegmentCount = primitive.LatitudeSegmentCount;
                     shape.LongitudeSegmentCount = primitive.LongitudeSegmentCount;
@@ -2939,9 +2939,9 @@ namespace GalviTec.NET.Manager
 
                     var shape = new SpherePrimitiveShape(primitive.Radius);
                     shape.Color = Color4.FromColor(primitive.Color);
-                    shape.XAxisAnchor = (Object3DPrimitives.AxisAnchor)primitive.XAxisAnchor;
-                    shape.YAxisAnchor = (Object3DPrimitives.AxisAnchor)primitive.YAxisAnchor;
-                    shape.ZAxisAnchor = (Object3DPrimitives.AxisAnchor)primitive.ZAxisAnchor;
+                    shape.XAxisAnchor = (GalviTec.AxisAnchor)primitive.XAxisAnchor;
+                    shape.YAxisAnchor = (GalviTec.AxisAnchor)primitive.YAxisAnchor;
+                    shape.ZAxisAnchor = (GalviTec.AxisAnchor)primitive.ZAxisAnchor;
                     shape.TransformMatrix = Matrix4.CreateTranslation(new Vector3(primitive.Move.X, primitive.Move.Y, primitive.Move.Z));
                     shape.LatitudeSegmentCount = primitive.LatitudeSegmentCount;
                     shape.LongitudeSegmentCount = primitive.LongitudeSegmentCount;
@@ -3052,10 +3052,10 @@ namespace GalviTec.NET.Manager
             if (VIZCore == null || node == null)
                 return null;
 
-            if (node.Kind == NodeKind.UNKNOWN)
+            if (node.Kind == NodeType.Unknown)
                 throw new ArgumentException("무효화된 노드 참조입니다. 노드를 다시 조회한 후 사용하세요.", nameof(node));
 
-            if (node.Kind == NodeKind.BODYSET || node.Kind == NodeKind.BODY)
+            if (node.Kind == NodeType.BodySet || node.Kind == NodeType.Body)
                 return null;
 
             // One input drives both counts, but the floors differ. For example, 6 becomes latitude
@@ -3071,7 +3071,7 @@ namespace GalviTec.NET.Manager
             nodeBody.AddPrimitiveShape(shape);
             var nodeModifications = new List<NodeModification>();
 
-            if (node.Kind == NodeKind.PART)
+            if (node.Kind == NodeType.Part)
             {
                 nodeModifications.Add(new NodeModification
                 {
@@ -3288,11 +3288,11 @@ namespace GalviTec.NET.Manager
             // and used for both latitude and longitude.
             if (VIZCore == null)
                 return null;
-            if (node.Kind == NodeKind.UNKNOWN)
+            if (node.Kind == NodeType.Unknown)
                 throw new ArgumentException("무효화된 노드 참조입니다. 노드를 다시 조회한 후 사용하세요.", nameof(node));
-            if (node.Kind == NodeKind.BODYSET)
+            if (node.Kind == NodeType.BodySet)
                 return null;
-            if (node.Kind == NodeKind.BODY)
+            if (node.Kind == NodeType.Body)
                 return null;
 
             segmentCount = this.SetSegmentCount(segmentCount);
@@ -3304,9 +3304,9 @@ namespace GalviTec.NET.Manager
             shape.LatitudeSegmentCount = segmentCount;
             shape.LongitudeSegmentCount = segmentCount;
             shape.Color = Color4.FromColor(color);
-            shape.XAxisAnchor = (Object3DPrimitives.AxisAnchor)axisAnchor;
-            shape.YAxisAnchor = (Object3DPrimitives.AxisAnchor)axisAnchor;
-            shape.ZAxisAnchor = (Object3DPrimitives.AxisAnchor)axisAnchor;
+            shape.XAxisAnchor = (GalviTec.AxisAnchor)axisAnchor;
+            shape.YAxisAnchor = (GalviTec.AxisAnchor)axisAnchor;
+            shape.ZAxisAnchor = (GalviTec.AxisAnchor)axisAnchor;
             shape.TransformMatrix = Matrix4.CreateTranslation(new Vector3(move.X, move.Y, move.Z));
 
             var node_body = new NodeBodyFragment();
@@ -3315,7 +3315,7 @@ namespace GalviTec.NET.Manager
 
             var nodeModifications = new List<NodeModification>();
 
-            if (node.Kind == NodeKind.PART)
+            if (node.Kind == NodeType.Part)
             {
                 nodeModifications.Add(new NodeModification
                 {
@@ -3388,15 +3388,15 @@ namespace GalviTec.NET.Manager
             // entry.
             if (VIZCore == null)
                 return null;
-            if (parentNode.Kind == NodeKind.BODYSET)
+            if (parentNode.Kind == NodeType.BodySet)
                 return null;
-            if (parentNode.Kind == NodeKind.BODY)
+            if (parentNode.Kind == NodeType.Body)
                 return null;
 
             List<Node> list = new List<Node>();
             var nodeModifications = new List<NodeModification>();
 
-            if (parentNode.Kind == NodeKind.PART)
+            if (parentNode.Kind == NodeType.Part)
             {
                 foreach (var primitive in primitives)
                 {
@@ -3407,9 +3407,9 @@ namespace GalviTec.NET.Manager
 
                     var shape = new SphericalCapPrimitiveShape(primitive.Radius, primitive.Height);
                     shape.Color = Color4.FromColor(primitive.Color);
-                    shape.XAxisAnchor = (Object3DPrimitives.AxisAnchor)primitive.XAxisAnchor;
-                    shape.YAxisAnchor = (Object3DPrimitives.AxisAnchor)primitive.YAxisAnchor;
-                    shape.ZAxisAnchor = (Object3DPrimitives.AxisAnchor)primitive.ZAxisAnchor;
+                    shape.XAxisAnchor = (GalviTec.AxisAnchor)primitive.XAxisAnchor;
+                    shape.YAxisAnchor = (GalviTec.AxisAnchor)primitive.YAxisAnchor;
+                    shape.ZAxisAnchor = (GalviTec.AxisAnchor)primitive.ZAxisAnchor;
                     shape.TransformMatrix = Matrix4.CreateTranslation(new Vector3(primitive.Move.X, primitive.Move.Y, primitive.Move.Z));
                     shape.LatitudeSegmentCount = primitive.LatitudeSegmentCount;
                     shape.LongitudeSegmentCount = primitive.LongitudeSegmentCount;
@@ -3465,9 +3465,9 @@ namespace GalviTec.NET.Manager
 
                     var shape = new SphericalCapPrimitiveShape(primitive.Radius, primitive.Height);
                     shape.Color = Color4.FromColor(primitive.Color);
-                    shape.XAxisAnchor = (Object3DPrimitives.AxisAnchor)primitive.XAxisAnchor;
-                    shape.YAxisAnchor = (Object3DPrimitives.AxisAnchor)primitive.YAxisAnchor;
-                    shape.ZAxisAnchor = (Object3DPrimitives.AxisAnchor)primitive.ZAxisAnchor;
+                    shape.XAxisAnchor = (GalviTec.AxisAnchor)primitive.XAxisAnchor;
+                    shape.YAxisAnchor = (GalviTec.AxisAnchor)primitive.YAxisAnchor;
+                    shape.ZAxisAnchor = (GalviTec.AxisAnchor)primitive.ZAxisAnchor;
                     shape.TransformMatrix = Matrix4.CreateTranslation(new Vector3(primitive.Move.X, primitive.Move.Y, primitive.Move.Z));
                     shape.LatitudeSegmentCount = primitive.LatitudeSegmentCount;
                     shape.LongitudeSegmentCount = primitive.LongitudeSegmentCount;
@@ -3535,11 +3535,11 @@ namespace GalviTec.NET.Manager
             // ring and the tube.
             if (VIZCore == null)
                 return null;
-            if (node.Kind == NodeKind.UNKNOWN)
+            if (node.Kind == NodeType.Unknown)
                 throw new ArgumentException("무효화된 노드 참조입니다. 노드를 다시 조회한 후 사용하세요.", nameof(node));
-            if (node.Kind == NodeKind.BODYSET)
+            if (node.Kind == NodeType.BodySet)
                 return null;
-            if (node.Kind == NodeKind.BODY)
+            if (node.Kind == NodeType.Body)
                 return null;
 
             segmentCount = this.SetSegmentCount(segmentCount);
@@ -3552,9 +3552,9 @@ namespace GalviTec.NET.Manager
             shape.TorusSegmentCount = segmentCount;
             shape.TubeSegmentCount = segmentCount;
             shape.Color = Color4.FromColor(color);
-            shape.XAxisAnchor = (Object3DPrimitives.AxisAnchor)axisAnchor;
-            shape.YAxisAnchor = (Object3DPrimitives.AxisAnchor)axisAnchor;
-            shape.ZAxisAnchor = (Object3DPrimitives.AxisAnchor)axisAnchor;
+            shape.XAxisAnchor = (GalviTec.AxisAnchor)axisAnchor;
+            shape.YAxisAnchor = (GalviTec.AxisAnchor)axisAnchor;
+            shape.ZAxisAnchor = (GalviTec.AxisAnchor)axisAnchor;
             shape.TransformMatrix = Matrix4.CreateTranslation(new Vector3(move.X, move.Y, move.Z));
 
             var node_body = new NodeBodyFragment();
@@ -3566,7 +3566,7 @@ namespace GalviTec.NET.Manager
 
             var nodeModifications = new List<NodeModification>();
 
-            if (node.Kind == NodeKind.PART)
+            if (node.Kind == NodeType.Part)
             {
                 nodeModifications.Add(new NodeModification
                 {
@@ -3640,11 +3640,11 @@ namespace GalviTec.NET.Manager
             // and tube share the clamped count.
             if (VIZCore == null)
                 return null;
-            if (node.Kind == NodeKind.UNKNOWN)
+            if (node.Kind == NodeType.Unknown)
                 throw new ArgumentException("무효화된 노드 참조입니다. 노드를 다시 조회한 후 사용하세요.", nameof(node));
-            if (node.Kind == NodeKind.BODYSET)
+            if (node.Kind == NodeType.BodySet)
                 return null;
-            if (node.Kind == NodeKind.BODY)
+            if (node.Kind == NodeType.Body)
                 return null;
 
             segmentCount = this.SetSegmentCount(segmentCount);
@@ -3655,9 +3655,9 @@ namespace GalviTec.NET.Manager
             shape.TorusSegmentCount = segmentCount;
             shape.TubeSegmentCount = segmentCount;
             shape.Color = Color4.FromColor(color);
-            shape.XAxisAnchor = (Object3DPrimitives.AxisAnchor)axisAnchor;
-            shape.YAxisAnchor = (Object3DPrimitives.AxisAnchor)axisAnchor;
-            shape.ZAxisAnchor = (Object3DPrimitives.AxisAnchor)axisAnchor;
+            shape.XAxisAnchor = (GalviTec.AxisAnchor)axisAnchor;
+            shape.YAxisAnchor = (GalviTec.AxisAnchor)axisAnchor;
+            shape.ZAxisAnchor = (GalviTec.AxisAnchor)axisAnchor;
             shape.TransformMatrix = Matrix4.CreateTranslation(new Vector3(move.X, move.Y, move.Z));
 
             var node_body = new NodeBodyFragment();
@@ -3669,7 +3669,7 @@ namespace GalviTec.NET.Manager
 
             var nodeModifications = new List<NodeModification>();
 
-            if (node.Kind == NodeKind.PART)
+            if (node.Kind == NodeType.Part)
             {
                 nodeModifications.Add(new NodeModification
                 {
@@ -3740,16 +3740,16 @@ namespace GalviTec.NET.Manager
             // entry.
             if (VIZCore == null)
                 return null;
-            if (parentNode.Kind == NodeKind.BODYSET)
+            if (parentNode.Kind == NodeType.BodySet)
                 return null;
-            if (parentNode.Kind == NodeKind.BODY)
+            if (parentNode.Kind == NodeType.Body)
                 return null;
 
             List<Node> list = new List<Node>();
 
             var nodeModifications = new List<NodeModification>();
 
-            if (parentNode.Kind == NodeKind.PART)
+            if (parentNode.Kind == NodeType.Part)
             {
                 var queryResult = this.OBJECT3D_Query(parentNode);
 
@@ -3783,9 +3783,9 @@ namespace GalviTec.NET.Manager
                         if (shape != null)
                         {
                             shape.Color = Color4.FromColor(primitive.Color);
-                            shape.XAxisAnchor = (Object3DPrimitives.AxisAnchor)primitive.XAxisAnchor;
-                            shape.YAxisAnchor = (Object3DPrimitives.AxisAnchor)primitive.YAxisAnchor;
-                            shape.ZAxisAnchor = (Object3DPrimitives.AxisAnchor)primitive.ZAxisAnchor;
+                            shape.XAxisAnchor = (GalviTec.AxisAnchor)primitive.XAxisAnchor;
+                            shape.YAxisAnchor = (GalviTec.AxisAnchor)primitive.YAxisAnchor;
+                            shape.ZAxisAnchor = (GalviTec.AxisAnchor)primitive.ZAxisAnchor;
                             shape.TransformMatrix = Matrix4.CreateTranslation(new Vector3(primitive.Move.X, primitive.Move.Y, primitive.Move.Z));
                             shape.TorusSegmentCount = primitive.TorusSegmentCount;
                             shape.TubeSegmentCount = primitive.TubeSegmentCount;
@@ -3865,9 +3865,9 @@ namespace GalviTec.NET.Manager
                         if (shape != null)
                         {
                             shape.Color = Color4.FromColor(primitive.Color);
-                            shape.XAxisAnchor = (Object3DPrimitives.AxisAnchor)primitive.XAxisAnchor;
-                            shape.YAxisAnchor = (Object3DPrimitives.AxisAnchor)primitive.YAxisAnchor;
-                            shape.ZAxisAnchor = (Object3DPrimitives.AxisAnchor)primitive.ZAxisAnchor;
+                            shape.XAxisAnchor = (GalviTec.AxisAnchor)primitive.XAxisAnchor;
+                            shape.YAxisAnchor = (GalviTec.AxisAnchor)primitive.YAxisAnchor;
+                            shape.ZAxisAnchor = (GalviTec.AxisAnchor)primitive.ZAxisAnchor;
                             shape.TransformMatrix = Matrix4.CreateTranslation(new Vector3(primitive.Move.X, primitive.Move.Y, primitive.Move.Z));
                             shape.TorusSegmentCount = primitive.TorusSegmentCount;
                             shape.TubeSegmentCount = primitive.TubeSegmentCount;
@@ -3937,11 +3937,11 @@ namespace GalviTec.NET.Manager
             // set. Each vertex carries its own color, and only the translation is applied.
             if (VIZCore == null)
                 return null;
-            if (node.Kind == NodeKind.UNKNOWN)
+            if (node.Kind == NodeType.Unknown)
                 throw new ArgumentException("무효화된 노드 참조입니다. 노드를 다시 조회한 후 사용하세요.", nameof(node));
-            if (node.Kind == NodeKind.BODYSET)
+            if (node.Kind == NodeType.BodySet)
                 return null;
-            if (node.Kind == NodeKind.BODY)
+            if (node.Kind == NodeType.Body)
                 return null;
 
             var parents = this.OBJECT3D_Query(node);
@@ -3953,9 +3953,9 @@ namespace GalviTec.NET.Manager
             {
                 var colorMeshVertex = new ColorMeshVertex
                 {
-                    Position = mesh._Position,
-                    Normal = mesh._Axis,
-                    Color = mesh._Color
+                    Position = mesh.Position,
+                    Normal = mesh.Normal,
+                    Color = mesh.Color
                 };
                 colorMeshVertexsList.Add(colorMeshVertex);
             }
@@ -3975,7 +3975,7 @@ namespace GalviTec.NET.Manager
 
             var nodeModifications = new List<NodeModification>();
 
-            if (node.Kind == NodeKind.PART)
+            if (node.Kind == NodeType.Part)
             {
                 nodeModifications.Add(new NodeModification
                 {
@@ -4086,11 +4086,11 @@ namespace GalviTec.NET.Manager
             // does not throw when there is nothing to add.
             if (triangleMesh == null || triangleMesh.IsEmpty || triangleMesh._mesh == null)
                 return null;
-            if (node.Kind == NodeKind.UNKNOWN)
+            if (node.Kind == NodeType.Unknown)
                 throw new ArgumentException("무효화된 노드 참조입니다. 노드를 다시 조회한 후 사용하세요.", nameof(node));
-            if (node.Kind == NodeKind.BODYSET)
+            if (node.Kind == NodeType.BodySet)
                 return null;
-            if (node.Kind == NodeKind.BODY)
+            if (node.Kind == NodeType.Body)
                 return null;
 
             var parents = this.OBJECT3D_Query(node);
@@ -4119,7 +4119,7 @@ namespace GalviTec.NET.Manager
 
             var nodeModifications = new List<NodeModification>();
 
-            if (node.Kind == NodeKind.PART)
+            if (node.Kind == NodeType.Part)
             {
                 nodeModifications.Add(new NodeModification
                 {
@@ -4182,16 +4182,16 @@ namespace GalviTec.NET.Manager
             // translation and name.
             if (VIZCore == null)
                 return null;
-            if (parentNode.Kind == NodeKind.BODYSET)
+            if (parentNode.Kind == NodeType.BodySet)
                 return null;
-            if (parentNode.Kind == NodeKind.BODY)
+            if (parentNode.Kind == NodeType.Body)
                 return null;
 
             List<Node> list = new List<Node>();
 
             var nodeModifications = new List<NodeModification>();
 
-            if (parentNode.Kind == NodeKind.PART)
+            if (parentNode.Kind == NodeType.Part)
             {
                 foreach (var primitive in primitives)
                 {
@@ -4202,9 +4202,9 @@ namespace GalviTec.NET.Manager
                     {
                         var colorMeshVertex = new ColorMeshVertex
                         {
-                            Position = mesh._Position,
-                            Normal = mesh._Axis,
-                            Color = mesh._Color
+                            Position = mesh.Position,
+                            Normal = mesh.Normal,
+                            Color = mesh.Color
                         };
                         colorMeshVertexsList.Add(colorMeshVertex);
                     }
@@ -4268,9 +4268,9 @@ namespace GalviTec.NET.Manager
                     {
                         var colorMeshVertex = new ColorMeshVertex
                         {
-                            Position = mesh._Position,
-                            Normal = mesh._Axis,
-                            Color = mesh._Color
+                            Position = mesh.Position,
+                            Normal = mesh.Normal,
+                            Color = mesh.Color
                         };
                         colorMeshVertexsList.Add(colorMeshVertex);
                     }

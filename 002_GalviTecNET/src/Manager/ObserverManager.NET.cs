@@ -5,13 +5,13 @@ using System.IO;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
-using GalviTec.NET.Data;
 using GalviTec.NET.Interop;
 using GalviTec.NET.Utility.Observer;
 using ObserverItem = GalviTec.NET.Data.ObserverItem;
 
 namespace GalviTec.NET.Manager
 {
+    using GalviTec.NET.Data;
     public partial class ObserverManager : ManagerBase
     {
         #region Private Fields ------------------------------------------------

@@ -3,13 +3,13 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Threading;
 using System.Threading.Tasks;
-using GalviTec.NET.Data;
 using GalviTec.NET.Interop;
 using GalviTec.NET.Utility.Observer;
 using ObserverItem = GalviTec.NET.Data.ObserverItem;
 
 namespace GalviTec.NET.Manager
 {
+    using GalviTec.NET.Data;
     public partial class ObserverManager : ManagerBase
     {
         /// <summary>비동기식으로 Observer Sight Map 분석을 수행합니다. (기본 옵션 - 진행바/Cancel 버튼 표시)</summary>

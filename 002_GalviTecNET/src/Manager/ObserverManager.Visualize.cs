@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
-using GalviTec.NET.Data;
 using GalviTec.NET.Interop;
 using GalviTec.NET.Utility.Observer;
 
 namespace GalviTec.NET.Manager
 {
+    using GalviTec.NET.Data;
     public partial class ObserverManager : ManagerBase
     {
         /// <summary>분석 결과를 색칠과 적중점 표시로 화면에 적용합니다.

@@ -1,9 +1,9 @@
 using System.Collections.Generic;
-using GalviTec.NET.Data;
 using GalviTec.NET.Interop;
 
 namespace GalviTec.NET.Manager
 {
+    using GalviTec.NET.Data;
     /// <summary>
     /// One of the see-through display modes. Enabling it clears the X-ray and transparent flags and
     /// takes over the active view's override alpha, fixed at 0.5 here.

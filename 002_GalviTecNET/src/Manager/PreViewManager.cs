@@ -2,13 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using GalviTec.NET.Data;
 using GalviTec.NET.Dialogs;
 using GalviTec.NET.Event;
 using GalviTec.NET.Interop;
 
 namespace GalviTec.NET.Manager
 {
+    using GalviTec.NET.Data;
     /// <summary>
     /// 선택 하이라이트 매니저
     /// </summary>
@@ -183,9 +183,9 @@ namespace GalviTec.NET.Manager
         /// <summary>
         /// Node Name Target
         /// </summary>
-        public GalviTec.NET.Data.PreSelectionNodeNameTarget NodeNameTarget
+        public GalviTec.PreSelectionNodeNameTarget NodeNameTarget
         {
-            get => VIZCore == null ? GalviTec.NET.Data.PreSelectionNodeNameTarget.PartParent : (GalviTec.NET.Data.PreSelectionNodeNameTarget)VIZCore.SettingsManager.UI.PreSelectionNodeNameTarget;
+            get => VIZCore == null ? GalviTec.PreSelectionNodeNameTarget.PartParent : (GalviTec.PreSelectionNodeNameTarget)VIZCore.SettingsManager.UI.PreSelectionNodeNameTarget;
             set
             {
                 // The two enums are cast by underlying value, so their members must keep matching

@@ -5,14 +5,14 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
-using GalviTec.NET.Data;
 using GalviTec.NET.Dialogs;
-using GalviTec.NET.Event.EventManager;
+using static GalviTec.NET.Event.EventManager;
 using GalviTec.NET.Interop;
 using GalviTec.NET.Utility;
 
 namespace GalviTec.NET.Manager
 {
+    using GalviTec.NET.Data;
     /// <summary>
     /// 2D 투영 생성·수정·삭제를 관리한다.
     /// </summary>
@@ -177,7 +177,7 @@ namespace GalviTec.NET.Manager
             // Every successful create switches the shared view to orthographic projection, which
             // also affects unrelated views of the model.
             if (VIZCtrl != null)
-                VIZCtrl.View.Projection = Data.Projections.Orthographic;
+                VIZCtrl.View.Projection = ProjectionType.Orthographic;
 
             LastOperationResult = OperationResult.Success;
 
@@ -217,7 +217,7 @@ namespace GalviTec.NET.Manager
             projection.IsVisible = true;
 
             if (VIZCtrl != null)
-                VIZCtrl.View.Projection = Data.Projections.Orthographic;
+                VIZCtrl.View.Projection = ProjectionType.Orthographic;
 
             LastOperationResult = OperationResult.Success;
 
@@ -258,7 +258,7 @@ namespace GalviTec.NET.Manager
             projection.IsVisible = true;
 
             if (VIZCtrl != null)
-                VIZCtrl.View.Projection = Data.Projections.Orthographic;
+                VIZCtrl.View.Projection = ProjectionType.Orthographic;
 
             LastOperationResult = OperationResult.Success;
 

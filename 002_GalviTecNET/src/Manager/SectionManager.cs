@@ -1,4 +1,3 @@
-using Spire.OPC.Wrapper;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -6,7 +5,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using GalviTec.Markup;
 using GalviTec.NET.Controls;
-using GalviTec.NET.Data;
 using GalviTec.NET.Dialogs;
 using GalviTec.NET.Event;
 using GalviTec.NET.Interop;
@@ -14,6 +12,7 @@ using GalviTec.NET.Utility;
 
 namespace GalviTec.NET.Manager
 {
+    using GalviTec.NET.Data;
     /// <summary>
     /// Provides functionality for managing sections within a VIZCore 3D environment 
     /// </summary>

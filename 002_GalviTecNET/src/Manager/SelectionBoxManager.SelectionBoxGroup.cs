@@ -1,8 +1,8 @@
-using GalviTec.NET.Data;
 using System.Collections.Generic;
 
 namespace GalviTec.NET.Manager
 {
+    using GalviTec.NET.Data;
     /// <summary>
     /// Holds the two boxes from splitting one box; NONE means no axis is recorded.
     /// </summary>

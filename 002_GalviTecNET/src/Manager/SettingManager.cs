@@ -3,12 +3,12 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using GalviTec.NET;
-using GalviTec.NET.Data;
 using GalviTec.NET.Interop;
 using GalviTec.NET.Utility;
 
 namespace GalviTec.NET.Manager
 {
+    using GalviTec.NET.Data;
     /// <summary>
     /// SettingManager í´ë˜ìŠ¤
     /// </summary>

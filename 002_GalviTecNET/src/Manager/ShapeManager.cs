@@ -3,13 +3,12 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Threading.Tasks;
-using GalviTec.NET.Controller;
-using GalviTec.NET.Data;
 using GalviTec.NET.Event;
 using GalviTec.NET.Interop;
 
 namespace GalviTec.NET.Manager
 {
+    using GalviTec.NET.Data;
     /// <summary>
     /// Shape(3D 도형) 관리자 Component
     /// 이 Class 스스로 인스턴스를 생성할 수 없으며 GalviTecControl가 객체화될때 같이 객체화됩니다
@@ -180,10 +179,10 @@ namespace GalviTec.NET.Manager
         /// <summary>
         /// Circle Shape을 생성합니다
         /// </summary>        
-        public ShapeItem.StrokedShape.CircleShape CreateCircleShape(Data.CircleData circle, int segmentCount, float strokeThickness, Data.StrokePattern strokePattern, Color strokeColor)
+        public ShapeItem.StrokedShape.CircleShape CreateCircleShape(Data.CircleData circle, int segmentCount, float strokeThickness, GalviTec.StrokePattern strokePattern, Color strokeColor)
         {
             if ((VIZCore == null) || (circle == null)) { LastOperationResult = VIZCore == null ? OperationResult.NotInitialized : OperationResult.InvalidArgument; return null; }
-            // The enum is converted by its numeric value, so Data.StrokePattern and the core
+            // The enum is converted by its numeric value, so GalviTec.StrokePattern and the core
             // StrokePattern must keep the same numbers. Values above 255 are truncated by the byte
             // cast. The same cast is used in every stroked Create.
             var coreCircle = VIZCore.ShapeManager.CreateCircleShape(circle.ToCircle3(), segmentCount, strokeThickness, (StrokePattern)(byte)(int)strokePattern, new Color4(strokeColor));
@@ -194,7 +193,7 @@ namespace GalviTec.NET.Manager
         /// <summary>
         /// LineSegment Shape을 생성합니다
         /// </summary>        
-        public ShapeItem.StrokedShape.LineSegmentShape CreateLineSegmentShape(Data.Line3D line, float strokeThickness, Data.StrokePattern strokePattern, Color strokeColor)
+        public ShapeItem.StrokedShape.LineSegmentShape CreateLineSegmentShape(Data.Line3D line, float strokeThickness, GalviTec.StrokePattern strokePattern, Color strokeColor)
         {
             if ((VIZCore == null) || (line == null)) { LastOperationResult = VIZCore == null ? OperationResult.NotInitialized : OperationResult.InvalidArgument; return null; }
             var coreLineSegment = VIZCore.ShapeManager.CreateLineSegmentShape(line.ToLineSegment3(), strokeThickness, (StrokePattern)(byte)(int)strokePattern, new Color4(strokeColor));
@@ -205,7 +204,7 @@ namespace GalviTec.NET.Manager
         /// LineSegments Shape을 생성합니다
         /// 여러 개의 Line3D 로 구성되며 World 좌표계를 사용합니다
         /// </summary>        
-        public ShapeItem.StrokedShape.LineSegmentsShape CreateLineSegmentsShape(List<Data.Line3D> segments, float strokeThickness, Data.StrokePattern strokePattern, Color strokeColor)
+        public ShapeItem.StrokedShape.LineSegmentsShape CreateLineSegmentsShape(List<Data.Line3D> segments, float strokeThickness, GalviTec.StrokePattern strokePattern, Color strokeColor)
         {
             if ((VIZCore == null) || (segments == null) || (segments.Count == 0)) { LastOperationResult = VIZCore == null ? OperationResult.NotInitialized : OperationResult.InvalidArgument; return null; }
             // Null segments are dropped. If none remain, the call fails with InvalidArgument
@@ -236,7 +235,7 @@ namespace GalviTec.NET.Manager
         /// Polyline Shape을 생성합니다
         /// 1개의 Polyline 으로 구성되며 World 좌표계를 사용합니다
         /// </summary>        
-        public ShapeItem.StrokedShape.PolylineShape CreatePolylineShape(List<Data.Vector3D> positions, float strokeThickness, Data.StrokePattern strokePattern, Color strokeColor)
+        public ShapeItem.StrokedShape.PolylineShape CreatePolylineShape(List<Data.Vector3D> positions, float strokeThickness, GalviTec.StrokePattern strokePattern, Color strokeColor)
         {
             if ((VIZCore == null) || (positions == null) || (positions.Count < 2)) { LastOperationResult = VIZCore == null ? OperationResult.NotInitialized : OperationResult.InvalidArgument; return null; }
             // Null points are dropped, and at least two real points must remain to form a line.
@@ -253,7 +252,7 @@ namespace GalviTec.NET.Manager
         /// <summary>
         /// Rectangle Shape을 생성합니다
         /// </summary>        
-        public ShapeItem.StrokedShape.RectangleShape CreateRectangleShape(Data.Rectangle3D rectangle, float strokeThickness, Data.StrokePattern strokePattern, Color strokeColor)
+        public ShapeItem.StrokedShape.RectangleShape CreateRectangleShape(Data.Rectangle3D rectangle, float strokeThickness, GalviTec.StrokePattern strokePattern, Color strokeColor)
         {
             if ((VIZCore == null) || (rectangle == null)) { LastOperationResult = VIZCore == null ? OperationResult.NotInitialized : OperationResult.InvalidArgument; return null; }
             var coreRectangle = VIZCore.ShapeManager.CreateRectangleShape(rectangle.ToRectangle3(), strokeThickness, (StrokePattern)(byte)(int)strokePattern, new Color4(strokeColor));
@@ -263,7 +262,7 @@ namespace GalviTec.NET.Manager
         /// <summary>
         /// Triangle Shape을 생성합니다
         /// </summary>        
-        public ShapeItem.StrokedShape.TriangleShape CreateTriangleShape(Data.Triangle3D triangle, float strokeThickness, Data.StrokePattern strokePattern, Color strokeColor)
+        public ShapeItem.StrokedShape.TriangleShape CreateTriangleShape(Data.Triangle3D triangle, float strokeThickness, GalviTec.StrokePattern strokePattern, Color strokeColor)
         {
             if ((VIZCore == null) || (triangle == null)) { LastOperationResult = VIZCore == null ? OperationResult.NotInitialized : OperationResult.InvalidArgument; return null; }
             var coreTriangle = VIZCore.ShapeManager.CreateTriangleShape(triangle.ToTriangle3(), strokeThickness, (StrokePattern)(byte)(int)strokePattern, new Color4(strokeColor));
@@ -653,7 +652,7 @@ namespace GalviTec.NET.Manager
         /// <summary>
         /// 2개의 점으로부터 Box를 생성합니다
         /// </summary>        
-        public ShapeItem.StrokedShape.LineSegmentsShape CreateBoundingBoxShape(Data.Vertex3D min, Data.Vertex3D max, float strokeThickness, Data.StrokePattern strokePattern, Color strokeColor)
+        public ShapeItem.StrokedShape.LineSegmentsShape CreateBoundingBoxShape(Data.Vertex3D min, Data.Vertex3D max, float strokeThickness, GalviTec.StrokePattern strokePattern, Color strokeColor)
         {
             //Corner coordinates
             if ((VIZCore == null) || (min == null) || (max == null)) { LastOperationResult = VIZCore == null ? OperationResult.NotInitialized : OperationResult.InvalidArgument; return null; }
@@ -887,7 +886,7 @@ namespace GalviTec.NET.Manager
             if ((VIZCore == null) || (p1 == null) || (p2 == null)) { LastOperationResult = VIZCore == null ? OperationResult.NotInitialized : OperationResult.InvalidArgument; return null; }
             var points = ComputeCatenaryPoints(p1, p2, lengthFactor);
             if (points.Count < 2) { LastOperationResult = OperationResult.InvalidArgument; return null; }
-            return CreatePolylineShape(points, strokeThickness, Data.StrokePattern.Solid, strokeColor);
+            return CreatePolylineShape(points, strokeThickness, GalviTec.StrokePattern.Solid, strokeColor);
         }
 
         /// <summary>
@@ -1207,37 +1206,37 @@ namespace GalviTec.NET.Manager
             return Place(shape, position, rotation);
         }
 
-        public ShapeItem.StrokedShape.CircleShape CreateCircleShape(Data.CircleData circle, int segmentCount, float strokeThickness, Data.StrokePattern strokePattern, Color strokeColor, Data.Vector3D position, Data.Quaternion rotation)
+        public ShapeItem.StrokedShape.CircleShape CreateCircleShape(Data.CircleData circle, int segmentCount, float strokeThickness, GalviTec.StrokePattern strokePattern, Color strokeColor, Data.Vector3D position, Data.Quaternion rotation)
         {
             var shape = CreateCircleShape(circle, segmentCount, strokeThickness, strokePattern, strokeColor);
             return Place(shape, position, rotation);
         }
 
-        public ShapeItem.StrokedShape.LineSegmentShape CreateLineSegmentShape(Data.Line3D line, float strokeThickness, Data.StrokePattern strokePattern, Color strokeColor, Data.Vector3D position, Data.Quaternion rotation)
+        public ShapeItem.StrokedShape.LineSegmentShape CreateLineSegmentShape(Data.Line3D line, float strokeThickness, GalviTec.StrokePattern strokePattern, Color strokeColor, Data.Vector3D position, Data.Quaternion rotation)
         {
             var shape = CreateLineSegmentShape(line, strokeThickness, strokePattern, strokeColor);
             return Place(shape, position, rotation);
         }
 
-        public ShapeItem.StrokedShape.LineSegmentsShape CreateLineSegmentsShape(List<Data.Line3D> segments, float strokeThickness, Data.StrokePattern strokePattern, Color strokeColor, Data.Vector3D position, Data.Quaternion rotation)
+        public ShapeItem.StrokedShape.LineSegmentsShape CreateLineSegmentsShape(List<Data.Line3D> segments, float strokeThickness, GalviTec.StrokePattern strokePattern, Color strokeColor, Data.Vector3D position, Data.Quaternion rotation)
         {
             var shape = CreateLineSegmentsShape(segments, strokeThickness, strokePattern, strokeColor);
             return Place(shape, position, rotation);
         }
 
-        public ShapeItem.StrokedShape.PolylineShape CreatePolylineShape(List<Data.Vector3D> positions, float strokeThickness, Data.StrokePattern strokePattern, Color strokeColor, Data.Vector3D position, Data.Quaternion rotation)
+        public ShapeItem.StrokedShape.PolylineShape CreatePolylineShape(List<Data.Vector3D> positions, float strokeThickness, GalviTec.StrokePattern strokePattern, Color strokeColor, Data.Vector3D position, Data.Quaternion rotation)
         {
             var shape = CreatePolylineShape(positions, strokeThickness, strokePattern, strokeColor);
             return Place(shape, position, rotation);
         }
 
-        public ShapeItem.StrokedShape.RectangleShape CreateRectangleShape(Data.Rectangle3D rectangle, float strokeThickness, Data.StrokePattern strokePattern, Color strokeColor, Data.Vector3D position, Data.Quaternion rotation)
+        public ShapeItem.StrokedShape.RectangleShape CreateRectangleShape(Data.Rectangle3D rectangle, float strokeThickness, GalviTec.StrokePattern strokePattern, Color strokeColor, Data.Vector3D position, Data.Quaternion rotation)
         {
             var shape = CreateRectangleShape(rectangle, strokeThickness, strokePattern, strokeColor);
             return Place(shape, position, rotation);
         }
 
-        public ShapeItem.StrokedShape.TriangleShape CreateTriangleShape(Data.Triangle3D triangle, float strokeThickness, Data.StrokePattern strokePattern, Color strokeColor, Data.Vector3D position, Data.Quaternion rotation)
+        public ShapeItem.StrokedShape.TriangleShape CreateTriangleShape(Data.Triangle3D triangle, float strokeThickness, GalviTec.StrokePattern strokePattern, Color strokeColor, Data.Vector3D position, Data.Quaternion rotation)
         {
             var shape = CreateTriangleShape(triangle, strokeThickness, strokePattern, strokeColor);
             return Place(shape, position, rotation);
@@ -1302,7 +1301,7 @@ namespace GalviTec.NET.Manager
         }
 
         /// <summary>Nodes 바운딩 박스를 선으로 표시</summary>
-        public ShapeItem.StrokedShape.LineSegmentsShape CreateBoundingBoxShape(List<Data.Node> nodes, float strokeThickness, Data.StrokePattern strokePattern, Color strokeColor)
+        public ShapeItem.StrokedShape.LineSegmentsShape CreateBoundingBoxShape(List<Data.Node> nodes, float strokeThickness, GalviTec.StrokePattern strokePattern, Color strokeColor)
         {
             if ((VIZCore == null) || (nodes == null) || (nodes.Count == 0)) { LastOperationResult = VIZCore == null ? OperationResult.NotInitialized : OperationResult.InvalidArgument; return null; }
             var bbox = VIZCtrl.Object3D.GetBoundBox(nodes);

@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using GalviTec.NET.Data;
 using GalviTec.NET.Interop;
 using GalviTec.NET.Utility;
 
 namespace GalviTec.NET.Manager
 {
+    using GalviTec.NET.Data;
   /// <summary>
   /// Holds the shortcut table: one ShortcutData per function in a fixed order, plus lookups derived
   /// from it. Changes live only in memory until Save or Export writes them. The INI keeps one value

@@ -2,13 +2,13 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using GalviTec.Markup;
-using GalviTec.NET.Data;
 using GalviTec.NET.Dialogs;
 using GalviTec.NET.Interop;
 using GalviTec.NET.Utility;
 
 namespace GalviTec.NET.Manager
 {
+    using GalviTec.NET.Data;
     /// <summary>
     /// Wraps the core sketch manager for this control. In continuous drawing, each finished sketch
     /// starts a new interactive sketch of the last type passed to CreateSketch.
@@ -100,7 +100,7 @@ namespace GalviTec.NET.Manager
         /// Create a new sketch in interactive mode.
         /// </summary>
         /// <param name="sketchType">Sketch type.</param>
-        public void CreateSketch(GalviTec.NET.Data.SketchType sketchType)
+        public void CreateSketch(GalviTec.Markup.SketchType sketchType)
         {
             // Returns silently when no model is open. LastOperationResult is not touched by the
             // interactive create and delete methods.

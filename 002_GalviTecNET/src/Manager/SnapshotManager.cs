@@ -3,14 +3,13 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using GalviTec.NET.Data;
 using GalviTec.NET.Event;
-using GalviTec.NET.Exceptions;
 using GalviTec.NET.Interop;
 using GalviTec.NET.Utility;
 
 namespace GalviTec.NET.Manager
 {
+    using GalviTec.NET.Data;
   /// <summary>
   /// <para>[En]. Manages all snapshot operations including creation, deletion, restoration, and UI integration.</para>
   /// <para>[Ko]. 스냅샷 생성, 삭제, 복원, UI 통합을 포함한 모든 스냅샷 작업을 관리합니다.</para>

@@ -1,9 +1,9 @@
 using System.Windows.Forms;
-using GalviTec.NET.Data;
 using GalviTec.NET.Interop;
 
 namespace GalviTec.NET.Manager
 {
+    using GalviTec.NET.Data;
     /// <summary>
     /// Toolbar 관리자 클래스
     /// </summary>

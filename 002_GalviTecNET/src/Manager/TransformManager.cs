@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using GalviTec.NET.Data;
 using GalviTec.NET.Dialogs;
 using GalviTec.NET.Event;
 using GalviTec.NET.Interop;
@@ -9,6 +8,7 @@ using GalviTec.NET.Utility;
 
 namespace GalviTec.NET.Manager
 {
+    using GalviTec.NET.Data;
     /// <summary>
     /// The class brings the Transform functionality from GalviTec.
     /// </summary>

@@ -1,9 +1,9 @@
 using System.Collections.Generic;
-using GalviTec.NET.Data;
 using GalviTec.NET.Interop;
 
 namespace GalviTec.NET.Manager
 {
+    using GalviTec.NET.Data;
     public class TransparentManager : ManagerBase
     {
         internal GalviTecControl VIZCtrl;

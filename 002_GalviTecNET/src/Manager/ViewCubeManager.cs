@@ -1,11 +1,10 @@
 using System.Drawing;
-using GalviTec.NET.Data;
 using GalviTec.NET.Event;
-using GalviTec.NET.Exceptions;
 using GalviTec.NET.Interop;
 
 namespace GalviTec.NET.Manager
 {
+    using GalviTec.NET.Data;
   /// <summary>
   /// <para>[En]. Manages ViewCube settings including visibility and customization.</para>
   /// <para>[Ko]. 표시 여부 및 사용자 정의를 포함한 ViewCube 설정을 관리합니다.</para>

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.IO;
-using VIZCore;
 using GalviTec.NET.Interop;
 
 namespace GalviTec.NET.Manager

@@ -1,10 +1,9 @@
 using System.Collections.Generic;
-using GalviTec.NET.Data;
 using GalviTec.NET.Interop;
-using GalviTec.NET.JsonV2;
 
 namespace GalviTec.NET.Manager
 {
+    using GalviTec.NET.Data;
     /// <summary>
     /// See-through mode with a graded alpha. Enabling it clears the plastic and transparent flags
     /// and takes over the active view's override alpha.

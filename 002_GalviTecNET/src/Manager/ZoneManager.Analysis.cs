@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Threading.Tasks;
-using GalviTec.NET.Data;
-using GalviTec.NET.Device;
 using GalviTec.NET.Event;
 using GalviTec.NET.Interop;
 using GalviTec.NET.Utility.Zone;
@@ -12,6 +10,7 @@ using static GalviTec.NET.Event.EventManager;
 
 namespace GalviTec.NET.Manager
 {
+    using GalviTec.NET.Data;
     public partial class ZoneManager
     {
         /// <summary>

@@ -1,6 +1,4 @@
 using System;
-using GalviTec.Core;
-using GalviTec.Core.Enum;
 
 namespace GalviTec.NET.Rendering
 {

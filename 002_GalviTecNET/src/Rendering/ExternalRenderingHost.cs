@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using GalviTec.Core;
-using GalviTec.Core.Enum;
 
 namespace GalviTec.NET.Rendering
 {
@@ -193,7 +191,7 @@ namespace GalviTec.NET.Rendering
                 // that call throws.
                 _bounds = bounds;
                 if (_handler == null) _handler = OnExternalRendering;
-                _core.ViewManager.View.EnableExternalRendering(bounds, _handler);
+                _core.ViewManager.View.EnableExternalRendering(_handler);
             }
             catch (Exception) { }
         }

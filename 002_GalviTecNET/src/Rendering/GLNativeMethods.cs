@@ -12,7 +12,7 @@ namespace GalviTec.NET.Rendering
         /// <summary>
         /// Every import below binds to this one library name.
         /// </summary>
-        private const string DllName = "gl.dll";
+        private const string DllName = "opengl32.dll";
 
         // GL constants
         internal const uint GL_COLOR_BUFFER_BIT = 16384u;
@@ -128,5 +128,45 @@ namespace GalviTec.NET.Rendering
             int width, int height, int border, uint format, uint type, IntPtr data);
         [DllImport(DllName)]
         internal static extern void glGenerateMipmap(uint target);
+
+        // Texture upload and state queries for marker and environment textures.
+        internal const uint GL_TEXTURE_2D = 3553u;
+        internal const uint GL_LEQUAL = 515u;
+        /// <summary>
+        /// Array form: writes n new texture ids into the array.
+        /// </summary>
+        [DllImport(DllName)]
+        internal static extern void glGenTextures(int n, uint[] textures);
+        [DllImport(DllName)]
+        internal static extern void glTexParameteri(uint target, uint pname, int param);
+        /// <summary>
+        /// Pixel rows are read from the array as the unpack state (alignment, row length) says.
+        /// </summary>
+        [DllImport(DllName)]
+        internal static extern void glTexImage2D(uint target, int level, int internalformat,
+            int width, int height, int border, uint format, uint type, byte[] data);
+        [DllImport(DllName)]
+        internal static extern void glPixelStorei(uint pname, int param);
+        [DllImport(DllName)]
+        internal static extern void glGetIntegerv(uint pname, out int param);
+        /// <summary>
+        /// Returns a GLboolean: 0 when the name is not a texture of the current context.
+        /// </summary>
+        [DllImport(DllName)]
+        internal static extern byte glIsTexture(uint texture);
+        [DllImport(DllName)]
+        internal static extern void glAlphaFunc(uint func, float reference);
+        /// <summary>
+        /// Zero when no GL context is current on the calling thread.
+        /// </summary>
+        [DllImport(DllName)]
+        internal static extern IntPtr wglGetCurrentContext();
+        /// <summary>
+        /// GLU helper: scales the image to power-of-two sides and uploads every mip level.
+        /// Returns 0 on success, otherwise a GLU error code.
+        /// </summary>
+        [DllImport("glu32.dll")]
+        internal static extern int gluBuild2DMipmaps(uint target, int internalFormat, int width, int height,
+            uint format, uint type, byte[] data);
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Numerics;
-using GalviTec.NET.Models;
 
 namespace GalviTec.NET.Rendering
 {

@@ -1,6 +1,5 @@
 using System;
 
-using GalviTec.Core.Enum;
 
 namespace GalviTec.NET.Rendering
 {

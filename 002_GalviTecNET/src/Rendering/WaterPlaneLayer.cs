@@ -1,5 +1,3 @@
-using GalviTec.Core;
-using GalviTec.Core.Enum;
 
 namespace GalviTec.NET.Rendering
 {

@@ -12,12 +12,12 @@ namespace GalviTec.NET.Utility
     /// </summary>
     internal static class StylePresetConverter
     {
-        private static Core.Color4 ToColor4(int argb)
+        private static Color4 ToColor4(int argb)
         {
-            return new Core.Color4(Color.FromArgb(argb));
+            return new Color4(Color.FromArgb(argb));
         }
 
-        private static int ToArgb(Core.Color4 color)
+        private static int ToArgb(Color4 color)
         {
             return color.ToColor().ToArgb();
         }
@@ -59,7 +59,7 @@ namespace GalviTec.NET.Utility
             if (style.TextHorizontalAlignment.HasValue) preset.TextHorizontalAlignment = (ENetData.HorizontalAlignment)style.TextHorizontalAlignment.Value;
             if (style.LineStrokeColor.HasValue) preset.LineStrokeColor = ToArgb(style.LineStrokeColor.Value);
             if (style.LineStrokeThickness.HasValue) preset.LineStrokeThickness = style.LineStrokeThickness.Value;
-            if (style.LineStrokePattern.HasValue) preset.LineStrokePattern = (ENetData.StrokePattern)style.LineStrokePattern.Value;
+            if (style.LineStrokePattern.HasValue) preset.LineStrokePattern = (StrokePattern)style.LineStrokePattern.Value;
             if (style.SymbolFillColor.HasValue) preset.SymbolFillColor = ToArgb(style.SymbolFillColor.Value);
             if (style.SymbolStrokeColor.HasValue) preset.SymbolStrokeColor = ToArgb(style.SymbolStrokeColor.Value);
             if (style.SymbolTextColor.HasValue) preset.SymbolTextColor = ToArgb(style.SymbolTextColor.Value);
@@ -91,9 +91,9 @@ namespace GalviTec.NET.Utility
             if (preset.IsTypeEnabled.HasValue) style.IsTypeEnabled = preset.IsTypeEnabled.Value;
             if (preset.IsAxisDistanceEnabled.HasValue) style.IsAxisDistanceEnabled = preset.IsAxisDistanceEnabled.Value;
             if (preset.IsGridCoordinateEnabled.HasValue) style.IsGridCoordinateEnabled = preset.IsGridCoordinateEnabled.Value;
-            if (preset.LengthUnit.HasValue) style.LengthUnit = (Core.Watch3DXLib.LengthUnit)(byte)(int)preset.LengthUnit.Value;
-            if (preset.AreaUnit.HasValue) style.AreaUnit = (Core.Watch3DXLib.AreaUnit)(byte)(int)preset.AreaUnit.Value;
-            if (preset.DecimalPlace.HasValue) style.DecimalPlace = preset.DecimalPlace.Value;
+            if (preset.LengthUnit.HasValue) style.LengthUnit = (GalviTec.LengthUnit)(byte)(int)preset.LengthUnit.Value;
+            if (preset.AreaUnit.HasValue) style.AreaUnit = (GalviTec.AreaUnit)(byte)(int)preset.AreaUnit.Value;
+            if (preset.DecimalPlace.HasValue) style.DecimalPlace = (byte)preset.DecimalPlace.Value;
             if (preset.AuxiliaryLineType.HasValue) style.AuxiliaryLineType = (MeasureAuxiliaryLineType)preset.AuxiliaryLineType.Value;
             if (preset.ArrowColor.HasValue) style.ArrowColor = ToColor4(preset.ArrowColor.Value);
             if (preset.ArrowHeadSize.HasValue) style.ArrowHeadSize = preset.ArrowHeadSize.Value;
@@ -114,7 +114,7 @@ namespace GalviTec.NET.Utility
             if (style.TextHorizontalAlignment.HasValue) preset.TextHorizontalAlignment = (ENetData.HorizontalAlignment)style.TextHorizontalAlignment.Value;
             if (style.LineStrokeColor.HasValue) preset.LineStrokeColor = ToArgb(style.LineStrokeColor.Value);
             if (style.LineStrokeThickness.HasValue) preset.LineStrokeThickness = style.LineStrokeThickness.Value;
-            if (style.LineStrokePattern.HasValue) preset.LineStrokePattern = (ENetData.StrokePattern)style.LineStrokePattern.Value;
+            if (style.LineStrokePattern.HasValue) preset.LineStrokePattern = (StrokePattern)style.LineStrokePattern.Value;
             if (style.PlaneSize.HasValue) preset.PlaneSize = style.PlaneSize.Value;
             if (style.PointSize.HasValue) preset.PointSize = style.PointSize.Value;
             if (style.CylinderAxisSize.HasValue) preset.CylinderAxisSize = style.CylinderAxisSize.Value;

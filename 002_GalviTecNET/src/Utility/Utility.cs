@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using GalviTec.NET.Data;
-using VizModel = VizImporter.VizModel;
+using VizModel = GalviTec.NET.Utility.VizImporter.VizModel;
 
 namespace GalviTec.NET.Utility
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using GalviTec.NET.Data;
-using Core;
 
 namespace GalviTec.NET.Utility.Generic
 {

@@ -1,0 +1,12 @@
+namespace GalviTec.NET.Data
+{
+    /// <summary>
+    /// Compression of the blocks of a node-status (.xns) file.
+    /// </summary>
+    public enum NodeStatusCompression
+    {
+        None,
+        Fastest,
+        Best
+    }
+}

@@ -1,0 +1,63 @@
+using System;
+using System.IO;
+using System.Linq;
+using GalviTec.NET.IxvizoCore;
+using Xunit;
+
+namespace GalviTec.Tests
+{
+    public class StructureBrowserTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "gvt-struct-" + Guid.NewGuid().ToString("N"));
+
+        public StructureBrowserTests() { Directory.CreateDirectory(dir); }
+
+        public void Dispose() { Directory.Delete(dir, true); }
+
+        /// <summary>Version-302 structure block: map size, entity count, table count, 128-byte records, name block.</summary>
+        private string WriteDav(string name, byte[] header = null)
+        {
+            var s = new MemoryStream(); var w = new BinaryWriter(s);
+            string[] names = { "Hull", "Deck-3", "Frame-12" };
+            w.Write(0); w.Write(names.Length); w.Write(names.Length);
+            VizFileBuilder.WriteRecord(w, 10, VizFileBuilder.EntAssembly, VizFileBuilder.Utf16(names[0]).Length, -1);
+            VizFileBuilder.WriteRecord(w, 11, VizFileBuilder.EntAssembly, VizFileBuilder.Utf16(names[1]).Length, 10);
+            VizFileBuilder.WriteRecord(w, 12, VizFileBuilder.EntPart, VizFileBuilder.Utf16(names[2]).Length, 11);
+            byte[] all = names.SelectMany(VizFileBuilder.Utf16).ToArray();
+            w.Write(all.Length); w.Write(all);
+            byte[] file = VizFileBuilder.Build("shmodelcache", 302, VizFileBuilder.Block((int)_CFContentsType.CTStructure, s.ToArray()));
+            string path = Path.Combine(dir, name);
+            File.WriteAllBytes(path, file);
+            return path;
+        }
+
+        [Fact]
+        public void BrowsesTheAssemblyTreeOfADavFileOffline()
+        {
+            var sm = new StructureManager(WriteDav("ship.dav"));
+
+            ModelTreeNode root = Assert.Single(sm.Roots);
+            Assert.Equal("Hull", root.NodeName);
+            ModelTreeNode part = sm.ModelTreeNodeMap[12];
+            Assert.Equal(ModelTreeNodeKind.PART, part.NodeType);
+            Assert.Equal("Hull\\Deck-3\\Frame-12", part.NodePath);
+        }
+
+        [Fact]
+        public void RefusesAFileThatIsNotVizOrDav()
+        {
+            string path = WriteDav("ship.txt");
+
+            Assert.Throws<NotSupportedException>(() => new StructureManager(path));
+        }
+
+        [Fact]
+        public void AFileWithoutAStructureBlockHasNoTree()
+        {
+            string path = Path.Combine(dir, "nostruct.viz");
+            File.WriteAllBytes(path, VizFileBuilder.Build("shmodelcache", 302, VizFileBuilder.Block((int)_CFContentsType.CTThumbnail, new byte[8])));
+
+            Assert.Null(new StructureManager(path).Roots);
+        }
+    }
+}
