@@ -2,6 +2,7 @@ using System.Windows.Forms;
 using GalviTec.NET.Manager;
 
 namespace GalviTec.NET;
+using Manager;
 
 public partial class GalviTecControl : UserControl
 {

@@ -6,6 +6,7 @@ using System.Drawing.Imaging;
 
 namespace GalviTec.NET
 {
+    using Manager;
     public partial class GalviTecControl : System.Windows.Forms.UserControl
     {
         /// <summary>

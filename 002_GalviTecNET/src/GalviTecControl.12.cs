@@ -10,12 +10,10 @@ using GalviTec;
 using GalviTec.NET.Data;
 using GalviTec.NET.Event;
 using GalviTec.NET.Manager;
-using GalviTec.NET.ModelControl;
-using GalviTec.NET.ObserverMode;
-using VizcoreInput;
 
 namespace GalviTec.NET
 {
+    using Manager;
     /// <summary>
     /// GalviTec.NET Control
     /// </summary>
@@ -67,9 +65,9 @@ namespace GalviTec.NET
                 this.View.Ssao = setting.EnableSsao;
             }
 
-            if (this.View.Projection != (GalviTec.NET.Data.Projections)(ushort)setting.Projection)
+            if (this.View.Projection != (GalviTec.ProjectionType)(ushort)setting.Projection)
             {
-                this.View.Projection = (GalviTec.NET.Data.Projections)(ushort)setting.Projection;
+                this.View.Projection = (GalviTec.ProjectionType)(ushort)setting.Projection;
             }
 
             if ((int)this.View.GetCameraOrbitMode() != setting.CameraMode)
@@ -116,7 +114,7 @@ namespace GalviTec.NET
                 this.View.SelectionOutlineEnabled = setting.EnableSelectionOutline;
             }
             this.View.SelectionOutlineColor = setting.SelectionOutlineColor;
-            this.View.OverrideColorModeSelectionColor = (GalviTec.NET.Data.OverrideColorModeSelectionColor)setting.OverrideColorModeSelectionColor;
+            this.View.OverrideColorModeSelectionColor = (GalviTec.OverrideColorModeSelectionColor)setting.OverrideColorModeSelectionColor;
             this.View.SelectionObject3DType = (GalviTec.NET.Data.SelectionObject3DTypes)setting.SelectionObject3DType;
             this.View.EnableBoxSelectionFrontObjectOnly = setting.EnableBoxSelectionFrontObjectOnly;
             this.View.BackgroundMode = setting.BackgroundMode;
@@ -376,9 +374,9 @@ namespace GalviTec.NET
             frame.IsXYPlaneEnabled = setting.FrameIsXYPlaneEnabled;
             frame.IsYZPlaneEnabled = setting.FrameIsYZPlaneEnabled;
             frame.IsZXPlaneEnabled = setting.FrameIsZXPlaneEnabled;
-            frame.XFrameLineLabelType = (Data.FrameLineLabelType)setting.FrameXFrameLineLabelType;
-            frame.YFrameLineLabelType = (Data.FrameLineLabelType)setting.FrameYFrameLineLabelType;
-            frame.ZFrameLineLabelType = (Data.FrameLineLabelType)setting.FrameZFrameLineLabelType;
+            frame.XFrameLineLabelType = (GalviTec.GridLineLabelType)setting.FrameXFrameLineLabelType;
+            frame.YFrameLineLabelType = (GalviTec.GridLineLabelType)setting.FrameYFrameLineLabelType;
+            frame.ZFrameLineLabelType = (GalviTec.GridLineLabelType)setting.FrameZFrameLineLabelType;
             frame.IsXFrameLineEnabled = setting.FrameIsXFrameLineEnabled;
             frame.IsYFrameLineEnabled = setting.FrameIsYFrameLineEnabled;
             frame.IsZFrameLineEnabled = setting.FrameIsZFrameLineEnabled;
@@ -387,8 +385,8 @@ namespace GalviTec.NET
             frame.FrameLineLabelTextColor = setting.FrameLineLabelTextColor;
             frame.PlaneStrokeThickness = setting.FramePlaneStrokeThickness;
             frame.FrameLineStrokeThickness = setting.FrameLineStrokeThickness;
-            frame.PlaneStrokePattern = (Data.StrokePattern)setting.FramePlaneStrokePattern;
-            frame.FrameLineStrokePattern = (Data.StrokePattern)setting.FrameLineStrokePattern;
+            frame.PlaneStrokePattern = (GalviTec.StrokePattern)setting.FramePlaneStrokePattern;
+            frame.FrameLineStrokePattern = (GalviTec.StrokePattern)setting.FrameLineStrokePattern;
             CoreCtrl.Frame.SetStyle(frame);
             // Debug
             Debug.IsDebugInfoEnabled = setting.IsDebugInfoEnabled;
@@ -410,7 +408,7 @@ namespace GalviTec.NET
             note.TextHorizontalAlignment = (Data.HorizontalAlignment)setting.NoteTextHorizontalAlignment;
             note.TextSize = setting.NoteTextSize;
             note.LineStrokeColor = setting.NoteLineStrokeColor;
-            note.LineStrokePattern = (Data.StrokePattern)setting.NoteLineStrokePattern;
+            note.LineStrokePattern = (GalviTec.StrokePattern)setting.NoteLineStrokePattern;
             note.LineStrokeThickness = setting.NoteLineStrokeThickness;
             note.ArrowColor = setting.NoteArrowColor;
             note.ArrowHeadSize = setting.NoteArrowHeadSize;
@@ -432,7 +430,7 @@ namespace GalviTec.NET
             measure.TextHorizontalAlignment = (Data.HorizontalAlignment)setting.MeasureTextHorizontalAlignment;
             measure.TextSize = setting.MeasureTextSize;
             measure.LineStrokeColor = setting.MeasureLineStrokeColor;
-            measure.LineStrokePattern = (Data.StrokePattern)setting.MeasureLineStrokePattern;
+            measure.LineStrokePattern = (GalviTec.StrokePattern)setting.MeasureLineStrokePattern;
             measure.LineStrokeThickness = setting.MeasureLineStrokeThickness;
             measure.ArrowColor = setting.MeasureArrowColor;
             measure.ArrowHeadSize = setting.MeasureArrowHeadSize;
@@ -493,7 +491,7 @@ namespace GalviTec.NET
             this.View.PreSelect.PreSelectionLimit = (uint)(setting.PreSelectLimit < 0 ? 0 : setting.PreSelectLimit);
             this.View.PreSelect.ModelTreeAutoScrollEnabled = setting.PreSelectAutoScrollEnabled;
             this.View.PreSelect.NodeNameVisible = setting.PreSelectNodeNameVisible;
-            this.View.PreSelect.NodeNameTarget = (GalviTec.NET.Data.PreSelectionNodeNameTarget)setting.PreSelectNodeNameTarget;
+            this.View.PreSelect.NodeNameTarget = (GalviTec.PreSelectionNodeNameTarget)setting.PreSelectNodeNameTarget;
             ModelTree.SelectionAutoExpandEnabled = setting.ModelTreeSelectionAutoExpandEnabled;
             ModelTree.SelectionAutoScrollEnabled = setting.ModelTreeSelectionAutoScrollEnabled;
             Section.TransformManipulatorNormalTranslationStep = setting.TransformManipulatorNormalTranslationStep;

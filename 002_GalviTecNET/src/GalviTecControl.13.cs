@@ -5,12 +5,12 @@ using System.Linq;
 using System.Windows.Forms;
 using GalviTec.NET.Controls;
 using GalviTec.NET.Data;
-using GalviTec.NET.Data.Args;
 using GalviTec.NET.Dialogs;
 using GalviTec.NET.Manager;
 
 namespace GalviTec.NET
 {
+    using Manager;
 	public partial class GalviTecControl : UserControl
 	{
 		internal void LeftAlign()

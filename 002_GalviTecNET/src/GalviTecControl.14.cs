@@ -4,16 +4,8 @@ using System.Drawing.Design;
 using System.Diagnostics;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
-using GalviTec.Core;
-using GalviTec.Core.Entities;
-using GalviTec.Core.Entities.Editable;
-using GalviTec.Core.Entities.Viewer;
-using GalviTec.Core.Sql;
 using GalviTec.NET.Data;
-using GalviTec.NET.Data.Key;
-using GalviTec.NET.Entities;
 using GalviTec.NET.Dialogs;
-using GalviTec.NET.Ribbon;
 
 namespace GalviTec.NET
 {
@@ -45,7 +37,7 @@ namespace GalviTec.NET
                 this.View.Ssao = false;
 
                 //カメラ設定
-                this.View.Projection = GalviTec.NET.Data.Projections.Perspective;
+                this.View.Projection = GalviTec.ProjectionType.Perspective;
                 this.View.EnableInitialCamera = false;
                 // The record in GetDefaultSettingItems stores this box as min (0, -20, 0) and max
                 // (200, 20, 40), a 200 x 40 x 40 extent.
@@ -56,7 +48,7 @@ namespace GalviTec.NET
                 // (int)(0.2f * 255) is 51 (0x33), about 20 % opacity.
                 this.View.SelectionBoxFillColor = Color.FromArgb((int)(0.2f * 255), 178, 178, 76);
                 this.View.SelectionBoxStrokeColor = Color.FromArgb(255, 178, 178, 76);
-                this.View.OverrideColorModeSelectionColor = GalviTec.NET.Data.OverrideColorModeSelectionColor.SelectionColor;
+                this.View.OverrideColorModeSelectionColor = GalviTec.OverrideColorModeSelectionColor.SelectionColor;
                 this.View.SelectionObject3DType = GalviTec.NET.Data.SelectionObject3DTypes.ALL;
                 this.View.EnableBoxSelectionFrontObjectOnly = false;
                 // 選択アウトライン無効
@@ -96,7 +88,7 @@ namespace GalviTec.NET
                 SelectionBox.SelectionBoxStrokeColor = Color.FromArgb(0xCC, 0xFF, 0x00, 0x00);
                 SelectionBox.SelectionBoxTextColor = Color.FromArgb(0xCC, 0x00, 0xFF, 0x00);
                 SelectionBox.SelectionBoxTextSize = TextSizeType.Size_18;
-                SelectionBox.SelectionBoxStrokePattern = GalviTec.NET.Data.StrokePattern.Solid;
+                SelectionBox.SelectionBoxStrokePattern = GalviTec.StrokePattern.Solid;
                 SelectionBox.SelectionBoxStrokeThickness = 2;
 
                 //その他
@@ -210,9 +202,9 @@ namespace GalviTec.NET
                 f.IsZXPlaneEnabled = true;
 
                 //線
-                f.XFrameLineLabelType = GalviTec.NET.Data.FrameLineLabelType.FrameCoordinate;
-                f.YFrameLineLabelType = GalviTec.NET.Data.FrameLineLabelType.FrameCoordinate;
-                f.ZFrameLineLabelType = GalviTec.NET.Data.FrameLineLabelType.FrameCoordinate;
+                f.XFrameLineLabelType = GalviTec.GridLineLabelType.GridCoordinate;
+                f.YFrameLineLabelType = GalviTec.GridLineLabelType.GridCoordinate;
+                f.ZFrameLineLabelType = GalviTec.GridLineLabelType.GridCoordinate;
                 f.IsXFrameLineEnabled = true;
                 f.IsYFrameLineEnabled = true;
                 f.IsZFrameLineEnabled = true;
@@ -223,8 +215,8 @@ namespace GalviTec.NET
                 f.PlaneStrokeThickness = 1;
                 f.FrameLineStrokeThickness = 1;
 
-                f.PlaneStrokePattern = GalviTec.NET.Data.StrokePattern.Solid;
-                f.FrameLineStrokePattern = GalviTec.NET.Data.StrokePattern.Solid;
+                f.PlaneStrokePattern = GalviTec.StrokePattern.Solid;
+                f.FrameLineStrokePattern = GalviTec.StrokePattern.Solid;
 
                 // Changes to f reach the frame only through this SetStyle call. Fields not
                 // assigned above keep what GetStyle returned.
@@ -255,7 +247,7 @@ namespace GalviTec.NET
                 n.TextColor = Color.FromArgb(255, 0x00, 0x00, 0x00);
                 n.TextSize = TextSizeType.Size_14;
                 n.LineStrokeColor = Color.FromArgb(255, 0xFF, 0xFF, 0xFF);
-                n.LineStrokePattern = GalviTec.NET.Data.StrokePattern.Solid;
+                n.LineStrokePattern = GalviTec.StrokePattern.Solid;
                 n.LineStrokeThickness = 1;
                 n.ArrowColor = Color.FromArgb(255, 0xFF, 0x00, 0x00);
                 n.ArrowHeadSize = 6;
@@ -282,7 +274,7 @@ namespace GalviTec.NET
                 m.TextColor = Color.FromArgb(255, 0xff, 0xff, 0xff);  // 白 テキストカラー
                 m.TextSize = TextSizeType.Size_14;       // フォントサイズ
                 m.LineStrokeColor = Color.FromArgb(255, 0xff, 0xff, 0xff);    // 白 ライン設定
-                m.LineStrokePattern = GalviTec.NET.Data.StrokePattern.Solid;      // 実線 ライン設定
+                m.LineStrokePattern = GalviTec.StrokePattern.Solid;      // 実線 ライン設定
                 m.LineStrokeThickness = 1;        // 線太
                 m.ArrowColor = Color.FromArgb(255, 0xff, 0x00, 0x00); // 赤
                 m.ArrowHeadSize = 6;     // 矢印サイズ
@@ -308,13 +300,13 @@ namespace GalviTec.NET
                 // Color4 components run from 0 to 1. Every boundary colour here uses alpha 0.8,
                 // and the face fills use 0.1 or 0.3.
                 s.BoundaryStrokeColor = new Color4(1.0f, 1.0f, 1.0f, 0.8f).ToColor();
-                s.BoundaryStrokePattern = GalviTec.NET.Data.StrokePattern.Solid;
+                s.BoundaryStrokePattern = GalviTec.StrokePattern.Solid;
                 s.BoundaryStrokeThickness = 3.00f;
                 s.DisabledBoundaryStrokeColor = new Color4(0.3f, 0.3f, 0.3f, 0.8f).ToColor();
                 s.DisabledFaceFillColor = new Color4(0.5f, 0.5f, 0.5f, 0.1f).ToColor();
                 s.FaceFillColor = new Color4(0.5f, 0.5f, 0.5f, 0.3f).ToColor();
                 s.HighlightedBoundaryStrokeColor = new Color4(0, 1.0f, 0, 0.8f).ToColor();
-                s.ManipulatorDisplayMode = SectionManipulatorDisplayMode.Selected;
+                s.ManipulatorDisplayMode = Markup.SectionManipulatorDisplayMode.Selected;
                 s.SelectedBoundaryStrokeColor = new Color4(1.0f, 0, 0, 0.8f).ToColor();
 
                 this.CoreCtrl.Section.SetStyle(s);
@@ -350,8 +342,8 @@ namespace GalviTec.NET
             s.EnableSsao = false;
 
             //カメラ設定
-            s.Projection = GalviTec.Core.Projections.Perspective;
-            s.CameraMode = GalviTec.Core.CameraModes.Flying;
+            s.Projection = (int)GalviTec.ProjectionType.Perspective;
+            s.CameraMode = (int)CameraMode.Flight;
             s.EnableInitialCamera = false;
             s.InitialCameraBoundBoxMinX = 0;
             s.InitialCameraBoundBoxMinY = -20;
@@ -367,8 +359,8 @@ namespace GalviTec.NET
             s.SelectionBoxStrokeColor = Color.FromArgb(255, 178, 178, 76);
             s.EnableSelectionOutline = false; // 選択アウトライン無効
             s.SelectionOutlineColor = Color.FromArgb(255, 255, 255, 0);
-            s.OverrideColorModeSelectionColor = GalviTec.Core.OverrideColorModeSelectionColor.SelectionColor;
-            s.SelectionObject3DType = GalviTec.Core.SelectionObject3DTypes.ALL;
+            s.OverrideColorModeSelectionColor = (int)GalviTec.OverrideColorModeSelectionColor.SelectionColor;
+            s.SelectionObject3DType = (int)SelectionObject3DTypes.ALL;
             s.EnableBoxSelectionFrontObjectOnly = false;
 
             //背景設定
@@ -417,7 +409,7 @@ namespace GalviTec.NET
             s.SelectionBoxSelectedStrokeColor = Color.FromArgb(0xCC, 0xFF, 0x00, 0x00);
             s.SelectionBoxTextColor = Color.FromArgb(0xCC, 0x00, 0xFF, 0x00);
             s.SelectionBoxTextSize = TextSizeType.Size_18;
-            s.SelectionBoxStrokePattern = GalviTec.NET.Data.StrokePattern.Solid;
+            s.SelectionBoxStrokePattern = GalviTec.StrokePattern.Solid;
             s.SelectionBoxStrokeThickness = 2;
 
             s.EnableAnimation = false;
@@ -517,9 +509,9 @@ namespace GalviTec.NET
             s.FrameIsXYPlaneEnabled = true;
             s.FrameIsYZPlaneEnabled = true;
             s.FrameIsZXPlaneEnabled = true;
-            s.FrameXFrameLineLabelType = (int)GalviTec.Core.FrameLineLabelType.FrameCoordinate;
-            s.FrameYFrameLineLabelType = (int)GalviTec.Core.FrameLineLabelType.FrameCoordinate;
-            s.FrameZFrameLineLabelType = (int)GalviTec.Core.FrameLineLabelType.FrameCoordinate;
+            s.FrameXFrameLineLabelType = (int)GalviTec.GridLineLabelType.GridCoordinate;
+            s.FrameYFrameLineLabelType = (int)GalviTec.GridLineLabelType.GridCoordinate;
+            s.FrameZFrameLineLabelType = (int)GalviTec.GridLineLabelType.GridCoordinate;
             s.FrameIsXFrameLineEnabled = true;
             s.FrameIsYFrameLineEnabled = true;
             s.FrameIsZFrameLineEnabled = true;
@@ -528,8 +520,8 @@ namespace GalviTec.NET
             s.FrameLineLabelTextColor = Color.FromArgb(0xFF, 0x66, 0x66, 0x66);
             s.FramePlaneStrokeThickness = 1;
             s.FrameLineStrokeThickness = 1;
-            s.FramePlaneStrokePattern = (int)GalviTec.Core.StrokePattern.Solid;
-            s.FrameLineStrokePattern = (int)GalviTec.Core.StrokePattern.Solid;
+            s.FramePlaneStrokePattern = (int)GalviTec.StrokePattern.Solid;
+            s.FrameLineStrokePattern = (int)GalviTec.StrokePattern.Solid;
 
             //デバック設定
             s.IsDebugInfoEnabled = false;
@@ -550,7 +542,7 @@ namespace GalviTec.NET
             s.NoteTextColor = Color.FromArgb(255, 0x00, 0x00, 0x00);
             s.NoteTextSize = TextSizeType.Size_14;
             s.NoteLineStrokeColor = Color.FromArgb(255, 0xFF, 0xFF, 0xFF);
-            s.NoteLineStrokePattern = (int)GalviTec.Core.StrokePattern.Solid;
+            s.NoteLineStrokePattern = (int)GalviTec.StrokePattern.Solid;
             s.NoteLineStrokeThickness = 1;
             s.NoteArrowColor = Color.FromArgb(255, 0xFF, 0x00, 0x00);
             s.NoteArrowHeadSize = 6;
@@ -570,7 +562,7 @@ namespace GalviTec.NET
             s.MeasureTextColor = Color.FromArgb(255, 255, 255, 255);
             s.MeasureTextSize = TextSizeType.Size_14;
             s.MeasureLineStrokeColor = Color.FromArgb(255, 255, 255, 255);
-            s.MeasureLineStrokePattern = (int)GalviTec.Core.StrokePattern.Solid;
+            s.MeasureLineStrokePattern = (int)GalviTec.StrokePattern.Solid;
             s.MeasureLineStrokeThickness = 1;
             s.MeasureArrowColor = Color.FromArgb(255, 0xff, 0, 0);
             s.MeasureArrowHeadSize = 6;
@@ -588,13 +580,13 @@ namespace GalviTec.NET
 
             //断面設定スタイル
             s.SectionBoundaryStrokeColor = new Color4(1.0f, 1.0f, 1.0f, 0.8f).ToColor();
-            s.SectionBoundaryStrokePattern = GalviTec.NET.Data.StrokePattern.Solid;
+            s.SectionBoundaryStrokePattern = GalviTec.StrokePattern.Solid;
             s.SectionBoundaryStrokeThickness = 3.00f;
             s.SectionDisabledBoundaryStrokeColor = new Color4(0.3f, 0.3f, 0.3f, 0.8f).ToColor();
             s.SectionDisabledFaceFillColor = new Color4(0.5f, 0.5f, 0.5f, 0.1f).ToColor();
             s.SectionFaceFillColor = new Color4(0.5f, 0.5f, 0.5f, 0.3f).ToColor();
             s.SectionHighlightedBoundaryStrokeColor = new Color4(0, 1.0f, 0, 0.8f).ToColor();
-            s.SectionManipulatorDisplayMode = SectionManipulatorDisplayMode.Selected;
+            s.SectionManipulatorDisplayMode = Markup.SectionManipulatorDisplayMode.Selected;
             s.SectionSelectedBoundaryStrokeColor = new Color4(1.0f, 0, 0, 0.8f).ToColor();
 
             // 直近で取り込んだ Input 既定を反映

@@ -14,6 +14,7 @@ using System.Xml.Serialization;
 
 namespace GalviTec.NET
 {
+    using Manager;
     /// <summary>
     /// GalviTec을 쉽게 사용하기 위한 Windows Forms 컨트롤 클래스입니다.
     /// </summary>

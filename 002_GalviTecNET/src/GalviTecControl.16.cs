@@ -4,17 +4,14 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
-using GalviTec.NET.Common.Message;
 using GalviTec.NET.Controls;
 using GalviTec.NET.Data;
-using GalviTec.NET.Forms;
 using GalviTec.NET.Manager;
-using GalviTec.NET.Module;
 using GalviTec.NET.Properties;
-using GalviTec.NET.Utils;
 
 namespace GalviTec.NET
 {
+    using Manager;
     public partial class GalviTecControl : UserControl
     {
         private void IExecuteShortcut(ShortcutFunctions func)
@@ -70,7 +67,7 @@ namespace GalviTec.NET
                     {
                         // While a zone pick is active, the first press only cancels the pick. A
                         // second press is needed to leave the current command.
-                        if (CoreCtrl.Zone != null && CoreCtrl.Zone.PickMode != ZonePickModes.NONE)
+                        if (CoreCtrl.Zone != null && CoreCtrl.Zone.PickMode != ZonePickMode.None)
                         {
                             CoreCtrl.Zone.CancelPicking();
                         }
@@ -83,7 +80,7 @@ namespace GalviTec.NET
                 case ShortcutFunctions.PROJECTION:
                     // Goes through the toolbar buttons instead of setting View.Projection, so the
                     // buttons' click handlers and shown state stay in step with the projection.
-                    if (this.View.Projection == Projections.Orthographic)
+                    if (this.View.Projection == ProjectionType.Orthographic)
                     {
                         toolbarHomeProjectionPerspective.PerformClick();
                     }

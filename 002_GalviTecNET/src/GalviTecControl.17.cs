@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using GalviTec.NET.Data;
 using GalviTec.NET.Controls;
 using GalviTec.NET.Controls.Ribbon;
 using GalviTec.NET.Manager;
@@ -9,6 +10,7 @@ using GalviTec.NET.Utility;
 
 namespace GalviTec.NET
 {
+    using Manager;
     public partial class GalviTecControl : UserControl
     {
         #region internal void InnerShowProgressForm(string caption, string description)

@@ -302,7 +302,7 @@ namespace GalviTec.NET
 		}
 		
 		
-		public bool StartRecording(bool ViewCursor, string ffmpeg = "", string output = "")
+		public bool StartRecording(bool ViewCursor, string ffmpeg, string output = "")
 		{
 			return StartRecordingWithFFmpeg(ViewCursor, ffmpeg, output);
 		}
@@ -345,7 +345,7 @@ namespace GalviTec.NET
 				_wmfRecorder.Start(this, options);
 				// The engine is recorded only after Start returns. A throwing Start leaves the
 				// engine unchanged and the icon set to Record.
-				_activeRecordingEngine = RecordingEngine.WMF;
+				_activeRecordingEngine = Data.RecordingEngine.WMF;
 				UpdateRecordingToolbarIcon(true);
 				return true;
 			}
@@ -398,7 +398,7 @@ namespace GalviTec.NET
 			{
 				_ffmpegRecorder = new Manager.FFmpegControlRecorder();
 				_ffmpegRecorder.Start(this, options);
-				_activeRecordingEngine = RecordingEngine.FFmpeg;
+				_activeRecordingEngine = Data.RecordingEngine.FFmpeg;
 				UpdateRecordingToolbarIcon(true);
 				return true;
 			}
@@ -772,7 +772,7 @@ namespace GalviTec.NET
 			if (FireToolbarItemClicked(Data.ToolbarItems.MAIN_PROJECTION_PERSPECTIVE))
 				return;
 
-			View.Projection = Data.Projections.Perspective;
+			View.Projection = GalviTec.ProjectionType.Perspective;
 		}
 
 		private void toolbarHomeProjectionOrthographic_Click(object sender, EventArgs e)
@@ -780,13 +780,13 @@ namespace GalviTec.NET
 			if (FireToolbarItemClicked(Data.ToolbarItems.MAIN_PROJECTION_ORTHOGRAPHIC))
 				return;
 
-			View.Projection = Data.Projections.Orthographic;
+			View.Projection = GalviTec.ProjectionType.Orthographic;
 		}
   
 		private void toolbarHomeProjection_DropDownOpening(object sender, EventArgs e)
 		{
 			// Any projection other than Perspective shows Orthographic as checked.
-			if (View.Projection == Data.Projections.Perspective)
+			if (View.Projection == GalviTec.ProjectionType.Perspective)
 			{
 				toolbarHomeProjectionPerspective.Checked = true;
 				toolbarHomeProjectionOrthographic.Checked = false;

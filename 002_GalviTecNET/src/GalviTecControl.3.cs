@@ -10,6 +10,7 @@ using GalviTec.NET.Manager;
 
 namespace GalviTec.NET
 {
+    using Manager;
     public partial class GalviTecControl : UserControl
     {
         /// <summary>

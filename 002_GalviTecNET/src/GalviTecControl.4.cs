@@ -11,6 +11,7 @@ using GalviTec.Markup;
 
 namespace GalviTec.NET
 {
+    using Manager;
     public partial class GalviTecControl : UserControl
     {
         //////////////////////////////////////////////////////////////////////////

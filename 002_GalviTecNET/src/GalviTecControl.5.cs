@@ -12,7 +12,6 @@ namespace GalviTec.NET
     using Interop;
     using Controls;
     using Data;
-    using Html;
     using Manager;
 
     public partial class GalviTecControl : UserControl

@@ -7,10 +7,7 @@ using System.Windows.Forms;
 using GalviTec.NET.Data;
 using GalviTec.NET.Event;
 using GalviTec.NET.Interop;
-using GalviTec.NET.Language;
-using GalviTec.NET.Markup;
 using GalviTec.NET.Utility;
-using GalviTec.NET.Control;
 
 namespace GalviTec.NET
 {

@@ -1,11 +1,13 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using GalviTec.NET.Data;
 using GalviTec.NET.Manager;
 using GalviTec.NET.Properties;
 
 namespace GalviTec.NET
 {
+    using Manager;
     public partial class GalviTecControl : UserControl
     {
         private void EnsureGuideForms()

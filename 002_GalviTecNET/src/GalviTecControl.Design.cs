@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 
-using GalviTec.Core;
-using GalviTec.NET.GalviTecGlobal.Const;
 
 namespace GalviTec.NET
 {

@@ -10,15 +10,16 @@ using GalviTec.NET.Data;
 using GalviTec.NET.Event;
 using GalviTec.NET.Properties;
 
-using SectionType = GalviTec.NET.Event.EventManager.SectionType;
-using SectionPlane = GalviTec.NET.Event.EventManager.SectionPlane;
-using SectionDirection = GalviTec.NET.Event.EventManager.SectionDirection;
-using ClipType = GalviTec.NET.Event.EventManager.ClipType;
+using SectionType = GalviTec.Markup.SectionType;
+using SectionPlane = GalviTec.NET.Data.SectionPlane;
+using SectionDirection = GalviTec.Markup.SectionDirection;
+using ClipType = GalviTec.NET.Manager.SectionManager.ClippingTypes;
 using System.Drawing;
 using System.ComponentModel;
 
 namespace GalviTec.NET
 {
+    using Manager;
     public partial class GalviTecControl : UserControl
     {
         #region < For Module Event >
@@ -117,7 +118,7 @@ namespace GalviTec.NET
 
         #region  < Projection>
         private void VIZCore_OnProjectionCreated(object sender
-                                               , GalviTec.NET.Event.ProjectionEventArgs e)
+                                               , GalviTec.ProjectionEventArgs e)
         {
             ExtensionHelper.SHInvoke(this, () =>
             {
@@ -126,7 +127,7 @@ namespace GalviTec.NET
         }
 
         private void VIZCore_OnProjectionDeleted(object sender
-                                                  , GalviTec.NET.Event.ProjectionEventArgs e)
+                                                  , GalviTec.ProjectionEventArgs e)
         {
             ExtensionHelper.SHInvoke(this, () =>
             {
@@ -135,7 +136,7 @@ namespace GalviTec.NET
         }
 
         private void VIZCore_OnProjectionVisibilityChanged(object sender
-                                                  , GalviTec.NET.Event.ProjectionEventArgs e)
+                                                  , GalviTec.ProjectionEventArgs e)
         {
             ExtensionHelper.SHInvoke(this, () =>
             {
@@ -144,7 +145,7 @@ namespace GalviTec.NET
         }
         
         private void VIZCore_OnProjectionExecuted(object sender
-                                                          , GalviTec.NET.Event.ProjectionEventArgs e)
+                                                          , GalviTec.ProjectionEventArgs e)
         {
             ExtensionHelper.SHInvoke(this, () =>
             {
@@ -153,7 +154,7 @@ namespace GalviTec.NET
         }
 
         private void VIZCore_OnProjectionStyleChanged(object sender
-                                                          , GalviTec.NET.Event.ProjectionEventArgs e)
+                                                          , GalviTec.ProjectionEventArgs e)
         {
             ExtensionHelper.SHInvoke(this, () =>
             {

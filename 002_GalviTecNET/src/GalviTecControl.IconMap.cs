@@ -8,6 +8,7 @@ using GalviTec.NET.Manager;
 
 namespace GalviTec.NET
 {
+    using Manager;
     public partial class GalviTecControl
     {
         /// <summary>

@@ -1,4 +1,3 @@
-using GalviTec.Core;
 using GalviTec.NET.Data;
 using GalviTec.NET.Manager;
 using System.Drawing;
@@ -7,6 +6,7 @@ using System.Windows.Forms;
 
 namespace GalviTec.NET
 {
+    using Manager;
     public partial class GalviTecControl : UserControl
     {
         #region Decal
@@ -88,7 +88,7 @@ namespace GalviTec.NET
         /// </summary>
         void toolbarSnapshotSketchPen_Click(object sender, System.EventArgs e)
         {
-            Sketch.CreateSketch(SketchType.Pen);
+            Sketch.CreateSketch(Markup.SketchType.Pen);
         }
 
         void toolbarSnapshotSketchText_Click(object sender, System.EventArgs e)
@@ -99,55 +99,55 @@ namespace GalviTec.NET
         void toolbarSnapshotSketchLine_Click(object sender, System.EventArgs e)
         {
             if (!View.VIZCore.IsFileOpened) return;
-            Sketch.CreateSketch(SketchType.Line);
+            Sketch.CreateSketch(Markup.SketchType.Line);
         }
 
         void toolbarSnapshotSketchPolyline_Click(object sender, System.EventArgs e)
         {
             if (!View.VIZCore.IsFileOpened) return;
-            Sketch.CreateSketch(SketchType.Polyline);
+            Sketch.CreateSketch(Markup.SketchType.Polyline);
         }
 
         void toolbarSnapshotSketchFreehandCurve_Click(object sender, System.EventArgs e)
         {
             if (!View.VIZCore.IsFileOpened) return;
-            Sketch.CreateSketch(SketchType.FreehandCurve);
+            Sketch.CreateSketch(Markup.SketchType.FreehandCurve);
         }
 
         void toolbarSnapshotSketchArrow_Click(object sender, System.EventArgs e)
         {
             if (!View.VIZCore.IsFileOpened) return;
-            Sketch.CreateSketch(SketchType.Arrow);
+            Sketch.CreateSketch(Markup.SketchType.Arrow);
         }
 
         void toolbarSnapshotSketchCircle_Click(object sender, System.EventArgs e)
         {
             if (!View.VIZCore.IsFileOpened) return;
-            Sketch.CreateSketch(SketchType.Circle);
+            Sketch.CreateSketch(Markup.SketchType.Circle);
         }
 
         void toolbarSnapshotSketchEllipse_Click(object sender, System.EventArgs e)
         {
             if (!View.VIZCore.IsFileOpened) return;
-            Sketch.CreateSketch(SketchType.Ellipse);
+            Sketch.CreateSketch(Markup.SketchType.Ellipse);
         }
 
         void toolbarSnapshotSketchRectangle_Click(object sender, System.EventArgs e)
         {
             if (!View.VIZCore.IsFileOpened) return;
-            Sketch.CreateSketch(SketchType.Rectangle);
+            Sketch.CreateSketch(Markup.SketchType.Rectangle);
         }
 
         void toolbarSnapshotSketchCloud_Click(object sender, System.EventArgs e)
         {
             if (!View.VIZCore.IsFileOpened) return;
-            Sketch.CreateSketch(SketchType.Cloud);
+            Sketch.CreateSketch(Markup.SketchType.Cloud);
         }
 
         void toolbarSnapshotSketchFixedCloud_Click(object sender, System.EventArgs e)
         {
             if (!View.VIZCore.IsFileOpened) return;
-            Sketch.CreateSketch(SketchType.FixedCloud);
+            Sketch.CreateSketch(Markup.SketchType.FixedCloud);
         }
 
         void toolbarSnapshotSketchStyleSetting_Click(object sender, System.EventArgs e)
@@ -312,12 +312,12 @@ namespace GalviTec.NET
             // Every restore-path option is switched on. No host event is raised for this item.
             Model.ExportMarkupJsonDialog
                 (
-                    restoreShapePath: true,
-                    restoreSectionPath: true,
-                    restoreViewpointPath: true,
-                    restoreBallonPath: true,
-                    restoreObject3DPath: true,
-                    restoreStickyPath: true
+                    includeNotes: true,
+                    includeMeasures: true,
+                    includeSections: true,
+                    includeSnapshots: true,
+                    includeDecals: true,
+                    includeGridSystem: true
                 );
         }
 
@@ -692,11 +692,11 @@ namespace GalviTec.NET
                 dlg.Color = spaces[0].FaceFillColor.ToColor();
                 if (dlg.ShowDialog(this) != DialogResult.OK) return;
 
-                var color = new GalviTec.Core.Color4(dlg.Color);
+                var color = new GalviTec.Color4(dlg.Color);
                 // The sketching colour keeps the chosen red, green and blue but fixes alpha at
                 // 0.8, whatever alpha the dialog returned. The dialog's own alpha reaches only the
                 // second colour passed to SetSpacesColor.
-                var sketchingColor = new GalviTec.Core.Color4(color.R, color.G, color.B, 0.8f);
+                var sketchingColor = new GalviTec.Color4(color.R, color.G, color.B, 0.8f);
                 View.VIZCore.SpaceManager.SetSpacesColor(spaces, sketchingColor, color);
             }
         }

@@ -1,10 +1,7 @@
 using System;
 using System.Drawing;
-using GalviTec.NET.Command;
-using GalviTec.NET.Common;
 using GalviTec.NET.Data;
 using GalviTec.NET.Interop;
-using GalviTec.NET.Object3D;
 
 namespace GalviTec.NET
 {

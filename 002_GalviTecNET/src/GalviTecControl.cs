@@ -11,6 +11,7 @@ using GalviTec.NET.Data;
 
 namespace GalviTec.NET
 {
+    using Manager;
     [ToolboxItem(false)]
     public partial class GalviTecControl : UserControl
     {

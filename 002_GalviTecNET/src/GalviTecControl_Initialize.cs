@@ -5,6 +5,7 @@ using GalviTec.NET.Manager;
 
 namespace GalviTec.NET
 {
+    using Manager;
 	public partial class GalviTecControl : System.Windows.Forms.UserControl
 	{
 		#region SET_LANGUAGE

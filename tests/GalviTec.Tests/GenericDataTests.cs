@@ -98,6 +98,25 @@ namespace GalviTec.Tests
         }
 
         [Fact]
+        public void MarkingTypesAreRoutedToTheirLayers()
+        {
+            Assert.Equal(GenericDataLayer.MarkGsd, GenericStyle.ClassifyMarking("GSD_LINE"));
+            Assert.Equal(GenericDataLayer.MarkStructure, GenericStyle.ClassifyMarking("stiffener"));
+            Assert.Equal(GenericDataLayer.SymBevel, GenericStyle.ClassifyMarking("BEVEL_SYMBOL"));
+            Assert.Equal(GenericDataLayer.BurnHole, GenericStyle.ClassifyBurn(" hole "));
+        }
+
+        [Fact]
+        public void StrokeTextTurnedBy90DegreesRunsAlongV()
+        {
+            List<GenLine2> strokes = GenericStrokeFont.Build("II", 0, 0, 12, 90);
+
+            Assert.NotEmpty(strokes);
+            Assert.All(strokes, l => Assert.InRange(l.A.U, -12.0, 12.0));
+            Assert.Contains(strokes, l => l.A.V > 10 || l.B.V > 10);
+        }
+
+        [Fact]
         public void AMissingFileParsesToAnEmptyFileWithAWarning()
         {
             GenericFile f = GenericParser.ParseFile(Path.Combine(dir, "none.gen"));

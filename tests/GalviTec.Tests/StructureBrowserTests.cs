@@ -44,6 +44,22 @@ namespace GalviTec.Tests
         }
 
         [Fact]
+        public void ReadsTheModelMetadataOfACompressedBlock()
+        {
+            var s = new MemoryStream(); var w = new BinaryWriter(s);
+            w.Write(1);
+            foreach (float f in new[] { -1f, -2f, -3f, 4f, 5f, 6f }) w.Write(f);
+            foreach (string t in new[] { "Project", "Hull 7" }) { w.Write((uint)t.Length); w.Write(VizFileBuilder.Utf16(t)); }
+            string path = Path.Combine(dir, "meta.viz");
+            File.WriteAllBytes(path, VizFileBuilder.Build("shmodelcache", 302, VizFileBuilder.Zlib((int)_CFContentsType.CTFileMetaData, s.ToArray())));
+
+            Metadata meta = new ModelFile().GetModelMetadata(path);
+
+            Assert.Equal(Tuple.Create("Project", "Hull 7"), Assert.Single(meta.ModelProp));
+            Assert.Equal(new[] { -1f, 6f }, new[] { meta.BoundBox.MinX, meta.BoundBox.MaxZ });
+        }
+
+        [Fact]
         public void RefusesAFileThatIsNotVizOrDav()
         {
             string path = WriteDav("ship.txt");

@@ -15,7 +15,7 @@ namespace GalviTec.Tests
     {
         public const int EntAssembly = 500, EntPart = 501;
 
-        public static byte[] Build(string magic, int version, params KeyValuePair<int, byte[]>[] blocks)
+        public static byte[] Build(string magic, int version, params BlockData[] blocks)
         {
             var ms = new MemoryStream();
             var w = new BinaryWriter(ms);
@@ -27,12 +27,12 @@ namespace GalviTec.Tests
             w.Write(blocks.Length);
             w.Write(0L); // TOC position, patched below
             var pos = new List<long>();
-            foreach (var b in blocks) { pos.Add(ms.Position); w.Write(b.Value); }
+            foreach (var b in blocks) { pos.Add(ms.Position); w.Write(b.Data); }
             long toc = ms.Position;
             w.Write(0); w.Write(24); w.Write(blocks.Length);
             for (int i = 0; i < blocks.Length; i++)
             {
-                w.Write(blocks[i].Key); w.Write(0); w.Write(pos[i]); w.Write(blocks[i].Value.Length); w.Write(0);
+                w.Write(blocks[i].Type); w.Write(0); w.Write(pos[i]); w.Write(blocks[i].Data.Length); w.Write(blocks[i].UncompressedSize);
             }
             ms.Position = 28;
             w.Write(toc);
@@ -51,7 +51,19 @@ namespace GalviTec.Tests
 
         public static byte[] Utf16(string s) { return Encoding.Unicode.GetBytes(s); }
 
-        public static KeyValuePair<int, byte[]> Block(int type, byte[] data) { return new KeyValuePair<int, byte[]>(type, data); }
+        public sealed class BlockData { public int Type; public byte[] Data; public int UncompressedSize; }
+
+        /// <summary>A stored block (uncompressed size 0).</summary>
+        public static BlockData Block(int type, byte[] data) { return new BlockData { Type = type, Data = data }; }
+
+        /// <summary>A zlib block: two header bytes, then deflate data; the TOC holds the uncompressed size.</summary>
+        public static BlockData Zlib(int type, byte[] data)
+        {
+            var ms = new MemoryStream();
+            ms.WriteByte(0x78); ms.WriteByte(0x9C);
+            using (var ds = new System.IO.Compression.DeflateStream(ms, System.IO.Compression.CompressionMode.Compress, true)) ds.Write(data, 0, data.Length);
+            return new BlockData { Type = type, Data = ms.ToArray(), UncompressedSize = data.Length };
+        }
 
         /// <summary>
         /// Legacy 4-section .viz (version 301) read by VizImporter: a structure block (unit, two

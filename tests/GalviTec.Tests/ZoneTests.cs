@@ -54,6 +54,10 @@ namespace GalviTec.Tests
             Mesh both = Csg.Intersect(a, b, eps);
             Assert.Equal(1.0, System.Math.Abs(both.SignedVolume()), 6);
             Assert.True(both.ContainsPoint(new V3(1.5, 1.5, 1.5)));
+            // Boxes that share a face (coplanar polygons) join into one closed block.
+            Mesh joined = Csg.Union(a, ConvexBuilder.FromHalfSpaces(Box(2, 0, 0, 4, 2, 2)), eps);
+            Assert.Equal(16.0, System.Math.Abs(joined.SignedVolume()), 6);
+            Assert.True(joined.IsClosedSolid());
         }
 
         [Fact]

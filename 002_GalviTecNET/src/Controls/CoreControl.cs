@@ -1,9 +1,9 @@
 using System.Windows.Forms;
 using GalviTec.NET.Interop;
-using GalviTec.NET.Manager;
 
 namespace GalviTec.NET.Controls
 {
+    using GalviTec.NET.Manager;
     /// <summary>
     /// Hidden from the designer toolbox; instances come from GalviTecControl through the internal
     /// constructor.

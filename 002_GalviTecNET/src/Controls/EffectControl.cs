@@ -3,12 +3,12 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using GalviTec.NET.Data;
-using GalviTec.NET.Event;
-using GalviTec.NET.Manager;
 
 namespace GalviTec.NET.Controls
 {
+    using GalviTec.NET.Data;
+    using GalviTec.NET.Event;
+    using GalviTec.NET.Manager;
     /// <summary>
     /// 특수효과(Effect) 관리 UI. 등록된 효과 목록을 확인하고 개별/전체 삭제한다.
     /// 효과 추가는 코드(EffectManager)에서만 수행하며, UI는 조회·삭제 전용이다.

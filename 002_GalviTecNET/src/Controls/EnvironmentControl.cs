@@ -2,11 +2,11 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using GalviTec.NET.Data;
-using GalviTec.NET.Manager;
 
 namespace GalviTec.NET.Controls
 {
+    using GalviTec.NET.Data;
+    using GalviTec.NET.Manager;
     /// <summary>
     /// GalviTecControl의 EnvironmentManager를 다룰 수 있게 하는 부속 컨트롤.
     ///

@@ -3,11 +3,11 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Text;
 using System.Windows.Forms;
-using GalviTec.NET.Data;
-using GalviTec.NET.Event;
-using GalviTec.NET.Manager;
 
 namespace GalviTec.NET.Controls {
+    using GalviTec.NET.Data;
+    using GalviTec.NET.Event;
+    using GalviTec.NET.Manager;
     /// <summary>
     /// Generic 형식 파일 동시 검토 패널.
     /// </summary>

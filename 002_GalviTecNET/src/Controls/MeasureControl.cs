@@ -11,17 +11,13 @@ using System.Text;
 
 using GalviTec;
 using GalviTec.Markup;
-using GalviTec.Plot;
-using GalviTec.Core;
-using GalviTec.Navigate;
 
-using GalviTec.NET.Utilities;
-using GalviTec.NET.Manager;
 
 #endregion
 
 namespace GalviTec.NET.Controls
 {
+    using GalviTec.NET.Manager;
     /// <summary>
     /// Lists the valid measures of the open file and keeps selection in step both ways: list to
     /// core through a debounce timer, core to list by rebuilding the list. The two guards stop each

@@ -6,10 +6,10 @@ using System.Windows.Forms;
 using GalviTec;
 using GalviTec.NET;
 
-using GalviTec.NET.Manager;
 
 namespace GalviTec.NET.Controls
 {
+    using GalviTec.NET.Manager;
     /// <summary>
     /// Hosts the overview view. The core's MiniView draws into this control's window handle, so it
     /// follows the handle's lifetime and the control's visibility.

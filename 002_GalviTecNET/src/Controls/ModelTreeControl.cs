@@ -5,15 +5,15 @@ using System.Linq;
 using System.Windows.Forms;
 using SWF = System.Windows.Forms;
 using D = System.Drawing;
-using GalviTec.NET.Event;
-using GalviTec.NET.Manager;
 using GalviTec.NET.Utility;
-using GalviTec.Native;
-using GalviTec.NET.Data;
+using Native = GalviTec;
 using GalviTec.NET.Properties;
 
 namespace GalviTec.NET.Controls
 {
+    using GalviTec.NET.Event;
+    using GalviTec.NET.Manager;
+    using GalviTec.NET.Data;
     /// <summary>
     /// This panel hosts the native scene tree. It forwards input to the scene tree and to
     /// ModelTreeManager, and owns the node and background context menus.

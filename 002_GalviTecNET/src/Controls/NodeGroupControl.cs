@@ -2,14 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using GalviTec.NET.Data;
 using GalviTec.NET.Dialogs;
-using GalviTec.NET.Manager;
 using GroupMgr = GalviTec.NET.Manager.GroupManager;
 using LangMgr = GalviTec.NET.Manager.LanguageManager;
 
 namespace GalviTec.NET.Controls
 {
+    using GalviTec.NET.Data;
+    using GalviTec.NET.Manager;
     /// <summary>
     /// 선택 모드 · 노드 그룹(트리 + 노드 테이블) 패널.
     /// 그룹 로직·선택 배선을 포함한다.

@@ -4,10 +4,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using GalviTec.NET.Manager;
 
 namespace GalviTec.NET.Controls
 {
+    using GalviTec.NET.Manager;
     [ToolboxItem(false)]
     public partial class NodePropertyControl : UserControl
     {

@@ -6,14 +6,14 @@ using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using GalviTec.NET.Data;
 using GalviTec.NET.Dialogs;
-using GalviTec.NET.Event;
 using GalviTec.NET.Interop;
-using GalviTec.NET.Manager;
 
 namespace GalviTec.NET.Controls
 {
+    using GalviTec.NET.Data;
+    using GalviTec.NET.Event;
+    using GalviTec.NET.Manager;
     /// <summary>
     /// 옵저버 시야범위 분석 UI.
     ///

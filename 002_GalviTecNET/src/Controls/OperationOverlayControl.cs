@@ -4,10 +4,10 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
 using GalviTec.NET.Controls.Ribbon;
-using GalviTec.NET.Manager;
 
 namespace GalviTec.NET.Controls
 {
+    using GalviTec.NET.Manager;
     /// <summary>
     /// A fixed-width card, centred in its parent, showing a caption, a description and either a
     /// 0–100 progress bar or an hourglass, with an optional cancel button. It stays hidden until

@@ -3,14 +3,14 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using GalviTec.NET.Data;
 using GalviTec.NET.Dialogs;
-using GalviTec.NET.Event.EventManager;
-using GalviTec.NET.Manager;
+using static GalviTec.NET.Event.EventManager;
 using GalviTec.NET.Properties;
 
 namespace GalviTec.NET.Controls
 {
+    using GalviTec.NET.Data;
+    using GalviTec.NET.Manager;
     /// <summary>
     /// 3D PMI navigation panel. Displays a check-box tree of PMI entities, their elements and model
     /// views.

@@ -4,11 +4,11 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using GalviTec.NET.Data;
-using GalviTec.NET.Event;
-using GalviTec.NET.Manager;
 
 namespace GalviTec.NET.Controls {
+    using GalviTec.NET.Data;
+    using GalviTec.NET.Event;
+    using GalviTec.NET.Manager;
    /// <summary>
    /// 2D 투영 도면(외곽선 / 단면 / 정사영) 생성 및 관리 컨트롤.
    /// VIZCtrl.Projection API 를 사용한다.

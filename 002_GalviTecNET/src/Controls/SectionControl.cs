@@ -7,15 +7,12 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using GalviTec.Markup;
-using GalviTec.Extension;
-using GalviTec.NET.Data;
-using GalviTec.NET.Event;
-using VIZCore;
-using GalviTec.NET.Manager;
-using GalviTec.NET.Win;
 
 namespace GalviTec.NET.Controls
 {
+    using GalviTec.NET.Data;
+    using GalviTec.NET.Event;
+    using GalviTec.NET.Manager;
     [ToolboxItem(false)]
     public class SectionControl : UserControl
     {

@@ -4,13 +4,12 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using GalviTec.Markup;
-using GalviTec.NET.Data;
 using GalviTec.NET.Dialogs;
-using GalviTec.NET.Manager;
-using GalviTec.NET.Extensions;
 
 namespace GalviTec.NET.Controls
 {
+    using GalviTec.NET.Data;
+    using GalviTec.NET.Manager;
     /// <summary>
     /// Usable only through the internal constructor, which supplies MainCtrl. With the public one
     /// MainCtrl stays null and the handlers return early.

@@ -11,10 +11,10 @@ using System.ComponentModel;
 using GalviTec.Markup;
 using GalviTec.NET.IxvizoCore;
 using System.IO;
-using GalviTec.NET.Manager;
 
 namespace GalviTec.NET.Controls
 {
+    using GalviTec.NET.Manager;
     [ToolboxItem(false)]
     public partial class StructureBrowserControl : UserControl
     {

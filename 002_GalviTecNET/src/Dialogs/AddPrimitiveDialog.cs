@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Globalization;
-using GalviTec.NET.LXE;
 using GalviTec.NET.Data;
 using GalviTec.NET.Manager;
 using System.Runtime.InteropServices;

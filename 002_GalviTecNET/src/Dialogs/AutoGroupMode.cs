@@ -15,6 +15,11 @@ namespace GalviTec.NET.Dialogs
         /// Create groups directly under the root at the node level specified by Part Depth (0 = root).
         /// </summary>
         Level,
+
+        /// <summary>
+        /// Group every assembly of the model, down to the maximum group depth.
+        /// </summary>
+        All,
     }
 
     /// <summary>

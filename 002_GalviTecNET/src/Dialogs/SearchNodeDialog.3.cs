@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using GalviTec.Core;
+using GalviTec;
 using GalviTec.NET;
 using GalviTec.NET.Data;
 using GalviTec.NET.Interop;

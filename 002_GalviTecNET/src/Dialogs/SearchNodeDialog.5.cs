@@ -8,7 +8,6 @@ using GalviTec.NET.Controls;
 using GalviTec.NET.Data;
 using GalviTec.NET.Event;
 using GalviTec.NET.Manager;
-using GalviTec.NET.Selection;
 
 namespace GalviTec.NET.Dialogs
 {

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing.Text;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using GalviTec.NET.Extensions;
 using GalviTec.NET.Controls;
 using GalviTec.NET.Manager;
 using GalviTec.NET.Properties;

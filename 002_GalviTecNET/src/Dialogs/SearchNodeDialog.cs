@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using GalviTec.Core;
+using GalviTec;
 using GalviTec.NET.Controls;
 using GalviTec.NET.Data;
 using GalviTec.NET.Manager;

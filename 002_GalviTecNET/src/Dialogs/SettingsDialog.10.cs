@@ -2,13 +2,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using GalviTec.Contracts.CommandRouting;
-using GalviTec.NET.Classes;
 using GalviTec.NET.Controls;
-using GalviTec.NET.Managers;
 using GalviTec.NET.Properties;
-using GalviTec.Prototype;
-using GalviTec.V3DXObject;
 
 namespace GalviTec.NET.Dialogs
 {

@@ -1,12 +1,10 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using GalviTec.Core;
-using GalviTec.Core.Control;
+using GalviTec;
 using GalviTec.NET.Data;
 using GalviTec.NET.Manager;
 using GalviTec.NET.Utility;
-using GalviTec.NET.Widget;
 
 namespace GalviTec.NET.Dialogs
 {

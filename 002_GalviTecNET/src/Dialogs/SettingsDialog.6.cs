@@ -9,8 +9,6 @@ using GalviTec.NET.Data;
 using GalviTec.NET.Manager;
 using GalviTec.NET.Utility;
 
-using GalviTec.Common;
-using GalviTec.Core.Utility;
 
 namespace GalviTec.NET.Dialogs
 {

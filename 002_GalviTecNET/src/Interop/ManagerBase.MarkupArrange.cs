@@ -84,6 +84,28 @@ namespace GalviTec.NET.Interop
         }
 
         /// <summary>
+        /// Records the anchor of a measure that was just created, before its label is moved.
+        /// </summary>
+        internal void MARKUP_CacheMeasureArrangeVertex(Measure measure)
+        {
+            if (measure == null)
+                return;
+
+            _measureArrangeVertexById[measure.ID] = measure.TextPosition;
+        }
+
+        /// <summary>
+        /// Forgets the cached anchors and the saved view state, e.g. when the model is closed.
+        /// </summary>
+        internal void MARKUP_ClearArrangeCache()
+        {
+            _measureArrangeVertexById.Clear();
+            _markupArrangeLastVertexScreenPositions.Clear();
+            _markupArrangeLastViewSize = Size.Empty;
+            _hasMarkupArrangeViewState = false;
+        }
+
+        /// <summary>
         /// Drops the cached anchors of measures that no longer exist.
         /// </summary>
         private void MARKUP_PruneArrangeVertexCache(List<Measure> measures)

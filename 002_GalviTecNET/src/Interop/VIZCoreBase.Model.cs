@@ -385,7 +385,7 @@ namespace GalviTec.NET.Interop
             return result.Entities[0].Nodes[0].IsVisible;
         }
 
-        internal List<Data.PickableObject> OBJECT3D_GetPickableObjects(System.Drawing.Point point, PickableObjectFilter filter,
+        internal List<Data.PickableObject> OBJECT3D_GetPickableObjects(System.Drawing.Point point, GalviTec.PickableObjectFilter filter,
             Manager.PmiManager pmiManager, Manager.SelectionBoxManager selectionBoxManager)
         {
             var itemList = new List<Data.PickableObject>();
@@ -393,7 +393,7 @@ namespace GalviTec.NET.Interop
 
             // Only the low nine bits (0x1ff) of the filter are passed on. Any higher flag bits are
             // dropped before the cast.
-            var pickableObjects = VIZCore.ViewManager.ActiveView.GetPickableObjects(point, (PickableObjectFilter)((uint)filter & 0x1ff));
+            var pickableObjects = VIZCore.ViewManager.ActiveView.GetPickableObjects(point, (GalviTec.PickableObjectFilter)((uint)filter & 0x1ff));
             if (pickableObjects == null) return itemList;
 
             foreach (var pickableObject in pickableObjects)
@@ -438,7 +438,7 @@ namespace GalviTec.NET.Interop
                 {
                     // This cast assumes Data.PickableObjectType matches the core enum value for
                     // value.
-                    itemList.Add(new Data.PickableObject((PickableObjectType)pickableObject.Type, item));
+                    itemList.Add(new Data.PickableObject((GalviTec.PickableObjectType)pickableObject.Type, item));
                 }
             }
 

@@ -212,7 +212,7 @@ namespace GalviTec.NET.Manager
         public Color GetColor()
         {
             // Needs at least one directly selected node; the first one is read.
-            Data.Node node = VIZCtrl.Object3D.FromFilter(NodeFilter.DirectSelected)[0];
+            Data.Node node = OBJECT3D_GetObjectByFilter(NodeFilter.DirectSelected)[0];
             return this.GetColor(node);
         }
         /// <summary>
@@ -221,7 +221,7 @@ namespace GalviTec.NET.Manager
         /// <returns>颜色</returns>
         public List<Color> GetColors()
         {
-            Data.Node node = VIZCtrl.Object3D.FromFilter(NodeFilter.DirectSelected)[0];
+            Data.Node node = OBJECT3D_GetObjectByFilter(NodeFilter.DirectSelected)[0];
             return this.GetColors(node);
         }
         /// <summary>

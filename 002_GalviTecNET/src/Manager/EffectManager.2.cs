@@ -579,7 +579,7 @@ namespace GalviTec.NET.Manager
         {
             var host = Host;
             if (host == null) return;
-            var anchors = new List<Vector3>();
+            var anchors = new List<System.Numerics.Vector3>();
             float maxR;
             _GasCloud.GetRegionSnapshot(anchors, out maxR);
             if (anchors.Count == 0)
@@ -594,7 +594,7 @@ namespace GalviTec.NET.Manager
             float mxX = float.MinValue, mxY = float.MinValue, mxZ = float.MinValue;
             for (int i = 0; i < anchors.Count; i++)
             {
-                Vector3 p = anchors[i];
+                var p = anchors[i];
                 if (p.X < mnX) mnX = p.X; if (p.X > mxX) mxX = p.X;
                 if (p.Y < mnY) mnY = p.Y; if (p.Y > mxY) mxY = p.Y;
                 if (p.Z < mnZ) mnZ = p.Z; if (p.Z > mxZ) mxZ = p.Z;

@@ -429,7 +429,7 @@ namespace GalviTec.NET.Manager
 
             EnsureGasLayer();
 
-            uint id = _GasCloud.AddCloud(position.ToVector3(), minR, maxR, period,
+            uint id = _GasCloud.AddCloud(new System.Numerics.Vector3(position.X, position.Y, position.Z), minR, maxR, period,
                 c.R / 255f, c.G / 255f, c.B / 255f, opacity, options?.Group);
             if (id == 0) return 0;
 

@@ -54,14 +54,14 @@ namespace GalviTec.NET.Manager
                 LastOperationResult = OperationResult.Success;
                 return raw;
             }
-            return SearchWithState(NameCondition(keyword, fullMatch ? NameMatchMode.Exact : NameMatchMode.Pattern, joinCondition, assemblyOnly, visibleOnly, selectedNodeOnly, false));
+            return SearchWithState(NameCondition(keyword, fullMatch ? NameMatchMode.Exact : NameMatchMode.Contains, joinCondition, assemblyOnly, visibleOnly, selectedNodeOnly, false));
         }
 
         public List<Node> QuickSearch(string name, bool assemblyOnly = false, bool visibleOnly = false, bool selectedNodeOnly = false, bool fullMatch = false)
         {
             if (name == null)
                 throw new NullReferenceException("Keyword is null.");
-            return SearchWithState(NameCondition(new List<string> { name }, fullMatch ? NameMatchMode.Exact : NameMatchMode.Pattern, false, assemblyOnly, visibleOnly, selectedNodeOnly, false));
+            return SearchWithState(NameCondition(new List<string> { name }, fullMatch ? NameMatchMode.Exact : NameMatchMode.Contains, false, assemblyOnly, visibleOnly, selectedNodeOnly, false));
         }
 
         /// <summary>
@@ -81,7 +81,7 @@ namespace GalviTec.NET.Manager
         {
             if (name == null)
                 throw new NullReferenceException("Keyword is null.");
-            return SearchWithState(NameCondition(new List<string> { name }, fullMatch ? NameMatchMode.Exact : NameMatchMode.Pattern, false, false, false, false, false));
+            return SearchWithState(NameCondition(new List<string> { name }, fullMatch ? NameMatchMode.Exact : NameMatchMode.Contains, false, false, false, false, false));
         }
 
         public List<Node> QuickSearch(string name, bool assemblyOnly, bool visibleOnly, bool selectedNodeOnly, bool fullMatch, bool caseSensitive)
@@ -90,7 +90,7 @@ namespace GalviTec.NET.Manager
             // VIZCoreInvalidArgumentException rather than NullReferenceException.
             if (name == null)
                 throw new VIZCoreInvalidArgumentException("Keyword is null.");
-            return SearchWithState(NameCondition(new List<string> { name }, fullMatch ? NameMatchMode.Exact : NameMatchMode.Pattern, false, assemblyOnly, visibleOnly, selectedNodeOnly, caseSensitive));
+            return SearchWithState(NameCondition(new List<string> { name }, fullMatch ? NameMatchMode.Exact : NameMatchMode.Contains, false, assemblyOnly, visibleOnly, selectedNodeOnly, caseSensitive));
         }
 
         public List<Node> RegexSearch(string pattern, bool assemblyOnly = false, bool visibleOnly = false, bool selectedNodeOnly = false, bool caseSensitive = false)
@@ -124,10 +124,10 @@ namespace GalviTec.NET.Manager
             QueryCondition queryCondition = new QueryCondition();
             // Only translation nodes are queried. With the Inside relation, a node counts only
             // when its raw box lies wholly within the built box.
-            queryCondition.NodeType = (QueryNodeType)COBJECT3D_TYPE.COBJECT3D_TYPE_TRANSLATION;
+            queryCondition.NodeType = QueryNodeType.Part;
             queryCondition.IsRawBoundingBox = true;
             queryCondition.BoundingBox = new Nullable<BoundingBox3>(boundingBox3);
-            queryCondition.BoundingBoxRelation = QueryBoundingBoxRelation.Inside;
+            queryCondition.BoundingBoxRelation = QueryBoundingBoxRelation.Within;
             QueryResult nativeResult = VIZCore.Scene.Query(queryCondition);
             nodeList = OBJECT3D_ToNodes(nativeResult);
             // The source node is appended after the query results whether or not the query
@@ -155,10 +155,10 @@ namespace GalviTec.NET.Manager
             QueryCondition queryCondition = new QueryCondition();
             if (visibleOnly)
                 queryCondition.IsVisible = new Nullable<bool>(true);
-            queryCondition.NodeType = (QueryNodeType)COBJECT3D_TYPE.COBJECT3D_TYPE_TRANSLATION;
+            queryCondition.NodeType = QueryNodeType.Part;
             queryCondition.IsRawBoundingBox = true;
             queryCondition.BoundingBox = new Nullable<BoundingBox3>(boundingBox3);
-            queryCondition.BoundingBoxRelation = QueryBoundingBoxRelation.Inside;
+            queryCondition.BoundingBoxRelation = QueryBoundingBoxRelation.Within;
             QueryResult nativeResult = VIZCore.Scene.Query(queryCondition);
             nodeList = OBJECT3D_ToNodes(nativeResult);
             // With visibleOnly, the source node is added only when it is visible itself, matching
@@ -184,7 +184,7 @@ namespace GalviTec.NET.Manager
             // keyword set. Otherwise the fixed path decides the search method.
             if (keywords.Exists(s => string.IsNullOrEmpty(s)) || !GalviTec.NET.Interop.VIZCoreBase.CanUseBulk(keywords, fullMatch))
                 return BulkFixed(keywords, joinCondition, assemblyOnly, visibleOnly, selectedNodeOnly, fullMatch, caseSensitive);
-            return SearchWithState(NameCondition(keywords, fullMatch ? NameMatchMode.Exact : NameMatchMode.Pattern, joinCondition, assemblyOnly, visibleOnly, selectedNodeOnly, caseSensitive));
+            return SearchWithState(NameCondition(keywords, fullMatch ? NameMatchMode.Exact : NameMatchMode.Contains, joinCondition, assemblyOnly, visibleOnly, selectedNodeOnly, caseSensitive));
         }
 
         private List<Node> BulkFixed(List<string> keywords, bool joinCondition, bool assemblyOnly, bool visibleOnly, bool selectedNodeOnly, bool fullMatch, bool caseSensitive)

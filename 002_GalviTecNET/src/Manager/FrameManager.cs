@@ -11,6 +11,8 @@ using GalviTec.NET.Interop;
 
 namespace GalviTec.NET.Manager
 {
+    using FrameStyle = GalviTec.NET.Data.FrameStyle;
+    using FrameLine = GalviTec.GridLine;
     using OperationResult = GalviTec.NET.Data.OperationResult;
     public class FrameManager : ManagerBase
     {
@@ -290,7 +292,7 @@ namespace GalviTec.NET.Manager
             }
 
             Visible = true;
-            return false;
+            return true;
         }
 
         /// <summary>

@@ -12,6 +12,8 @@ using System.Globalization;
 
 namespace GalviTec.NET.Manager
 {
+    using Node = GalviTec.NET.Data.Node;
+    using OperationResult = GalviTec.NET.Data.OperationResult;
     /// <summary>
     /// Thin layer over the core measure manager. Nearly every public call returns early (null, 0,
     /// false or nothing) when no model is open or VIZCore is null.
@@ -142,13 +144,13 @@ namespace GalviTec.NET.Manager
         /// <returns>List&lt;MeasureItem&gt;</returns>
         public List<MeasureItem> GetSelectedItems()
         {
-            List<Markupp.Measure> measures = MEASURE_GetSelectedMeasures();
+            var measures = MEASURE_GetSelectedMeasures();
             return MEASURE_ToItems(measures);
         }
 
         public List<MeasureItem> GetVisibleItems()
         {
-            Markupp.Measure[] measures = MEASURE_GetVisibleMeasures();
+            var measures = MEASURE_GetVisibleMeasures();
             return MEASURE_ToItems(measures);
         }
 

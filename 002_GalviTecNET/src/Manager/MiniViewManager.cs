@@ -1,11 +1,9 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using GalviTec.COM;
 using GalviTec.NET.Controls;
 using GalviTec.NET.Data;
 using GalviTec.NET.Dialogs;
-using GalviTec.NET.Extensions;
 using GalviTec.NET.Interop;
 
 namespace GalviTec.NET.Manager
@@ -290,7 +288,7 @@ namespace GalviTec.NET.Manager
             // Any value not listed falls back to Top. For example, Y_PLUS maps to Back and Y_MINUS
             // to Front.
             CameraDirection hc_direction = CameraDirection.Top;
-            if (cameraDirection == GalviTec.NET.Data.CameraDirection.ISO)
+            if (cameraDirection == GalviTec.NET.Data.CameraDirection.ISO_PLUS)
             {
                 hc_direction = CameraDirection.ISO;
             }

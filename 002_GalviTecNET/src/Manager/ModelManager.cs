@@ -142,7 +142,7 @@ namespace GalviTec.NET.Manager
         {
             get
             {
-                if (ModelManager.VIZCore == null)
+                if (VIZCore == null)
                     return string.Empty;
 
                 string filter = string.Empty;
@@ -161,7 +161,7 @@ namespace GalviTec.NET.Manager
             get { return this.MODEL_EnableBody; }
             set
             {
-                if (ModelManager.VIZCore == null)
+                if (VIZCore == null)
                     return;
 
                 if (this.MODEL_EnableBody == value)
@@ -180,7 +180,7 @@ namespace GalviTec.NET.Manager
             get { return this.MODEL_EnableFace; }
             set
             {
-                if (ModelManager.VIZCore == null) 
+                if (VIZCore == null) 
                     return;
 
                 if (this.MODEL_EnableFace == value) 
@@ -245,7 +245,7 @@ namespace GalviTec.NET.Manager
         /// </summary>
         public List<KeyValuePair<string, int>> GetOpenedModels()
         {
-            if (ModelManager.VIZCore == null)
+            if (VIZCore == null)
                 return new List<KeyValuePair<string, int>>();
 
             return this.MODEL_GetOpenedModels();
@@ -263,9 +263,9 @@ namespace GalviTec.NET.Manager
                 // This property is write-only: true unlocks the core command manager and false
                 // locks it.
                 if (value)
-                    ModelManager.VIZCore.CommandManager.Unlock();
+                    VIZCore.CommandManager.Unlock();
                 else
-                    ModelManager.VIZCore.CommandManager.Lock();
+                    VIZCore.CommandManager.Lock();
             }
         }
 
@@ -276,10 +276,10 @@ namespace GalviTec.NET.Manager
         {
             get
             {
-                if (ModelManager.VIZCore == null)
+                if (VIZCore == null)
                     return false;
 
-                return ModelManager.VIZCore.CommandManager.CanRedo;
+                return VIZCore.CommandManager.CanRedo;
             }
         }
 
@@ -290,10 +290,10 @@ namespace GalviTec.NET.Manager
         {
             get
             {
-                if (ModelManager.VIZCore == null)
+                if (VIZCore == null)
                     return false;
 
-                return ModelManager.VIZCore.CommandManager.CanUndo;
+                return VIZCore.CommandManager.CanUndo;
             }
         }
 
@@ -304,19 +304,19 @@ namespace GalviTec.NET.Manager
         {
             get
             {
-                if (ModelManager.VIZCore == null) 
+                if (VIZCore == null) 
                     return 0;
 
-                return ModelManager.VIZCore.SettingsManager.Command.UndoHistoryLimit;
+                return VIZCore.SettingsManager.Command.UndoHistoryLimit;
             }
             set
             {
-                if (ModelManager.VIZCore == null) 
+                if (VIZCore == null) 
                     return;
 
                 // The new limit is stored in the settings and then applied to the core.
-                ModelManager.VIZCore.SettingsManager.Command.UndoHistoryLimit = value;
-                Interop.SettingsApplyScope.Apply(ModelManager.VIZCore);
+                VIZCore.SettingsManager.Command.UndoHistoryLimit = value;
+                Interop.SettingsApplyScope.Apply(VIZCore);
             }
         }
 
@@ -325,10 +325,10 @@ namespace GalviTec.NET.Manager
         /// </summary>
         public void Redo()
         {
-            if (ModelManager.VIZCore == null) 
+            if (VIZCore == null) 
                 return;
 
-            ModelManager.VIZCore.CommandManager.Redo();
+            VIZCore.CommandManager.Redo();
         }
 
         /// <summary>
@@ -336,10 +336,10 @@ namespace GalviTec.NET.Manager
         /// </summary>
         public void Undo()
         {
-            if (ModelManager.VIZCore == null) 
+            if (VIZCore == null) 
                 return;
 
-            ModelManager.VIZCore.CommandManager.Undo();
+            VIZCore.CommandManager.Undo();
         }
 
         /// <summary>
@@ -347,10 +347,10 @@ namespace GalviTec.NET.Manager
         /// </summary>
         public void ClearCommandHistory()
         {
-            if (ModelManager.VIZCore == null) 
+            if (VIZCore == null) 
                 return;
 
-            ModelManager.VIZCore.CommandManager.ClearCommandHistory();
+            VIZCore.CommandManager.ClearCommandHistory();
         }
 
         #endregion
@@ -365,7 +365,7 @@ namespace GalviTec.NET.Manager
             get
             {
                 // The box covers all nodes under the root query, that is every loaded model.
-                return new Data.BoundBox3D(ModelManager.VIZCore.Scene.Query(NodeFilter.Root).GetNodesBoundingBox());
+                return new Data.BoundBox3D(VIZCore.Scene.Query(NodeFilter.Root).GetNodesBoundingBox());
             }
         }
 
@@ -381,17 +381,17 @@ namespace GalviTec.NET.Manager
         {
             get
             {
-                if (ModelManager.VIZCore == null)
+                if (VIZCore == null)
                     return string.Empty;
 
-                return ModelManager.VIZCore.Scene.KeyAttributeName;
+                return VIZCore.Scene.KeyAttributeName;
             }
             set
             {
-                if (ModelManager.VIZCore == null)
+                if (VIZCore == null)
                     return;
 
-                ModelManager.VIZCore.Scene.KeyAttributeName = value;
+                VIZCore.Scene.KeyAttributeName = value;
             }
         } 
 
@@ -524,11 +524,11 @@ namespace GalviTec.NET.Manager
         public void Close()
         {
             // Returns quietly if the control or the core is gone.
-            if (VIZCtrl == null || VIZCtrl.IsCoreDisposed || ModelManager.VIZCore == null) return;
+            if (VIZCtrl == null || VIZCtrl.IsCoreDisposed || VIZCore == null) return;
 
             // Either core signal counts as open. The flag also gates the temp cleanup and garbage
             // collection below.
-            bool modelWasOpen = ModelManager.VIZCore.IsFileOpened || this.MODEL_GetOpenedModels().Count > 0;
+            bool modelWasOpen = VIZCore.IsFileOpened || this.MODEL_GetOpenedModels().Count > 0;
 
             //모델닫기
             if (modelWasOpen)
@@ -585,7 +585,7 @@ namespace GalviTec.NET.Manager
         /// <returns></returns>
         public bool Close(string filePath)
         {
-            if (VIZCtrl == null || VIZCtrl.IsCoreDisposed || ModelManager.VIZCore == null) return false;
+            if (VIZCtrl == null || VIZCtrl.IsCoreDisposed || VIZCore == null) return false;
 
             if (string.IsNullOrEmpty(filePath)) 
                 return false;
@@ -649,9 +649,9 @@ namespace GalviTec.NET.Manager
         /// <returns></returns>
         public bool IsOpen()
         {
-            if (VIZCtrl == null || VIZCtrl.IsCoreDisposed || ModelManager.VIZCore == null) return false;
+            if (VIZCtrl == null || VIZCtrl.IsCoreDisposed || VIZCore == null) return false;
 
-            return ModelManager.VIZCore.IsFileOpened;
+            return VIZCore.IsFileOpened;
         }
 
         /// <summary>
@@ -943,15 +943,15 @@ namespace GalviTec.NET.Manager
         public void LoadNodeDefaultProperties()
         {
             //호환성을 위해 기본값 유지
-            ModelManager.VIZCore.Scene.LoadNodeDefaultProperties(NodeDefaultPropertyType.All);
+            VIZCore.Scene.LoadNodeDefaultProperties(NodeDefaultPropertyType.All);
         }
 
         /// <summary>
         /// 특정 노드에 대한 규칙 로드
         /// </summary>
-        public void LoadNodeDefaultProperties(Data.NodeDefaultPropertyKind kinds)
+        public void LoadNodeDefaultProperties(NodeDefaultPropertyType kinds)
         {
-            if (ModelManager.VIZCore == null)
+            if (VIZCore == null)
                 return;
 
             this.MODEL_LoadNodeDefaultProperties(kinds);
@@ -960,9 +960,9 @@ namespace GalviTec.NET.Manager
         /// <summary>
         /// 특정 노드에 대한 규칙 로드
         /// </summary>
-        public void LoadNodeDefaultProperties(Data.NodeDefaultPropertyKind kinds, List<Data.Node> nodes)
+        public void LoadNodeDefaultProperties(NodeDefaultPropertyType kinds, List<Data.Node> nodes)
         {
-            if (ModelManager.VIZCore == null)
+            if (VIZCore == null)
                 return;
 
             this.MODEL_LoadNodeDefaultProperties(kinds, nodes);
@@ -1212,7 +1212,7 @@ namespace GalviTec.NET.Manager
         /// <param name="val"></param>
         public bool SaveVIZX(string @file)
         {
-            if (ModelManager.VIZCore == null) 
+            if (VIZCore == null) 
                 return false;
 
             if (string.IsNullOrEmpty(@file))
@@ -1230,7 +1230,7 @@ namespace GalviTec.NET.Manager
         /// <param name="val"></param>
         public bool SaveAsVIZX(string @file)
         {
-            if (ModelManager.VIZCore == null) 
+            if (VIZCore == null) 
                 return false;
 
             if (string.IsNullOrEmpty(@file))
@@ -1250,7 +1250,7 @@ namespace GalviTec.NET.Manager
         /// <param name="saveAs"></param>
         internal bool Save(Data.SaveFileType type, string @file, bool saveAs)
         {
-            if (ModelManager.VIZCore == null) 
+            if (VIZCore == null) 
                 return false;
 
             if (string.IsNullOrEmpty(@file))
@@ -1461,7 +1461,7 @@ namespace GalviTec.NET.Manager
         /// <param name="compression">압축 방식</param>
         public void ExportNodeStatus(string filePath, bool includeMarkup = true, Data.NodeStatusCompression compression = Data.NodeStatusCompression.None)
         {
-            if (ModelManager.VIZCore == null)
+            if (VIZCore == null)
                 return;
 
             if (!this.IsOpen())
@@ -1481,7 +1481,7 @@ namespace GalviTec.NET.Manager
         /// <returns>비교 결과</returns>
         public Data.NodeStatusDiff CompareNodeStatus(string filePath, bool importMarkup = false)
         {
-            if (ModelManager.VIZCore == null)
+            if (VIZCore == null)
                 return null;
 
             if (!this.IsOpen())
@@ -1552,7 +1552,7 @@ namespace GalviTec.NET.Manager
         /// <param name="ascii">ASCII 포멧(true) / Binary 포멧(false)</param>
         public void ExportStl(string path, List<Data.Node> nodes, bool ascii = true)
         {
-            if (ModelManager.VIZCore == null) 
+            if (VIZCore == null) 
                 return;
 
             if (nodes == null || nodes.Count == 0)
@@ -1578,7 +1578,7 @@ namespace GalviTec.NET.Manager
         /// <param name="ascii">ASCII 포멧(true) / Binary 포멧(false)</param>
         public void ExportStl(string path, Data.ExportOption option, bool ascii = true)
         {
-            if (ModelManager.VIZCore == null) 
+            if (VIZCore == null) 
                 return;
 
             // ALL exports every loaded mesh; other options resolve to a node list through
@@ -1601,7 +1601,7 @@ namespace GalviTec.NET.Manager
         /// <returns>성공 여부</returns>
         public bool ExportStlDialog(bool ascii = true, bool showFileInExplorer = true)
         {
-            if (ModelManager.VIZCore == null) 
+            if (VIZCore == null) 
                 return false;
 
             if (!this.IsOpen()) 
@@ -1641,7 +1641,7 @@ namespace GalviTec.NET.Manager
         /// <returns>성공 여부</returns>
         public bool ExportStlDialog(List<Data.Node> nodes, bool ascii = true, bool showFileInExplorer = true)
         {
-            if (ModelManager.VIZCore == null) 
+            if (VIZCore == null) 
                 return false;
 
             if (!this.IsOpen())
@@ -1710,7 +1710,7 @@ namespace GalviTec.NET.Manager
         /// </summary>
         public void ExportObj(string path, List<Data.Node> nodes, bool exportMaterials)
         {
-            if (ModelManager.VIZCore == null)
+            if (VIZCore == null)
                 return;
 
             if (nodes == null || nodes.Count == 0)
@@ -1731,7 +1731,7 @@ namespace GalviTec.NET.Manager
         /// </summary>
         public void ExportObj(string path, Data.ObjExportOption option)
         {
-            if (ModelManager.VIZCore == null)
+            if (VIZCore == null)
                 return;
 
             ValidateExportPath(path);
@@ -1749,7 +1749,7 @@ namespace GalviTec.NET.Manager
         /// </summary>
         public void ExportObj(string path, List<Data.Node> nodes, Data.ObjExportOption option)
         {
-            if (ModelManager.VIZCore == null)
+            if (VIZCore == null)
                 return;
 
             if (nodes == null || nodes.Count == 0)
@@ -1777,7 +1777,7 @@ namespace GalviTec.NET.Manager
         /// </summary>
         public void ExportObj(string path, Data.ExportOption option, bool exportMaterials)
         {
-            if (ModelManager.VIZCore == null)
+            if (VIZCore == null)
                 return;
 
             if (option == Data.ExportOption.ALL)
@@ -1797,7 +1797,7 @@ namespace GalviTec.NET.Manager
         /// <returns>성공 여부</returns>
         public bool ExportObjDialog(bool showFileInExplorer = true)
         {
-            if (ModelManager.VIZCore == null) 
+            if (VIZCore == null) 
                 return false;
 
             if (!this.IsOpen()) 
@@ -1834,7 +1834,7 @@ namespace GalviTec.NET.Manager
         /// <returns>성공 여부</returns>
         public bool ExportObjDialog(List<Data.Node> nodes, bool showFileInExplorer = true)
         {
-            if (ModelManager.VIZCore == null) 
+            if (VIZCore == null) 
                 return false;
 
             if (!this.IsOpen())
@@ -2415,7 +2415,7 @@ namespace GalviTec.NET.Manager
 
         public bool ExportVIZX(string file, List<Data.Node> nodes)
         {
-            if (ModelManager.VIZCore == null)
+            if (VIZCore == null)
                 return false;
 
             if (string.IsNullOrEmpty(file))
@@ -2443,7 +2443,7 @@ namespace GalviTec.NET.Manager
 
         public bool ExportVIZX(string file, Data.ExportOption option)
         {
-            if (ModelManager.VIZCore == null)
+            if (VIZCore == null)
                 return false;
 
             if (option == Data.ExportOption.ALL)
@@ -2460,7 +2460,7 @@ namespace GalviTec.NET.Manager
         /// </summary>
         public bool ExportNode(string file, Data.Node node, bool keepAncestors)
         {
-            if (ModelManager.VIZCore == null)
+            if (VIZCore == null)
                 return false;
 
             if (string.IsNullOrEmpty(file))
@@ -2468,7 +2468,7 @@ namespace GalviTec.NET.Manager
 
             // A node of kind UNKNOWN is rejected as stale, and the caller has to query the node
             // again.
-            if (node == null || node.Kind == Data.NodeKind.UNKNOWN)
+            if (node == null || node.Kind == NodeType.Unknown)
                 throw new System.ArgumentException("무효화된 노드 참조입니다. 노드를 다시 조회한 후 사용하세요.", nameof(node));
 
             this.VIZCtrl.InnerShowWaitForm();
@@ -2513,7 +2513,7 @@ namespace GalviTec.NET.Manager
             if (option == Data.ExportOption.SELECTED)
                 return this.VIZCtrl.Object3D.FromFilter(Data.Object3dFilter.SELECTED_TOP);
             else if (option == Data.ExportOption.RENDERED)
-                return this.VIZCtrl.Object3D.GetRenderedNodes(Data.NodeKind.BODY);
+                return this.VIZCtrl.Object3D.GetRenderedNodes(NodeType.Body);
             return this.VIZCtrl.Object3D.FromFilter(Data.Object3dFilter.VISIBLE_BODY);
         }
 
@@ -2604,7 +2604,7 @@ namespace GalviTec.NET.Manager
         /// <param name="val"></param>
         public bool ExportVIZ(string output)
         {
-            if (ModelManager.VIZCore == null)
+            if (VIZCore == null)
                 return false;
 
             if (!this.IsOpen())
@@ -2657,7 +2657,7 @@ namespace GalviTec.NET.Manager
         /// <param name="val"></param>
         public bool ExportVIZ(string output, List<Data.Node> nodes)
         {
-            if (ModelManager.VIZCore == null)
+            if (VIZCore == null)
                 return false;
 
             if (!this.IsOpen())
@@ -2693,7 +2693,7 @@ namespace GalviTec.NET.Manager
 
         public bool ExportVIZ(string output, Data.ExportOption option)
         {
-            if (ModelManager.VIZCore == null)
+            if (VIZCore == null)
                 return false;
 
             if (option == Data.ExportOption.ALL)
@@ -2705,7 +2705,7 @@ namespace GalviTec.NET.Manager
 
         public bool ExportVIZ(string input, string output)
         {
-            if (ModelManager.VIZCore == null)
+            if (VIZCore == null)
                 return false;
 
             if (string.IsNullOrEmpty(input))
@@ -2741,7 +2741,7 @@ namespace GalviTec.NET.Manager
 
         public bool ExportVIZDialog(bool showFileInExplorer = true)
         {
-            if (ModelManager.VIZCore == null)
+            if (VIZCore == null)
                 return false;
 
             if (!this.IsOpen())
@@ -2766,7 +2766,7 @@ namespace GalviTec.NET.Manager
 
         public bool ExportVIZDialog(List<Data.Node> nodes, bool showFileInExplorer = true)
         {
-            if (ModelManager.VIZCore == null)
+            if (VIZCore == null)
                 return false;
 
             if (!this.IsOpen())
@@ -2798,7 +2798,7 @@ namespace GalviTec.NET.Manager
 
         public bool OpenVIZ(string @file)
         {
-            if (ModelManager.VIZCore == null) 
+            if (VIZCore == null) 
                 return false;
 
             if (string.IsNullOrEmpty(@file)) 
@@ -2852,7 +2852,7 @@ namespace GalviTec.NET.Manager
 
         public bool AddVIZ(List<string> files)
         {
-            if (ModelManager.VIZCore == null)
+            if (VIZCore == null)
                 return false;
 
             if (files == null)
@@ -2895,7 +2895,7 @@ namespace GalviTec.NET.Manager
 
         public bool OpenEncrypted(string @file, string password)
         {
-            if (ModelManager.VIZCore == null)
+            if (VIZCore == null)
                 return false;
 
             if (string.IsNullOrEmpty(@file))
@@ -2947,7 +2947,7 @@ namespace GalviTec.NET.Manager
 
         public bool AddEncrypted(List<string> files, string password)
         {
-            if (ModelManager.VIZCore == null)
+            if (VIZCore == null)
                 return false;
 
             if (files == null)
@@ -3362,7 +3362,7 @@ namespace GalviTec.NET.Manager
         public bool ExportMarkupJson(string path, bool includeNotes, bool includeMeasures, bool includeSections, bool includeSnapshots, bool includeDecals, bool includeGridSystem)
         {
             if (!this.IsOpen()) return false;
-            return ModelManager.VIZCore.ExportMarkup(path, includeNotes, includeMeasures, includeSections, includeSnapshots, includeDecals, includeGridSystem);
+            return VIZCore.ExportMarkup(path, includeNotes, includeMeasures, includeSections, includeSnapshots, includeDecals, includeGridSystem);
         }
 
         /// <summary>
@@ -3386,7 +3386,7 @@ namespace GalviTec.NET.Manager
             dlg.Filter = "VIZX Markup (*.json)|*.json";
             dlg.FileName = fileName;
             if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
-                rslt = ModelManager.VIZCore.ExportMarkup(dlg.FileName, includeNotes, includeMeasures, includeSections, includeSnapshots, includeDecals, includeGridSystem);
+                rslt = VIZCore.ExportMarkup(dlg.FileName, includeNotes, includeMeasures, includeSections, includeSnapshots, includeDecals, includeGridSystem);
             
             return rslt;
         }
@@ -3399,7 +3399,7 @@ namespace GalviTec.NET.Manager
         {
             if (string.IsNullOrEmpty(path)) return false;
             if (!this.IsOpen()) return false;
-            return ModelManager.VIZCore.ImportMarkup(path, includeNotes, includeMeasures, includeSections, includeSnapshots, includeDecals, includeGridSystem);
+            return VIZCore.ImportMarkup(path, includeNotes, includeMeasures, includeSections, includeSnapshots, includeDecals, includeGridSystem);
         }
 
         /// <summary>
@@ -3421,7 +3421,7 @@ namespace GalviTec.NET.Manager
             dlg.Filter = "VIZX Markup (*.json)|*.json";
             dlg.FileName = fileName;
             if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
-                rslt = ModelManager.VIZCore.ImportMarkup(dlg.FileName, includeNotes, includeMeasures, includeSections, includeSnapshots, includeDecals, includeGridSystem);
+                rslt = VIZCore.ImportMarkup(dlg.FileName, includeNotes, includeMeasures, includeSections, includeSnapshots, includeDecals, includeGridSystem);
 
             return rslt;
         }

@@ -1,11 +1,11 @@
 using System;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using GalviTec.NET.Manager;
 using GalviTec.NET.Properties;
 
 namespace GalviTec.NET.Controls.Timeline
 {
+    using GalviTec.NET.Manager;
     /// <summary>
     /// 애니메이션 추가 dlg
     /// </summary>

@@ -1,10 +1,10 @@
 using System;
 using System.Windows.Forms;
-using GalviTec.NET.Manager;
 using GalviTec.NET.Properties;
 
 namespace GalviTec.NET.Controls.Timeline
 {
+    using GalviTec.NET.Manager;
     /// <summary>
     /// 애니메이션 그룹 이름 입력 dlg
     /// </summary>

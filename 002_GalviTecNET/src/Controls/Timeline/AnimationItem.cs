@@ -1,8 +1,8 @@
 using System.Drawing;
-using GalviTec.NET.Manager;
 
 namespace GalviTec.NET.Controls.Timeline
 {
+    using GalviTec.NET.Manager;
     /// <summary>
     /// List-row wrapper that reads through the live Animation, so the row always shows its current
     /// values.

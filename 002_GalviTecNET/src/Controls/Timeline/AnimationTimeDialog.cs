@@ -4,10 +4,10 @@ using System.Data;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using GalviTec.NET.Manager;
 
 namespace GalviTec.NET.Controls.Timeline
 {
+    using GalviTec.NET.Manager;
     /// <summary>
     /// Edits the timeline's visible time range and total animation length in seconds. Text boxes
     /// show seconds; fields and the render side use DateTime ticks, 10,000,000 per second.
@@ -28,7 +28,7 @@ namespace GalviTec.NET.Controls.Timeline
             InitControl();
         }
 
-        protected override void OnLoad(EventArgs e) { base.OnLoad(e); ThemeApplier.Apply(this, GalviTec.NET.ThemeApplier.Current); }
+        protected override void OnLoad(EventArgs e) { base.OnLoad(e); ThemeApplier.Apply(this, ThemeApplier.Current); }
 
         public void InitControl()
         {

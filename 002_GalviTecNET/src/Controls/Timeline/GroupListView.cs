@@ -617,9 +617,9 @@ namespace GalviTec.NET.Controls.Timeline
             // The scrollbar is docked inside the control, so its width is excluded from drawing.
             int usableWidth = Width - (_scrollBar.Visible ? _scrollBar.Width : 0);
 
-            ThemePalette pal = GalviTec.NET.ThemeApplier.Current;
+            ThemePalette pal = ThemeApplier.Current;
             // Any theme other than Default takes its colors from the palette.
-            bool isDarkTheme = pal.Theme != GalviTecTheme.Default;
+            bool isDarkTheme = pal.Theme != Ribbon.RibbonTheme.Light;
             using (Pen linePen = new Pen(isDarkTheme ? pal.GroupSep : RowLineColor))
             using (Pen trackPen = new Pen(isDarkTheme ? pal.BorderLine : TrackLineColor))
             using (SolidBrush selBrush = new SolidBrush(isDarkTheme ? pal.Checked : SelectionBackColor))

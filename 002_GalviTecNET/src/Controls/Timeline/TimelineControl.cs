@@ -5,13 +5,12 @@ using System.Drawing;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using GalviTec.NET.Attributes;
 using GalviTec.NET.Controls.Timeline.ValueObject;
-using GalviTec.NET.Manager;
 using GalviTec.NET.Properties;
 
 namespace GalviTec.NET.Controls.Timeline
 {
+    using GalviTec.NET.Manager;
     internal partial class TimelineControl : UserControl, ILocalizable
     {
         public TimelineRender render;

@@ -6,13 +6,11 @@ using System.Text;
 using GalviTec.NET.Controls.Timeline.ValueObject;
 using System.Drawing;
 using System.Drawing.Imaging;
-using GalviTec.NET.Manager;
 using System.Windows.Forms;
-using static GalviTec.NET.Controls.AnimEditorControl;
-using static GalviTec.NET.LineAlignmentControl;
 
 namespace GalviTec.NET.Controls.Timeline
 {
+    using GalviTec.NET.Manager;
     class TimelineRender
     {
         /// <summary>
@@ -1990,7 +1988,7 @@ namespace GalviTec.NET.Controls.Timeline
             }
         }
 
-        private void TraverseAnimationGroup(AnimTk.AnimationGroup group, ref long minTick, ref long maxTick)
+        private void TraverseAnimationGroup(GalviTec.AnimationGroup group, ref long minTick, ref long maxTick)
         {
             // An invalid group is skipped together with all of its subgroups.
             if (!group.IsValid)
@@ -2009,7 +2007,7 @@ namespace GalviTec.NET.Controls.Timeline
                 TimeSpan timepoint = System.TimeSpan.FromTicks(0);
                 TimeSpan duration = System.TimeSpan.FromTicks(0);
 
-                var durationAction = actionBase as AnimTk.AnimationDurationActionBase;
+                var durationAction = actionBase as GalviTec.AnimationDurationActionBase;
                 if (durationAction != null)
                 {
                     timepoint = durationAction.Timepoint;
@@ -2017,7 +2015,7 @@ namespace GalviTec.NET.Controls.Timeline
                 } 
                 else
                 {
-                    var instantAction = actionBase as AnimTk.AnimationInstantActionBase;
+                    var instantAction = actionBase as GalviTec.AnimationInstantActionBase;
                     if (instantAction != null)
                     {
                         timepoint = instantAction.Timepoint;

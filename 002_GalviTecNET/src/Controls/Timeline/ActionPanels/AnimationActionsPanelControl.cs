@@ -4,10 +4,10 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using GalviTec.NET.Controls.Timeline.ValueObject;
-using GalviTec.NET.Manager;
 
 namespace GalviTec.NET.Controls.Timeline.ActionPanels
 {
+    using GalviTec.NET.Manager;
     /// <summary>
     /// Side panel that holds one action editor per AnimationActionType in pnlContent and shows at
     /// most one at a time. lblTitle follows the visible editor and its Default, Add or Modify

@@ -4,10 +4,10 @@ using System.Windows.Forms;
 using GalviTec.NET.Controls.Timeline;
 using GalviTec.NET.Controls.Timeline.ValueObject;
 using GalviTec.NET.Dialogs;
-using GalviTec.NET.Manager;
 
 namespace GalviTec.NET.Controls.Timeline.ActionPanels
 {
+    using GalviTec.NET.Manager;
     /// <summary>
     /// The panel edits one colour/alpha keyframe live. Every control change is written to the
     /// action and rendered at once, and Cancel rolls back to the values captured when the item was

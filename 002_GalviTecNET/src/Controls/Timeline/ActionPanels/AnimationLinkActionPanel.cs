@@ -1,10 +1,10 @@
 using System;
 using System.Windows.Forms;
 using GalviTec.NET.Controls.Timeline.ValueObject;
-using GalviTec.NET.Manager;
 
 namespace GalviTec.NET.Controls.Timeline.ActionPanels
 {
+    using GalviTec.NET.Manager;
     internal partial class AnimationLinkActionPanel : UserControl, IAnimationActionPanel, ILocalizable
     {
         #region Variables

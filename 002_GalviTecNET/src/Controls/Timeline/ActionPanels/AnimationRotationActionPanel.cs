@@ -4,10 +4,10 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using GalviTec.NET.Controls.Timeline.ValueObject;
-using GalviTec.NET.Manager;
 
 namespace GalviTec.NET.Controls.Timeline.ActionPanels
 {
+    using GalviTec.NET.Manager;
     /// <summary>
     /// Edits the rotation action of one lane item at a time. While an item is held, every control
     /// change is written straight into the action and re-rendered. Cancel puts back the values

@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using GalviTec.NET.Controls.Timeline.ValueObject;
-using GalviTec.NET.Manager;
 
 namespace GalviTec.NET.Controls.Timeline.ActionPanels
 {
+    using GalviTec.NET.Manager;
     internal partial class AnimationTranslationActionPanel : UserControl, IAnimationActionPanel, ILocalizable
     {
         /// <summary>

@@ -4,10 +4,10 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using GalviTec.NET.Controls.Timeline.ValueObject;
-using GalviTec.NET.Manager;
 
 namespace GalviTec.NET.Controls.Timeline.ActionPanels
 {
+    using GalviTec.NET.Manager;
 	internal partial class AnimationWireActionPanel : UserControl, IAnimationActionPanel, ILocalizable
 	{
 		/// <summary>

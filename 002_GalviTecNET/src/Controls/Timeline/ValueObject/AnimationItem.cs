@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
 using System.Resources;
-using GalviTec.Interface;
 using GalviTec.NET.Controls.Timeline;
-using GalviTec.NET.Controls.Timeline.Extensions;
 
 namespace GalviTec.NET.Controls.Timeline.ValueObject
 {

@@ -1,6 +1,5 @@
 using System;
 
-using GalviTec.NET.Core;
 
 namespace GalviTec.NET.Controls.Timeline.ValueObject
 {

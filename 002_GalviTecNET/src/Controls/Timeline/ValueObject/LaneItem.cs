@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 
-using GalviTec.NET.Core;
 
 namespace GalviTec.NET.Controls.Timeline.ValueObject
 {

@@ -1,4 +1,3 @@
-using GalviTec.NET.Core;
 
 namespace GalviTec.NET.Controls.Timeline.ValueObject
 {

@@ -1,4 +1,3 @@
-using VIZCore;
 
 namespace GalviTec.NET.Controls.Timeline.ValueObject
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using GalviTec.NET.Controls.Timeline.Extensions;
 
 namespace GalviTec.NET.Controls.Timeline.ValueObject
 {

@@ -1,6 +1,4 @@
 using System;
-using GalviTec.Interface;
-using GalviTec.NET.Controls.Timeline.Extensions;
 
 namespace GalviTec.NET.Controls.Timeline.ValueObject
 {

@@ -1,0 +1,9 @@
+namespace GalviTec.NET.Data
+{
+    public enum DockLocation
+    {
+        Left,
+        Right,
+        Float,
+    }
+}

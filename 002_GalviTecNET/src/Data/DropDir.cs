@@ -1,0 +1,12 @@
+namespace GalviTec.NET.Data
+{
+    public enum DropDir
+    {
+        None,
+        Left,
+        Right,
+        Top,
+        Bottom,
+        Fill,
+    }
+}

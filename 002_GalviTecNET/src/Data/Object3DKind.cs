@@ -1,0 +1,9 @@
+namespace GalviTec.NET.Data
+{
+    public enum Object3DKind
+    {
+        ALL,
+        SELECTED,
+        UNSELECTED,
+    }
+}

@@ -1,0 +1,8 @@
+namespace GalviTec.NET.Data
+{
+    public enum Object3DSelectionBoxModes
+    {
+        SINGLE,
+        MULTI,
+    }
+}

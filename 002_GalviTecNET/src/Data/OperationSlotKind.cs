@@ -1,0 +1,10 @@
+namespace GalviTec.NET.Data
+{
+    public enum OperationSlotKind
+    {
+        InternalWait,
+        InternalProgress,
+        ExternalWait,
+        ExternalProgress,
+    }
+}

@@ -1,0 +1,8 @@
+namespace GalviTec.NET.Data
+{
+    public enum RecordingEngine
+    {
+        WMF,
+        FFmpeg,
+    }
+}

@@ -1,0 +1,100 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using GalviTec.NET.IxvizoCore.Vizx;
+using GalviTec.NET.Utility;
+using Xunit;
+
+namespace GalviTec.Tests
+{
+    public class VizxTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "gvt-vizx-" + Guid.NewGuid().ToString("N"));
+
+        public VizxTests() { Directory.CreateDirectory(dir); }
+
+        public void Dispose() { Directory.Delete(dir, true); }
+
+        private string ConvertedVizx()
+        {
+            string vizx = Path.Combine(dir, "plant.vizx");
+            VizImporter.Report r = new VizImporter().Convert(VizFileBuilder.LegacyViz("Plant", "Pump-101", "Valve-7"), vizx, "Plant");
+            Assert.True(r.Success, r.Message);
+            return vizx;
+        }
+
+        [Fact]
+        public void ConvertedVizKeepsItsTreeInTheVizxMetadata()
+        {
+            var meta = new VizxMetadata(ConvertedVizx(), true, true);
+
+            int pump = Enumerable.Range(0, meta.NodeCount).Single(i => meta.Name(i) == "Pump-101");
+            Assert.EndsWith("Plant\\Pump-101", meta.NodePath(pump));
+            Assert.Contains("Valve-7", meta.Children(meta.Parent[pump]).Select(meta.Name));
+        }
+
+        [Fact]
+        public void SearchIndexFindsANodeByPartOfItsName()
+        {
+            var meta = new VizxMetadata(ConvertedVizx(), true, true);
+            var index = VizxSearchIndex.Build(meta);
+
+            int[] hits = index.NodesByNameContains("valve");
+
+            Assert.Equal(new[] { "Valve-7" }, hits.Select(meta.Name).ToArray());
+        }
+
+        [Fact]
+        public void VizxExporterKeepsOnlyTheChosenNodeAndItsAncestors()
+        {
+            string src = ConvertedVizx(), dst = Path.Combine(dir, "valve.vizx");
+            var meta = new VizxMetadata(src, false, false);
+            int valve = Enumerable.Range(0, meta.NodeCount).Single(i => meta.Name(i) == "Valve-7");
+            meta.ToEntry(valve, out int entity, out int local);
+
+            var r = new VizxExporter().Export(src, new[] { new KeyValuePair<int, int>((int)meta.EntityIds[entity], local) }, dst);
+
+            Assert.True(r.Success, r.Message);
+            var names = new VizxMetadata(dst, false, false);
+            var all = Enumerable.Range(0, names.NodeCount).Select(names.Name).ToList();
+            Assert.Contains("Valve-7", all);
+            Assert.Contains("Plant", all);
+            Assert.DoesNotContain("Pump-101", all);
+        }
+
+        [Fact]
+        public void VizxExportedBackToVizReadsWithItsNames()
+        {
+            string viz = Path.Combine(dir, "back.viz");
+
+            var r = new VizExporter().Export(ConvertedVizx(), viz);
+
+            Assert.True(r.Success, r.Message);
+            VizImporter.Report back = new VizImporter().ReadStructure(viz);
+            Assert.True(back.Success, back.Message);
+            Assert.Contains("Pump-101", back.Model.Nodes.Select(n => n.Name));
+        }
+
+        [Fact]
+        public void ImporterRejectsAFileWithAWrongHeader()
+        {
+            byte[] data = VizFileBuilder.LegacyViz("Plant", "Pump-101");
+            data[0] = (byte)'x';
+
+            VizImporter.Report r = new VizImporter().Convert(data, Path.Combine(dir, "bad.vizx"), "bad");
+
+            Assert.False(r.Success);
+            Assert.False(File.Exists(Path.Combine(dir, "bad.vizx")));
+        }
+
+        [Fact]
+        public void ImporterRejectsAnEmptyFile()
+        {
+            string viz = Path.Combine(dir, "empty.viz");
+            File.WriteAllBytes(viz, new byte[0]);
+
+            Assert.False(new VizImporter().ReadStructure(viz).Success);
+        }
+    }
+}
