@@ -374,9 +374,9 @@ namespace GalviTec.NET
             frame.IsXYPlaneEnabled = setting.FrameIsXYPlaneEnabled;
             frame.IsYZPlaneEnabled = setting.FrameIsYZPlaneEnabled;
             frame.IsZXPlaneEnabled = setting.FrameIsZXPlaneEnabled;
-            frame.XFrameLineLabelType = (GalviTec.GridLineLabelType)setting.FrameXFrameLineLabelType;
-            frame.YFrameLineLabelType = (GalviTec.GridLineLabelType)setting.FrameYFrameLineLabelType;
-            frame.ZFrameLineLabelType = (GalviTec.GridLineLabelType)setting.FrameZFrameLineLabelType;
+            frame.XFrameLineLabelType = (Data.FrameLineLabelType)setting.FrameXFrameLineLabelType;
+            frame.YFrameLineLabelType = (Data.FrameLineLabelType)setting.FrameYFrameLineLabelType;
+            frame.ZFrameLineLabelType = (Data.FrameLineLabelType)setting.FrameZFrameLineLabelType;
             frame.IsXFrameLineEnabled = setting.FrameIsXFrameLineEnabled;
             frame.IsYFrameLineEnabled = setting.FrameIsYFrameLineEnabled;
             frame.IsZFrameLineEnabled = setting.FrameIsZFrameLineEnabled;

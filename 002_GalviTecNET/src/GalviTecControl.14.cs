@@ -194,7 +194,7 @@ namespace GalviTec.NET
                 this.View.Toolbar.Enable = true;
 
                 // フレーム設定
-                FrameStyle f = this.CoreCtrl.Frame.GetStyle();
+                Data.FrameStyle f = this.CoreCtrl.Frame.GetStyle();
 
                 //平面
                 f.IsXYPlaneEnabled = true;
@@ -202,9 +202,9 @@ namespace GalviTec.NET
                 f.IsZXPlaneEnabled = true;
 
                 //線
-                f.XFrameLineLabelType = GalviTec.GridLineLabelType.GridCoordinate;
-                f.YFrameLineLabelType = GalviTec.GridLineLabelType.GridCoordinate;
-                f.ZFrameLineLabelType = GalviTec.GridLineLabelType.GridCoordinate;
+                f.XFrameLineLabelType = GalviTec.NET.Data.FrameLineLabelType.FrameCoordinate;
+                f.YFrameLineLabelType = GalviTec.NET.Data.FrameLineLabelType.FrameCoordinate;
+                f.ZFrameLineLabelType = GalviTec.NET.Data.FrameLineLabelType.FrameCoordinate;
                 f.IsXFrameLineEnabled = true;
                 f.IsYFrameLineEnabled = true;
                 f.IsZFrameLineEnabled = true;
@@ -278,13 +278,13 @@ namespace GalviTec.NET
                 m.LineStrokeThickness = 1;        // 線太
                 m.ArrowColor = Color.FromArgb(255, 0xff, 0x00, 0x00); // 赤
                 m.ArrowHeadSize = 6;     // 矢印サイズ
-                m.AreaUnit = AreaUnit.SquareMillimeter;	//表面積単位
+                m.AreaUnit = Data.AreaUnit.SquareMillimeter;	//表面積単位
                 m.DecimalPlace = 2;
                 m.IsAxisDistanceEnabled = false;//軸距離を計測する場合は true
                 m.IsGridCoordinateEnabled = false;//グリッド情報を設定する場合は true
                 m.IsTypeEnabled = false;//計測タイプを表示する場合は true
                 m.IsUnitEnabled = false;//計測単位を表示する場合は true
-                m.LengthUnit = LengthUnit.Millimeter;	//長さ単位
+                m.LengthUnit = Data.LengthUnit.Millimeter;	//長さ単位
 
                 this.CoreCtrl.Measure.SetStyle(m);
 
@@ -509,9 +509,9 @@ namespace GalviTec.NET
             s.FrameIsXYPlaneEnabled = true;
             s.FrameIsYZPlaneEnabled = true;
             s.FrameIsZXPlaneEnabled = true;
-            s.FrameXFrameLineLabelType = (int)GalviTec.GridLineLabelType.GridCoordinate;
-            s.FrameYFrameLineLabelType = (int)GalviTec.GridLineLabelType.GridCoordinate;
-            s.FrameZFrameLineLabelType = (int)GalviTec.GridLineLabelType.GridCoordinate;
+            s.FrameXFrameLineLabelType = (int)Data.FrameLineLabelType.FrameCoordinate;
+            s.FrameYFrameLineLabelType = (int)Data.FrameLineLabelType.FrameCoordinate;
+            s.FrameZFrameLineLabelType = (int)Data.FrameLineLabelType.FrameCoordinate;
             s.FrameIsXFrameLineEnabled = true;
             s.FrameIsYFrameLineEnabled = true;
             s.FrameIsZFrameLineEnabled = true;

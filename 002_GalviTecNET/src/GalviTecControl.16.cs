@@ -106,28 +106,28 @@ namespace GalviTec.NET
                     this.View.FitToView();
                     break;
                 case ShortcutFunctions.VIEW_CAMERA_ISO_PLUS:
-                    this.View.MoveCamera(CameraDirection.ISO_PLUS);
+                    this.View.MoveCamera(Data.CameraDirection.ISO_PLUS);
                     break;
                 case ShortcutFunctions.VIEW_CAMERA_ISO_MINUS:
-                    this.View.MoveCamera(CameraDirection.ISO_MINUS);
+                    this.View.MoveCamera(Data.CameraDirection.ISO_MINUS);
                     break;
                 case ShortcutFunctions.VIEW_CAMERA_X_PLUS:
-                    this.View.MoveCamera(CameraDirection.X_PLUS);
+                    this.View.MoveCamera(Data.CameraDirection.X_PLUS);
                     break;
                 case ShortcutFunctions.VIEW_CAMERA_X_MINUS:
-                    this.View.MoveCamera(CameraDirection.X_MINUS);
+                    this.View.MoveCamera(Data.CameraDirection.X_MINUS);
                     break;
                 case ShortcutFunctions.VIEW_CAMERA_Y_PLUS:
-                    this.View.MoveCamera(CameraDirection.Y_PLUS);
+                    this.View.MoveCamera(Data.CameraDirection.Y_PLUS);
                     break;
                 case ShortcutFunctions.VIEW_CAMERA_Y_MINUS:
-                    this.View.MoveCamera(CameraDirection.Y_MINUS);
+                    this.View.MoveCamera(Data.CameraDirection.Y_MINUS);
                     break;
                 case ShortcutFunctions.VIEW_CAMERA_Z_PLUS:
-                    this.View.MoveCamera(CameraDirection.Z_PLUS);
+                    this.View.MoveCamera(Data.CameraDirection.Z_PLUS);
                     break;
                 case ShortcutFunctions.VIEW_CAMERA_Z_MINUS:
-                    this.View.MoveCamera(CameraDirection.Z_MINUS);
+                    this.View.MoveCamera(Data.CameraDirection.Z_MINUS);
                     break;
                 case ShortcutFunctions.RENDERING_WIRE:
                     this.View.SetRenderMode(RenderModes.WIRE);
@@ -178,7 +178,7 @@ namespace GalviTec.NET
                     {
                         // Only ever locks. This shortcut never unlocks, and it does nothing with
                         // no selection.
-                        List<Node> selectedNodes = Object3D.FromFilter(Object3dFilter.SELECTED_TOP);
+                        List<Data.Node> selectedNodes = Object3D.FromFilter(Object3dFilter.SELECTED_TOP);
                         if (selectedNodes.Count > 0)
                         {
                             Object3D.SetNodeLockState(selectedNodes, true);
@@ -191,7 +191,7 @@ namespace GalviTec.NET
                         // The first selected top node decides the toggle. With a mixed selection,
                         // every selected node is set to the opposite of that node's visibility. An
                         // empty selection does nothing.
-                        List<Node> selectedNodes = Object3D.FromFilter(Object3dFilter.SELECTED_TOP);
+                        List<Data.Node> selectedNodes = Object3D.FromFilter(Object3dFilter.SELECTED_TOP);
                         if (selectedNodes.Count == 0) { return; }
                         if (selectedNodes[0].Visible)
                         {

@@ -164,7 +164,7 @@ namespace GalviTec.NET
             AddPickingFilterFlagItem(parent, isPointFilter, current, PickableObjectFilter.Sketch, LanguageManager.GetString("T01802", "스케치"));
             AddPickingFilterFlagItem(parent, isPointFilter, current, PickableObjectFilter.Decal, LanguageManager.GetString("T01803", "데칼"));
             AddPickingFilterFlagItem(parent, isPointFilter, current, PickableObjectFilter.Shape, LanguageManager.GetString("T01804", "도형(다면체 공간)"));
-            AddPickingFilterFlagItem(parent, isPointFilter, current, PickableObjectFilter.SelectionBox, LanguageManager.GetString("T01805", "선택 상자"));
+            AddPickingFilterFlagItem(parent, isPointFilter, current, PickableObjectFilter.Space, LanguageManager.GetString("T01805", "선택 상자"));
             AddPickingFilterFlagItem(parent, isPointFilter, current, PickableObjectFilter.Pmi, LanguageManager.GetString("T01806", "PMI"));
         }
 
@@ -235,7 +235,7 @@ namespace GalviTec.NET
                 return;
 
             // Shows a 400 by 400 mini view looking along Z_PLUS.
-            this.View.MiniView.ShowDialog(400, 400, CameraDirection.Z_PLUS, true);
+            this.View.MiniView.ShowDialog(400, 400, Data.CameraDirection.Z_PLUS, true);
         }
 
         private void toolbarHomeViewResetView_Click(object sender, EventArgs e)
@@ -283,7 +283,7 @@ namespace GalviTec.NET
             if (FireToolbarItemClicked(ToolbarItems.MAIN_CAMERA_ISOPLUS))
                 return;
 
-            this.View.MoveCamera(CameraDirection.ISO_PLUS);
+            this.View.MoveCamera(Data.CameraDirection.ISO_PLUS);
         }
 
         private void toolbarHomeViewCameraISO2_Click(object sender, EventArgs e)
@@ -291,7 +291,7 @@ namespace GalviTec.NET
             if (FireToolbarItemClicked(ToolbarItems.MAIN_CAMERA_ISOMINUS))
                 return;
 
-            this.View.MoveCamera(CameraDirection.ISO_MINUS);
+            this.View.MoveCamera(Data.CameraDirection.ISO_MINUS);
         }
 
         private void toolbarHomeViewCameraX1_Click(object sender, EventArgs e)
@@ -299,7 +299,7 @@ namespace GalviTec.NET
             if (FireToolbarItemClicked(ToolbarItems.MAIN_CAMERA_XPLUS))
                 return;
 
-            this.View.MoveCamera(CameraDirection.X_PLUS);
+            this.View.MoveCamera(Data.CameraDirection.X_PLUS);
         }
 
         private void toolbarHomeViewCameraX2_Click(object sender, EventArgs e)
@@ -307,7 +307,7 @@ namespace GalviTec.NET
             if (FireToolbarItemClicked(ToolbarItems.MAIN_CAMERA_XMINUS))
                 return;
 
-            this.View.MoveCamera(CameraDirection.X_MINUS);
+            this.View.MoveCamera(Data.CameraDirection.X_MINUS);
         }
 
         private void toolbarHomeViewCameraY1_Click(object sender, EventArgs e)
@@ -315,7 +315,7 @@ namespace GalviTec.NET
             if (FireToolbarItemClicked(ToolbarItems.MAIN_CAMERA_YPLUS))
                 return;
 
-            this.View.MoveCamera(CameraDirection.Y_PLUS);
+            this.View.MoveCamera(Data.CameraDirection.Y_PLUS);
         }
 
         private void toolbarHomeViewCameraY2_Click(object sender, EventArgs e)
@@ -323,7 +323,7 @@ namespace GalviTec.NET
             if (FireToolbarItemClicked(ToolbarItems.MAIN_CAMERA_YMINUS))
                 return;
 
-            this.View.MoveCamera(CameraDirection.Y_MINUS);
+            this.View.MoveCamera(Data.CameraDirection.Y_MINUS);
         }
 
         private void toolbarHomeViewCameraZ1_Click(object sender, EventArgs e)
@@ -331,7 +331,7 @@ namespace GalviTec.NET
             if (FireToolbarItemClicked(ToolbarItems.MAIN_CAMERA_ZPLUS))
                 return;
 
-            this.View.MoveCamera(CameraDirection.Z_PLUS);
+            this.View.MoveCamera(Data.CameraDirection.Z_PLUS);
         }
 
         private void toolbarHomeViewCameraZ2_Click(object sender, EventArgs e)
@@ -339,7 +339,7 @@ namespace GalviTec.NET
             if (FireToolbarItemClicked(ToolbarItems.MAIN_CAMERA_ZMINUS))
                 return;
 
-            this.View.MoveCamera(CameraDirection.Z_MINUS);
+            this.View.MoveCamera(Data.CameraDirection.Z_MINUS);
         }
 
         private void toolbarHomeViewRotateScreenX1_Click(object sender, EventArgs e)

@@ -1344,7 +1344,7 @@ namespace GalviTec.NET
                 return;
             }
 
-            Decal.AddDecalDialog(DecalType.Text);
+            Decal.AddDecalDialog(Data.DecalType.Text);
         }
 
         /// <summary>
@@ -1362,7 +1362,7 @@ namespace GalviTec.NET
                 return;
             }
 
-            Decal.AddDecalDialog(DecalType.Image);
+            Decal.AddDecalDialog(Data.DecalType.Image);
         }
 
         /// <summary>

@@ -695,7 +695,7 @@ namespace GalviTec.NET
         {
             if (index < 0 || index > 2) return;
 
-            View subView = CoreCtrl.VIZCore.ViewManager.CreateSubView();
+            GalviTec.View subView = CoreCtrl.VIZCore.ViewManager.CreateSubView();
             ViewControl viewCtrl = new ViewControl(this);
             viewCtrl.Dock = DockStyle.Fill;
             viewCtrl.Initialize(subView);
@@ -719,7 +719,7 @@ namespace GalviTec.NET
                 if (index == 0)
                 {
                     splitRightViews.Panel1.Controls.Add(viewCtrl);
-                    SubViews[index].Camera.Initialize(CameraDirection.Top);
+                    SubViews[index].Camera.Initialize(GalviTec.CameraDirection.Top);
                     DivisionViewCount = 1;
                 }
                 else if (index == 1)
@@ -732,7 +732,7 @@ namespace GalviTec.NET
                     {
                         splitRightViews.Panel2.Controls.Add(viewCtrl);
                     }
-                    SubViews[index].Camera.Initialize(CameraDirection.Right);
+                    SubViews[index].Camera.Initialize(GalviTec.CameraDirection.Right);
                     DivisionViewCount = 2;
                 }
                 else
@@ -745,7 +745,7 @@ namespace GalviTec.NET
                     {
                         splitLeftViews.Panel2.Controls.Add(viewCtrl);
                     }
-                    SubViews[index].Camera.Initialize(CameraDirection.Front);
+                    SubViews[index].Camera.Initialize(GalviTec.CameraDirection.Front);
                     DivisionViewCount = 3;
                 }
             }
@@ -759,7 +759,7 @@ namespace GalviTec.NET
         /// Id 0 is the main view, and ids 1..3 map to SubViews[0..2]; for example, id 2 returns
         /// SubViews[1]. An out-of-range id returns null, and so does an empty slot.
         /// </summary>
-        internal View GetViewByIndex(int id)
+        internal GalviTec.View GetViewByIndex(int id)
         {
             if (id == 0)
             {
@@ -780,7 +780,7 @@ namespace GalviTec.NET
         /// lighting and effect flags from the stored setting, and ACTIVE_VIEW copies the same
         /// fields from the current active view.
         /// </summary>
-        private void ApplySubViewInitMode(View subView, SubViewInitMode mode)
+        private void ApplySubViewInitMode(GalviTec.View subView, SubViewInitMode mode)
         {
             if (mode == SubViewInitMode.DEFAULT) return;
 

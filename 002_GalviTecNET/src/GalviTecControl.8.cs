@@ -676,7 +676,7 @@ namespace GalviTec.NET
         {
             this.SHInvoke(delegate ()
             {
-                Note.FireOnNoteVisibilityChanged(e.Notes[0].ID, (NoteType)e.Notes[0].Type, e.Notes[0].IsVisible);
+                Note.FireOnNoteVisibilityChanged(e.Notes[0].ID, (GalviTec.Markup.NoteType)e.Notes[0].Type, e.Notes[0].IsVisible);
             });
         }
 

@@ -30,7 +30,7 @@ namespace GalviTec.NET.Controls
         {
             get { return VIZCtrl?.CoreCtrl?.View?.Environment; }
         }
-        private GalviTec.NET.Core CurrentCore
+        private GalviTec.Core CurrentCore
         {
             get
             {

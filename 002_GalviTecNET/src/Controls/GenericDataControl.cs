@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Text;
 using System.Windows.Forms;
+using GalviTec.NET.Utility.Generic;
 
 namespace GalviTec.NET.Controls {
     using GalviTec.NET.Data;

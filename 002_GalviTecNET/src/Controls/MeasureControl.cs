@@ -17,6 +17,7 @@ using GalviTec.Markup;
 
 namespace GalviTec.NET.Controls
 {
+    using HorizontalAlignment = System.Windows.Forms.HorizontalAlignment;
     using GalviTec.NET.Manager;
     /// <summary>
     /// Lists the valid measures of the open file and keeps selection in step both ways: list to
@@ -460,7 +461,7 @@ namespace GalviTec.NET.Controls
             this.listViewMeasures.SmallImageList = this.imageListMeasureType;
             this.listViewMeasures.TabIndex = 0;
             this.listViewMeasures.UseCompatibleStateImageBehavior = false;
-            this.listViewMeasures.View = View.Details;
+            this.listViewMeasures.View = System.Windows.Forms.View.Details;
             this.listViewMeasures.SelectedIndexChanged += new EventHandler(this.listViewMeasures_SelectedIndexChanged);
             this.listViewMeasures.MouseDoubleClick += new MouseEventHandler(this.listViewMeasures_MouseDoubleClick);
             this.listViewMeasures.KeyDown += new KeyEventHandler(this.listViewMeasures_KeyDown);

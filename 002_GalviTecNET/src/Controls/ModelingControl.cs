@@ -28,10 +28,10 @@ namespace GalviTec.NET.Controls
 
         private static readonly string[,] Texts =
         {
-            { "T01325", "전체 보기" },
-            { "T01326", "등각 보기" },
-            { "T01327", "투영 전환" },
-            { "T01328", "회전 잠금" }
+            { "CTL_MODELING_FIT", "전체 보기" },
+            { "CTL_MODELING_ISO", "등각 보기" },
+            { "CTL_MODELING_PROJECTION", "투영 전환" },
+            { "CTL_MODELING_ROTATIONLOCK", "회전 잠금" }
         };
 
         public ModelingControlSize ControlSize { get; private set; } = ModelingControlSize.MEDIUM;

@@ -686,7 +686,7 @@ namespace GalviTec.NET.Controls
             GroupItem group = SelectedGroup;
 
             // With no group selected, the list is empty and its size becomes 0.
-            _currentNodes = group?.Nodes ?? System.Array.Empty<Node>();
+            _currentNodes = (IReadOnlyList<Node>)group?.Nodes ?? System.Array.Empty<Node>();
             // Must follow the assignment above so the size matches what RetrieveVirtualItem
             // indexes.
             listViewNode.VirtualListSize = _currentNodes.Count;

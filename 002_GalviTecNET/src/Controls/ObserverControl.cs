@@ -1179,7 +1179,7 @@ namespace GalviTec.NET.Controls
                 RaiseStateChanged();
 
                 OsnapResult result = await pick.GetResultAsync();
-                if (result == null || result.Type == OsnapType.CANCELED) return;
+                if (result == null || result.Type == GeometryType.None) return;
 
                 Vector3D position;
                 string name;

@@ -10,6 +10,8 @@ using GalviTec.NET.Properties;
 namespace GalviTec.NET.Controls
 {
     using GalviTec.NET.Data;
+    using PmiEventArgs = GalviTec.NET.Event.EventManager.PmiEventArgs;
+    using PmiElementEventArgs = GalviTec.NET.Event.EventManager.PmiElementEventArgs;
     using GalviTec.NET.Manager;
     /// <summary>
     /// 3D PMI navigation panel. Displays a check-box tree of PMI entities, their elements and model
@@ -596,7 +598,7 @@ namespace GalviTec.NET.Controls
         {
             // IsDefined guarantees the "type{N}" image exists, since SetNodeImageList adds one per
             // defined value. Both keys use the invariant culture so the strings match.
-            if (element.Type != PmiType.Undefined
+            if (element.Type != PmiType.Unknown
                 && Enum.IsDefined(typeof(PmiType), element.Type))
             {
                 return "type" + ((int)element.Type).ToString(
@@ -658,7 +660,7 @@ namespace GalviTec.NET.Controls
         private void PMI_OnPmiEvent(object sender, PmiEventArgs e)
         {
             // Any event other than a load clears the tree.
-            if (e.EventType == PmiEventType.PMILoaded)
+            if (e.EventType == PmiManager.EventType.Loaded)
             {
                 this.RefreshTree();
             }
@@ -672,8 +674,8 @@ namespace GalviTec.NET.Controls
         {
             switch (e.EventType)
             {
-                case PmiManager.ElementEventType.SelectedChanged:
-                case PmiManager.ElementEventType.SelectedChangedGroup:
+                case PmiManager.ElementEventType.Selected:
+                case PmiManager.ElementEventType.Deselected:
                     this._selectionSyncPending = true;
                     break;
                 default:
@@ -1528,7 +1530,7 @@ namespace GalviTec.NET.Controls
             // The comparison below relies on each EnhancedTreeNodeCheckState value being the state
             // image index that the row shows.
             var target = checkState == System.Windows.Forms.CheckState.Indeterminate
-                ? EnhancedTreeNodeCheckState.Indeterminate
+                ? EnhancedTreeNodeCheckState.Partial
                 : (checkState == System.Windows.Forms.CheckState.Checked
                     ? EnhancedTreeNodeCheckState.Checked
                     : EnhancedTreeNodeCheckState.Unchecked);
@@ -1546,7 +1548,7 @@ namespace GalviTec.NET.Controls
             // Unchecked.
             switch (node.StateImageIndex)
             {
-                case (int)EnhancedTreeNodeCheckState.Indeterminate:
+                case (int)EnhancedTreeNodeCheckState.Partial:
                     return System.Windows.Forms.CheckState.Indeterminate;
                 case (int)EnhancedTreeNodeCheckState.Checked:
                     return System.Windows.Forms.CheckState.Checked;

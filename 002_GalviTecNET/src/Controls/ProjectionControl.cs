@@ -164,7 +164,7 @@ namespace GalviTec.NET.Controls {
          // even when creation throws.
          bool prev = VIZCtrl.EnableWaitForm;
          VIZCtrl.EnableWaitForm = true;
-         VIZCtrl.InnerShowWaitForm(LanguageManager.GetString("T01310", "투영"));
+         VIZCtrl.InnerShowWaitForm(LanguageManager.GetString("T01310", "투영"), "");
          // This runs outside the guard, so a projection event raised during creation refreshes the
          // list. Nothing here refreshes it directly.
          try {
@@ -213,7 +213,7 @@ namespace GalviTec.NET.Controls {
 
          bool prev = VIZCtrl.EnableWaitForm;
          VIZCtrl.EnableWaitForm = true;
-         VIZCtrl.InnerShowWaitForm(LanguageManager.GetString("T01310", "투영"));
+         VIZCtrl.InnerShowWaitForm(LanguageManager.GetString("T01310", "투영"), "");
          try {
             if (isOrthographic) {
                VIZCtrl.Projection.CreateOrthographic(
@@ -447,7 +447,7 @@ namespace GalviTec.NET.Controls {
             if (!item._Projection.HasResult()) continue;
             ProjectionResult result = item._Projection.GetResult();
             if (result == null || result.IsEmpty) continue;
-            List<ProjectedElement> elements = result.Elements;
+            IReadOnlyList<ProjectedElement> elements = result.Elements;
             foreach (ProjectedElement e in elements) {
                if (e == null || e.Edges == null) continue;
                edgeCount += e.Edges.Count;
@@ -535,7 +535,7 @@ namespace GalviTec.NET.Controls {
                   if (item.HasResult()) {
                      ProjectionResult result = item._Projection.GetResult();
                      if (result != null && !result.IsEmpty) {
-                        List<ProjectedElement> elementList = result.Elements;
+                        IReadOnlyList<ProjectedElement> elementList = result.Elements;
                         if (elementList != null) elements = elementList.Count;
                      }
                   }
@@ -623,7 +623,7 @@ namespace GalviTec.NET.Controls {
       }
 
       private Vector3D NodesCenter(List<Node> nodes) {
-         BoundingBox bb = VIZCtrl.Object3D.GetBoundBox(nodes);
+         BoundBox3D bb = VIZCtrl.Object3D.GetBoundBox(nodes);
          return new Vector3D(bb.GetCenter());
       }
 

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 
 namespace GalviTec.NET.Controls
 {
+    using HorizontalAlignment = System.Windows.Forms.HorizontalAlignment;
     using GalviTec.NET.Data;
     using GalviTec.NET.Manager;
     [ToolboxItem(false)]
@@ -1686,7 +1687,7 @@ namespace GalviTec.NET.Controls
             lvInfo.Size = new Size(216, 475);
             lvInfo.TabIndex = 0;
             lvInfo.UseCompatibleStateImageBehavior = false;
-            lvInfo.View = View.Details;
+            lvInfo.View = System.Windows.Forms.View.Details;
 
             colKey.Text = "항목";
             colKey.Width = 90;

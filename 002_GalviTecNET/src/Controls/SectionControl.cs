@@ -533,9 +533,9 @@ namespace GalviTec.NET.Controls
 
                 // The min/max corners are copied into the core's BoundingBox3 for the search
                 // dialog.
-                var bounding = new VIZCore.BoundingBox3(
-                    new VIZCore.Vector3(bbox.MinX, bbox.MinY, bbox.MinZ),
-                    new VIZCore.Vector3(bbox.MaxX, bbox.MaxY, bbox.MaxZ)
+                var bounding = new GalviTec.BoundingBox3(
+                    new GalviTec.Vector3(bbox.MinX, bbox.MinY, bbox.MinZ),
+                    new GalviTec.Vector3(bbox.MaxX, bbox.MaxY, bbox.MaxZ)
                 );
 
                 MainCtrl.Object3D.Find.ShowQuickSearchDialog(FindForm(), bounding);

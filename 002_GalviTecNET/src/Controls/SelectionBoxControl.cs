@@ -589,7 +589,7 @@ namespace GalviTec.NET.Controls
             this.listViewSelectionBoxes.Size = new System.Drawing.Size(370, 505);
             this.listViewSelectionBoxes.TabIndex = 0;
             this.listViewSelectionBoxes.UseCompatibleStateImageBehavior = false;
-            this.listViewSelectionBoxes.View = View.Details;
+            this.listViewSelectionBoxes.View = System.Windows.Forms.View.Details;
             this.listViewSelectionBoxes.SelectedIndexChanged += new EventHandler(this.listViewSelectionBoxes_SelectedIndexChanged);
             this.listViewSelectionBoxes.KeyDown += new KeyEventHandler(this.listViewSelectionBoxes_KeyDown);
             this.listViewSelectionBoxes.MouseDoubleClick += new MouseEventHandler(this.listViewSelectionBoxes_MouseDoubleClick);

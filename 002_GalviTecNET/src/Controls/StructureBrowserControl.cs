@@ -1,12 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Text;
-using GalviTec.Core.Data;
-using GalviTec.Core.Event;
-using GalviTec.Core.Monitor;
-using GalviTec.Core.Session;
-using GalviTec.Core.Utilities;
-using GalviTec.Core.ServiceInterface.V4;
 using System.ComponentModel;
 using GalviTec.Markup;
 using GalviTec.NET.IxvizoCore;

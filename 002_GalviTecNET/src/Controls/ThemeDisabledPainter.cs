@@ -5,6 +5,7 @@ using System.Windows.Forms;
 
 namespace GalviTec.NET.Controls
 {
+    using HorizontalAlignment = System.Windows.Forms.HorizontalAlignment;
     /// <summary>disabled系コントロールの自己描画(テーマ追随)。
     /// 暗背景に生のシステム色(黒文字など)が残らないよう、テーマのパレット色で描き直す。
     /// チェックボックス/ラジオのグリフ以外は enabled 時は触らない。</summary>

@@ -1,3 +1,4 @@
+using GalviTec.NET.Data;
 using GalviTec.NET.Dialogs;
 using System;
 using System.Collections.Generic;
@@ -8,7 +9,6 @@ using System.Windows.Forms;
 
 namespace GalviTec.NET.Controls
 {
-    using GalviTec.NET.Data;
     using GalviTec.NET.Manager;
     [ToolboxItem(false)]
     public class UDAControl : UserControl

@@ -113,6 +113,27 @@ namespace GalviTec.NET.Controls
             ModelingCtrl?.ApplyLanguage();
         }
 
+        /// <summary>
+        /// Keys pressed in the model tree go to the view as well, so view shortcuts work while the
+        /// tree has the focus.
+        /// </summary>
+        internal void ModelTreeCtrl_OnModelTreeKeyDown(object sender, GalviTec.NET.Event.EventManager.VIZCoreKeyDownEventArgs e)
+        {
+            if (e == null) return;
+            View?.OnKeyDown(new KeyEventArgs(e.KeyCode | Modifiers(e.Ctrl, e.Shift, e.Alt)));
+        }
+
+        internal void ModelTreeCtrl_OnModelTreeKeyUp(object sender, GalviTec.NET.Event.EventManager.VIZCoreKeyUpEventArgs e)
+        {
+            if (e == null) return;
+            View?.OnKeyUp(new KeyEventArgs(e.KeyCode | Modifiers(e.Ctrl, e.Shift, e.Alt)));
+        }
+
+        private static Keys Modifiers(bool ctrl, bool shift, bool alt)
+        {
+            return (ctrl ? Keys.Control : Keys.None) | (shift ? Keys.Shift : Keys.None) | (alt ? Keys.Alt : Keys.None);
+        }
+
         protected override void OnResize(EventArgs e)
         {
             base.OnResize(e);

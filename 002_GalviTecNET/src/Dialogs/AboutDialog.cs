@@ -289,7 +289,7 @@ namespace GalviTec.NET.Dialogs
                     var node = entity.Nodes[0];
 
                     nCnt += node.AllChildrenCount;
-                    gMesh += node.AllChildrenGeometryProperty.TriangleCount;
+                    gMesh += (long)node.AllChildrenTriangleCount;
                 }
 
                 mInfo.GeomMesh = gMesh.ToString("N0");

@@ -321,7 +321,7 @@ namespace GalviTec.NET.Dialogs
                 // The dialog can be closed while the pick is pending, so nothing is touched after
                 // the await if it has been.
                 if (IsDisposed || Disposing) return;
-                if (result == null || result.Type == SnapType.None) return;
+                if (result == null || result.Type == GeometryType.None) return;
 
                 Vector3D snapNormal;
                 // If no usable normal is found, the coordinate boxes keep their old values.
@@ -394,9 +394,9 @@ namespace GalviTec.NET.Dialogs
                     continue;
                 }
 
-                Vertex3D a = mesh.Vertices[i0];
-                Vertex3D b = mesh.Vertices[i1];
-                Vertex3D c = mesh.Vertices[i2];
+                Vertex3D a = new Vertex3D(mesh.Vertices[i0].Position);
+                Vertex3D b = new Vertex3D(mesh.Vertices[i1].Position);
+                Vertex3D c = new Vertex3D(mesh.Vertices[i2].Position);
 
                 float ux = b.X - a.X;
                 float uy = b.Y - a.Y;

@@ -200,7 +200,7 @@ namespace GalviTec.NET.Dialogs
         /// <summary>
         /// Only the repeated-chevron kind is drawn without a shaft.
         /// </summary>
-        bool HasShaft { get { return comboBoxHeadKind.SelectedIndex != (int)ArrowDecalHeadKind.RepeatedChevron; } }
+        bool HasShaft { get { return comboBoxHeadKind.SelectedIndex != (int)ArrowDecalHeadKind.ChevronRepeat; } }
 
         void ApplyShaftEnabled()
         {

@@ -11,6 +11,7 @@ using GalviTec.NET.Manager;
 
 namespace GalviTec.NET.Dialogs
 {
+    using Node = GalviTec.NET.Data.Node;
     /// <summary>
     /// Dialog that builds, runs and deletes clash tests on the open model and shows their results.
     /// Closing by the user only hides it, so its subscriptions and test list stay alive between
@@ -485,7 +486,7 @@ namespace GalviTec.NET.Dialogs
                     VIZCtrl.Clash.ClearResultSymbol();
                     // Grouping follows the assembly checkbox at the time of the run, not the value
                     // used when the test was created.
-                    await VIZCtrl.Clash.PerformInterferenceCheck(test.ID, chkAssembly.Checked ? ClashManager.ResultGroupingOptions.ASSSEMBLY : ClashManager.ResultGroupingOptions.PART);
+                    await VIZCtrl.Clash.PerformInterferenceCheck(test.ID, chkAssembly.Checked ? ClashManager.ResultGroupingOptions.ASSEMBLY : ClashManager.ResultGroupingOptions.PART);
                 }
                 finally
                 {

@@ -6,6 +6,8 @@ using GalviTec.NET.Manager;
 
 namespace GalviTec.NET.Dialogs
 {
+    using ExplodeManager = GalviTec.NET.Manager.ExplodeManager;
+    using ExplodeMode = GalviTec.NET.Data.ExplodeMode;
     /// <summary>
     /// 분해(Explode) 기능을 사용하는 다이얼로그.
     /// Setting 컨트롤로 모드(Radial/Directional), 방향축, 분해 거리 비율, 계층 감쇠를 조정하고
@@ -293,7 +295,7 @@ namespace GalviTec.NET.Dialogs
             // Positions are not restored, so parts do not snap back during the preview. Activate
             // then re-applies the explode with the new setting, and the saved fraction is assigned
             // after it so Update drives the new layout to the same progress.
-            explode.Deactivate(restoreOriginalPosition: false);
+            explode.Deactivate(shouldRestore: false);
             explode.SetExplodeSetting(BuildSettingFromUI());
             explode.Activate();
             explode.ExplodeProgress = savedProgress;
@@ -336,7 +338,7 @@ namespace GalviTec.NET.Dialogs
             {
                 // Restore puts the parts back first, so Deactivate is told not to restore again.
                 explode.Restore();
-                explode.Deactivate(restoreOriginalPosition: false);
+                explode.Deactivate(shouldRestore: false);
             }
 
             IClear();

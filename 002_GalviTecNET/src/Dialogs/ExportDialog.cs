@@ -9,6 +9,7 @@ using IO = System.IO;
 
 namespace GalviTec.NET.Dialogs
 {
+    using Node = GalviTec.NET.Data.Node;
     partial class ExportDialog : Form
     {
         internal ModelManager Model;
@@ -228,7 +229,7 @@ namespace GalviTec.NET.Dialogs
                 return this.Model.VIZCtrl.Object3D.FromFilter(Object3dFilter.SELECTED_PART);
 
             if (this.rbModelRendered.Checked)
-                return this.Model.VIZCtrl.Object3D.GetRenderedNodes(NodeKind.PART);
+                return this.Model.VIZCtrl.Object3D.GetRenderedNodes(NodeType.Part);
 
             if (this.rbModelVisible.Checked)
                 return this.Model.VIZCtrl.Object3D.FromFilter(Object3dFilter.VISIBLE_PART);
@@ -284,7 +285,7 @@ namespace GalviTec.NET.Dialogs
                 return this.Model.VIZCtrl.Object3D.FromFilter(Object3dFilter.SELECTED_TOP);
 
             if (this.rbModelRendered.Checked)
-                return this.Model.VIZCtrl.Object3D.GetRenderedNodes(NodeKind.BODY);
+                return this.Model.VIZCtrl.Object3D.GetRenderedNodes(NodeType.Body);
             
             return this.Model.VIZCtrl.Object3D.FromFilter(Object3dFilter.VISIBLE_BODY);
         }

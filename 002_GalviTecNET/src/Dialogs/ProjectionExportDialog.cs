@@ -11,6 +11,7 @@ using GalviTec.NET.Utility;
 
 namespace GalviTec.NET.Dialogs
 {
+    using ProjectionManager = GalviTec.NET.Manager.ProjectionManager;
     /// <summary>
     /// 투영 항목 일괄 내보내기 다이얼로그 (SVG/DXF)
     /// - 체크된 항목만 대상으로 ProjectionManager.ExportSvg/ExportDxf 호출

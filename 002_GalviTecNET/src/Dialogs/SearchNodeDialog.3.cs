@@ -553,7 +553,7 @@ namespace GalviTec.NET.Dialogs {
                 terms,
                 exact: mode == MatchMode.Exact,
                 wildcard: mode == MatchMode.Wildcard,
-                and: op == NameLogicalOperator.And);
+                joinAnd: op == NameLogicalOperator.And);
             return true;
         }
 

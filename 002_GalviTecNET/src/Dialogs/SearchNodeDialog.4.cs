@@ -518,11 +518,11 @@ namespace GalviTec.NET.Dialogs
                 if (_cmbSelectionObjectType.SelectedIndex == 1)
                 {
                     _core.Scene.Query(NodeFilter.Root).SetNodesSelectionState(NodeSelectionState.Deselected);
-                    _core.Scene.SetNodesSelectionState(nodes, NodeSelectionState.Unselected);
+                    _core.Scene.SetNodesSelectionState(nodes, NodeSelectionState.Deselected);
                 }
                 else
                 {
-                    _core.Scene.Query(NodeFilter.Root).SetNodesSelectionState(NodeSelectionState.Unselected);
+                    _core.Scene.Query(NodeFilter.Root).SetNodesSelectionState(NodeSelectionState.Deselected);
                 }
                 // With original-color highlight, the nodes are selected without the object
                 // selection color, so their own colors show.
@@ -620,11 +620,11 @@ namespace GalviTec.NET.Dialogs
                 if (_cmbSelectionObjectType.SelectedIndex == 1)
                 {
                     _core.Scene.Query(NodeFilter.Root).SetNodesSelectionState(NodeSelectionState.Deselected);
-                    _core.Scene.SetNodesSelectionState(nodes, NodeSelectionState.Unselected);
+                    _core.Scene.SetNodesSelectionState(nodes, NodeSelectionState.Deselected);
                 }
                 else
                 {
-                    _core.Scene.Query(NodeFilter.Root).SetNodesSelectionState(NodeSelectionState.Unselected);
+                    _core.Scene.Query(NodeFilter.Root).SetNodesSelectionState(NodeSelectionState.Deselected);
                 }
                 bool selectObject = _ckSelectObject.Checked && !originalColorHighlight;
                 _core.Scene.SelectNodes(nodes, selectObject, false);
@@ -683,7 +683,7 @@ namespace GalviTec.NET.Dialogs
                 // The direct selection is captured before the states are reset. Querying
                 // afterwards would find nothing to deselect.
                 QueryResult direct = _core.Scene.Query(NodeFilter.DirectSelected);
-                _core.Scene.Query(NodeFilter.Root).SetNodesSelectionState(NodeSelectionState.Unselected);
+                _core.Scene.Query(NodeFilter.Root).SetNodesSelectionState(NodeSelectionState.Deselected);
                 direct.SelectNodes(false, false);
                 VIZCtrl?.CoreCtrl?.Object3D?.NodeLock?.ReapplyLocks();
             }

@@ -206,7 +206,7 @@ namespace GalviTec.NET.Dialogs
             finished = (s, args) =>
             {
                 _core.SelectionManager.SpatialSpaceSelectionFinished -= finished;
-                if (args.Status == SpatialSpaceSelectionStatus.Picked)
+                if (args.Status == SpatialSelectionStatus.Completed)
                 {
                     // The event may arrive off the UI thread, so the controls are updated through
                     // RunOnUiThread.
@@ -278,7 +278,7 @@ namespace GalviTec.NET.Dialogs
 
                     foreach (SectionItem section in VIZCtrl.Section.Sections)
                     {
-                        if (section.SectionType == SectionType.Plane)
+                        if (section.SectionType == Manager.SectionManager.SectionTypes.SECTION)
                         {
                             continue;
                         }

@@ -104,7 +104,7 @@ namespace GalviTec.NET.Dialogs
             this._lvSets.FullRowSelect = true;
             this._lvSets.HideSelection = false;
             this._lvSets.MultiSelect = false;
-            this._lvSets.View = View.Details;
+            this._lvSets.View = System.Windows.Forms.View.Details;
             this._lvSets.Dock = DockStyle.Fill;
             this._lvSets.DoubleClick += (s, e) => this.LoadSelectedSet();
 

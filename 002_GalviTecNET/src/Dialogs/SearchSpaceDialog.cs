@@ -601,7 +601,7 @@ namespace GalviTec.NET.Dialogs
             this.lvResult.TabIndex = 0;
             this.lvResult.UseCompatibleStateImageBehavior = false;
             this.lvResult.VirtualMode = true;
-            this.lvResult.View = View.Details;
+            this.lvResult.View = System.Windows.Forms.View.Details;
             this.lvResult.SelectedIndexChanged += new EventHandler(this.lvResult_SelectedIndexChanged);
             this.lvResult.VirtualItemsSelectionRangeChanged += new ListViewVirtualItemsSelectionRangeChangedEventHandler(this.lvResult_VirtualItemsSelectionRangeChanged);
             this.lvResult.RetrieveVirtualItem += new RetrieveVirtualItemEventHandler(this.lvResult_RetrieveVirtualItem);

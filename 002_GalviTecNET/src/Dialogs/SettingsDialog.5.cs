@@ -7,6 +7,8 @@ using GalviTec.NET.Manager;
 using GalviTec.NET.Utility;
 
 namespace GalviTec.NET.Dialogs {
+    using AreaUnit = GalviTec.NET.Data.AreaUnit;
+    using LengthUnit = GalviTec.NET.Data.LengthUnit;
     internal partial class SettingsDialog : Form {
         /// <summary>
         /// Copies every control on the dialog into Setting in one pass, with no range or
@@ -112,7 +114,7 @@ namespace GalviTec.NET.Dialogs {
             // The fallback list is always rebuilt from ViewManager.DefaultFallbackFontFamilies.
             // Only one extra family from the combo can be appended, and index 0 never adds a
             // family.
-            List<string> list = new List<string>(ViewManager.DefaultFallbackFontFamilies);
+            List<string> list = new List<string>(Manager.ViewManager.DefaultFallbackFontFamilies);
             // The family is appended at the end, so the defaults keep priority. A name already in
             // the defaults is not added twice. For example, defaults A, B with C selected give A,
             // B, C.
@@ -338,15 +340,15 @@ namespace GalviTec.NET.Dialogs {
             Setting.SectionFaceFillColor = btnSectionFaceFillColor.BackColor;
             Setting.SectionHighlightedBoundaryStrokeColor = btnSectionHighlightedBoundaryStrokeColor.BackColor;
             // The item order must match the SectionManipulatorDisplayMode values.
-            Setting.SectionManipulatorDisplayMode = (SectionManipulatorDisplayMode)cbSectionManipulatorDisplayMode.SelectedIndex;
+            Setting.SectionManipulatorDisplayMode = (Markup.SectionManipulatorDisplayMode)cbSectionManipulatorDisplayMode.SelectedIndex;
             Setting.SectionSelectedBoundaryStrokeColor = btnSectionSelectedBoundaryStrokeColor.BackColor;
             Setting.SectionIsCapFillEnabled = cbCapFill.Checked;
             Setting.SectionIsCapStrokeEnabled = cbCapStroke.Checked;
             Setting.SectionCapFillColor = btnCapFillColor.BackColor;
             // Both cap color mode combos must list their items in SectionCapColorMode order.
-            Setting.SectionCapFillColorMode = (SectionCapColorMode)cbCapFillColorMode.SelectedIndex;
+            Setting.SectionCapFillColorMode = (Markup.SectionCapColorMode)cbCapFillColorMode.SelectedIndex;
             Setting.SectionCapStrokeColor = btnCapStrokeColor.BackColor;
-            Setting.SectionCapStrokeColorMode = (SectionCapColorMode)cbCapStrokeColorMode.SelectedIndex;
+            Setting.SectionCapStrokeColorMode = (Markup.SectionCapColorMode)cbCapStrokeColorMode.SelectedIndex;
             // Same culture-dependent Convert.ToSingle text parsing, which throws on non-numeric
             // input.
             Setting.SectionCapStrokeThickness = Convert.ToSingle(txtCapStrokeThickness.Text);

@@ -460,7 +460,7 @@ namespace GalviTec.NET.Dialogs
                     continue;
                 }
 
-                if (ViewManager.DefaultFallbackFontFamilies.Contains(font))
+                if (Manager.ViewManager.DefaultFallbackFontFamilies.Contains(font))
                 {
                     continue;
                 }

@@ -7,6 +7,7 @@ using GalviTec.NET.Interop;
 
 namespace GalviTec.NET.Manager
 {
+    using Node = GalviTec.NET.Data.Node;
     using ExplodeMode = GalviTec.NET.Data.ExplodeMode;
     public class ExplodeManager : ManagerBase
     {

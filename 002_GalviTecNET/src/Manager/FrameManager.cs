@@ -12,7 +12,6 @@ using GalviTec.NET.Interop;
 namespace GalviTec.NET.Manager
 {
     using FrameStyle = GalviTec.NET.Data.FrameStyle;
-    using FrameLine = GalviTec.GridLine;
     using OperationResult = GalviTec.NET.Data.OperationResult;
     public class FrameManager : ManagerBase
     {
@@ -162,7 +161,7 @@ namespace GalviTec.NET.Manager
         public OperationStatus LastOperationStatus => OperationStatus.From("Frame", LastOperationResult);
 
         private List<FrameItem> _frameItems = new List<FrameItem>();
-        private Dictionary<int, (List<FrameLine> X, List<FrameLine> Y, List<FrameLine> Z)> _masterFrameData = new Dictionary<int, (List<FrameLine> X, List<FrameLine> Y, List<FrameLine> Z)>();
+        private Dictionary<int, (List<GridLine> X, List<GridLine> Y, List<GridLine> Z)> _masterFrameData = new Dictionary<int, (List<GridLine> X, List<GridLine> Y, List<GridLine> Z)>();
         #endregion
 
         #region 메소드
@@ -520,10 +519,10 @@ namespace GalviTec.NET.Manager
         /// <summary>
         /// ID 0 counts as even and -3 counts as odd. Null or empty input gives an empty list.
         /// </summary>
-        private List<FrameLine> FilterFrameLinesByParity(IEnumerable<FrameLine> lines, bool showOdd)
+        private List<GridLine> FilterFrameLinesByParity(IEnumerable<GridLine> lines, bool showOdd)
         {
             if (lines == null || !lines.Any())
-                return new List<FrameLine>();
+                return new List<GridLine>();
 
             return lines.Where(f =>
             {
@@ -622,14 +621,14 @@ namespace GalviTec.NET.Manager
         /// <summary>
         /// Always returns lines from the master set, never the parity-filtered lines shown on
         /// screen. A frame with no master entry yet gets one built from its axes' _originalLines.
-        /// The result is a new list, but the FrameLine items in it are shared with the master.
+        /// The result is a new list, but the GridLine items in it are shared with the master.
         /// </summary>
-        public List<FrameLine> GetFrameLines(Axis axis, int frameID = -1)
+        public List<GridLine> GetFrameLines(Axis axis, int frameID = -1)
         {
             if (frameID < 0)
             {
                 var firstFrame = GetFrame();
-                if (firstFrame == null) return new List<FrameLine>();
+                if (firstFrame == null) return new List<GridLine>();
                 frameID = firstFrame.ID;
             }
 
@@ -637,7 +636,7 @@ namespace GalviTec.NET.Manager
             if (!_masterFrameData.ContainsKey(frameID))
             {
                 var frame = GetFrame(frameID);
-                if (frame == null) return new List<FrameLine>();
+                if (frame == null) return new List<GridLine>();
                 _masterFrameData[frameID] = (frame.XAxis._originalLines, frame.YAxis._originalLines, frame.ZAxis._originalLines);
             }
 
@@ -653,9 +652,37 @@ namespace GalviTec.NET.Manager
 
             return sourceList.ToList();
         }
+        /// <summary>
+        /// Adds (or moves) line gridId on the axis of the newest frame, creating a frame when there
+        /// is none. The axis keeps its lines ordered by offset, and the master copy of that frame
+        /// starts again from the new lines.
+        /// </summary>
         internal bool AddGridLine(Axis axis, int gridId, float offset)
         {
-            return false;
+            if (VIZCore == null)
+                return false;
+
+            RefreshFrameList();
+            var frame = _frameItems.LastOrDefault();
+            if (frame == null)
+            {
+                if (Frame_CreateFrame() == null)
+                    return false;
+                RefreshFrameList();
+                frame = _frameItems.LastOrDefault();
+                if (frame == null)
+                    return false;
+            }
+
+            var axisItem = axis == Axis.X ? frame.XAxis : axis == Axis.Y ? frame.YAxis : frame.ZAxis;
+            var lines = axisItem.GetFrameLines();
+            lines.RemoveAll(l => l.ID == gridId);
+            lines.Add(new GridLine { ID = gridId, Offset = offset });
+            lines = lines.OrderBy(l => l.Offset).ToList();
+            axisItem.SetFrameLines(lines);
+            axisItem._originalLines = axisItem.GetFrameLines();
+            _masterFrameData.Remove(frame.ID);
+            return true;
         }
 
         internal bool UpdateGridAxisName(Axis axis, string label)

@@ -751,7 +751,7 @@ namespace GalviTec.NET.Manager
                 }
 
                 // Pick actions in Walk or Fly layers do not satisfy the pick requirement.
-                if (current.Layer == InputBindingLayer.Common &&
+                if (current.Layer == InputBindingLayer.Global &&
                     (current.Action == InputAction.PickAtCursor || current.Action == InputAction.PickInRegion))
                 {
                     hasPickAction = true;
@@ -791,7 +791,7 @@ namespace GalviTec.NET.Manager
 
             foreach (InputBindingItem item in _customOverrides)
             {
-                if (item.Layer != InputBindingLayer.Common) continue;
+                if (item.Layer != InputBindingLayer.Global) continue;
                 if (item.Action == InputAction.FitAtCursor) return true;
                 if (item.Assigned &&
                     item.Gesture == InputGestureType.DoubleClick &&
@@ -1027,12 +1027,12 @@ namespace GalviTec.NET.Manager
             {
                 case InputAction.WalkRate:
                 case InputAction.WalkElevateRate:
-                case InputAction.WalkTurn:
-                case InputAction.WalkDolly:
-                case InputAction.WalkPan:
-                case InputAction.WalkElevate:
-                case InputAction.WalkRoll:
-                case InputAction.WalkLook:
+                case InputAction.WalkForward:
+                case InputAction.WalkBackward:
+                case InputAction.WalkStrafeLeft:
+                case InputAction.WalkStrafeRight:
+                case InputAction.WalkElevateUp:
+                case InputAction.WalkElevateDown:
                     return true;
             }
 
@@ -1045,12 +1045,12 @@ namespace GalviTec.NET.Manager
             {
                 case InputAction.FlyRate:
                 case InputAction.FlyElevateRate:
-                case InputAction.FlyTurn:
-                case InputAction.FlyDolly:
-                case InputAction.FlyPan:
-                case InputAction.FlyElevate:
-                case InputAction.FlyRoll:
-                case InputAction.FlyLook:
+                case InputAction.FlyForward:
+                case InputAction.FlyBackward:
+                case InputAction.FlyStrafeLeft:
+                case InputAction.FlyStrafeRight:
+                case InputAction.FlyElevateUp:
+                case InputAction.FlyElevateDown:
                     return true;
             }
 

@@ -7,7 +7,7 @@ namespace GalviTec.NET.Manager
 {
     using GalviTec.NET;
     using GalviTec.NET.Data;
-    using GalviTec.NET.Event.EventManager;
+    using static GalviTec.NET.Event.EventManager;
     using GalviTec.NET.Interop;
 
     /// <summary>

@@ -13,6 +13,7 @@ using GalviTec.NET.Utility;
 namespace GalviTec.NET.Manager
 {
     using GalviTec.NET.Data;
+    using Node = GalviTec.Node;
     /// <summary>
     /// 2D 투영 생성·수정·삭제를 관리한다.
     /// </summary>
@@ -378,7 +379,7 @@ namespace GalviTec.NET.Manager
         /// Each segment is a 2-point array in local 2D coordinates. Edges with a missing end point
         /// are skipped one by one.
         /// </summary>
-        private List<Vector2[]> CollectSegments(ProjectionResultItem result)
+        private List<Vector2[]> CollectSegments(ProjectionResult result)
         {
             List<Vector2[]> dst = new List<Vector2[]>();
             if (result == null || result.Elements == null) return dst;
@@ -388,7 +389,6 @@ namespace GalviTec.NET.Manager
                 if (elem == null || elem.Edges == null) continue;
                 foreach (var edge in elem.Edges)
                 {
-                    if (edge == null || edge.Point1 == null || edge.Point2 == null) continue;
                     dst.Add(new Vector2[] { edge.Point1.LocalPosition, edge.Point2.LocalPosition });
                 }
             }
@@ -416,7 +416,7 @@ namespace GalviTec.NET.Manager
                 return false;
             }
 
-            ProjectionResultItem result = item.GetResult();
+            ProjectionResult result = item.GetResult();
             // HasResult passing is not enough, because the fetched result may still be null or
             // empty.
             if (result == null || result.IsEmpty)
@@ -508,7 +508,7 @@ namespace GalviTec.NET.Manager
                 return false;
             }
 
-            ProjectionResultItem result = item.GetResult();
+            ProjectionResult result = item.GetResult();
             if (result == null || result.IsEmpty)
             {
                 LastOperationResult = OperationResult.ItemNotFound;
@@ -622,7 +622,7 @@ namespace GalviTec.NET.Manager
                 return dst;
             }
 
-            ProjectionResultItem result = item.GetResult();
+            ProjectionResult result = item.GetResult();
             if (result == null || result.IsEmpty)
             {
                 LastOperationResult = OperationResult.ItemNotFound;
@@ -653,12 +653,6 @@ namespace GalviTec.NET.Manager
                         // One broken edge drops the whole element rather than only that edge,
                         // because a gap would make the vertex chain wrong. CollectSegments instead
                         // skips just the bad edge.
-                        if (edge == null || edge.Point1 == null || edge.Point2 == null)
-                        {
-                            ok = false;
-                            break;
-                        }
-
                         // Only Point1 of each edge is taken, and Point2 of the last edge is
                         // appended after the loop. This assumes the edges are chained end to
                         // start, so n edges give n+1 vertices. Example: edges A-B, B-C give A, B,

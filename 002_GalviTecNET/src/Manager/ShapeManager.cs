@@ -9,6 +9,8 @@ using GalviTec.NET.Interop;
 namespace GalviTec.NET.Manager
 {
     using GalviTec.NET.Data;
+    using AxisAnchor = GalviTec.AxisAnchor;
+    using ShapeType = GalviTec.ShapeType;
     /// <summary>
     /// Shape(3D 도형) 관리자 Component
     /// 이 Class 스스로 인스턴스를 생성할 수 없으며 GalviTecControl가 객체화될때 같이 객체화됩니다
@@ -357,7 +359,7 @@ namespace GalviTec.NET.Manager
             if ((nodes == null) || (scalar == null) || string.IsNullOrEmpty(category)) { LastOperationResult = OperationResult.InvalidArgument; return new HeatmapResult(); }
             // fromRibbon is only passed through into the result. The node limit caps how many mesh
             // nodes are collected.
-            var meshNodes = this.OBJECT3D_GEOMETRY_PROPERTY_CollectMeshNodes(nodes, this.OBJECT3D_GEOMETRY_PROPERTY_FEATURE_EDGE_NODE_LIMIT, "CreateHeatmap", out var fromRibbon);
+            var meshNodes = this.OBJECT3D_GEOMETRY_PROPERTY_CollectMeshNodes(nodes, OBJECT3D_GEOMETRY_PROPERTY_FEATURE_EDGE_NODE_LIMIT, "CreateHeatmap", out var fromRibbon);
             if (meshNodes.Count == 0) { LastOperationResult = OperationResult.ItemNotFound; return new HeatmapResult(); }
 
             // 1) 변환된 메시 + 정점별 스칼라 선계산 (색칠은 min/max 확정 후 — 2-pass)
@@ -1404,7 +1406,7 @@ namespace GalviTec.NET.Manager
                 var result = await controller.Completion;
                 // Only the default result counts as completed. SelectedShapes is read inside
                 // using, before the controller is disposed.
-                return (result == default(ShapeSelectionResult)) ? controller.SelectedShapes.Select(s => ToCore(s)).ToList() : new List<ShapeItem>();
+                return (result == default(GalviTec.OperationResult)) ? controller.SelectedShapes.Select(s => ToCore(s)).ToList() : new List<ShapeItem>();
             }
         }
         #endregion

@@ -6,10 +6,8 @@ namespace GalviTec.NET.Manager
     using System.Windows.Forms;
     using GalviTec.NET.Controls;
     using GalviTec.NET.Data;
-    using GalviTec.NET.Delegates;
     using GalviTec.NET.Dialogs;
     using GalviTec.NET.Interop;
-    using GalviTec.NET.Report;
     
     /// <summary>
     /// This class reads and writes user-defined attributes on scene nodes. Writes target an
@@ -130,7 +128,7 @@ namespace GalviTec.NET.Manager
                 var attrs = OBJECT3D_UDA_GetCollection(new InstanceID(node.EntityID, node.Index));
                 var attrDict = new Dictionary<string, string>();
                 // Add throws ArgumentException if one node's collection holds the same key twice.
-                foreach (var attr in attrs)
+                foreach (ObjectAttribute attr in attrs)
                     attrDict.Add(attr.Key, attr.Val);
                 // Add throws if the list holds the same node twice, whenever the two entries
                 // compare equal.
@@ -145,7 +143,7 @@ namespace GalviTec.NET.Manager
                 throw new NullReferenceException("Node is null.");
             var attrs = OBJECT3D_UDA_GetCollection(new InstanceID(node.EntityID, node.Index));
             var entrys = new Dictionary<string, string>();
-            foreach (var attr in attrs)
+            foreach (ObjectAttribute attr in attrs)
                 entrys.Add(attr.Key, attr.Val);
             return entrys;
         }

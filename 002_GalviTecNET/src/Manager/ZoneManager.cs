@@ -924,7 +924,7 @@ namespace GalviTec.NET.Manager
         public int CreateZoneFromMesh(TriangleMesh mesh, string name)
         {
             if (VIZCore == null || mesh == null || mesh.IsEmpty) return -1;
-            return CreateZoneFromMesh(mesh.Vertices, mesh.Indices, name);
+            return CreateZoneFromMesh(mesh.Vertices.ConvertAll(v => new Vertex3D(v.Position)), mesh.Indices.ConvertAll(i => (int)i), name);
         }
 
         /// <summary>

@@ -335,11 +335,11 @@ namespace GalviTec.NET.Controls.Timeline
             // else with left 1 and +300.
             if ((e.Delta / 120) > 0)
             {
-                this.render.timeScaler.MoveViewPanning(left: 0, interval: -300);
+                this.render.timeScaler.MoveViewPanning(0, -300);
             }
             else
             {
-                this.render.timeScaler.MoveViewPanning(left: 1, interval: 300);
+                this.render.timeScaler.MoveViewPanning(1, 300);
             }
         }
 
@@ -423,9 +423,9 @@ namespace GalviTec.NET.Controls.Timeline
                 float pos = BeforePosOnTimeScalerCanvas.X - curPos.X;
 
                 if (pos < 0)//오른쪽 pos Interval만큼 이동
-                    this.render.timeScaler.MoveViewPanning(left: 0, interval: pos);
+                    this.render.timeScaler.MoveViewPanning(0, pos);
                 else if (pos > 0)// 왼쪽 pos Interval만큼 이동
-                    this.render.timeScaler.MoveViewPanning(left: 1, interval: pos);
+                    this.render.timeScaler.MoveViewPanning(1, pos);
 
                 // Storing the current point after each move makes each call pan by the step since
                 // the last move, not the total since mouse down.
@@ -451,9 +451,9 @@ namespace GalviTec.NET.Controls.Timeline
 
             //타임 캔버스 좌우로 팬
             if (pos < 0)//오른쪽 pos Interval만큼 이동
-                this.render.timeScaler.MoveViewPanning(left: 0, interval: pos);
+                this.render.timeScaler.MoveViewPanning(0, pos);
             else if (pos > 0)// 왼쪽 pos Interval만큼 이동
-                this.render.timeScaler.MoveViewPanning(left: 1, interval: pos);
+                this.render.timeScaler.MoveViewPanning(1, pos);
 
             // Same per-move step as the left-button pan; stored after each move.
             this.BeforePosOnTimeScalerCanvas = curPos;
@@ -519,7 +519,7 @@ namespace GalviTec.NET.Controls.Timeline
                     {
                         IsSingleLaneItemSelected = true;
 
-                        LaneItem item = this.render.GetLaneItemWithPos(pos, careOnlySelectable: false);//좌측 또는 우측 테두리 판단을 위해 careOnlySelectable을 false 로 불러와야 함.
+                        LaneItem item = this.render.GetLaneItemWithPos(pos, false);//좌측 또는 우측 테두리 판단을 위해 careOnlySelectable을 false 로 불러와야 함.
                         this.render.SetSingleSelectLaneItem(item, pos);//LaneItem을 IsSelected 시켜준다.
 
                         //좌측,우측 판단로직
@@ -588,9 +588,9 @@ namespace GalviTec.NET.Controls.Timeline
                 float pos = this.BeforePosOnTimelineCanvas.X - curPos.X;
 
                 if (pos < 0)//오른쪽 pos Interval만큼 이동
-                    this.render.timeScaler.MoveViewPanning(left: 0, interval: pos);
+                    this.render.timeScaler.MoveViewPanning(0, pos);
                 else if (pos > 0)// 왼쪽 pos Interval만큼 이동
-                    this.render.timeScaler.MoveViewPanning(left: 1, interval: pos);
+                    this.render.timeScaler.MoveViewPanning(1, pos);
 
                 // Per-move step, as on the scaler canvas.
                 this.BeforePosOnTimelineCanvas = curPos;
@@ -662,9 +662,9 @@ namespace GalviTec.NET.Controls.Timeline
 
             //타임 캔버스 좌우로 팬
             if (pos < 0)//오른쪽 pos Interval만큼 이동
-                this.render.timeScaler.MoveViewPanning(left: 0, interval: pos);
+                this.render.timeScaler.MoveViewPanning(0, pos);
             else if (pos > 0)// 왼쪽 pos Interval만큼 이동
-                this.render.timeScaler.MoveViewPanning(left: 1, interval: pos);
+                this.render.timeScaler.MoveViewPanning(1, pos);
 
             // Per-move step, as on the scaler canvas.
             this.BeforePosOnTimelineCanvas = curPos;
@@ -858,7 +858,7 @@ namespace GalviTec.NET.Controls.Timeline
             if (this.EndIndexForPlayAnimation != -1 && this.render.timeScaler.CurrentIndex >= this.EndIndexForPlayAnimation)
             {
                 this.render.PauseAnimation();
-                this.render.SetCurrentIndex(this.EndIndexForPlayAnimation, isFirstLoadStartIndex: false, syncViewportIfVisible: false);
+                this.render.SetCurrentIndex(this.EndIndexForPlayAnimation, false, false);
             }
         }
 
@@ -1312,7 +1312,7 @@ namespace GalviTec.NET.Controls.Timeline
                 return;
             }
 
-            this.render.SetCurrentIndex(idx, isFirstLoadStartIndex: true, syncViewportIfVisible: true);
+            this.render.SetCurrentIndex(idx, true, true);
         }
 
         /// <summary>

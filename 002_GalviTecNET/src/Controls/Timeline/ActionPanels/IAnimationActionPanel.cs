@@ -1,9 +1,9 @@
 using System.Runtime.CompilerServices;
 using GalviTec.NET.Controls.Timeline.ValueObject;
+using GalviTec.NET.Data;
 
 namespace GalviTec.NET.Controls.Timeline.ActionPanels
 {
-    using GalviTec.NET.Data;
 	// Token: 0x02000111 RID: 273
 	internal interface IAnimationActionPanel
 	{
