@@ -8,6 +8,7 @@ using GalviTec.NET.Controls;
 using GalviTec.NET.Controls.Ribbon;
 using GalviTec.NET.Data;
 using GalviTec.NET.Event;
+using GalviTec.NET.Utility;
 
 namespace GalviTec.NET
 {
@@ -487,6 +488,135 @@ namespace GalviTec.NET
                 return;
 
             tabControlAttribute.TabPages.Remove(tabPageAttributeTree);
+        }
+        #endregion
+
+        #region Called by the managers
+        /// <summary>True once TeardownCore has started; managers stop touching the core then.</summary>
+        internal bool IsCoreDisposed
+        {
+            get { return _coreDisposed; }
+        }
+
+        /// <summary>Theme of the ribbon, or the theme it will get when it is built.</summary>
+        internal RibbonTheme CurrentRibbonTheme
+        {
+            get { return _ribbon != null ? _ribbon.Theme : _ribbonInitTheme; }
+        }
+
+        internal void SetContinuousDrawChecked(bool isChecked)
+        {
+            this.SHInvoke(delegate { toolbarSnapshotContinueSketch.Checked = isChecked; });
+        }
+
+        internal void SetPreSelectionModeChecked(bool isChecked)
+        {
+            this.SHInvoke(delegate { toolbarHomePreSelectionMode.Checked = isChecked; });
+        }
+
+        /// <summary>
+        /// Opens the transform-manipulator context menu at the cursor for the given manipulator;
+        /// the check marks show the manipulator's current target and steps.
+        /// </summary>
+        internal void SetContextMenuTransformManipulator(TransformManipulator manipulator)
+        {
+            if (manipulator == null)
+                return;
+
+            this.SHInvoke(delegate
+            {
+                contextMenuTransformManipulator.Tag = manipulator;
+
+                toolStripMenuItemTargetModel.Checked = manipulator.Target == TransformTarget.Model;
+                toolStripMenuItemTargetManipulator.Checked = manipulator.Target == TransformTarget.Manipulator;
+
+                toolStripMenuItemNormalStep.Checked = manipulator.Step == TransformStep.NormalStep;
+                toolStripMenuItemFineStep.Checked = manipulator.Step == TransformStep.FineStep;
+                toolStripMenuItemFreeStep.Checked = manipulator.Step == TransformStep.FreeStep;
+                toolStripMenuItemSnap.Checked = manipulator.Step == TransformStep.Snap;
+
+                toolStripMenuItemNormalTranslationStep10000.Checked = manipulator.NormalTranslationStep == 10000;
+                toolStripMenuItemNormalTranslationStep1000.Checked = manipulator.NormalTranslationStep == 1000;
+                toolStripMenuItemNormalTranslationStep100.Checked = manipulator.NormalTranslationStep == 100;
+                toolStripMenuItemFineTranslationStep10.Checked = manipulator.FineTranslationStep == 10;
+                toolStripMenuItemFineTranslationStep1.Checked = manipulator.FineTranslationStep == 1;
+
+                toolStripMenuItemNormalRotationStep90.Checked = manipulator.NormalRotationStepDegree == 90;
+                toolStripMenuItemNormalRotationStep45.Checked = manipulator.NormalRotationStepDegree == 45;
+                toolStripMenuItemNormalRotationStep30.Checked = manipulator.NormalRotationStepDegree == 30;
+                toolStripMenuItemFineRotationStep15.Checked = manipulator.FineRotationStepDegree == 15;
+                toolStripMenuItemFineRotationStep5.Checked = manipulator.FineRotationStepDegree == 5;
+                toolStripMenuItemFineRotationStep1.Checked = manipulator.FineRotationStepDegree == 1;
+
+                contextMenuTransformManipulator.Show(Cursor.Position);
+            });
+        }
+
+        internal void ShowContextMenuTransformMainpulatorDialog(bool enable)
+        {
+            toolStripMenuItemShowTransformManipulatorDialog.Visible = enable;
+        }
+
+        internal void AssignContextMenuTransformMainpulatorDialog(Func<Form> dialog)
+        {
+            customTransformManipulatorDialog = dialog;
+        }
+
+        internal void SetToolbarLayout(ToolbarKind kind, ToolbarDockPosition dock, int row, int order)
+        {
+            if (!ToolbarMap.TryGetValue(kind, out ToolStrip toolbar) || toolbar == null)
+                return;
+
+            RegisterExplicitLayout(toolbar, dock.ToString(), row, order);
+
+            BeginToolbarUpdate();
+            _SuppressToolbarVisibleHandler = true;
+            try
+            {
+                ApplyPanelLayout(toolStripContainer1.TopToolStripPanel);
+                ApplyPanelLayout(toolStripContainer1.LeftToolStripPanel);
+                ApplyPanelLayout(toolStripContainer1.RightToolStripPanel);
+            }
+            finally
+            {
+                _SuppressToolbarVisibleHandler = false;
+                EndToolbarUpdate();
+            }
+        }
+
+        internal int GetToolbarRow(ToolbarKind kind)
+        {
+            if (!ToolbarMap.TryGetValue(kind, out ToolStrip toolbar) || toolbar == null)
+                return -1;
+
+            GetToolbarRowCol(toolbar, out int row, out int col);
+            return row;
+        }
+
+        internal int GetToolbarOrder(ToolbarKind kind)
+        {
+            if (!ToolbarMap.TryGetValue(kind, out ToolStrip toolbar) || toolbar == null)
+                return -1;
+
+            GetToolbarRowCol(toolbar, out int row, out int col);
+            return col;
+        }
+
+        internal ToolbarDockPosition GetToolbarDock(ToolbarKind kind)
+        {
+            ToolStrip toolbar;
+            ToolbarMap.TryGetValue(kind, out toolbar);
+            switch (GetToolbarPosition(toolbar))
+            {
+                case "Left": return ToolbarDockPosition.Left;
+                case "Right": return ToolbarDockPosition.Right;
+                default: return ToolbarDockPosition.Top;
+            }
+        }
+
+        internal ToolStripItemCollection GetToolbarItems(ToolbarKind kind)
+        {
+            return ToolbarMap.TryGetValue(kind, out ToolStrip toolbar) && toolbar != null ? toolbar.Items : null;
         }
         #endregion
 

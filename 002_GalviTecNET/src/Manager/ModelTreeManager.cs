@@ -436,7 +436,7 @@ namespace GalviTec.NET.Manager
             // nor changes the flag.
             var oldEnableWaitForm = VIZCtrl.EnableWaitForm;
             VIZCtrl.EnableWaitForm = true;
-            VIZCtrl.InnerShowWaitForm(LanguageManager.GetString("T02172", "모델 트리 검색"));
+            VIZCtrl.InnerShowWaitForm(null, LanguageManager.GetString("T02172", "모델 트리 검색"));
             try
             {
                 // An empty filter string clears the filter, per the parameter's documentation.
@@ -463,7 +463,7 @@ namespace GalviTec.NET.Manager
 
             var oldEnableWaitForm = VIZCtrl.EnableWaitForm;
             VIZCtrl.EnableWaitForm = true;
-            VIZCtrl.InnerShowWaitForm(LanguageManager.GetString("T02172", "모델 트리 검색"));
+            VIZCtrl.InnerShowWaitForm(null, LanguageManager.GetString("T02172", "모델 트리 검색"));
             try
             {
                 VIZCore.SceneTree.ClearNameFilter();
@@ -540,7 +540,7 @@ namespace GalviTec.NET.Manager
 
                 var oldEnableWaitForm = VIZCtrl.EnableWaitForm;
                 VIZCtrl.EnableWaitForm = true;
-                VIZCtrl.InnerShowWaitForm(LanguageManager.GetString("T02173", "모델 트리 정렬"));
+                VIZCtrl.InnerShowWaitForm(null, LanguageManager.GetString("T02173", "모델 트리 정렬"));
                 try
                 {
                     VIZCore.SceneTree.SortOrder = core;

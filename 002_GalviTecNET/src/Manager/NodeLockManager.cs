@@ -127,7 +127,7 @@ namespace GalviTec.NET.Manager
 
                 // Selection lock is applied to the whole result, including nodes locked earlier.
                 // Only newly added nodes get the icon, which avoids re-setting it.
-                full.SetNodesSelectionState(NodeSelectionState.LockAll);
+                full.SetNodesSelectionState(NodeSelectionState.LockedDeselected);
 
                 if (newlyTagged.Count > 0)
                     this.VIZCore.SceneTree.SetNodeIcon(newlyTagged, this.LockIconID);
@@ -184,7 +184,7 @@ namespace GalviTec.NET.Manager
             try
             {
                 this.VIZCore.Scene.Query(this._lockedQueryIDs)
-                    .SetNodesSelectionState(NodeSelectionState.LockAll);
+                    .SetNodesSelectionState(NodeSelectionState.LockedDeselected);
             }
             catch { }
             finally { this.EndTreeRenderGuard(guarded); }
@@ -294,7 +294,7 @@ namespace GalviTec.NET.Manager
             if (this.VIZCore == null || !this._enable) return;
 
             var cond = new QueryCondition();
-            cond.SelectionState = QueryNodeSelectionState.Selected | QueryNodeSelectionState.UserHighlight;
+            cond.SelectionState = QueryNodeSelectionState.DirectSelected | QueryNodeSelectionState.IndirectSelected;
             cond.NodeType = QueryNodeType.Part | QueryNodeType.Body | QueryNodeType.Face;
 
             this.LockCore(this.VIZCore.Scene.Query(cond));
@@ -366,7 +366,7 @@ namespace GalviTec.NET.Manager
                 try
                 {
                     var q = this.VIZCore.Scene.Query(allQueryIDs);
-                    q.SetNodesSelectionState(NodeSelectionState.Off);
+                    q.SetNodesSelectionState(NodeSelectionState.Deselected);
                     q.SetNodesCustomColor(null);
                     q.SetNodesCustomAlpha(null);
                     if (leafQueryIDs.Count > 0)
@@ -428,7 +428,7 @@ namespace GalviTec.NET.Manager
                 try
                 {
                     var result = this.VIZCore.Scene.Query(this._lockedQueryIDs);
-                    result.SetNodesSelectionState(NodeSelectionState.Off);
+                    result.SetNodesSelectionState(NodeSelectionState.Deselected);
                     result.SetNodesCustomColor(null);
                     result.SetNodesCustomAlpha(null);
                     if (leafWasVisible.Count > 0)

@@ -226,17 +226,22 @@ namespace GalviTec.NET.Manager
 
         #region Editing
         /// <summary>
+        /// Whether nodes may be deleted from the control (shortcut, search results). Default true.
+        /// </summary>
+        public bool AllowDeleteObjects { get; set; } = true;
+
+        /// <summary>
         /// Deletes the selected nodes. With askHost, the host is told first and may cancel by
         /// clearing AllowDeleteObjects.
         /// </summary>
         public bool DeleteSelectedObject3D(bool askHost)
         {
-            if (VIZCore == null || !IsFileOpenedSafe()) return false;
+            if (VIZCore == null || !IsFileOpenedSafe() || !AllowDeleteObjects) return false;
             List<Node> selected = OBJECT3D_GetObjectByFilter(Object3dFilter.SELECTED_TOP);
             if (selected == null || selected.Count == 0) return false;
             if (askHost && OnObject3DRemovedNode != null)
             {
-                var args = new EventManager.Object3DRemovedEventArgs(selected, true);
+                var args = new EventManager.Object3DRemovedEventArgs(selected, AllowDeleteObjects);
                 OnObject3DRemovedNode(this, args);
                 if (!args.AllowDeleteObjects) return false;
             }

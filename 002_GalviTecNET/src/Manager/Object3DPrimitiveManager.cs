@@ -167,7 +167,7 @@ namespace GalviTec.NET.Manager
             }
 
             // Everything queued is applied in one call. An empty result means nothing was added.
-            System.Collections.Generic.List<Node> result_addnode = OBJECT3D_ApplyNodeModifications(nodeModifications);
+            System.Collections.Generic.List<GalviTec.Node> result_addnode = OBJECT3D_ApplyNodeModifications(nodeModifications);
             if (result_addnode.Count == 0)
             {
                 return null;
@@ -194,7 +194,7 @@ namespace GalviTec.NET.Manager
             if (entity == null)
                 return null;
 
-            System.Collections.Generic.List<Node> nodes = OBJECT3D_AddRootNode(entity, nodeName);
+            System.Collections.Generic.List<GalviTec.Node> nodes = OBJECT3D_AddRootNode(entity, nodeName);
             // The background is hidden only after the root node has been added. An empty result
             // leaves it as it was.
             if (nodes.Count == 0)
@@ -460,7 +460,7 @@ namespace GalviTec.NET.Manager
                 return false;
             }
 
-            Node selectedParentNode = null;
+            GalviTec.Node selectedParentNode = null;
             // The first directly selected node pre-selects the parent. A selected Part is swapped
             // for its parent, so the new primitive becomes a sibling of that part. Any other kind
             // of node is passed as it is.

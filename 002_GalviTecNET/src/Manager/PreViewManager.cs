@@ -307,7 +307,7 @@ namespace GalviTec.NET.Manager
             {
                 new QueryID((uint)node.EntityID, (uint)node.Index)
             };
-            VIZCore.Scene.Query(queryIdentifier).SetNodesSelectionState(NodeSelectionState.Selected);
+            VIZCore.Scene.Query(queryIdentifier).SetNodesSelectionState(NodeSelectionState.DirectSelected);
         }
 
         /// <summary>

@@ -552,13 +552,13 @@ namespace GalviTec.NET.Manager
                 value.SectionFaceFillColor = Color.FromArgb(ini["Section"]["SectionFaceFillColor"].ToInt(value.SectionFaceFillColor.ToArgb()));
                 value.SectionHighlightedBoundaryStrokeColor = Color.FromArgb(ini["Section"]["SectionHighlightedBoundaryStrokeColor"].ToInt(value.SectionHighlightedBoundaryStrokeColor.ToArgb()));
                 value.SectionIsBoxSectionManipulatorEnabled = ini["Section"]["SectionIsBoxSectionManipulatorEnabled"].ToBool(value.SectionIsBoxSectionManipulatorEnabled);
-                value.SectionManipulatorDisplayMode = (SectionManipulatorDisplayMode)ini["Section"]["SectionManipulatorDisplayMode"].ToInt((int)value.SectionManipulatorDisplayMode);
+                value.SectionManipulatorDisplayMode = (GalviTec.Markup.SectionManipulatorDisplayMode)ini["Section"]["SectionManipulatorDisplayMode"].ToInt((int)value.SectionManipulatorDisplayMode);
                 value.SectionSelectedBoundaryStrokeColor = Color.FromArgb(ini["Section"]["SectionSelectedBoundaryStrokeColor"].ToInt(value.SectionSelectedBoundaryStrokeColor.ToArgb()));
                 value.SectionIsCapFillEnabled = ini["Section"]["SectionIsCapFillEnabled"].ToBool(value.SectionIsCapFillEnabled);
                 value.SectionIsCapStrokeEnabled = ini["Section"]["SectionIsCapStrokeEnabled"].ToBool(value.SectionIsCapStrokeEnabled);
-                value.SectionCapFillColorMode = (SectionCapColorMode)ini["Section"]["SectionCapFillColorMode"].ToInt((int)value.SectionCapFillColorMode);
+                value.SectionCapFillColorMode = (GalviTec.Markup.SectionCapColorMode)ini["Section"]["SectionCapFillColorMode"].ToInt((int)value.SectionCapFillColorMode);
                 value.SectionCapFillColor = Color.FromArgb(ini["Section"]["SectionCapFillColor"].ToInt(value.SectionCapFillColor.ToArgb()));
-                value.SectionCapStrokeColorMode = (SectionCapColorMode)ini["Section"]["SectionCapStrokeColorMode"].ToInt((int)value.SectionCapStrokeColorMode);
+                value.SectionCapStrokeColorMode = (GalviTec.Markup.SectionCapColorMode)ini["Section"]["SectionCapStrokeColorMode"].ToInt((int)value.SectionCapStrokeColorMode);
                 value.SectionCapStrokeColor = Color.FromArgb(ini["Section"]["SectionCapStrokeColor"].ToInt(value.SectionCapStrokeColor.ToArgb()));
                 value.SectionCapStrokeThickness = ini["Section"]["SectionCapStrokeThickness"].ToFloat(value.SectionCapStrokeThickness);
 

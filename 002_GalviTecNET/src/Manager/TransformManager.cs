@@ -273,7 +273,7 @@ namespace GalviTec.NET.Manager
                     };
                     var dragStopTask = transformManipulator.Completion;
 
-                    if (await dragStopTask == OperationResult.Success)
+                    if (await dragStopTask == GalviTec.OperationResult.Completed)
                     {
                         var endPosition = new Vector3D(
                             transformManipulator.Position.X,

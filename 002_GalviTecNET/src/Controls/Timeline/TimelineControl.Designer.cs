@@ -1,9 +1,9 @@
 using System.Windows.Forms;
+using GalviTec.NET.Manager;
 using GalviTec.NET.Properties;
 
 namespace GalviTec.NET.Controls.Timeline
 {
-    using GalviTec.NET.Manager;
     partial class TimelineControl
     {
         /// <summary>

@@ -239,7 +239,7 @@ namespace GalviTec.NET.Controls.Timeline
 
             // Only a pause caused by reaching the end becomes PAUSED_WITH_COMPLETED and may
             // restart. A user pause stays PAUSED.
-            if (!e.Animation.IsPlaybackCompleted)
+            if (!((GalviTec.Animation)sender).IsPlaybackCompleted)
             {
                 return;
             }

@@ -1,7 +1,7 @@
+using GalviTec.NET.Manager;
 
 namespace GalviTec.NET.Controls.Timeline.ActionPanels
 {
-    using GalviTec.NET.Manager;
     partial class AnimationLinkActionPanel
     {
         private System.ComponentModel.IContainer components = null;

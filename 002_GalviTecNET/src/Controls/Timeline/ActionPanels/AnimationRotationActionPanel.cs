@@ -532,7 +532,7 @@ namespace GalviTec.NET.Controls.Timeline.ActionPanels
             {
                 this._core.SelectionManager.SpatialPositionSelectionFinished -= finished;
 
-                if (e2.Status == SelectionStatus.Success)
+                if (e2.Status == SpatialSelectionStatus.Completed)
                 {
                     // The three components are written under the guard, so they reach the action
                     // in a single Apply rather than one per component. The guard also keeps

@@ -366,7 +366,7 @@ namespace GalviTec.NET.Controls.Timeline.ActionPanels
 			finished = (sender2, e2) =>
 			{
 				_core.SelectionManager.SpatialPositionSelectionFinished -= finished;
-				if (e2.Status != GalviTec.PositionSelectionStatus.Success)
+				if (e2.Status != GalviTec.SpatialSelectionStatus.Completed)
 				{
 					return;
 				}
@@ -398,7 +398,7 @@ namespace GalviTec.NET.Controls.Timeline.ActionPanels
 			finished = (sender2, e2) =>
 			{
 				_core.SelectionManager.SpatialPositionSelectionFinished -= finished;
-				if (e2.Status != GalviTec.PositionSelectionStatus.Success)
+				if (e2.Status != GalviTec.SpatialSelectionStatus.Completed)
 				{
 					return;
 				}
