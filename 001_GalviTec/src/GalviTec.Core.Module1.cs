@@ -10,14 +10,6 @@ internal partial class Module1
     /// size is last minus first, capacity is end minus first. memmove is used because it allows the
     /// source and destination to overlap.
     /// </summary>
-    [DllImport("[unknown-library]",
-               EntryPoint = "memmove",
-               CallingConvention = CallingConvention.Cdecl,
-               SetLastError = true)]
-    [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern unsafe void*
-    memmove(void* destination, void* source, uint byteCount);
 
     internal static unsafe viz.acy* lkb(std.acz* vector, viz.TextureMeshVertex* vertex0, viz.TextureMeshVertex* vertex1, viz.TextureMeshVertex* vertex2)
     {

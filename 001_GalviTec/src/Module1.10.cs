@@ -5,14 +5,6 @@ using System.Security;
 
 internal unsafe partial class Module1
 {
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    internal static extern void delete(void* ptr, uint size);
-
-    [DllImport("VIZCore2DX", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?delete@euml_v2@@YAXPEAXZZ", SetLastError = true)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    [SuppressUnmanagedCodeSecurity]
-    internal static extern void delete(void* ptr);
 
     internal static viz.AnimationGroup* red(viz.kr.__l2.pt* self, std.tb* group)
     {

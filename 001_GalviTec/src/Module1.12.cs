@@ -9,15 +9,6 @@ internal unsafe partial class Module1 {
     /// All pointer fields here are read and written as 4-byte ints, so every offset in this file
     /// assumes a 32-bit process.
     /// </summary>
-    [SuppressUnmanagedCodeSecurity]
-    [DllImport("abca3fbb6c30f909efe2f21104087ccaf2b442d06b116d295bc26c3e0b387c37", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "#37554")]
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void delete(void* _P, uint _Size);
-
-    [SuppressUnmanagedCodeSecurity]
-    [DllImport("abca3fbb6c30f909efe2f21104087ccaf2b442d06b116d295bc26c3e0b387c37", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern void delete(void* p);
 
     internal static void rvv(std.caa* a, std.caa* _Right) {
     }

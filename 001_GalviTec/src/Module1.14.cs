@@ -5,7 +5,7 @@ using std;
 using std.chrono;
 using viz;
 
-internal class Module1
+internal partial class Module1
 {
     /// <summary>
     /// Transforms point by a 4x4 matrix of doubles whose translation sits at indices 12, 13 and 14,

@@ -11,11 +11,6 @@ using viz;
 
 internal partial class Module1
 {
-    [DllImport("c", CallingConvention = CallingConvention.Cdecl, EntryPoint = "free", ExactSpelling = false, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void delete([In] void* p0);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void delete([In] void* p0, uint p1);
 
 	internal static unsafe vd* tms(vd* _Arg)
 	{
@@ -102,7 +97,7 @@ internal partial class Module1
 		return *(sbyte*)((long)self + 76L) != 0;
 	}
 
-	internal static unsafe void tni(SceneTree* self)
+	internal static unsafe void tni(viz.SceneTree* self)
 	{
 		*(int*)((long)self + 736L) = *(int*)((long)self + 736L) + 1;
 	}
@@ -155,9 +150,9 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe Entity** tnw(std.cqo* self)
+	internal static unsafe viz.Entity** tnw(std.cqo* self)
 	{
-		return (Entity**)(*(int*)((void*)self));
+		return (viz.Entity**)(*(int*)((void*)self));
 	}
 
 	internal static unsafe void tnx(std.cqn* self)
@@ -181,7 +176,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe std.crf* tof(std.crf* self, Entity** _Ptr, std._Container_base0* _Container)
+	internal static unsafe std.crf* tof(std.crf* self, viz.Entity** _Ptr, std._Container_base0* _Container)
 	{
 		*(int*)((void*)self) = (int)_Ptr;
 		return self;
@@ -318,7 +313,7 @@ internal partial class Module1
 	{
 	}
 
-	internal static unsafe std.cqo* tpn(std.cqo* self, Entity** _Parg, std._Container_base0* _Pvector)
+	internal static unsafe std.cqo* tpn(std.cqo* self, viz.Entity** _Parg, std._Container_base0* _Pvector)
 	{
 		*(int*)((void*)self) = (int)_Parg;
 		return self;
@@ -405,7 +400,7 @@ internal partial class Module1
 		return (eventpp.internal_.cqi.Node*)(*(int*)((void*)self));
 	}
 
-	internal static unsafe void tqp(Entity** _First, Entity** _Last, std.csu* _Al)
+	internal static unsafe void tqp(viz.Entity** _First, viz.Entity** _Last, std.csu* _Al)
 	{
 	}
 
@@ -494,7 +489,7 @@ internal partial class Module1
 		return (std.csu*)self;
 	}
 
-	internal static unsafe void tro(std.csu* self, Entity** _Ptr, uint _Count)
+	internal static unsafe void tro(std.csu* self, viz.Entity** _Ptr, uint _Count)
 	{
 		// Size in bytes is _Count times 4.
 		kzo(_Ptr, _Count << 2);

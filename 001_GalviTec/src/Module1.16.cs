@@ -5,7 +5,7 @@ using System.Security;
 
 internal unsafe partial class Module1
 {
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("c", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern AFX_MODULE_STATE* AfxGetModuleState();
@@ -1062,7 +1062,7 @@ internal unsafe partial class Module1
         {
             viz.Node** _Whereptr;
             _Whereptr = *(viz.Node***)((nint)self + 4);
-            return ulz(self, _Whereptr, _Val, _Al);
+            return ulz(self, (int)_Whereptr, _Val, _Al);
         }
 
     }
@@ -1319,7 +1319,7 @@ internal unsafe partial class Module1
         }
         else
         {
-            unm(self, *(uint**)((nint)self + 4), _Val);
+            unm(self, (int)*(uint**)((nint)self + 4), _Val);
         }
 
     }

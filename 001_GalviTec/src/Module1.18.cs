@@ -1,17 +1,9 @@
 internal partial class Module1
 {
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | global::System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[global::System.Security.SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void delete(void* p0, uint p1);
 
 	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | global::System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void akgu(global::viz.GridLine* p0);
-
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
-	[global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
-	[global::System.Security.SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void delete(void* p0);
 
 	/// <summary>
 	/// Commits the Entity pointer range: the start is set equal to the current end, and that end is

@@ -162,14 +162,14 @@ internal partial class Module1
         return a;
     }
 
-    internal static unsafe viz.MeasureAuxiliaryLineType* GetValue(std.dit* a)
+    internal static unsafe GalviTec.Markup.MeasureAuxiliaryLineType* GetValue(std.dit* a)
     {
         if (*(byte*)((nint)a + 1) == 0)
         {
             mka();
         }
 
-        return (viz.MeasureAuxiliaryLineType*)a;
+        return (GalviTec.Markup.MeasureAuxiliaryLineType*)a;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -395,12 +395,12 @@ internal partial class Module1
         return a;
     }
 
-    internal static unsafe viz.MeasureAuxiliaryLineType* Forward(viz.MeasureAuxiliaryLineType* _Arg)
+    internal static unsafe GalviTec.Markup.MeasureAuxiliaryLineType* Forward(GalviTec.Markup.MeasureAuxiliaryLineType* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe std.djl* InitInPlace(std.djl* a, std.in_place_t __param0, viz.MeasureAuxiliaryLineType* __param1)
+    internal static unsafe std.djl* InitInPlace(std.djl* a, std.in_place_t __param0, GalviTec.Markup.MeasureAuxiliaryLineType* __param1)
     {
         *(byte*)a = *(byte*)__param1;
         *(sbyte*)((nint)a + 1) = 1;
@@ -577,7 +577,7 @@ internal partial class Module1
         return a;
     }
 
-    internal static unsafe std.djg* InitInPlace(std.djg* a, std.in_place_t __unnamed000, viz.MeasureAuxiliaryLineType* b)
+    internal static unsafe std.djg* InitInPlace(std.djg* a, std.in_place_t __unnamed000, GalviTec.Markup.MeasureAuxiliaryLineType* b)
     {
         *(byte*)a = *(byte*)b;
         *(sbyte*)((nint)a + 1) = 1;

@@ -14,13 +14,13 @@ unsafe partial class Module1
     /// The measure-settings getters read single bytes. Offsets 168–172 are flags where any nonzero
     /// byte reads as true. 173 is a raw byte, and 174 and 175 hold the length and area units.
     /// </summary>
-    internal static unsafe MeasureAuxiliaryLineType xeh(MeasureSettings* settings)
+    internal static unsafe GalviTec.Markup.MeasureAuxiliaryLineType xeh(MeasureSettings* settings)
     {
-        return (MeasureAuxiliaryLineType)*((byte*)settings + 132);
+        return (GalviTec.Markup.MeasureAuxiliaryLineType)(*((byte*)settings + 132));
     }
-    internal static unsafe void xei(MeasureSettings* settings, MeasureAuxiliaryLineType value)
+    internal static unsafe void xei(MeasureSettings* settings, GalviTec.Markup.MeasureAuxiliaryLineType value)
     {
-         *((MeasureAuxiliaryLineType*)((byte*)settings + 132)) = value;
+         *((GalviTec.Markup.MeasureAuxiliaryLineType*)((byte*)settings + 132)) = value;
     }
     internal static unsafe float xel(MeasureSettings* settings)
     {
@@ -104,7 +104,7 @@ unsafe partial class Module1
     }
     internal static unsafe LengthUnit xff(MeasureSettings* settings)
     {
-        return (LengthUnit)*((byte*)settings + 174);
+        return (LengthUnit)(*((byte*)settings + 174));
     }
     internal static unsafe void xfg(MeasureSettings* settings, LengthUnit value)
     {
@@ -112,7 +112,7 @@ unsafe partial class Module1
     }
     internal static unsafe AreaUnit xfh(MeasureSettings* settings)
     {
-        return (AreaUnit)*((byte*)settings + 175);
+        return (AreaUnit)(*((byte*)settings + 175));
     }
     internal static unsafe void xfi(MeasureSettings* settings, AreaUnit value)
     {
@@ -128,7 +128,7 @@ unsafe partial class Module1
     }
     internal static unsafe NoteType xfk(Note* note)
     {
-        return (NoteType)*((uint*)((byte*)note + 8));
+        return (NoteType)(*((uint*)((byte*)note + 8)));
     }
     internal static unsafe uint xfl(Note* note)
     {

@@ -2,7 +2,7 @@
 /// Every pointer field here is read and written as a 4-byte int, and the offsets step by 4, so
 /// these layouts only hold in a 32-bit process.
 /// </summary>
-internal class Module1
+internal partial class Module1
 {
     internal static unsafe std.eab* ybk(std.eab* a)
     {
@@ -37,7 +37,7 @@ internal class Module1
 
     internal static unsafe std.eal* ycl(std.eal* a, viz.NoteEventType* _This_arg)
     {
-        *(int*)a = _This_arg;
+        *(int*)a = (int)_This_arg;
         return a;
     }
 
@@ -76,8 +76,8 @@ internal class Module1
     /// </summary>
     internal static unsafe void ycv(std.eab* a, eventpp.internal_.dxz.Node* _Px, std._Ref_count_base* _Rx)
     {
-        *(int*)a = _Px;
-        *(int*)((nint)a + 4) = _Rx;
+        *(int*)a = (int)_Px;
+        *(int*)((nint)a + 4) = (int)_Rx;
     }
 
     internal static unsafe std.eaq* ycw(std.eaq** _Val, void** _New_val)
@@ -85,7 +85,7 @@ internal class Module1
         // This exchanges pointers: the old value comes back, and the slot now holds *_New_val.
         int a = *(int*)_Val;
         *(int*)_Val = *(int*)_New_val;
-        return a;
+        return (std.eaq*)a;
     }
 
     internal static unsafe void ycy(std.eaq** _Obj, std.eaq** a)
@@ -97,7 +97,7 @@ internal class Module1
     {
         *(int*)a = *(int*)((nint)a + 4);
         // After this, offset 0 equals offset 4, and that shared value is returned.
-        return *(int*)((nint)a + 4);
+        return (viz.Note**)*(int*)((nint)a + 4);
     }
 
     internal static unsafe void yde(std.eat* a)
@@ -106,9 +106,9 @@ internal class Module1
 
     internal static unsafe std.eat* ydf(std.eat* a, viz.Note** _Dest, std.dzv* _Al_)
     {
-        *(int*)a = _Dest;
-        *(int*)((nint)a + 4) = _Dest;
-        *(int*)((nint)a + 8) = _Al_;
+        *(int*)a = (int)_Dest;
+        *(int*)((nint)a + 4) = (int)_Dest;
+        *(int*)((nint)a + 8) = (int)_Al_;
         return a;
     }
 
@@ -117,7 +117,7 @@ internal class Module1
         // The 80-byte node is returned only if one was allocated. Offset 4 stays zero otherwise.
         if (*(int*)((nint)a + 4) != 0)
         {
-            kzo(*(int*)((nint)a + 4), 80u);
+            kzo((void*)*(int*)((nint)a + 4), 80u);
         }
     }
 
@@ -132,7 +132,7 @@ internal class Module1
 
     internal static unsafe std.ear* ydi(std.ear* a, std.ean* _Al_)
     {
-        *(int*)a = _Al_;
+        *(int*)a = (int)_Al_;
         *(int*)((nint)a + 4) = 0;
         return a;
     }
@@ -170,12 +170,12 @@ internal class Module1
     internal static unsafe void ydq(std.dzx* a, std.dzx* _Right)
     {
         std._Ref_count_base *b;
-        eventpp.internal_.dxz.Node* c = *(int*)a;
+        eventpp.internal_.dxz.Node* c = (eventpp.internal_.dxz.Node*)*(int*)a;
         *(int*)a = *(int*)_Right;
-        *(int*)_Right = c;
-        b = *(int*)((nint)a + 4);
+        *(int*)_Right = (int)c;
+        b = (std._Ref_count_base*)*(int*)((nint)a + 4);
         *(int*)((nint)a + 4) = *(int*)((nint)_Right + 4);
-        *(int*)((nint)_Right + 4) = b;
+        *(int*)((nint)_Right + 4) = (int)b;
     }
 
     /// <summary>
@@ -234,12 +234,12 @@ internal class Module1
 
     internal static unsafe viz.Note** ydx(viz.Note*** _Val)
     {
-        return *(int*)_Val;
+        return (viz.Note**)*(int*)_Val;
     }
 
     internal static unsafe std.eal* ydy(std.eal* a, std._Exact_args_t __unnamed000, viz.NoteEventType* _This_arg)
     {
-        *(int*)a = _This_arg;
+        *(int*)a = (int)_This_arg;
         return a;
     }
 
@@ -261,9 +261,9 @@ internal class Module1
 
     internal static unsafe void yej(eventpp.internal_.dxz.Node** _Left, eventpp.internal_.dxz.Node** _Right)
     {
-        eventpp.internal_.dxz.Node* a = *(int*)_Left;
+        eventpp.internal_.dxz.Node* a = (eventpp.internal_.dxz.Node*)*(int*)_Left;
         *(int*)_Left = *(int*)_Right;
-        *(int*)_Right = a;
+        *(int*)_Right = (int)a;
     }
 
     internal static unsafe std.eab* yek(std.eab* _Arg)
@@ -305,12 +305,12 @@ internal class Module1
 
     internal static unsafe std.eap* yes(std.ebe* a)
     {
-        return *(int*)a + 8;
+        return (std.eap*)(*(int*)a + 8);
     }
 
     internal static unsafe std.eap* yeu(std.dxq* a)
     {
-        return *(int*)a + 8;
+        return (std.eap*)(*(int*)a + 8);
     }
 
     /// <summary>
@@ -322,15 +322,15 @@ internal class Module1
     internal static unsafe std.eaq* yev(std.eaq* _Before, std.eaq* _First, std.eaq* _Last)
     {
         std.eaq* a, b;
-        std.eaq* c = *(int*)((nint)_First + 4);
-        *(int*)c = _Last;
-        b = *(int*)((nint)_Last + 4);
-        *(int*)b = _Before;
-        a = *(int*)((nint)_Before + 4);
-        *(int*)a = _First;
-        *(int*)((nint)_Before + 4) = b;
-        *(int*)((nint)_Last + 4) = c;
-        *(int*)((nint)_First + 4) = a;
+        std.eaq* c = (std.eaq*)*(int*)((nint)_First + 4);
+        *(int*)c = (int)_Last;
+        b = (std.eaq*)*(int*)((nint)_Last + 4);
+        *(int*)b = (int)_Before;
+        a = (std.eaq*)*(int*)((nint)_Before + 4);
+        *(int*)a = (int)_First;
+        *(int*)((nint)_Before + 4) = (int)b;
+        *(int*)((nint)_Last + 4) = (int)c;
+        *(int*)((nint)_First + 4) = (int)a;
         // _Last now follows the last moved node's old predecessor, so it marks where the gap
         // closed.
         return _Last;
@@ -439,7 +439,7 @@ internal class Module1
 
     internal static unsafe std.ebi* yfp(std.ebi* a, viz.NoteEventType* _Arg)
     {
-        *(int*)a = _Arg;
+        *(int*)a = (int)_Arg;
         return a;
     }
 
@@ -454,7 +454,7 @@ internal class Module1
 
     internal static unsafe std.dxq* yft(std.dxq** _It)
     {
-        return *(int*)_It;
+        return (std.dxq*)*(int*)_It;
     }
 
     internal static unsafe uint yfw(viz.NoteEventType* _Keyval)
@@ -536,13 +536,13 @@ internal class Module1
 
     internal static unsafe std.dxq* ygj(std.dxq* a, std.eaq* _Pnode, std.ebf* _Plist)
     {
-        *(int*)a = _Pnode;
+        *(int*)a = (int)_Pnode;
         return a;
     }
 
     internal static unsafe viz.NoteEventType* ygk(std.eal* _Tuple)
     {
-        return *(int*)_Tuple;
+        return (viz.NoteEventType*)*(int*)_Tuple;
     }
 
     internal static unsafe void ygl(std.dxq* _Obj)
@@ -563,7 +563,7 @@ internal class Module1
     internal static unsafe std.dxq* ygp(std.ebm* a)
     {
         *(int*)a = *(int*)((nint)a + 4);
-        return *(int*)((nint)a + 4);
+        return (std.dxq*)*(int*)((nint)a + 4);
     }
 
     internal static unsafe void ygq(std.ebm* a)
@@ -572,14 +572,14 @@ internal class Module1
 
     internal static unsafe std.ebm* ygr(std.ebm* a, std.dxq* _Dest)
     {
-        *(int*)a = _Dest;
-        *(int*)((nint)a + 4) = _Dest;
+        *(int*)a = (int)_Dest;
+        *(int*)((nint)a + 4) = (int)_Dest;
         return a;
     }
 
     internal static unsafe std.ebe* ygs(std.ebe* a, std.eaq* _Pnode, std.ebf* _Plist)
     {
-        *(int*)a = _Pnode;
+        *(int*)a = (int)_Pnode;
         return a;
     }
 
@@ -595,9 +595,9 @@ internal class Module1
 
     internal static unsafe std.eac._Range_eraser* yhd(std.eac._Range_eraser* a, std.eas* _List_, std.eaq* _First_)
     {
-        *(int*)a = _List_;
+        *(int*)a = (int)_List_;
         *(int*)((nint)a + 4) = *(int*)((nint)_First_ + 4);
-        *(int*)((nint)a + 8) = _First_;
+        *(int*)((nint)a + 8) = (int)_First_;
         return a;
     }
 
@@ -770,7 +770,7 @@ internal class Module1
     internal static unsafe viz.Pmi* yjg(viz.PmiElement* a)
     {
         // The first word of a PmiElement is its Pmi pointer.
-        return *(int*)a;
+        return (viz.Pmi*)*(int*)a;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
@@ -794,12 +794,12 @@ internal class Module1
 
     internal static unsafe viz.PmiElementCustomStyle* yjm(std.ebs* a)
     {
-        return *(int*)a;
+        return (viz.PmiElementCustomStyle*)*(int*)a;
     }
 
     internal static unsafe viz.PmiElementCustomStyle* yjn(std.ebs* a)
     {
-        return *(int*)a;
+        return (viz.PmiElementCustomStyle*)*(int*)a;
     }
 
     internal static unsafe void yjq(std.eee* a)
@@ -818,7 +818,7 @@ internal class Module1
         {
             // Offset 0 is the start of the block and offset 8 its capacity end. The byte size
             // given to kzo is the capacity rounded down to whole 68-byte elements.
-            kzo(*(int*)a, (uint)((*(int*)((nint)a + 8) - *(int*)a) / 68 * 68));
+            kzo((void*)*(int*)a, (uint)((*(int*)((nint)a + 8) - *(int*)a) / 68 * 68));
             *(int*)a = 0;
             *(int*)((nint)a + 4) = 0;
             *(int*)((nint)a + 8) = 0;
@@ -843,7 +843,7 @@ internal class Module1
         {
             // The element size here is 8 bytes, so >> 3 << 3 rounds the capacity in bytes down to
             // a multiple of 8.
-            kzo(*(int*)a, (uint)(*(int*)((nint)a + 8) - *(int*)a >> 3 << 3));
+            kzo((void*)*(int*)a, (uint)(*(int*)((nint)a + 8) - *(int*)a >> 3 << 3));
             *(int*)a = 0;
             *(int*)((nint)a + 4) = 0;
             *(int*)((nint)a + 8) = 0;
@@ -865,7 +865,7 @@ internal class Module1
     {
         if (*(int*)a != 0)
         {
-            kzo(*(int*)a, (uint)(*(int*)((nint)a + 8) - *(int*)a >> 3 << 3));
+            kzo((void*)*(int*)a, (uint)(*(int*)((nint)a + 8) - *(int*)a >> 3 << 3));
             *(int*)a = 0;
             *(int*)((nint)a + 4) = 0;
             *(int*)((nint)a + 8) = 0;
@@ -887,7 +887,7 @@ internal class Module1
         if (*(int*)a != 0)
         {
             // The element size here is 24 bytes.
-            kzo(*(int*)a, (uint)((*(int*)((nint)a + 8) - *(int*)a) / 24 * 24));
+            kzo((void*)*(int*)a, (uint)((*(int*)((nint)a + 8) - *(int*)a) / 24 * 24));
             *(int*)a = 0;
             *(int*)((nint)a + 4) = 0;
             *(int*)((nint)a + 8) = 0;
@@ -1091,7 +1091,7 @@ internal class Module1
     {
         if (*(int*)a != 0)
         {
-            kzo(*(int*)a, (uint)((*(int*)((nint)a + 8) - *(int*)a) / 68 * 68));
+            kzo((void*)*(int*)a, (uint)((*(int*)((nint)a + 8) - *(int*)a) / 68 * 68));
             *(int*)a = 0;
             *(int*)((nint)a + 4) = 0;
             *(int*)((nint)a + 8) = 0;
@@ -1117,7 +1117,7 @@ internal class Module1
     {
         if (*(int*)a != 0)
         {
-            kzo(*(int*)a, (uint)(*(int*)((nint)a + 8) - *(int*)a >> 3 << 3));
+            kzo((void*)*(int*)a, (uint)(*(int*)((nint)a + 8) - *(int*)a >> 3 << 3));
             *(int*)a = 0;
             *(int*)((nint)a + 4) = 0;
             *(int*)((nint)a + 8) = 0;
@@ -1143,7 +1143,7 @@ internal class Module1
     {
         if (*(int*)a != 0)
         {
-            kzo(*(int*)a, (uint)(*(int*)((nint)a + 8) - *(int*)a >> 3 << 3));
+            kzo((void*)*(int*)a, (uint)(*(int*)((nint)a + 8) - *(int*)a >> 3 << 3));
             *(int*)a = 0;
             *(int*)((nint)a + 4) = 0;
             *(int*)((nint)a + 8) = 0;
@@ -1169,7 +1169,7 @@ internal class Module1
     {
         if (*(int*)a != 0)
         {
-            kzo(*(int*)a, (uint)((*(int*)((nint)a + 8) - *(int*)a) / 24 * 24));
+            kzo((void*)*(int*)a, (uint)((*(int*)((nint)a + 8) - *(int*)a) / 24 * 24));
             *(int*)a = 0;
             *(int*)((nint)a + 4) = 0;
             *(int*)((nint)a + 8) = 0;
@@ -1178,7 +1178,7 @@ internal class Module1
 
     internal static unsafe viz.PmiElementCustomStyle* ymh(std.efc* a)
     {
-        return *(int*)a;
+        return (viz.PmiElementCustomStyle*)*(int*)a;
     }
 
     internal static unsafe std.dab* ymi(std.dab* a, std.dab* _Al)

@@ -8,17 +8,11 @@ internal partial class Module1
 	/// The flag goes across as one byte, where any nonzero value means true. The first argument is
 	/// the location the command is built in, and it is returned.
 	/// </summary>
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe viz.SetPmiElementVisibilityCommand* akji(viz.SetPmiElementVisibilityCommand* p0, viz.PmiManager* p1, viz.PmiElement* p2, [MarshalAs(UnmanagedType.U1)] bool p3);
 
 	/// <summary>
 	/// This overload takes a std.eia pointer where the other takes a single PmiElement. Flag and
 	/// return value work the same way.
 	/// </summary>
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe viz.SetPmiElementVisibilityCommand* akji(viz.SetPmiElementVisibilityCommand* p0, viz.PmiManager* p1, std.eia* p2, [MarshalAs(UnmanagedType.U1)] bool p3);
 
 	[SpecialName]
 	internal static unsafe std.efv* ymm(std.efv* a, std.efv* A_0) => a;

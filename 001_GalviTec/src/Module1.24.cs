@@ -6,26 +6,11 @@ using viz;
 
 internal partial class Module1
 {
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void delete(void* p0, uint p1);
 
 	/// <summary>
 	/// This builds the command in p0 for a single element, and the overload below takes an eia
 	/// instead. p3 crosses as one byte.
 	/// </summary>
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe SetPmiElementVisibilityCommand* akji(SetPmiElementVisibilityCommand* p0, PmiManager* p1, PmiElement* p2, [MarshalAs(UnmanagedType.U1)] bool p3);
-
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe SetPmiElementVisibilityCommand* akji(SetPmiElementVisibilityCommand* p0, PmiManager* p1, eia* p2, [MarshalAs(UnmanagedType.U1)] bool p3);
-
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void delete(void* p0);
 
 	internal static unsafe void yuv(PmiMesh* _Location)
 	{

@@ -5,22 +5,6 @@ using System.Security;
 
 internal partial class Module1
 {
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void delete(void* p0, uint p1);
-
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern viz.DeactivatePmiViewCommand* akjo(viz.DeactivatePmiViewCommand* p0, viz.PmiManager* p1);
-
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern viz.ActivatePmiViewCommand* akjp(viz.ActivatePmiViewCommand* p0, viz.PmiManager* p1, viz.PmiView* p2, std.chrono.rl p3);
-
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void delete(void* p0);
 
 	/// <summary>
 	/// Growth rule for a list of 4-byte elements. Capacity is (end of storage minus first) / 4, and

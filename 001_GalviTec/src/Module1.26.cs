@@ -7,10 +7,6 @@ internal partial class Module1 {
 	/// Native entry point; the command is built in the caller's storage at p0, and that same
 	/// pointer comes back.
 	/// </summary>
-	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig),SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe viz.DeactivatePmiViewCommand* akjo(viz.DeactivatePmiViewCommand* p0,viz.PmiManager* p1);
-	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig),SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe viz.ActivatePmiViewCommand* akjp(viz.ActivatePmiViewCommand* p0,viz.PmiManager* p1,viz.PmiView* p2,std.chrono.rl p3);
 	/// <summary>
 	/// True when the stored object pointer in the first word is non-null; the control-block word is
 	/// not checked.

@@ -25,7 +25,7 @@ internal partial class Module1
         int modificationListEnd;
         if (((std.fuq*)a)->_Mylast != ((std.fuq*)a)->_Myend)
         {
-            abpn(((std.fuq*)a)->_Mylast, b);
+            abpn((viz.NodeModification*)((std.fuq*)a)->_Mylast, b);
             modificationListEnd = ((std.fuq*)a)->_Mylast;
             ((std.fuq*)a)->_Mylast = ((std.fuq*)a)->_Mylast + 16;
             // Returns the address of the element just built, not the new _Mylast.
@@ -69,7 +69,7 @@ internal partial class Module1
         if (((std.cre*)a)->_Mylast != ((std.cre*)a)->_Myend)
             return abkv(a, b);
         num = ((std.cre*)a)->_Mylast;
-        return abkw(a, num, b);
+        return abkw(a, (viz.Entity**)num, b);
     }
 
     internal static unsafe std.ctr* abgz(std.ctr* a, std._Zero_then_variadic_args_t A_0)
@@ -82,7 +82,7 @@ internal partial class Module1
 
     internal static unsafe std.fsm* abht(std.fvj* a, std.fsm* b)
     {
-        ((std.fsm*)b)->_Ptr = ((std.fvj*)a)->_Ptr;
+        ((std.fsm*)b)->_Ptr = (std.fwl*)((std.fvj*)a)->_Ptr;
         return b;
     }
 
@@ -116,7 +116,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe std.fuc* abia(std.fuc* a, std.cvv* _Parg)
     {
-        ((std.fuc*)a)->_Myheader = 0;
+        ((std.fuc*)a)->_Myheader = (void*)0;
         ((std.fuc*)a)->_Mypair._Myval2 = 0;
         ((std.fuc*)a)->_Myheader = abrp((std.fvb*)a);
         return a;
@@ -158,7 +158,7 @@ internal partial class Module1
         if ((((std.fuj*)a)->_Mypair._Myval2._Myfirst) != 0)
         {
             byteCount = (uint)((((std.fuj*)a)->_Mypair._Myval2._Myend - data) / 40 * 40);
-            kzo(data, byteCount);
+            kzo((void*)data, byteCount);
             ((((std.fuj*)a)->_Mypair._Myval2._Myfirst)) = 0;
             ((((std.fuj*)a)->_Mypair._Myval2._Mylast)) = 0;
             ((((std.fuj*)a)->_Mypair._Myval2._Myend)) = 0;
@@ -209,7 +209,7 @@ internal partial class Module1
 
             first = ((std.ful*)a)->_Myfirst;
 
-            kzo(first, (uint)((((std.ful*)a)->_Myend - first) / 12 * 12));
+            kzo((void*)first, (uint)((((std.ful*)a)->_Myend - first) / 12 * 12));
             ((std.ful*)a)->_Myfirst = 0;
             ((std.ful*)a)->_Mylast = 0;
             ((std.ful*)a)->_Myend = 0;
@@ -253,8 +253,8 @@ internal partial class Module1
                 while (current != last);
             }
 
-            kzo(((std.fup*)a)->_Myfirst, (uint)((((std.fup*)a)->_Myend - ((std.fup*)a)->_Myfirst >> 4) * 16));
-            ((std.fup*)a)->_Myfirst = 0;
+            kzo((void*)((std.fup*)a)->_Myfirst, (uint)((((std.fup*)a)->_Myend - ((std.fup*)a)->_Myfirst >> 4) * 16));
+            ((std.fup*)a)->_Myfirst = (int)(void*)0;
             ((std.fup*)a)->_Mylast = 0;
             ((std.fup*)a)->_Myend = 0;
         }
@@ -288,8 +288,8 @@ internal partial class Module1
                 while (current != last);
             }
 
-            kzo(((std.fuq*)a)->_Myfirst, (uint)((((std.fuq*)a)->_Myend - ((std.fuq*)a)->_Myfirst >> 4) * 16));
-            ((std.fuq*)a)->_Myfirst = 0;
+            kzo((void*)((std.fuq*)a)->_Myfirst, (uint)((((std.fuq*)a)->_Myend - ((std.fuq*)a)->_Myfirst >> 4) * 16));
+            ((std.fuq*)a)->_Myfirst = (int)(void*)0;
             ((std.fuq*)a)->_Mylast = 0;
             ((std.fuq*)a)->_Myend = 0;
         }
@@ -440,7 +440,7 @@ internal partial class Module1
     {
         int modificationListEnd;
 
-        abph(((std.fup*)a)->_Mylast, b);
+        abph((viz.EntityModification*)((std.fup*)a)->_Mylast, b);
         modificationListEnd = ((std.fup*)a)->_Mylast;
         ((std.fup*)a)->_Mylast = ((std.fup*)a)->_Mylast + 16;
         return (viz.EntityModification*)modificationListEnd;
@@ -468,7 +468,7 @@ internal partial class Module1
     {
         int modificationListEnd;
 
-        abpn(((std.fuq*)a)->_Mylast, b);
+        abpn((viz.NodeModification*)((std.fuq*)a)->_Mylast, b);
         modificationListEnd = ((std.fuq*)a)->_Mylast;
         ((std.fuq*)a)->_Mylast = ((std.fuq*)a)->_Mylast + 16;
         return (viz.NodeModification*)modificationListEnd;
@@ -663,7 +663,7 @@ internal partial class Module1
     {
         if (*(int*)((nint)a + 4) != 0)
         {
-            kzo(*(int*)((nint)a + 4), 12u);
+            kzo((void*)*(int*)((nint)a + 4), 12u);
         }
     }
 
@@ -928,7 +928,7 @@ internal partial class Module1
     {
         if (*(int*)a != 0)
         {
-            zws(*(int*)a);
+            zws((std.ahu*)*(int*)a);
         }
     }
 
@@ -1000,7 +1000,7 @@ internal partial class Module1
     {
         if (*(int*)((nint)a + 4) != 0)
         {
-            kzo(*(int*)((nint)a + 4), 52u);
+            kzo((void*)*(int*)((nint)a + 4), 52u);
         }
     }
 

@@ -7,20 +7,7 @@ using System.Security;
 
 internal unsafe partial class Module1
 {
-    [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-    internal static  extern  void delete(void* p0, uint p1);
     
-    [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("",EntryPoint="??3@YAXPEAX@Z",CallingConvention=CallingConvention.Cdecl,SetLastError=true)]
-    internal static  extern  void delete(void* p0);
-    
-    [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-    [return:MarshalAs(UnmanagedType.U1)]
-    internal static  extern  bool  akqt(std._Ref_count_base* p0);
-
     internal static viz.Snapshot** ForwardSnapshotPtr(viz.Snapshot** _Val)
     {
         return _Val;

@@ -3,19 +3,6 @@ using System.Runtime.InteropServices;
 using System.Security;
 
 internal partial class Module1 {
-    [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-    [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void delete(void* p0, uint p1);
-
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void delete(void* p0);
-
-    [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-    [SuppressUnmanagedCodeSecurity]
-    [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static extern bool akqt(std._Ref_count_base* p0);
 
     /// <summary>
     /// Stores the raw pointer, which this holder now owns.
@@ -300,7 +287,7 @@ internal partial class Module1 {
     /// <summary>
     /// Three zero pointers (start, end, capacity end) form an empty vector with no buffer.
     /// </summary>
-    internal unsafe static GalviTec.TransformManipulatorEventDispatcherHandles* agsq(GalviTec.TransformManipulatorEventDispatcherHandles* self) {
+    internal unsafe static viz.TransformManipulatorEventDispatcherHandles* agsq(viz.TransformManipulatorEventDispatcherHandles* self) {
         *(int*)((byte*)self + 0) = 0;
         *(int*)((byte*)self + 4) = 0;
         *(int*)((byte*)self + 8) = 0;
@@ -319,7 +306,7 @@ internal partial class Module1 {
     /// The vector is torn down first. Bit 0 of flags then also frees the 12-byte object itself;
     /// otherwise only its contents are released.
     /// </summary>
-    internal unsafe static void* agsv(GalviTec.TransformManipulatorEventDispatcherHandles* self, uint flags) {
+    internal unsafe static void* agsv(viz.TransformManipulatorEventDispatcherHandles* self, uint flags) {
         agud((std.gun*)self);
         if ((flags & 1u) != 0) {
             delete(self, 12u);
@@ -341,7 +328,7 @@ internal partial class Module1 {
         return self;
     }
 
-    internal unsafe static void agsw(GalviTec.TransformManipulatorEventDispatcherHandles* self) {
+    internal unsafe static void agsw(viz.TransformManipulatorEventDispatcherHandles* self) {
         agud((std.gun*)self);
     }
 

@@ -10,10 +10,6 @@ internal partial class Module1
 	/// rely on. Pointers are stored and read as 32-bit ints throughout, matching the 4-byte field
 	/// spacing.
 	/// </summary>
-	[DllImport("msvcrt.dll", EntryPoint = "memmove", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void* memmove(void* p0, void* p1, uint p2);
 	/// <summary>
 	/// Frees _Count elements of 96 bytes each. The size must match what lwv allocated for the same
 	/// count.

@@ -8,14 +8,6 @@ internal partial class Module1
 	/// Sized delete. The size passed must equal the byte size the block was allocated with, for
 	/// example 8 in DeleteThis.
 	/// </summary>
-	[SuppressUnmanagedCodeSecurity]
-	[MethodImplAttribute(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal extern static unsafe void delete(void* pointer, uint size);
-
-	[DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
-	[SuppressUnmanagedCodeSecurity]
-	[MethodImplAttribute(MethodImplOptions.Unmanaged)]
-	internal extern static unsafe void delete(void* pointer);
 
 	/// <summary>
 	/// The native constructors build the command in the storage passed as command and return that
@@ -112,7 +104,7 @@ internal partial class Module1
 	internal static unsafe viz.BackgroundColorItem* GetData(std.gye* _Val)
 	{
 	    // Null for a vector that never allocated. Check GetSize before reading.
-	    return _Val->P_Myfirst;
+	    return (viz.BackgroundColorItem*)_Val->P_Myfirst;
 	}
 
 	internal static unsafe uint GetSize(std.gye* _Val)
@@ -267,7 +259,7 @@ internal partial class Module1
 
 	internal static unsafe viz.PickTarget* Begin(std.gyu* self)
 	{
-		return self->P_Myfirst;
+		return (viz.PickTarget*)self->P_Myfirst;
 	}
 
 	internal static unsafe void Tidy(std.gyu* self)
@@ -290,7 +282,7 @@ internal partial class Module1
 
 	internal static unsafe viz.BackgroundColorItem* Data(std.gye* self)
 	{
-		return self->P_Myfirst;
+		return (viz.BackgroundColorItem*)self->P_Myfirst;
 	}
 
 	internal static unsafe void PushBack(std.gye* self, viz.BackgroundColorItem* _Val)

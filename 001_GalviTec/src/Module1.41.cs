@@ -6,14 +6,6 @@ using System.Security;
 
 internal unsafe static partial class Module1
 {
-    [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-    [SuppressUnmanagedCodeSecurity]
-    internal static extern void delete(void* p0, uint p1);
-
-    [DllImport("_ZdlPv", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_ZdlPv", SetLastError = true)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    [SuppressUnmanagedCodeSecurity]
-    internal static extern void delete(void* p0);
 
     /// <summary>
     /// Inserts _Newnode directly before _Insert_before in the shared list and keeps the bucket's
@@ -265,7 +257,6 @@ internal unsafe static partial class Module1
         return self;
     }
 
-    internal static unsafe viz.Section** AddressOf(viz.Section** _Val) => _Val;
 
     internal static unsafe viz.Section** ConstructAt(
         viz.Section** _Location,
@@ -276,7 +267,6 @@ internal unsafe static partial class Module1
         return _Location;
     }
 
-    internal static unsafe viz.BackgroundColorItem* AddressOf(viz.BackgroundColorItem* _Val) => _Val;
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool KeysDiffer(

@@ -1,25 +1,17 @@
 using System;
 
-internal class Module1
+internal partial class Module1
 {
-  [System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-  [System.Security.SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void delete (void* p0, uint p1);
-
-  [System.Runtime.InteropServices.DllImport ("", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "")]
-  [System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
-  [System.Security.SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void delete (void* p0);
 
   internal static unsafe viz.ProjectionResult* ajeg (std.hel* self)
   {
-    return *(int*)&*self;
+    return (viz.ProjectionResult*)*(int*)&*self;
   }
    
 
   internal static unsafe viz.ProjectionResult* ajeh (std.hel* self)
   {
-    return *(int*)&*self;
+    return (viz.ProjectionResult*)*(int*)&*self;
   }
    
 
@@ -28,7 +20,7 @@ internal class Module1
   /// </summary>
   internal static unsafe viz.ProjectionTask.ProjectionTaskPromise* ajei (std.hdy* self)
   {
-    return *(int*)&*self + 8;
+    return (viz.ProjectionTask.ProjectionTaskPromise*)(*(int*)&*self + 8);
   }
    
 
@@ -65,20 +57,20 @@ internal class Module1
   internal static unsafe std.ra* alut (std.ra* self, std.ra* _Right)
   {
     viz.Node** first, last;
-    viz.Node** end = *(int*)((nint) _Right + 8);
+    viz.Node** end = (viz.Node**)*(int*)((nint) _Right + 8);
     
     *(int*)((nint) _Right + 8) = 0;
-    last = *(int*)((nint) _Right + 4);
+    last = (viz.Node**)*(int*)((nint) _Right + 4);
     
     *(int*)((nint) _Right + 4) = 0;
-    first = *(int*)&*_Right;
+    first = (viz.Node**)*(int*)&*_Right;
     
     *(int*)&*_Right = 0;
-    *(int*)&*self = first;
+    *(int*)&*self = (int)first;
     
-    *(int*)((nint) self + 4) = last;
+    *(int*)((nint) self + 4) = (int)last;
     
-    *(int*)((nint) self + 8) = end;
+    *(int*)((nint) self + 8) = (int)end;
     return self;
   }
    
@@ -113,7 +105,7 @@ internal class Module1
     int previous = *(int*)&*_Val;
     
     *(int*)&*_Val = *(int*)&*_New_val;
-    return previous;
+    return (viz.Node**)previous;
   }
    
 
@@ -192,13 +184,13 @@ internal class Module1
 
   internal static unsafe viz.Node** ajew (viz.Node*** _It)
   {
-    return *(int*)&*_It;
+    return (viz.Node**)*(int*)&*_It;
   }
    
 
   internal static unsafe viz.Node** ajex (viz.Node*** _Se)
   {
-    return *(int*)&*_Se;
+    return (viz.Node**)*(int*)&*_Se;
   }
    
 
@@ -218,11 +210,11 @@ internal class Module1
 
   internal static unsafe std.ts* addc (std.ts* self, viz.Node** _First, viz.Node** _Last, viz.Node** _End)
   {
-    *(int*)&*self = _First;
+    *(int*)&*self = (int)_First;
     
-    *(int*)((nint) self + 4) = _Last;
+    *(int*)((nint) self + 4) = (int)_Last;
     
-    *(int*)((nint) self + 8) = _End;
+    *(int*)((nint) self + 8) = (int)_End;
     return self;
   }
    
@@ -230,13 +222,13 @@ internal class Module1
   internal static unsafe void ajez (std.hev* self)
   {
     if (*(int*)&*self != 0) {
-      std.ts* vector = *(int*)&*self;
+      std.ts* vector = (std.ts*)*(int*)&*self;
       
       if (*(int*)&*vector != 0) {
         // Releases the whole capacity (end minus first), not just the used part. It then nulls all
         // three pointers so a second call does nothing. Nothing happens when the held pointer or
         // its buffer is null.
-        kzo(*(int*)&*vector, (uint) (*(int*)((nint) vector + 8) - *(int*)&*vector >> 2 << 2));
+        kzo((void*)*(int*)&*vector, (uint) (*(int*)((nint) vector + 8) - *(int*)&*vector >> 2 << 2));
         *(int*)&*vector = 0;
         
         *(int*)((nint) vector + 4) = 0;
@@ -258,9 +250,9 @@ internal class Module1
     }
     viz.Node** buffer = adft((std.gbh*) self, _Newcapacity);
     
-    *(int*)&*self = buffer;
+    *(int*)&*self = (int)buffer;
     
-    *(int*)((nint) self + 4) = buffer;
+    *(int*)((nint) self + 4) = (int)buffer;
     
     *(int*)((nint) self + 8) = (int) ((int) _Newcapacity * 4 + (nint) buffer);
   }
@@ -270,9 +262,9 @@ internal class Module1
   {
     viz.Node** buffer = adft((std.gbh*) self, _Newcapacity);
     
-    *(int*)&*self = buffer;
+    *(int*)&*self = (int)buffer;
     
-    *(int*)((nint) self + 4) = buffer;
+    *(int*)((nint) self + 4) = (int)buffer;
     
     *(int*)((nint) self + 8) = (int) ((int) _Newcapacity * 4 + (nint) buffer);
   }
@@ -357,13 +349,13 @@ internal class Module1
 
   internal static unsafe viz.Projection** ajfr (std.hfh* self)
   {
-    return *(int*)((nint) self + 4);
+    return (viz.Projection**)*(int*)((nint) self + 4);
   }
    
 
   internal static unsafe viz.Projection** ajfs (std.hfh* self)
   {
-    return *(int*)&*self;
+    return (viz.Projection**)*(int*)&*self;
   }
    
 
@@ -429,7 +421,7 @@ internal class Module1
 
   internal static unsafe eventpp.internal_.hfd.Node* ajgj (std.hfn* self)
   {
-    return *(int*)&*self;
+    return (eventpp.internal_.hfd.Node*)*(int*)&*self;
   }
    
 
@@ -455,13 +447,13 @@ internal class Module1
 
   internal static unsafe void ajgs (std.hfe* self, std.hfq* _Ptr)
   {
-    *(int*)((nint) self + 36) = _Ptr;
+    *(int*)((nint) self + 36) = (int)_Ptr;
   }
    
 
   internal static unsafe std.hfq* ajgt (std.hfe* self)
   {
-    return *(int*)((nint) self + 36);
+    return (std.hfq*)*(int*)((nint) self + 36);
   }
    
 
@@ -526,7 +518,7 @@ internal class Module1
 
   internal static unsafe std.hft* ajhf (std.hft* self, viz.ProjectionEventType* value)
   {
-    *(int*)&*self = value;
+    *(int*)&*self = (int)value;
     return self;
   }
    
@@ -569,7 +561,7 @@ internal class Module1
     int node = *(int*)((nint) self + 4);
     
     *(int*)((nint) self + 4) = 0;
-    return node;
+    return (std.hfy*)node;
   }
    
 
@@ -616,18 +608,18 @@ internal class Module1
   {
     uint bucket;
     std.hfb* buckets;
-    std.hfy* previous = *(int*)((nint) _Insert_before + 4);
+    std.hfy* previous = (std.hfy*)*(int*)((nint) _Insert_before + 4);
     
     *(int*)((nint) self + 8) = *(int*)((nint) self + 8) + 1;
     
-    *(int*)&*_Newnode = _Insert_before;
+    *(int*)&*_Newnode = (int)_Insert_before;
     
-    *(int*)((nint) _Newnode + 4) = previous;
+    *(int*)((nint) _Newnode + 4) = (int)previous;
     
-    *(int*)&*previous = _Newnode;
+    *(int*)&*previous = (int)_Newnode;
     
-    *(int*)((nint) _Insert_before + 4) = _Newnode;
-    buckets = *(int*)((nint) self + 12);
+    *(int*)((nint) _Insert_before + 4) = (int)_Newnode;
+    buckets = (std.hfb*)*(int*)((nint) self + 12);
     
     uint mask = (uint) (*(int*)((nint) self + 24));
     bucket = _Hashval & mask;
@@ -636,15 +628,15 @@ internal class Module1
     // the bucket's first node makes the new node the first. Inserting just after its last node
     // makes it the last. Any other position lies inside the run and leaves the bucket unchanged.
     if (*(int*)((nint) buckets + 8 * bucket) == *(int*)((nint) self + 4)) {
-      *(int*)((nint) buckets + 8 * bucket) = _Newnode;
+      *(int*)((nint) buckets + 8 * bucket) = (int)_Newnode;
       
-      *(int*)((nint) buckets + 8 * bucket + 4) = _Newnode;
+      *(int*)((nint) buckets + 8 * bucket + 4) = (int)_Newnode;
       
     } else if ((nint) (ulong) (uint) (*(int*)((nint) buckets + 8 * bucket)) == (nint) _Insert_before) {
-      *(int*)((nint) buckets + 8 * bucket) = _Newnode;
+      *(int*)((nint) buckets + 8 * bucket) = (int)_Newnode;
       
     } else if ((nint) (ulong) (uint) (*(int*)((nint) buckets + 8 * bucket + 4)) == (nint) previous) {
-      *(int*)((nint) buckets + 8 * bucket + 4) = _Newnode;
+      *(int*)((nint) buckets + 8 * bucket + 4) = (int)_Newnode;
       
     }
     return _Newnode;
@@ -653,7 +645,7 @@ internal class Module1
 
   internal static unsafe eventpp.internal_.hfd.Node* ajhy (std.hfj* self)
   {
-    return *(int*)&*self;
+    return (eventpp.internal_.hfd.Node*)*(int*)&*self;
   }
    
 
@@ -664,16 +656,16 @@ internal class Module1
   internal static unsafe void ajhz (std.hfn* self, std.hfn* _Other)
   {
     std._Ref_count_base* refCount;
-    eventpp.internal_.hfd.Node* node = *(int*)&*self;
+    eventpp.internal_.hfd.Node* node = (eventpp.internal_.hfd.Node*)*(int*)&*self;
     
     *(int*)&*self = *(int*)&*_Other;
     
-    *(int*)&*_Other = node;
-    refCount = *(int*)((nint) self + 4);
+    *(int*)&*_Other = (int)node;
+    refCount = (std._Ref_count_base*)*(int*)((nint) self + 4);
     
     *(int*)((nint) self + 4) = *(int*)((nint) _Other + 4);
     
-    *(int*)((nint) _Other + 4) = refCount;
+    *(int*)((nint) _Other + 4) = (int)refCount;
   }
    
 
@@ -707,7 +699,7 @@ internal class Module1
 
   internal static unsafe std.hft* ajif (std.hft* self, viz.ProjectionEventType* _This_arg)
   {
-    *(int*)&*self = _This_arg;
+    *(int*)&*self = (int)_This_arg;
     return self;
   }
    
@@ -750,9 +742,9 @@ internal class Module1
 
   internal static unsafe void ajip (std.hfn* self, eventpp.internal_.hfd.Node* _Px, std._Ref_count_base* _Rx)
   {
-    *(int*)&*self = _Px;
+    *(int*)&*self = (int)_Px;
     
-    *(int*)((nint) self + 4) = _Rx;
+    *(int*)((nint) self + 4) = (int)_Rx;
   }
    
 
@@ -761,7 +753,7 @@ internal class Module1
     int previous = *(int*)&*_Val;
     
     *(int*)&*_Val = *(int*)&*_New_val;
-    return previous;
+    return (std.hfy*)previous;
   }
    
 
@@ -777,7 +769,7 @@ internal class Module1
   internal static unsafe void ajix (std.hfz* self)
   {
     if (*(int*)((nint) self + 4) != 0) {
-      kzo(*(int*)((nint) self + 4), 80U);
+      kzo((void*)*(int*)((nint) self + 4), 80U);
     }
   }
    
@@ -790,13 +782,13 @@ internal class Module1
   {
     *(int*)((nint) self + 4) = 0;
     void* node = @new(80U);
-    *(int*)((nint) self + 4) = node;
+    *(int*)((nint) self + 4) = (int)node;
   }
    
 
   internal static unsafe std.hfz* ajiz (std.hfz* self, std.hfv* _Al_)
   {
-    *(int*)&*self = _Al_;
+    *(int*)&*self = (int)_Al_;
     
     *(int*)((nint) self + 4) = 0;
     return self;
@@ -842,16 +834,16 @@ internal class Module1
   internal static unsafe void ajjh (std.hfj* self, std.hfj* _Right)
   {
     std._Ref_count_base* refCount;
-    eventpp.internal_.hfd.Node* node = *(int*)&*self;
+    eventpp.internal_.hfd.Node* node = (eventpp.internal_.hfd.Node*)*(int*)&*self;
     
     *(int*)&*self = *(int*)&*_Right;
     
-    *(int*)&*_Right = node;
-    refCount = *(int*)((nint) self + 4);
+    *(int*)&*_Right = (int)node;
+    refCount = (std._Ref_count_base*)*(int*)((nint) self + 4);
     
     *(int*)((nint) self + 4) = *(int*)((nint) _Right + 4);
     
-    *(int*)((nint) _Right + 4) = refCount;
+    *(int*)((nint) _Right + 4) = (int)refCount;
   }
    
 
@@ -881,7 +873,7 @@ internal class Module1
 
   internal static unsafe std.hft* ajjk (std.hft* self, std._Exact_args_t tag, viz.ProjectionEventType* _This_arg)
   {
-    *(int*)&*self = _This_arg;
+    *(int*)&*self = (int)_This_arg;
     return self;
   }
    
@@ -907,11 +899,11 @@ internal class Module1
 
   internal static unsafe void ajjv (eventpp.internal_.hfd.Node** _Left, eventpp.internal_.hfd.Node** _Right)
   {
-    eventpp.internal_.hfd.Node* temp = *(int*)&*_Left;
+    eventpp.internal_.hfd.Node* temp = (eventpp.internal_.hfd.Node*)*(int*)&*_Left;
     
     *(int*)&*_Left = *(int*)&*_Right;
     
-    *(int*)&*_Right = temp;
+    *(int*)&*_Right = (int)temp;
   }
    
 
@@ -959,13 +951,13 @@ internal class Module1
 
   internal static unsafe std.hfx* ajke (std.hgl* self)
   {
-    return *(int*)&*self + 8;
+    return (std.hfx*)(*(int*)&*self + 8);
   }
    
 
   internal static unsafe std.hfx* ajkg (std.hfb* self)
   {
-    return *(int*)&*self + 8;
+    return (std.hfx*)(*(int*)&*self + 8);
   }
    
 
@@ -977,21 +969,21 @@ internal class Module1
   internal static unsafe std.hfy* ajkh (std.hfy* _Before, std.hfy* _First, std.hfy* _Last)
   {
     std.hfy* beforePrev, lastPrev;
-    std.hfy* firstPrev = *(int*)((nint) _First + 4);
+    std.hfy* firstPrev = (std.hfy*)*(int*)((nint) _First + 4);
     
-    *(int*)&*firstPrev = _Last;
-    lastPrev = *(int*)((nint) _Last + 4);
+    *(int*)&*firstPrev = (int)_Last;
+    lastPrev = (std.hfy*)*(int*)((nint) _Last + 4);
     
-    *(int*)&*lastPrev = _Before;
-    beforePrev = *(int*)((nint) _Before + 4);
+    *(int*)&*lastPrev = (int)_Before;
+    beforePrev = (std.hfy*)*(int*)((nint) _Before + 4);
     
-    *(int*)&*beforePrev = _First;
+    *(int*)&*beforePrev = (int)_First;
     
-    *(int*)((nint) _Before + 4) = lastPrev;
+    *(int*)((nint) _Before + 4) = (int)lastPrev;
     
-    *(int*)((nint) _Last + 4) = firstPrev;
+    *(int*)((nint) _Last + 4) = (int)firstPrev;
     
-    *(int*)((nint) _First + 4) = beforePrev;
+    *(int*)((nint) _First + 4) = (int)beforePrev;
     return _Last;
   }
    
@@ -1090,7 +1082,7 @@ internal class Module1
 
   internal static unsafe std.hgp* ajkx (std.hgp* self, viz.ProjectionEventType* _Arg)
   {
-    *(int*)&*self = _Arg;
+    *(int*)&*self = (int)_Arg;
     return self;
   }
    
@@ -1108,7 +1100,7 @@ internal class Module1
 
   internal static unsafe std.hfb* ajlb (std.hfb** _It)
   {
-    return *(int*)&*_It;
+    return (std.hfb*)*(int*)&*_It;
   }
    
 
@@ -1200,14 +1192,14 @@ internal class Module1
 
   internal static unsafe std.hfb* ajlr (std.hfb* self, std.hfy* node, std.hgm* list)
   {
-    *(int*)&*self = node;
+    *(int*)&*self = (int)node;
     return self;
   }
    
 
   internal static unsafe viz.ProjectionEventType* ajls (std.hft* _Tuple)
   {
-    return *(int*)&*_Tuple;
+    return (viz.ProjectionEventType*)*(int*)&*_Tuple;
   }
    
 
@@ -1235,7 +1227,7 @@ internal class Module1
   internal static unsafe std.hfb* ajlx (std.hgu* self)
   {
     *(int*)&*self = *(int*)((nint) self + 4);
-    return *(int*)((nint) self + 4);
+    return (std.hfb*)*(int*)((nint) self + 4);
   }
    
 
@@ -1246,16 +1238,16 @@ internal class Module1
 
   internal static unsafe std.hgu* ajlz (std.hgu* self, std.hfb* _Dest)
   {
-    *(int*)&*self = _Dest;
+    *(int*)&*self = (int)_Dest;
     
-    *(int*)((nint) self + 4) = _Dest;
+    *(int*)((nint) self + 4) = (int)_Dest;
     return self;
   }
    
 
   internal static unsafe std.hgl* ajma (std.hgl* self, std.hfy* _Pnode, std.hgm* _Plist)
   {
-    *(int*)&*self = _Pnode;
+    *(int*)&*self = (int)_Pnode;
     return self;
   }
    
@@ -1277,11 +1269,11 @@ internal class Module1
   /// </summary>
   internal static unsafe std.hfo._Range_eraser* ajml (std.hfo._Range_eraser* self, std.hga* _List_, std.hfy* _First_)
   {
-    *(int*)&*self = _List_;
+    *(int*)&*self = (int)_List_;
     
     *(int*)((nint) self + 4) = *(int*)((nint) _First_ + 4);
     
-    *(int*)((nint) self + 8) = _First_;
+    *(int*)((nint) self + 8) = (int)_First_;
     return self;
   }
    

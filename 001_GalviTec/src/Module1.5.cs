@@ -943,7 +943,7 @@ internal partial class Module1
             actualAddress = (uint)(*(int*)((nint)_Ptr - 4));
             if ((nuint)((nint)_Ptr - (int)actualAddress - 4) > unchecked((nuint)0X0000001f))
             {
-                _invoke_watson(0L, 0L, 0L, 0u, 0u);
+                _invoke_watson((char*)0L, (char*)0L, (char*)0L, 0u, 0u);
             }
             else
             {

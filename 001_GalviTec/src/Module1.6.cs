@@ -7,9 +7,6 @@ using viz;
 
 internal partial class Module1
 {
-    [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe void delete(void* pointer, uint size);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -22,11 +19,6 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern unsafe void __std_system_error_deallocate_message(sbyte* message);
-
-    [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern unsafe void delete(void* pointer);
 
     /// <summary>
     /// Returns room for _Count 4-byte bucket entries. A zero count yields null with nothing

@@ -7,18 +7,11 @@ internal unsafe partial class Module1
 {
     [MethodImplAttribute(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern void delete(void* p0, uint p1);
-    [MethodImplAttribute(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
     internal static extern void ajzv(viz.NodeFragment* p0);
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("m", EntryPoint = "copysignf", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImplAttribute(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern float copysignf(float p0, float p1);
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImplAttribute(MethodImplOptions.Unmanaged)]
-    [SuppressUnmanagedCodeSecurity]
-    internal static extern void delete(void* p0);
     /// <summary>
     /// Exchange: stores the new pointer in *_Val and hands back the one it replaced, so the caller
     /// takes over whatever the slot held before. oji, okd, olz, omn and onu do the same for their
@@ -636,7 +629,7 @@ internal unsafe partial class Module1
     {
         var moved = *(viz.PrimitiveBase**)_Right;
 
-        *_Right = new std.ack { _Mypair = new () };
+        *_Right = new std.ack();
 
         *(viz.PrimitiveBase**)self = moved;
 
@@ -645,7 +638,7 @@ internal unsafe partial class Module1
 
     internal static viz.PrimitiveBase* olt(std.ack* self)
     {
-        return (viz.PrimitiveBase*)self->_Mypair._Myval2;
+        return (viz.PrimitiveBase*)self->_Myptr;
     }
 
     internal static std.adr* olu(std.adr* _Arg)
@@ -665,9 +658,9 @@ internal unsafe partial class Module1
     /// </summary>
     internal static viz.PrimitiveBase* olw(std.ack* self)
     {
-        var released = (viz.PrimitiveBase*)self->_Mypair._Myval2;
+        var released = (viz.PrimitiveBase*)self->_Myptr;
 
-        self->_Mypair._Myval2 = default;
+        self->_Myptr = default;
 
         return (viz.PrimitiveBase*)released;
     }

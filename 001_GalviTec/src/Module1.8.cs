@@ -9,15 +9,6 @@ internal static partial class Module1
     /// This is a sized delete, where p1 is the byte count of the block being released, as ovn and
     /// ovo pass 12.
     /// </summary>
-    [DllImport("vizcore", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-    [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-    [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void delete(void* p0, uint p1);
-
-    [DllImport("vizcore", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void delete(void* p0);
 
     /// <summary>
     /// Reads the variant's active-alternative tag from the byte at offset 44. Tag 1 means the value

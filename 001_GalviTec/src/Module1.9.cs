@@ -7,7 +7,7 @@ using es;
 using eventpp.internal_;
 using viz;
 
-internal class Module1
+internal partial class Module1
 {
 	/// <summary>
 	/// Frees _Count iterators of 4 bytes each.
@@ -837,18 +837,18 @@ internal class Module1
 	{
 		uint sketchType = (uint)(*(int*)((nint)type + 0));
 		int managerAddress = *(int*)((nint)manager + 0);
-		return akbi(_Location, managerAddress, (SketchType)sketchType);
+		return akbi(_Location, (viz.SketchManager*)managerAddress, (SketchType)sketchType);
 	}
 
 	internal static unsafe DeleteSketchInRegionInteractivelyCommand* qev(DeleteSketchInRegionInteractivelyCommand* _Location, SketchManager** manager)
 	{
-		return akbh(_Location, *(int*)((nint)manager + 0));
+		return akbh(_Location, (viz.SketchManager*)*(int*)((nint)manager + 0));
 	}
 
 	internal static unsafe DeleteSketchCommand* qex(DeleteSketchCommand* _Location, SketchManager** manager, std.SketchPtrVector* sketches)
 	{
 		int managerAddress = *(int*)((nint)manager + 0);
-		return akbg(_Location, managerAddress, sketches);
+		return akbg(_Location, (viz.SketchManager*)managerAddress, sketches);
 	}
 
 	internal static unsafe void qez(Sketch** _Obj, Sketch** source)

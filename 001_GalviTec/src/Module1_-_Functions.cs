@@ -1116,7 +1116,7 @@ internal partial class Module1
 			// The byte count passed is capacity, (end - first) rounded down to whole 4-byte slots,
 			// not the used size. For example, first 0x2000 and end 0x2010 free 16 bytes even if
 			// only one slot is filled.
-			kzo(*(int*)a, (uint)(*(int*)((IntPtr)a + 8) - *(int*)a >> 2 << 2));
+			kzo((void*)*(int*)a, (uint)(*(int*)((IntPtr)a + 8) - *(int*)a >> 2 << 2));
 			*(int*)a = 0;
 			*(int*)((IntPtr)a + 4) = 0;
 			*(int*)((IntPtr)a + 8) = 0;

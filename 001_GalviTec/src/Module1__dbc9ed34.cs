@@ -299,7 +299,7 @@ internal static unsafe partial class Module1
     /// <summary>
     /// The value is one byte wide, so its has-value flag sits at +1 rather than +4.
     /// </summary>
-    internal static dit* vke(dit* self, MeasureAuxiliaryLineType* _Right)
+    internal static dit* vke(dit* self, GalviTec.Markup.MeasureAuxiliaryLineType* _Right)
     {
         *(byte*)self = *(byte*)_Right;
         *((bool*)self + 1) = 1 != 0;

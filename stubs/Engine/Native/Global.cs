@@ -1,0 +1,181 @@
+// Stand-in declaration of the native engine's types: unnamespaced native types (MFC, OS, compiler-generated), opaque, for the Module1 helpers.
+
+internal unsafe partial struct AFX_MODULE_STATE { }
+internal unsafe partial struct CArchive { }
+internal unsafe partial struct CDumpContext { }
+internal unsafe partial struct ColorF { }
+internal unsafe partial struct HKEY__ { }
+internal unsafe partial struct _RTL_CRITICAL_SECTION { }
+internal unsafe partial struct ajm { }
+internal unsafe partial struct ajz { }
+internal unsafe partial struct asa { }
+internal unsafe partial struct bqh { }
+internal unsafe partial struct cnq { }
+internal unsafe partial struct cqw { }
+internal unsafe partial struct crh { }
+internal unsafe partial struct daa { }
+internal unsafe partial struct dad { }
+internal unsafe partial struct daw { }
+internal unsafe partial struct dba { }
+internal unsafe partial struct dbb { }
+internal unsafe partial struct dbc { }
+internal unsafe partial struct dfl { }
+internal unsafe partial struct dfm { }
+internal unsafe partial struct dfn { }
+internal unsafe partial struct dgj { }
+internal unsafe partial struct dgk { }
+internal unsafe partial struct dgl { }
+internal unsafe partial struct dgp { }
+internal unsafe partial struct dgq { }
+internal unsafe partial struct dgr { }
+internal unsafe partial struct dgs { }
+internal unsafe partial struct dgt { }
+internal unsafe partial struct dhf { }
+internal unsafe partial struct dhj { }
+internal unsafe partial struct dnl { }
+internal unsafe partial struct dnm { }
+internal unsafe partial struct drz { }
+internal unsafe partial struct dsb { }
+internal unsafe partial struct dse { }
+internal unsafe partial struct dsj { }
+internal unsafe partial struct dsk
+{
+    public unsafe partial struct _Range_eraser { }
+}
+internal unsafe partial struct dsm { }
+internal unsafe partial struct dsn
+{
+    public unsafe partial struct _Range_eraser { }
+}
+internal unsafe partial struct dsv { }
+internal unsafe partial struct dsx { }
+internal unsafe partial struct dsz { }
+internal unsafe partial struct dtb { }
+internal unsafe partial struct dtc { }
+internal unsafe partial struct dtd { }
+internal unsafe partial struct dtf { }
+internal unsafe partial struct dth { }
+internal unsafe partial struct dtj { }
+internal unsafe partial struct dtk { }
+internal unsafe partial struct dtl { }
+internal unsafe partial struct dtm { }
+internal unsafe partial struct dtn { }
+internal unsafe partial struct dto { }
+internal unsafe partial struct dtp { }
+internal unsafe partial struct dtx { }
+internal unsafe partial struct dty { }
+internal unsafe partial struct dtz { }
+internal unsafe partial struct dub { }
+internal unsafe partial struct duc { }
+internal unsafe partial struct dud { }
+internal unsafe partial struct duf { }
+internal unsafe partial struct dug { }
+internal unsafe partial struct duh { }
+internal unsafe partial struct dui { }
+internal unsafe partial struct duj { }
+internal unsafe partial struct duk { }
+internal unsafe partial struct dul { }
+internal unsafe partial struct dum { }
+internal unsafe partial struct dun { }
+internal unsafe partial struct duo { }
+internal unsafe partial struct dup { }
+internal unsafe partial struct duq { }
+internal unsafe partial struct dur { }
+internal unsafe partial struct dus { }
+internal unsafe partial struct duu { }
+internal unsafe partial struct duv { }
+internal unsafe partial struct dux { }
+internal unsafe partial struct duy { }
+internal unsafe partial struct dva { }
+internal unsafe partial struct dvb { }
+internal unsafe partial struct edc { }
+internal unsafe partial struct edd { }
+internal unsafe partial struct edu { }
+internal unsafe partial struct edw { }
+internal unsafe partial struct egj { }
+internal unsafe partial struct egl { }
+internal unsafe partial struct eip { }
+internal unsafe partial struct eiq { }
+internal unsafe partial struct eis { }
+internal unsafe partial struct eit { }
+internal unsafe partial struct eiu { }
+internal unsafe partial struct eiv { }
+internal unsafe partial struct eiw { }
+internal unsafe partial struct eix { }
+internal unsafe partial struct eiy { }
+internal unsafe partial struct eiz { }
+internal unsafe partial struct eja { }
+internal unsafe partial struct ejv { }
+internal unsafe partial struct ewi { }
+internal unsafe partial struct gat { }
+internal unsafe partial struct gau { }
+internal unsafe partial struct gav { }
+internal unsafe partial struct gax { }
+internal unsafe partial struct gba { }
+internal unsafe partial struct gbd { }
+internal unsafe partial struct gbj { }
+internal unsafe partial struct gbm { }
+internal unsafe partial struct gbp { }
+internal unsafe partial struct gbq { }
+internal unsafe partial struct gbr { }
+internal unsafe partial struct gbs
+{
+    public unsafe partial struct _Range_eraser { }
+}
+internal unsafe partial struct gbt { }
+internal unsafe partial struct gbu { }
+internal unsafe partial struct gbv
+{
+    public unsafe partial struct _Range_eraser { }
+}
+internal unsafe partial struct gbw { }
+internal unsafe partial struct gbx { }
+internal unsafe partial struct gby { }
+internal unsafe partial struct gbz { }
+internal unsafe partial struct gcb { }
+internal unsafe partial struct gcc { }
+internal unsafe partial struct gce { }
+internal unsafe partial struct gcg { }
+internal unsafe partial struct gci { }
+internal unsafe partial struct gcj { }
+internal unsafe partial struct gck { }
+internal unsafe partial struct gcm { }
+internal unsafe partial struct gco { }
+internal unsafe partial struct gcq { }
+internal unsafe partial struct gcr { }
+internal unsafe partial struct gcs { }
+internal unsafe partial struct gct { }
+internal unsafe partial struct gcu { }
+internal unsafe partial struct gcv { }
+internal unsafe partial struct gcx { }
+internal unsafe partial struct gdc { }
+internal unsafe partial struct gdd { }
+internal unsafe partial struct gde { }
+internal unsafe partial struct gdg { }
+internal unsafe partial struct gdh { }
+internal unsafe partial struct gdi { }
+internal unsafe partial struct gdk { }
+internal unsafe partial struct gdl { }
+internal unsafe partial struct gdm { }
+internal unsafe partial struct gdn { }
+internal unsafe partial struct gdo { }
+internal unsafe partial struct gdp { }
+internal unsafe partial struct gdq { }
+internal unsafe partial struct gdr { }
+internal unsafe partial struct gds { }
+internal unsafe partial struct gdt { }
+internal unsafe partial struct gdu { }
+internal unsafe partial struct gdv { }
+internal unsafe partial struct gdw { }
+internal unsafe partial struct gdx { }
+internal unsafe partial struct gdz { }
+internal unsafe partial struct gea { }
+internal unsafe partial struct gec { }
+internal unsafe partial struct ged { }
+internal unsafe partial struct gef { }
+internal unsafe partial struct geg { }
+internal unsafe partial struct rl { }
+internal unsafe partial struct rp { }
+internal unsafe partial struct sm { }
+internal unsafe partial struct tagVARIANT { }
+internal unsafe partial struct type_info { }
