@@ -1,5 +1,6 @@
 using std;
 using viz;
+using MeasureType = GalviTec.Markup.MeasureType;
 
 internal static unsafe partial class Module1
 {

@@ -3,6 +3,7 @@ using System.Runtime.InteropServices;
 using System.Security;
 using std;
 using viz;
+using MeasureType = GalviTec.Markup.MeasureType;
 
 internal static unsafe partial class Module1
 {

@@ -12,7 +12,7 @@ namespace viz
 
     public enum AnimationEventType : int { Created, Deleted, Activated, Deactivated }
 
-    public enum AnimationPlaybackEventType : int { Played, Paused, Stopped }
+    public enum AnimationPlaybackEventType : int { Played, Paused, Stopped, AnimationActions, Other }
 
     [StructLayout(LayoutKind.Explicit)]
     public unsafe partial struct AnimationEventArgs

@@ -89,7 +89,7 @@ namespace viz
     public unsafe partial struct ManagerBase { }
     public unsafe partial struct MeasureCommand { }
     public enum MeasureCreationStep : byte { }
-    public enum MeasureType : byte { }
+
     public unsafe partial struct MeshComponent { }
     public unsafe partial struct MoveDecalCommand { }
     public unsafe partial struct MoveMeasureCommand { }
