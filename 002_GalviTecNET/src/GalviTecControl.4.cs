@@ -11,6 +11,7 @@ using GalviTec.Markup;
 
 namespace GalviTec.NET
 {
+    using Manager;
     public partial class GalviTecControl : UserControl
     {
         //////////////////////////////////////////////////////////////////////////
@@ -1343,7 +1344,7 @@ namespace GalviTec.NET
                 return;
             }
 
-            Decal.AddDecalDialog(DecalType.Text);
+            Decal.AddDecalDialog(Data.DecalType.Text);
         }
 
         /// <summary>
@@ -1361,7 +1362,7 @@ namespace GalviTec.NET
                 return;
             }
 
-            Decal.AddDecalDialog(DecalType.Image);
+            Decal.AddDecalDialog(Data.DecalType.Image);
         }
 
         /// <summary>

@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using GalviTec.Core;
 
 namespace GalviTec.NET
 {
-    [ToolboxItem(false)]
     public partial class GalviTecControl : UserControl
     {
         /// <summary>

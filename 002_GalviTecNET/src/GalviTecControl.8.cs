@@ -7,10 +7,7 @@ using System.Windows.Forms;
 using GalviTec.NET.Data;
 using GalviTec.NET.Event;
 using GalviTec.NET.Interop;
-using GalviTec.NET.Language;
-using GalviTec.NET.Markup;
 using GalviTec.NET.Utility;
-using GalviTec.NET.Control;
 
 namespace GalviTec.NET
 {
@@ -679,7 +676,7 @@ namespace GalviTec.NET
         {
             this.SHInvoke(delegate ()
             {
-                Note.FireOnNoteVisibilityChanged(e.Notes[0].ID, (NoteType)e.Notes[0].Type, e.Notes[0].IsVisible);
+                Note.FireOnNoteVisibilityChanged(e.Notes[0].ID, (GalviTec.Markup.NoteType)e.Notes[0].Type, e.Notes[0].IsVisible);
             });
         }
 

@@ -4,13 +4,12 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using GalviTec.Markup;
-using GalviTec.NET.Data;
 using GalviTec.NET.Dialogs;
-using GalviTec.NET.Manager;
-using GalviTec.NET.Extensions;
 
 namespace GalviTec.NET.Controls
 {
+    using GalviTec.NET.Data;
+    using GalviTec.NET.Manager;
     /// <summary>
     /// Usable only through the internal constructor, which supplies MainCtrl. With the public one
     /// MainCtrl stays null and the handlers return early.
@@ -590,7 +589,7 @@ namespace GalviTec.NET.Controls
             this.listViewSelectionBoxes.Size = new System.Drawing.Size(370, 505);
             this.listViewSelectionBoxes.TabIndex = 0;
             this.listViewSelectionBoxes.UseCompatibleStateImageBehavior = false;
-            this.listViewSelectionBoxes.View = View.Details;
+            this.listViewSelectionBoxes.View = System.Windows.Forms.View.Details;
             this.listViewSelectionBoxes.SelectedIndexChanged += new EventHandler(this.listViewSelectionBoxes_SelectedIndexChanged);
             this.listViewSelectionBoxes.KeyDown += new KeyEventHandler(this.listViewSelectionBoxes_KeyDown);
             this.listViewSelectionBoxes.MouseDoubleClick += new MouseEventHandler(this.listViewSelectionBoxes_MouseDoubleClick);

@@ -1,20 +1,14 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Text;
-using GalviTec.Core.Data;
-using GalviTec.Core.Event;
-using GalviTec.Core.Monitor;
-using GalviTec.Core.Session;
-using GalviTec.Core.Utilities;
-using GalviTec.Core.ServiceInterface.V4;
 using System.ComponentModel;
 using GalviTec.Markup;
 using GalviTec.NET.IxvizoCore;
 using System.IO;
-using GalviTec.NET.Manager;
 
 namespace GalviTec.NET.Controls
 {
+    using GalviTec.NET.Manager;
     [ToolboxItem(false)]
     public partial class StructureBrowserControl : UserControl
     {

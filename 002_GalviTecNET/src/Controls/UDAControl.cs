@@ -1,6 +1,5 @@
 using GalviTec.NET.Data;
 using GalviTec.NET.Dialogs;
-using GalviTec.NET.Manager;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -10,6 +9,7 @@ using System.Windows.Forms;
 
 namespace GalviTec.NET.Controls
 {
+    using GalviTec.NET.Manager;
     [ToolboxItem(false)]
     public class UDAControl : UserControl
     {

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using GalviTec.Core;
+using GalviTec;
 using GalviTec.NET;
 using GalviTec.NET.Data;
 using GalviTec.NET.Interop;
@@ -553,7 +553,7 @@ namespace GalviTec.NET.Dialogs {
                 terms,
                 exact: mode == MatchMode.Exact,
                 wildcard: mode == MatchMode.Wildcard,
-                and: op == NameLogicalOperator.And);
+                joinAnd: op == NameLogicalOperator.And);
             return true;
         }
 

@@ -5,14 +5,14 @@ using System.IO;
 using System.Linq;
 using GalviTec.NET.Data;
 using GalviTec.NET.Dialogs;
-using GalviTec.NET.Event.EventManager;
+using static GalviTec.NET.Event.EventManager;
 using GalviTec.NET.Interop;
 using GalviTec.NET.Utility;
-using GalviTec.Wrapper;
-using Node = GalviTec.NET.Data.Node;
+using Wrapper = GalviTec;
 
 namespace GalviTec.NET.Manager
 {
+    using Node = GalviTec.NET.Data.Node;
     /// <summary>
     /// Reads and changes node colour and alpha, raises colour-changed events, and keeps the custom
     /// palette in UserSetting.ini under the user's application data folder.
@@ -212,7 +212,7 @@ namespace GalviTec.NET.Manager
         public Color GetColor()
         {
             // Needs at least one directly selected node; the first one is read.
-            Data.Node node = VIZCtrl.Object3D.FromFilter(NodeFilter.DirectSelected)[0];
+            Data.Node node = OBJECT3D_GetObjectByFilter(NodeFilter.DirectSelected)[0];
             return this.GetColor(node);
         }
         /// <summary>
@@ -221,7 +221,7 @@ namespace GalviTec.NET.Manager
         /// <returns>颜色</returns>
         public List<Color> GetColors()
         {
-            Data.Node node = VIZCtrl.Object3D.FromFilter(NodeFilter.DirectSelected)[0];
+            Data.Node node = OBJECT3D_GetObjectByFilter(NodeFilter.DirectSelected)[0];
             return this.GetColors(node);
         }
         /// <summary>

@@ -11,6 +11,7 @@ using GalviTec.NET.Rendering;
 
 namespace GalviTec.NET.Manager
 {
+    using Node = GalviTec.NET.Data.Node;
     /// <summary>특수 효과 관리자 (v1.5.26.906 — 용접 불꽃, .912 — 마커, .915 — 텍스트 라벨, .934 — 가스 구름).</summary>
     public partial class EffectManager : ManagerBase
     {
@@ -428,7 +429,7 @@ namespace GalviTec.NET.Manager
 
             EnsureGasLayer();
 
-            uint id = _GasCloud.AddCloud(position.ToVector3(), minR, maxR, period,
+            uint id = _GasCloud.AddCloud(new System.Numerics.Vector3(position.X, position.Y, position.Z), minR, maxR, period,
                 c.R / 255f, c.G / 255f, c.B / 255f, opacity, options?.Group);
             if (id == 0) return 0;
 

@@ -4,14 +4,12 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using GalviTec.NET.Data;
 using GalviTec.NET.Event;
 using GalviTec.NET.Interop;
-using GalviTec.NET.UITool;
-using GalviTec.NET.Util;
 
 namespace GalviTec.NET.Manager
 {
+    using GalviTec.NET.Data;
     /// <summary>
     /// 모델트리 관련 기능을 제공하는 매니저 클래스입니다.
     /// </summary>
@@ -438,7 +436,7 @@ namespace GalviTec.NET.Manager
             // nor changes the flag.
             var oldEnableWaitForm = VIZCtrl.EnableWaitForm;
             VIZCtrl.EnableWaitForm = true;
-            VIZCtrl.InnerShowWaitForm(LanguageManager.GetString("T02172", "모델 트리 검색"));
+            VIZCtrl.InnerShowWaitForm(null, LanguageManager.GetString("T02172", "모델 트리 검색"));
             try
             {
                 // An empty filter string clears the filter, per the parameter's documentation.
@@ -465,7 +463,7 @@ namespace GalviTec.NET.Manager
 
             var oldEnableWaitForm = VIZCtrl.EnableWaitForm;
             VIZCtrl.EnableWaitForm = true;
-            VIZCtrl.InnerShowWaitForm(LanguageManager.GetString("T02172", "모델 트리 검색"));
+            VIZCtrl.InnerShowWaitForm(null, LanguageManager.GetString("T02172", "모델 트리 검색"));
             try
             {
                 VIZCore.SceneTree.ClearNameFilter();
@@ -542,7 +540,7 @@ namespace GalviTec.NET.Manager
 
                 var oldEnableWaitForm = VIZCtrl.EnableWaitForm;
                 VIZCtrl.EnableWaitForm = true;
-                VIZCtrl.InnerShowWaitForm(LanguageManager.GetString("T02173", "모델 트리 정렬"));
+                VIZCtrl.InnerShowWaitForm(null, LanguageManager.GetString("T02173", "모델 트리 정렬"));
                 try
                 {
                     VIZCore.SceneTree.SortOrder = core;

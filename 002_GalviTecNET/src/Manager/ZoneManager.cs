@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using GalviTec.NET.Controls;
-using GalviTec.NET.Data;
-using GalviTec.NET.Device;
 using GalviTec.NET.Event;
 using GalviTec.NET.Interop;
 using GalviTec.NET.Utility.Zone;
@@ -12,6 +10,7 @@ using static GalviTec.NET.Event.EventManager;
 
 namespace GalviTec.NET.Manager
 {
+    using GalviTec.NET.Data;
     public partial class ZoneManager : ManagerBase
     {
         /// <summary>
@@ -925,7 +924,7 @@ namespace GalviTec.NET.Manager
         public int CreateZoneFromMesh(TriangleMesh mesh, string name)
         {
             if (VIZCore == null || mesh == null || mesh.IsEmpty) return -1;
-            return CreateZoneFromMesh(mesh.Vertices, mesh.Indices, name);
+            return CreateZoneFromMesh(mesh.Vertices.ConvertAll(v => new Vertex3D(v.Position)), mesh.Indices.ConvertAll(i => (int)i), name);
         }
 
         /// <summary>

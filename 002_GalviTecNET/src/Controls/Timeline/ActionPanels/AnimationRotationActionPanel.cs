@@ -4,10 +4,10 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using GalviTec.NET.Controls.Timeline.ValueObject;
-using GalviTec.NET.Manager;
 
 namespace GalviTec.NET.Controls.Timeline.ActionPanels
 {
+    using GalviTec.NET.Manager;
     /// <summary>
     /// Edits the rotation action of one lane item at a time. While an item is held, every control
     /// change is written straight into the action and re-rendered. Cancel puts back the values
@@ -532,7 +532,7 @@ namespace GalviTec.NET.Controls.Timeline.ActionPanels
             {
                 this._core.SelectionManager.SpatialPositionSelectionFinished -= finished;
 
-                if (e2.Status == SelectionStatus.Success)
+                if (e2.Status == SpatialSelectionStatus.Completed)
                 {
                     // The three components are written under the guard, so they reach the action
                     // in a single Apply rather than one per component. The guard also keeps
