@@ -37,7 +37,7 @@ namespace viz
         /// This is a native pointer and may be null, so callers should check HasProjection before
         /// dereferencing.
         /// </summary>
-        [FieldOffset(8)] public ProjectionResult* result;
+        [FieldOffset(72)] public ProjectionResult* result;
         /// <summary>
         /// Each Vector3 takes twelve bytes, so the origin follows at 24 and the flags at 36.
         /// </summary>

@@ -240,7 +240,15 @@ namespace viz
             else if (keyCode == 39) Expand(m_centeredNode);
         }
 
-        public void ClearCustomIcons() { Data.CustomIcons.Clear(); }
+        public void ClearCustomIcons()
+        {
+            foreach (var icon in Data.CustomIcons.Values)
+            {
+                ((Image*)icon)->Release();
+                EngineHeap.Free((void*)icon);
+            }
+            Data.CustomIcons.Clear();
+        }
 
         public void SetNodeIcon(Node* node, uint iconID) { Data.NodeIcons[(IntPtr)node] = iconID; }
 

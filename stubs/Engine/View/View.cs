@@ -115,6 +115,7 @@ namespace viz
             lock (s_views) s_views.Remove(v->m_viewId);
             EngineState<ViewCallbacks>.Remove(v);
             EngineState<EventDispatcherState>.Remove(v);
+            EngineState<ViewStateMembers2>.Remove(v);
             EngineHeap.Free(v->Camera);
             EngineHeap.Free(v);
         }
