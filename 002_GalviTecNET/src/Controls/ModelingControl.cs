@@ -42,10 +42,11 @@ namespace GalviTec.NET.Controls
         public ModelingControlBackgroundColor ControlBackgroundColor { get; private set; } = ModelingControlBackgroundColor.GRAY;
 
         /// <summary>
-        /// Top-left corner (in the view's client coordinates) used when the position is FREE.
+        /// Place used when the position is FREE, as fractions (0..1) of the room the view leaves
+        /// around the strip: 0 = left/top edge, 1 = right/bottom edge (stored as such in the settings).
         /// </summary>
-        public int FreePositionX { get; private set; }
-        public int FreePositionY { get; private set; }
+        public double FreePositionX { get; private set; } = 0.5;
+        public double FreePositionY { get; private set; }
 
         internal ModelingControl(ViewControl owner)
         {
@@ -63,10 +64,10 @@ namespace GalviTec.NET.Controls
         public void SetControlBackground(ModelingControlBackground value) { ControlBackground = value; Invalidate(); }
         public void SetControlBackgroundColor(ModelingControlBackgroundColor value) { ControlBackgroundColor = value; Invalidate(); }
 
-        public void SetFreePosition(int x, int y)
+        public void SetFreePosition(double x, double y)
         {
-            FreePositionX = x;
-            FreePositionY = y;
+            FreePositionX = Math.Max(0, Math.Min(1, x));
+            FreePositionY = Math.Max(0, Math.Min(1, y));
             UpdatePlacement();
         }
 
@@ -104,7 +105,7 @@ namespace GalviTec.NET.Controls
                 case ModelingControlPosition.LEFT_SIDE: Location = new Point(left, middle); break;
                 case ModelingControlPosition.RIGHT_SIDE: Location = new Point(right, middle); break;
                 case ModelingControlPosition.FREE:
-                    Location = new Point(Math.Max(0, Math.Min(FreePositionX, area.Width - Width)), Math.Max(0, Math.Min(FreePositionY, area.Height - Height)));
+                    Location = new Point((int)Math.Round(FreePositionX * Math.Max(0, area.Width - Width)), (int)Math.Round(FreePositionY * Math.Max(0, area.Height - Height)));
                     break;
                 default: Location = new Point(right, bottom); break;
             }

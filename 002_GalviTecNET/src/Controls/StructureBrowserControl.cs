@@ -130,7 +130,7 @@ namespace GalviTec.NET.Controls
             {
                 long childEntityId = childEntityIdList[i];
 
-                // An ID missing from the map, or a node that is not IXVIZO_ENTITY, is skipped
+                // An ID missing from the map, or a body node (not a structure entity), is skipped
                 // along with its whole subtree.
                 if (!parentNode.ModelTreeNodeMap.ContainsKey(childEntityId))
                 {
@@ -139,7 +139,7 @@ namespace GalviTec.NET.Controls
 
                 ModelTreeNode node = parentNode.ModelTreeNodeMap[childEntityId];
 
-                if (node.NodeType != NodeType.IXVIZO_ENTITY)
+                if (node.NodeType == ModelTreeNodeKind.BODY)
                 {
                     continue;
                 }

@@ -36,7 +36,7 @@ namespace GalviTec.NET.Interop
         internal static Dictionary<ModelTreeColorRole,Color> MODELTREE_ThemeColors(ModelTreeTheme theme)
         {
             var ret = new Dictionary<ModelTreeColorRole, Color>();
-            var p = ThemePalette.For(theme);
+            var p = Controls.ThemePalette.For(theme);
             // Dark and Gray take most colours from the theme palette and differ only in their
             // literal values. Any other theme uses the fixed light colours below, and the palette
             // is not read there.

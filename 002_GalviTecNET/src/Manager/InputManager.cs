@@ -713,7 +713,7 @@ namespace GalviTec.NET.Manager
                         }
                         break;
                     case InputActionCategory.Discrete:
-                        if (current.Gesture != InputGestureType.None &&
+                        if (current.Gesture != InputGestureType.Press &&
                             current.Gesture != InputGestureType.Click &&
                             current.Gesture != InputGestureType.DoubleClick &&
                             current.Gesture != InputGestureType.LongPress)

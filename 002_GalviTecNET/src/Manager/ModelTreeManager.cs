@@ -63,7 +63,7 @@ namespace GalviTec.NET.Manager
             // OnRibbonThemeChanged returns at once unless _followRibbonTheme is set. Its
             // initializer makes it true, and field initializers run before this body, so a new
             // manager starts in the ribbon's colours.
-            if (VIZCtrl != null && VIZCtrl.CurrentRibbonTheme != Controls.Ribbon.RibbonTheme.None)
+            if (VIZCtrl != null && VIZCtrl.CurrentRibbonTheme != Controls.Ribbon.RibbonTheme.Light)
             {
                 OnRibbonThemeChanged(VIZCtrl.CurrentRibbonTheme);
             }
@@ -644,7 +644,7 @@ namespace GalviTec.NET.Manager
                 return;
 
             // Default resets to a new palette rather than applying a colour table.
-            if (theme == GalviTec.NET.Data.ModelTreeTheme.Default)
+            if (theme == GalviTec.NET.Data.ModelTreeTheme.Light)
             {
                 ResetColors();
                 return;

@@ -1008,7 +1008,7 @@ namespace GalviTec.NET.Manager
 
                 // Only a Completed result raises the drag-finished event with positions and
                 // rotation. Any other result raises only the plain handle-finished event.
-                if (await transformManipulator.Completion == TransformManipulator.CompletionResult.Completed)
+                if (await transformManipulator.Completion == GalviTec.OperationResult.Completed)
                 {
                     var endPosition = new Vector3D(transformManipulator.Position.X,
                                                     transformManipulator.Position.Y,
@@ -1115,7 +1115,7 @@ namespace GalviTec.NET.Manager
 
                     var result = await transformManipulator.Completion;
 
-                    if (result == TransformManipulator.CompletionResult.Completed)
+                    if (result == GalviTec.OperationResult.Completed)
                     {
 
                         Vector3D endPosition = new Vector3D(transformManipulator.Position.X,

@@ -135,7 +135,7 @@ namespace GalviTec.NET.Manager
 
                 // Success raises HandleDragFinished with start, end and relative rotation. Any
                 // other result raises HandleFinished without data.
-                if (await dragStopTask == OperationResult.Success)
+                if (await dragStopTask == GalviTec.OperationResult.Completed)
                 {
                     var endPosition = new Vector3D(
                         transformManipulator.Position.X,
@@ -202,7 +202,7 @@ namespace GalviTec.NET.Manager
                 };
                 var dragStopTask = transformManipulator.Completion;
 
-                if (await dragStopTask == OperationResult.Success)
+                if (await dragStopTask == GalviTec.OperationResult.Completed)
                 {
                     var endPosition = new Vector3D(
                         transformManipulator.Position.X,

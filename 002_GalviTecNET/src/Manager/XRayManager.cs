@@ -4,6 +4,7 @@ using GalviTec.NET.Interop;
 namespace GalviTec.NET.Manager
 {
     using GalviTec.NET.Data;
+    using EdgeRenderingMode = GalviTec.EdgeRenderingMode;
     /// <summary>
     /// See-through mode with a graded alpha. Enabling it clears the plastic and transparent flags
     /// and takes over the active view's override alpha.
@@ -144,7 +145,7 @@ namespace GalviTec.NET.Manager
                 EdgeRenderingMode eger = VIZCore.ViewManager.ActiveView.EdgeRenderingMode;
                 switch (eger)
                 {
-                    case EdgeRenderingMode.None:
+                    case EdgeRenderingMode.Selectable:
                         {
                             bRet = false;
                         }
@@ -154,7 +155,7 @@ namespace GalviTec.NET.Manager
                             bRet = true;
                         }
                         break;
-                    case EdgeRenderingMode.VisibleWithHiddenLine:
+                    case (EdgeRenderingMode)2: // VisibleWithHiddenLine
                         {
                             bRet = false;
                         }

@@ -44,5 +44,8 @@ namespace GalviTec.NET.Utility.Generic
         public readonly List<GenericQuantityBucket> ByQuality = new List<GenericQuantityBucket>();
         public readonly List<GenericQuantityBucket> ByThickness = new List<GenericQuantityBucket>();
         public readonly List<GenericQuantityBucket> ByDimension = new List<GenericQuantityBucket>();
+
+        /// <summary>보고서를 사람이 읽는 텍스트로 (<see cref="GenericQuantity.Format"/>).</summary>
+        public string ToText() { return GenericQuantity.Format(this); }
     }
 }
