@@ -108,7 +108,8 @@ namespace viz
             g->m_planeStrokeThickness = 1.0f;
             g->m_planeStrokeColor = new rc { R = 0.5f, G = 0.5f, B = 0.5f, A = 1.0f };
             manager->m_grids.Add(g);
-            manager->Raise(imported ? GridAction.Import : GridAction.Create, g);
+            // An imported grid is reported by its reader once its lines are read.
+            if (!imported) manager->Raise(GridAction.Create, g);
             return g;
         }
 

@@ -394,6 +394,7 @@ namespace viz
                 foreach (var l in x.Element("lines")?.Elements("item") ?? Enumerable.Empty<XElement>())
                     a->AddGridLine(ReadInt(l, "id"), ReadFloat(l, "offset"), ReadString(l, "label"));
             }
+            m->Raise(GridAction.Import, g);
         }
 
         // ---- reading helpers (JSON as mapped to XML by JsonReaderWriterFactory) ----
