@@ -145,6 +145,7 @@ namespace GalviTec.NET
                 RegisterDropTargetsRecursive(ViewCtrl);
 
                 ModelTreeCtrl = AddPanelControl(tabPageSceneTree, new ModelTreeControl(this));
+                ModelTreeCtrl.Initialize();
                 SnapshotCtrl = AddPanelControl(tabPageSnapshot, new SnapshotControl(this));
                 NoteCtrl = AddPanelControl(tabPageNote, new NoteControl(this));
                 MeasureCtrl = AddPanelControl(tabPageMeasure, new MeasureControl(this));

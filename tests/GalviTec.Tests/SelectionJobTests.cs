@@ -1,0 +1,247 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using GalviTec.NET;
+using GalviTec.NET.Data;
+using Xunit;
+
+namespace GalviTec.Tests
+{
+    using AxisAnchor = GalviTec.NET.Data.AxisAnchor;
+    using Node = GalviTec.NET.Data.Node;
+    using OperationResult = GalviTec.NET.Data.OperationResult;
+
+    /// <summary>
+    /// A small scene built from primitives, as the toolbar's empty model does: a root MODEL with two named boxes and a
+    /// cylinder, each a Part holding one Body, and a few attributes. Model.Close() empties it again.
+    /// </summary>
+    internal sealed class JobScene
+    {
+        public Node Root, Pump, Valve, Pipe;
+
+        public static JobScene Build(GalviTecControl c)
+        {
+            var s = new JobScene();
+            s.Root = c.Object3D.Primitive.AddRootNode("MODEL");
+            s.Pump = c.Object3D.Primitive.AddPrimitiveBox(s.Root, "PUMP-A", false, AxisAnchor.Min, Color.Red, new Vector3D(2f, 3f, 4f), new Vector3D(0f, 0f, 0f));
+            s.Valve = c.Object3D.Primitive.AddPrimitiveBox(s.Root, "VALVE-B", false, AxisAnchor.Min, Color.Blue, new Vector3D(1f, 1f, 1f), new Vector3D(10f, 0f, 0f));
+            s.Pipe = c.Object3D.Primitive.AddPrimitiveCylinder(s.Root, "PIPE-C", false, AxisAnchor.Min, Color.Green, 1f, 20f, new Vector3D(0f, 20f, 0f), 16);
+            c.Object3D.UDA.Add(s.Pump, "General", "Zone", "Z1");
+            c.Object3D.UDA.Add(s.Pump, "General", "Service", "Water");
+            c.Object3D.UDA.Add(s.Valve, "General", "Zone", "Z2");
+            c.Object3D.UDA.Add(s.Valve, "General", "Service", "Water");
+            c.Object3D.UDA.Add(s.Pipe, "General", "Zone", "Z1");
+            return s;
+        }
+
+        public static string Names(IEnumerable<Node> nodes) => string.Join(",", nodes.Select(n => n.NodeName));
+    }
+
+    /// <summary>Jobs of section 4: select / show / hide, node lock, name, attribute and spatial search, model tree.</summary>
+    [Collection("control")]
+    public class SelectionJobTests
+    {
+        private readonly ControlHost host;
+
+        public SelectionJobTests(ControlHost host) { this.host = host; }
+
+        private void WithScene(Action<GalviTecControl, JobScene> test)
+        {
+            host.Invoke(c =>
+            {
+                var s = JobScene.Build(c);
+                try { test(c, s); }
+                finally { c.Model.Close(); }
+            });
+        }
+
+        [Fact]
+        public void SelectShowAndHideChangeOnlyTheGivenNodes()
+        {
+            WithScene((c, s) =>
+            {
+                c.Object3D.Select(new List<Node> { s.Valve }, true);
+                c.Object3D.Select(new List<Node> { s.Pump }, true, deselectOthers: true);
+                Assert.Equal(NodeSelectionState.DirectSelected, s.Pump.SelectionState);
+                Assert.Equal(NodeSelectionState.Deselected, s.Valve.SelectionState);
+
+                c.Object3D.Show(new List<Node> { s.Valve }, false);
+                Assert.False(s.Valve.Visible);
+                Assert.True(s.Pump.Visible);
+                c.Object3D.Show(new List<Node> { s.Valve }, true);
+                Assert.True(s.Valve.Visible);
+            });
+        }
+
+        [Fact]
+        public void NodeLockLocksPartAndBodyHidesTheLeafAndUnlockShowsItAgain()
+        {
+            WithScene((c, s) =>
+            {
+                var body = s.Pump.GetChildren().Single();
+                var locks = c.Object3D.NodeLock;
+                try
+                {
+                    locks.Lock(new List<Node> { s.Pump });
+                    Assert.Empty(locks.List());          // disabled by default: nothing is locked
+
+                    locks.Enable = true;
+                    locks.Lock(new List<Node> { s.Pump });
+                    Assert.Equal(2, locks.List().Count);    // the Part and its Body
+                    Assert.True(locks.IsLocked(body.EntityID, body.Index));
+                    Assert.False(body.Visible);             // the locked leaf is hidden
+                    Assert.True(s.Pump.Visible);            // its parent stays visible
+                    Assert.Equal(NodeSelectionState.LockedDeselected, s.Pump.SelectionState);
+
+                    locks.Unlock(new List<Node> { s.Pump });
+                    Assert.Empty(locks.List());
+                    Assert.True(body.Visible);
+                }
+                finally { locks.Enable = false; }
+            });
+        }
+
+        [Fact]
+        public void UnlockKeepsALeafHiddenThatWasHiddenBeforeTheLock()
+        {
+            WithScene((c, s) =>
+            {
+                var body = s.Pump.GetChildren().Single();
+                var locks = c.Object3D.NodeLock;
+                try
+                {
+                    locks.Enable = true;
+                    c.Object3D.Show(new List<Node> { body }, false);
+                    locks.Lock(new List<Node> { s.Pump });
+                    locks.Unlock(new List<Node> { s.Pump });
+                    Assert.False(locks.IsLocked(body.EntityID, body.Index));
+                    Assert.False(body.Visible);
+                }
+                finally { locks.Enable = false; }
+            });
+        }
+
+        [Theory]
+        [InlineData("pump", false, false, "PUMP-A")]      // contains, case ignored
+        [InlineData("pump", false, true, "")]            // case sensitive
+        [InlineData("PUMP", true, false, "")]            // full match needs the whole name
+        [InlineData("PUMP-A", true, false, "PUMP-A")]
+        [InlineData("P*-?", true, false, "PUMP-A,PIPE-C")] // wildcards under full match
+        public void QuickSearchMatchesNamesByTheGivenRule(string keyword, bool fullMatch, bool caseSensitive, string expected)
+        {
+            WithScene((c, s) =>
+            {
+                var found = c.Object3D.Find.QuickSearch(keyword, false, false, false, fullMatch, caseSensitive);
+                Assert.Equal(expected, JobScene.Names(found));
+            });
+        }
+
+        [Fact]
+        public void RegexAndBulkSearchFindEveryMatchingName()
+        {
+            WithScene((c, s) =>
+            {
+                var find = c.Object3D.Find;
+                Assert.Equal("PUMP-A,VALVE-B", JobScene.Names(find.RegexSearch("^(PUMP|VALVE)-.$")));
+                Assert.Equal("PUMP-A,VALVE-B", JobScene.Names(find.BulkQuickSearch(new List<string> { "PUMP", "VALVE" })));
+                Assert.Equal("PUMP-A", JobScene.Names(find.BulkQuickSearch(new List<string> { "P", "-A" }, joinCondition: true)));
+                Assert.Equal(OperationResult.Success, find.LastOperationResult);
+            });
+        }
+
+        [Fact]
+        public void NameSearchWithVisibleOnlySkipsHiddenNodes()
+        {
+            WithScene((c, s) =>
+            {
+                c.Object3D.Show(new List<Node> { s.Valve }, false);
+                Assert.Equal("PUMP-A,PIPE-C", JobScene.Names(c.Object3D.Find.QuickSearch("-", false, true, false, false, false)));
+            });
+        }
+
+        [Theory]
+        [InlineData("quick-null", typeof(NullReferenceException))]
+        [InlineData("quick-empty", typeof(VIZCoreException))]
+        [InlineData("regex-empty", typeof(VIZCoreInvalidArgumentException))]
+        [InlineData("bulk-empty", typeof(VIZCoreException))]
+        public void NameSearchRejectsMissingKeywords(string call, Type expected)
+        {
+            var error = Assert.Throws<AggregateException>(() => host.Invoke(c =>
+            {
+                var find = c.Object3D.Find;
+                switch (call)
+                {
+                    case "quick-null": find.QuickSearch((List<string>)null); break;
+                    case "quick-empty": find.QuickSearch(new List<string>()); break;
+                    case "regex-empty": find.RegexSearch(""); break;
+                    default: find.BulkQuickSearch(new List<string>()); break;
+                }
+            }));
+            Assert.IsType(expected, error.InnerException);
+        }
+
+        [Theory]
+        [InlineData(true, true, "PUMP-A")]                  // Zone=Z1 AND Service=Water
+        [InlineData(false, true, "PUMP-A,VALVE-B,PIPE-C")]  // Zone=Z1 OR Service=Water
+        [InlineData(true, false, "PUMP-A,VALVE-B")]         // Zone contains "Z", Service contains "at"
+        public void AttributeSearchCombinesConditions(bool join, bool valueFullMatch, string expected)
+        {
+            WithScene((c, s) =>
+            {
+                var conditions = new ObjectAttributeCollection();
+                conditions.Add(new ObjectAttribute { Category = "General", Key = "Zone", Val = valueFullMatch ? "Z1" : "Z" });
+                conditions.Add(new ObjectAttribute { Category = "General", Key = "Service", Val = valueFullMatch ? "Water" : "at" });
+                Assert.Equal(expected, JobScene.Names(c.Object3D.UDA.GetNodes(conditions, join, valueFullMatch)));
+            });
+        }
+
+        [Theory]
+        [InlineData(20f, false, "PUMP-A,VALVE-B,PUMP-A")] // box X 0..22 holds the valve at X 10..11; source appended
+        [InlineData(5f, false, "PUMP-A,PUMP-A")]          // box X 0..7 does not
+        [InlineData(20f, true, "PUMP-A,PUMP-A")]          // hidden valve left out with visibleOnly
+        public void SpatialSearchFindsPartsWithinTheWidenedBox(float size, bool hideValve, string expected)
+        {
+            WithScene((c, s) =>
+            {
+                if (hideValve) c.Object3D.Show(new List<Node> { s.Valve }, false);
+                var found = c.Object3D.Find.QuickSearchFromBoundBox(s.Pump, Axis.X, size, 0f, 0f, 0f, 0f, visibleOnly: hideValve);
+                Assert.Equal(expected, JobScene.Names(found));
+            });
+        }
+
+        [Fact]
+        public void ModelTreeTakesANameFilterSortOrderAndColours()
+        {
+            host.Invoke(c =>
+            {
+                var tree = c.ModelTree;
+                Assert.NotNull(tree);
+                var defaultBack = tree.GetColor(ModelTreeColorRole.Background);
+                try
+                {
+                    tree.SetNameFilter("PUMP", true);
+                    Assert.True(tree.IsNameFilterEnabled);
+                    Assert.Equal("PUMP", tree.NameFilter);
+                    Assert.True(tree.IsNameFilterCaseSensitive);
+                    tree.ClearNameFilter();
+                    Assert.False(tree.IsNameFilterEnabled);
+
+                    tree.SortOrder = ModelTreeSortOrder.NameDescending;
+                    Assert.Equal(ModelTreeSortOrder.NameDescending, tree.SortOrder);
+
+                    tree.SetColor(ModelTreeColorRole.Background, Color.FromArgb(255, 10, 20, 30));
+                    Assert.Equal(Color.FromArgb(255, 10, 20, 30).ToArgb(), tree.GetColor(ModelTreeColorRole.Background).ToArgb());
+                    tree.ResetColors();
+                    Assert.Equal(defaultBack.ToArgb(), tree.GetColor(ModelTreeColorRole.Background).ToArgb());
+                }
+                finally
+                {
+                    tree.ClearNameFilter();
+                    tree.SortOrder = ModelTreeSortOrder.Original;
+                    tree.ResetColors();
+                }
+            });
+        }
+    }
+}
