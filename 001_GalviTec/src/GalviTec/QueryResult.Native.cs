@@ -44,7 +44,7 @@ namespace GalviTec
             return result;
         }
 
-        private unsafe List<IntPtr> ValidNodes()
+        private unsafe List<IntPtr> ValidNodes(bool withDescendants = false)
         {
             var nodes = new List<IntPtr>();
             if (!IsValid)
@@ -53,6 +53,10 @@ namespace GalviTec
                 foreach (Node node in entity.Nodes)
                     if (node != null && node.IsValid && !nodes.Contains((IntPtr)node.GetNative()))
                         nodes.Add((IntPtr)node.GetNative());
+            // Colour and alpha set on an assembly or part reach the bodies below it, where they are read.
+            for (int i = 0; withDescendants && i < nodes.Count; i++)
+                for (var c = ((viz.Node*)nodes[i])->m_firstChild; c != null; c = c->m_next)
+                    if (!nodes.Contains((IntPtr)c)) nodes.Add((IntPtr)c);
             return nodes;
         }
 
@@ -62,7 +66,7 @@ namespace GalviTec
         /// </summary>
         private unsafe void Change<TState>(string name, viz.NodeEventType eventType, Func<IntPtr, TState> read, Action<IntPtr, TState> write, TState value)
         {
-            var nodes = ValidNodes();
+            var nodes = ValidNodes(eventType != viz.NodeEventType.VisibilityChanged);
             if (nodes.Count == 0)
                 return;
             var before = new List<TState>(nodes.Count);
