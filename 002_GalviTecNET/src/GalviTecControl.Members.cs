@@ -147,21 +147,33 @@ namespace GalviTec.NET
                 ModelTreeCtrl = AddPanelControl(tabPageSceneTree, new ModelTreeControl(this));
                 ModelTreeCtrl.Initialize();
                 SnapshotCtrl = AddPanelControl(tabPageSnapshot, new SnapshotControl(this));
+                SnapshotCtrl.Initialize();
                 NoteCtrl = AddPanelControl(tabPageNote, new NoteControl(this));
                 MeasureCtrl = AddPanelControl(tabPageMeasure, new MeasureControl(this));
+                MeasureCtrl.Initialize();
                 SectionCtrl = AddPanelControl(tabPageSection, new SectionControl(this));
+                SectionCtrl.Initialize();
                 DecalCtrl = AddPanelControl(tabPageDecal, new DecalControl(this));
                 SelectionBoxCtrl = AddPanelControl(tabPageSelectionBox, new SelectionBoxControl(this));
+                SelectionBoxCtrl.Initialize();
                 ZoneCtrl = AddPanelControl(tabPageZone, new ZoneControl(this));
+                ZoneCtrl.Initialize();
                 EffectCtrl = AddPanelControl(tabPageEffect, new EffectControl(this));
+                EffectCtrl.Initialize();
                 ObserverCtrl = AddPanelControl(tabPageObserver, new ObserverControl(this));
+                ObserverCtrl.Initialize();
 
                 NodePropertyCtrl = AddPanelControl(tabPageNodeProperty, new NodePropertyControl(this));
+                NodePropertyCtrl.Initialize();
                 UDACtrl = AddPanelControl(tabPageNodeAttribute, new UDAControl(this));
+                UDACtrl.Initialize();
                 NodeAttributeTreeCtrl = AddPanelControl(tabPageAttributeTree, new NodeAttributeTreeControl(this));
                 NodeGroupCtrl = AddPanelControl(tabPageNodeGroup, new NodeGroupControl(this));
+                NodeGroupCtrl.Initialize();
                 ProjectionCtrl = AddPanelControl(tabPageProjection, new ProjectionControl(this));
+                ProjectionCtrl.Initialize();
                 PmiCtrl = AddPanelControl(tabPagePmi, new PmiTreeControl(this));
+                PmiCtrl.Initialize();
 
                 // The main tab fields are the designer pages; the show/hide code finds them by
                 // their page names ("tabPageSnapshot", ...).
@@ -178,8 +190,10 @@ namespace GalviTec.NET
                 // Environment and generic data pages join tabControlAttribute only when shown.
                 tabEnvironment = new TabPage { Name = "tabPageEnvironment", Text = "환경", Padding = new Padding(3) };
                 EnvironmentCtrl = AddPanelControl(tabEnvironment, new EnvironmentControl(this));
+                EnvironmentCtrl.Initialize();
                 tabGenericData = new TabPage { Name = "tabPageGenericData", Text = "Generic", Padding = new Padding(3) };
                 GenericDataCtrl = AddPanelControl(tabGenericData, new GenericDataControl(this));
+                GenericDataCtrl.Initialize();
 
                 SetTabControlAttribute();
                 AttachOwnerFormClosing();
