@@ -135,6 +135,7 @@ namespace GalviTec.NET
             {
                 CoreCtrl = new CoreControl(this);
                 CoreCtrl.SetManager();
+                Print = new PrintManager(this);
 
                 ViewCtrl = new ViewControl(this);
                 ViewCtrl.Dock = DockStyle.Fill;
@@ -145,6 +146,7 @@ namespace GalviTec.NET
                 RegisterDropTargetsRecursive(ViewCtrl);
 
                 ModelTreeCtrl = AddPanelControl(tabPageSceneTree, new ModelTreeControl(this));
+                ModelTreeCtrl.Initialize();
                 SnapshotCtrl = AddPanelControl(tabPageSnapshot, new SnapshotControl(this));
                 NoteCtrl = AddPanelControl(tabPageNote, new NoteControl(this));
                 MeasureCtrl = AddPanelControl(tabPageMeasure, new MeasureControl(this));

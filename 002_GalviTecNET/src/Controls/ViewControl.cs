@@ -70,13 +70,12 @@ namespace GalviTec.NET.Controls
 
         /// <summary>
         /// Binds <paramref name="view"/> to this control's render window. The engine needs the
-        /// window handle, so binding waits for it when the handle does not exist yet.
+        /// window handle, so it is created here when it does not exist yet.
         /// </summary>
         internal bool Initialize(View view)
         {
             View = view;
             if (view == null) return false;
-            if (!ModelView.IsHandleCreated) return true;
             bool ok = view.Initialize(ModelView.Handle);
             view.Render();
             return ok;

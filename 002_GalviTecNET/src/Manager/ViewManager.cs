@@ -359,7 +359,7 @@ namespace GalviTec.NET.Manager
         public void MoveCamera(Data.CameraDirection direction)
         {
             if (Camera == null) return;
-            Camera.SetCameraDirection(MiniView.GetCameraDirection(direction));
+            Camera.SetCameraDirection(direction == Data.CameraDirection.ISO_MINUS ? GalviTec.CameraDirection.ISO : MiniView.GetCameraDirection(direction));
             if (direction == Data.CameraDirection.ISO_MINUS)
             {
                 // The core has one isometric direction; the minus one looks from the opposite corner.
