@@ -135,6 +135,7 @@ namespace GalviTec.NET
             {
                 CoreCtrl = new CoreControl(this);
                 CoreCtrl.SetManager();
+                Print = new PrintManager(this);
 
                 ViewCtrl = new ViewControl(this);
                 ViewCtrl.Dock = DockStyle.Fill;
