@@ -87,7 +87,7 @@ namespace GalviTec.NET.Interop
                 if (counts.TryGetValue(s, out int c))
                 {
                     counts[s] = c + 1;
-                    result[i] = $"{s}_{c + 1:D3}";
+                    result[i] = $"{s}_{c:D3}";
                 }
                 else
                 {

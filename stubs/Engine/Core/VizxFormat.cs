@@ -47,7 +47,7 @@ namespace viz
         {
             public string Name;
             public Matrix4 Matrix = Matrix4.Identity;
-            public uint SkeletonBlock, StringBlock, AttributeBlock;
+            public uint Id, SkeletonBlock, StringBlock, AttributeBlock;
         }
 
         /// <summary>Reads every entity of the file into the given entity (their root nodes become the entity's roots).</summary>
@@ -78,6 +78,12 @@ namespace viz
                 fs.Seek((long)sceneBlock.Offset, SeekOrigin.Begin);
                 var entities = ReadScene(br, sceneBlock.Major, sceneBlock.Minor);
                 if (entities.Count > 0) entity->m_matrixStorage = entities[0].Matrix;
+                // A single-entity file keeps its entity id when it is free, as the exporters key nodes by it.
+                if (entities.Count == 1 && entities[0].Id != 0 && scene->GetEntity(entities[0].Id) == null)
+                {
+                    entity->m_id = entities[0].Id;
+                    if (scene->m_nextEntityID <= entity->m_id) scene->m_nextEntityID = entity->m_id + 1;
+                }
                 foreach (var fe in entities)
                 {
                     if (fe.SkeletonBlock == 0 || !toc.TryGetValue(fe.SkeletonBlock, out var skeleton)) continue;
@@ -107,7 +113,7 @@ namespace viz
             {
                 var fe = new FileEntity();
                 br.ReadByte();
-                br.ReadUInt32();
+                fe.Id = br.ReadUInt32();
                 br.ReadUInt32();
                 var nameBytes = br.ReadBytes(512);
                 int len = 0;
