@@ -54,6 +54,8 @@ namespace GalviTec.NET.Manager
         private EffectManager _Effect;
         private EnvironmentManager _Environment;
         private PreSelectManager _PreSelect;
+        private MessageManager _Message;
+        private PreviewManager _Preview;
         private AxisIndicator _MarineAxis;
 
         // Created on first use: ViewManager is built before the control's other managers, and
@@ -66,6 +68,8 @@ namespace GalviTec.NET.Manager
         public EffectManager Effect { get { return _Effect ?? (_Effect = new EffectManager(VIZCtrl)); } }
         public EnvironmentManager Environment { get { return _Environment ?? (_Environment = new EnvironmentManager(VIZCtrl)); } }
         public PreSelectManager PreSelect { get { return _PreSelect ?? (_PreSelect = new PreSelectManager(VIZCtrl)); } }
+        public MessageManager Message { get { return _Message ?? (_Message = new MessageManager(VIZCtrl)); } }
+        public PreviewManager Preview { get { return _Preview ?? (_Preview = new PreviewManager(VIZCtrl)); } }
 
         /// <summary>
         /// The axis indicator drawn in a corner of the view.
