@@ -135,6 +135,7 @@ namespace GalviTec.NET
             {
                 CoreCtrl = new CoreControl(this);
                 CoreCtrl.SetManager();
+                Shortcuts = new ShortcutManager(this);
 
                 ViewCtrl = new ViewControl(this);
                 ViewCtrl.Dock = DockStyle.Fill;
@@ -179,6 +180,12 @@ namespace GalviTec.NET
                 EnvironmentCtrl = AddPanelControl(tabEnvironment, new EnvironmentControl(this));
                 tabGenericData = new TabPage { Name = "tabPageGenericData", Text = "Generic", Padding = new Padding(3) };
                 GenericDataCtrl = AddPanelControl(tabGenericData, new GenericDataControl(this));
+
+                // Each panel makes its manager (the model tree's is ctrl.ModelTree) and wires its events.
+                ModelTreeCtrl.Initialize(); SnapshotCtrl.Initialize(); MeasureCtrl.Initialize(); SectionCtrl.Initialize();
+                SelectionBoxCtrl.Initialize(); ZoneCtrl.Initialize(); EffectCtrl.Initialize(); ObserverCtrl.Initialize();
+                NodePropertyCtrl.Initialize(); UDACtrl.Initialize(); NodeGroupCtrl.Initialize(); ProjectionCtrl.Initialize();
+                PmiCtrl.Initialize(); EnvironmentCtrl.Initialize(); GenericDataCtrl.Initialize();
 
                 SetTabControlAttribute();
                 AttachOwnerFormClosing();

@@ -22,18 +22,12 @@ namespace GalviTec
 		}
 
 		/// <summary>
-		/// The built-in manipulation modes with no bindings, in the global layer or in any mode;
-		/// every binding is left to the caller.
+		/// A profile with no bindings and no modes: the preset builders add every mode they use
+		/// (AddMode rejects an id that already exists), so every binding is left to the caller.
 		/// </summary>
 		public static InputBindingProfile CreateBase()
 		{
-			InputBindingProfile defaults = CreateDefault();
-			InputBindingProfile result = new InputBindingProfile();
-			foreach (ManipulationMode mode in defaults.Modes)
-			{
-				result.Modes.Add(new ManipulationMode(mode.Id));
-			}
-			return result;
+			return new InputBindingProfile();
 		}
 
 		/// <summary>

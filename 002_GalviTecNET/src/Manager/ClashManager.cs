@@ -1516,7 +1516,15 @@ namespace GalviTec.NET.Manager
                 // The moving node is put back to the recorded start pose and checked there once
                 // before the steps run.
                 ClashTests[id].GroupB[0].TrasformByRawMatrix(firstItem.FirstPosition);
+                // The start check must finish first: the engine ignores a request while a check
+                // runs, and its finish would otherwise be taken as the first step's result.
+                // Continuations run later, once FireFinishedEvent has cleared IsUpdate.
+                var startDone = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
+                ClashFinishedEventHandler startHandler = null;
+                startHandler = (sender, e) => { OnClashTestFinishedEvent -= startHandler; startDone.TrySetResult(true); };
+                OnClashTestFinishedEvent += startHandler;
                 Update(ClashTests[id]);
+                await startDone.Task;
             }
 
             // Steps are applied one after another from the start pose. Each one reapplies its
