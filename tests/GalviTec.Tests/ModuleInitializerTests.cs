@@ -20,6 +20,16 @@ namespace GalviTec.Tests
             }
         }
 
+        /// <summary>
+        /// Replaces the file by a new one: the loaded core library stays mapped from the old file, which must not
+        /// be rewritten in place.
+        /// </summary>
+        private static void Replace(string path, byte[] data)
+        {
+            File.Delete(path);
+            File.WriteAllBytes(path, data);
+        }
+
         [Fact]
         public void RunWritesTheEmbeddedCoreAndKeepsAnExistingOneWhenNotOverwriting()
         {
@@ -27,7 +37,7 @@ namespace GalviTec.Tests
             byte[] core = EmbeddedCore();
             try
             {
-                File.WriteAllBytes(target, new byte[] { 1, 2, 3 });
+                Replace(target, new byte[] { 1, 2, 3 });
                 ModuleInitializer.Run(false);
                 Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(target));
 
@@ -37,7 +47,7 @@ namespace GalviTec.Tests
             }
             finally
             {
-                File.WriteAllBytes(target, core);
+                Replace(target, core);
             }
         }
     }
