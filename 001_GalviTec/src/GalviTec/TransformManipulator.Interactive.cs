@@ -34,7 +34,7 @@ namespace GalviTec
         /// </summary>
         internal static TransformManipulator BeginInteractive(viz.Core* core, Vector3 position, System.Action<viz.Matrix4> apply)
         {
-            viz.View* view = core != null && core->m_viewManager != null ? core->m_viewManager->View : null;
+            viz.View* view = viz.InteractiveInput.ActiveView(core);
             if (view == null)
                 return null;
             return new TransformManipulator(core, viz.TransformManipulator.BeginInteractive(view, position.ToNative(), apply));

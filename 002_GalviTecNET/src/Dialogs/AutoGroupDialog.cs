@@ -1,9 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using GalviTec.NET.Controls;
 using GalviTec.NET.Manager;
-using GalviTec.NET.Properties;
 
 namespace GalviTec.NET.Dialogs
 {
@@ -11,9 +9,8 @@ namespace GalviTec.NET.Dialogs
     /// Options for creating node groups automatically: which nodes become groups (Mode, Level)
     /// and how the groups are organised (Structure, MaxGroupDepth).
     /// </summary>
-    internal class AutoGroupDialog : Form
+    internal class AutoGroupDialog : ThemedDialog
     {
-        private System.ComponentModel.IContainer components;
         private GroupBox gbMode;
         private RadioButton rbModeAll;
         private RadioButton rbModeLevel;
@@ -49,25 +46,16 @@ namespace GalviTec.NET.Dialogs
         public AutoGroupDialog()
         {
             InitializeComponent();
-            Icon = Resources.VIZZARDX;
             SetLanguage();
             UpdateEnabled(this, EventArgs.Empty);
         }
 
-        protected override void OnLoad(EventArgs e)
-        {
-            base.OnLoad(e);
-            ThemeApplier.Apply(this, ThemeApplier.Current);
-        }
-
         private void SetLanguage()
         {
-            if (!LanguageManager.IsLoaded())
+            if (!SetButtonLanguage(btnOK, btnCancel))
                 return;
 
             Text = LanguageManager.GetString("T0762", "자동 그룹 생성");
-            btnOK.Text = LanguageManager.GetString("T0255", "확인");
-            btnCancel.Text = LanguageManager.GetString("T0256", "취소");
         }
 
         /// <summary>
@@ -78,15 +66,6 @@ namespace GalviTec.NET.Dialogs
         {
             numLevel.Enabled = rbModeLevel.Checked;
             numMaxDepth.Enabled = rbModeAll.Checked && rbHierarchical.Checked;
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
 
         private void InitializeComponent()
@@ -169,17 +148,7 @@ namespace GalviTec.NET.Dialogs
             gbStructure.Size = new Size(272, 100);
             gbStructure.Text = "Structure";
 
-            btnOK.DialogResult = DialogResult.OK;
-            btnOK.Location = new Point(128, 226);
-            btnOK.Name = "btnOK";
-            btnOK.Size = new Size(75, 23);
-            btnOK.Text = "확인";
-
-            btnCancel.DialogResult = DialogResult.Cancel;
-            btnCancel.Location = new Point(209, 226);
-            btnCancel.Name = "btnCancel";
-            btnCancel.Size = new Size(75, 23);
-            btnCancel.Text = "취소";
+            LayOutOKCancel(btnOK, btnCancel, new Point(128, 226), 2, DialogResult.OK);
 
             AcceptButton = btnOK;
             CancelButton = btnCancel;

@@ -1,9 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using GalviTec.NET.Controls;
-using GalviTec.NET.Manager;
-using GalviTec.NET.Properties;
 
 namespace GalviTec.NET.Dialogs
 {
@@ -11,9 +8,8 @@ namespace GalviTec.NET.Dialogs
     /// Asks for the content and the size of a decal before it is placed: a text with its colour,
     /// or an image file with an alpha. Which of the two is asked depends on the decal type.
     /// </summary>
-    internal class DecalDialog : Form
+    internal class DecalDialog : ThemedDialog
     {
-        private System.ComponentModel.IContainer components;
         private Label lblText;
         private TextBox txtText;
         private Button btnTextColor;
@@ -54,30 +50,14 @@ namespace GalviTec.NET.Dialogs
         public DecalDialog(GalviTec.Markup.DecalType type)
         {
             InitializeComponent();
-            Icon = Resources.VIZZARDX;
             _type = type;
-            SetLanguage();
+            SetButtonLanguage(btnOK, btnCancel);
 
             bool isText = type == GalviTec.Markup.DecalType.Text;
             lblText.Enabled = txtText.Enabled = btnTextColor.Enabled = isText;
             lblImage.Enabled = txtImagePath.Enabled = btnBrowse.Enabled = !isText;
             lblAlpha.Enabled = trackAlpha.Enabled = !isText;
             Text = isText ? "Text Decal" : "Image Decal";
-        }
-
-        protected override void OnLoad(EventArgs e)
-        {
-            base.OnLoad(e);
-            ThemeApplier.Apply(this, ThemeApplier.Current);
-        }
-
-        private void SetLanguage()
-        {
-            if (!LanguageManager.IsLoaded())
-                return;
-
-            btnOK.Text = LanguageManager.GetString("T0255", "확인");
-            btnCancel.Text = LanguageManager.GetString("T0256", "취소");
         }
 
         private void btnTextColor_Click(object sender, EventArgs e)
@@ -139,7 +119,6 @@ namespace GalviTec.NET.Dialogs
         {
             if (disposing)
             {
-                components?.Dispose();
                 _image?.Dispose();
                 _image = null;
             }

@@ -1,134 +1,27 @@
-using System;
-using System.Drawing;
-using System.Windows.Forms;
-using GalviTec.NET.Controls;
-using GalviTec.NET.Manager;
-using GalviTec.NET.Properties;
-
 namespace GalviTec.NET.Dialogs
 {
     /// <summary>
     /// Asks for the text of a note. Line breaks are kept, so Enter starts a new line.
     /// </summary>
-    internal class EditNoteDialog : Form
+    internal class EditNoteDialog : TextInputDialog
     {
-        private System.ComponentModel.IContainer components;
-        private Label lblText;
-        private TextBox txtText;
-        private Button btnOK;
-        private Button btnCancel;
-
         /// <summary>
         /// The note text as typed, line breaks included.
         /// </summary>
         public string NoteText
         {
-            get => txtText.Text;
-            set => txtText.Text = value ?? string.Empty;
+            get => InputText;
+            set => InputText = value;
         }
 
-        public EditNoteDialog()
+        public EditNoteDialog() : base("Note", "Text", true)
         {
-            InitializeComponent();
-            Icon = Resources.VIZZARDX;
-            SetLanguage();
         }
 
         /// <param name="text">The text shown when the dialog opens, e.g. the note's current text.</param>
         public EditNoteDialog(string text) : this()
         {
             NoteText = text;
-        }
-
-        protected override void OnLoad(EventArgs e)
-        {
-            base.OnLoad(e);
-            ThemeApplier.Apply(this, ThemeApplier.Current);
-        }
-
-        private void SetLanguage()
-        {
-            if (!LanguageManager.IsLoaded())
-                return;
-
-            btnOK.Text = LanguageManager.GetString("T0255", "확인");
-            btnCancel.Text = LanguageManager.GetString("T0256", "취소");
-        }
-
-        /// <summary>
-        /// OK needs some text that is not only white space; otherwise the dialog stays open.
-        /// </summary>
-        private void btnOK_Click(object sender, EventArgs e)
-        {
-            if (string.IsNullOrWhiteSpace(txtText.Text))
-            {
-                txtText.Focus();
-                return;
-            }
-
-            DialogResult = DialogResult.OK;
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
-        private void InitializeComponent()
-        {
-            lblText = new Label();
-            txtText = new TextBox();
-            btnOK = new Button();
-            btnCancel = new Button();
-            SuspendLayout();
-
-            lblText.AutoSize = true;
-            lblText.Location = new Point(12, 15);
-            lblText.Name = "lblText";
-            lblText.Text = "Text";
-
-            txtText.Location = new Point(12, 33);
-            txtText.Name = "txtText";
-            txtText.Multiline = true;
-            txtText.AcceptsReturn = true;
-            txtText.ScrollBars = ScrollBars.Vertical;
-            txtText.Size = new Size(360, 120);
-            txtText.TabIndex = 0;
-
-            btnOK.Location = new Point(216, 163);
-            btnOK.Name = "btnOK";
-            btnOK.Size = new Size(75, 23);
-            btnOK.TabIndex = 1;
-            btnOK.Text = "확인";
-            btnOK.Click += btnOK_Click;
-
-            btnCancel.DialogResult = DialogResult.Cancel;
-            btnCancel.Location = new Point(297, 163);
-            btnCancel.Name = "btnCancel";
-            btnCancel.Size = new Size(75, 23);
-            btnCancel.TabIndex = 2;
-            btnCancel.Text = "취소";
-
-            CancelButton = btnCancel;
-            AutoScaleDimensions = new SizeF(7f, 12f);
-            AutoScaleMode = AutoScaleMode.Font;
-            ClientSize = new Size(384, 198);
-            Controls.Add(lblText);
-            Controls.Add(txtText);
-            Controls.Add(btnOK);
-            Controls.Add(btnCancel);
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            Name = "EditNoteDialog";
-            StartPosition = FormStartPosition.CenterParent;
-            Text = "Note";
-            ResumeLayout(false);
-            PerformLayout();
         }
     }
 }

@@ -1,10 +1,8 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using GalviTec.NET.Controls;
 using GalviTec.NET.Data;
 using GalviTec.NET.Manager;
-using GalviTec.NET.Properties;
 
 namespace GalviTec.NET.Dialogs
 {
@@ -14,9 +12,8 @@ namespace GalviTec.NET.Dialogs
     /// its icon, a text label for its text and a particle emitter for its preset, whose choice
     /// resets the particle options to that preset's values.
     /// </summary>
-    internal class EffectOptionsDialog : Form
+    internal class EffectOptionsDialog : ThemedDialog
     {
-        private System.ComponentModel.IContainer components;
         private Label lblExtra;
         private ComboBox cbExtra;
         private TextBox txtExtra;
@@ -30,9 +27,8 @@ namespace GalviTec.NET.Dialogs
         public EffectOptionsDialog(EffectType type)
         {
             InitializeComponent();
-            Icon = Resources.VIZZARDX;
             _type = type;
-            SetLanguage();
+            SetButtonLanguage(btnOK, btnCancel);
             Text = EffectManager.EFFECT_TypeName(type);
 
             switch (type)
@@ -119,21 +115,6 @@ namespace GalviTec.NET.Dialogs
 
         public GroundRingOptions BuildGroundRingOptions() => _options as GroundRingOptions ?? new GroundRingOptions();
 
-        protected override void OnLoad(EventArgs e)
-        {
-            base.OnLoad(e);
-            ThemeApplier.Apply(this, ThemeApplier.Current);
-        }
-
-        private void SetLanguage()
-        {
-            if (!LanguageManager.IsLoaded())
-                return;
-
-            btnOK.Text = LanguageManager.GetString("T0255", "확인");
-            btnCancel.Text = LanguageManager.GetString("T0256", "취소");
-        }
-
         private void cbExtra_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (_type != EffectType.ParticleEmitter)
@@ -152,15 +133,6 @@ namespace GalviTec.NET.Dialogs
             }
 
             DialogResult = DialogResult.OK;
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
 
         private void InitializeComponent()
@@ -196,21 +168,8 @@ namespace GalviTec.NET.Dialogs
             propertyGrid.TabIndex = 1;
             propertyGrid.ToolbarVisible = false;
 
-            btnOK.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            btnOK.Location = new Point(196, 422);
-            btnOK.Name = "btnOK";
-            btnOK.Size = new Size(75, 23);
-            btnOK.TabIndex = 2;
-            btnOK.Text = "확인";
+            LayOutOKCancel(btnOK, btnCancel, new Point(196, 422), 2, DialogResult.None, AnchorStyles.Bottom | AnchorStyles.Right);
             btnOK.Click += btnOK_Click;
-
-            btnCancel.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            btnCancel.DialogResult = DialogResult.Cancel;
-            btnCancel.Location = new Point(277, 422);
-            btnCancel.Name = "btnCancel";
-            btnCancel.Size = new Size(75, 23);
-            btnCancel.TabIndex = 3;
-            btnCancel.Text = "취소";
 
             AcceptButton = btnOK;
             CancelButton = btnCancel;

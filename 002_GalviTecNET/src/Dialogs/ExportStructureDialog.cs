@@ -2,9 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using GalviTec.NET.Controls;
 using GalviTec.NET.Manager;
-using GalviTec.NET.Properties;
 
 namespace GalviTec.NET.Dialogs
 {
@@ -12,9 +10,8 @@ namespace GalviTec.NET.Dialogs
     /// Exports the model structure as CSV: asks which nodes to list (assemblies only, with parts,
     /// or with parts and bodies), whether to write one column per tree level, and where to save.
     /// </summary>
-    internal class ExportStructureDialog : Form
+    internal class ExportStructureDialog : ThemedDialog
     {
-        private System.ComponentModel.IContainer components;
         private CheckBox ckStructure;
         private CheckBox ckPart;
         private CheckBox ckBody;
@@ -30,25 +27,9 @@ namespace GalviTec.NET.Dialogs
         public ExportStructureDialog(ModelManager model)
         {
             InitializeComponent();
-            Icon = Resources.VIZZARDX;
             _model = model;
-            SetLanguage();
+            SetButtonLanguage(btnOK, btnCancel);
             ckPart_CheckedChanged(this, EventArgs.Empty);
-        }
-
-        protected override void OnLoad(EventArgs e)
-        {
-            base.OnLoad(e);
-            ThemeApplier.Apply(this, ThemeApplier.Current);
-        }
-
-        private void SetLanguage()
-        {
-            if (!LanguageManager.IsLoaded())
-                return;
-
-            btnOK.Text = LanguageManager.GetString("T0255", "확인");
-            btnCancel.Text = LanguageManager.GetString("T0256", "취소");
         }
 
         /// <summary>
@@ -95,15 +76,6 @@ namespace GalviTec.NET.Dialogs
             }
 
             DialogResult = DialogResult.OK;
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
 
         private void InitializeComponent()

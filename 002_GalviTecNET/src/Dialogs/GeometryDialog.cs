@@ -1,11 +1,8 @@
 using System;
 using System.Drawing;
-using System.Globalization;
 using System.Windows.Forms;
 using GalviTec.NET.Controls;
-using GalviTec.NET.Data;
 using GalviTec.NET.Manager;
-using GalviTec.NET.Properties;
 
 namespace GalviTec.NET.Dialogs
 {
@@ -13,9 +10,8 @@ namespace GalviTec.NET.Dialogs
     /// Modeless display of the surface area, the volume and the centre of volume of the selected
     /// objects. It is read again whenever the selection changes, until <see cref="ReleaseEvent"/>.
     /// </summary>
-    internal class GeometryDialog : Form
+    internal class GeometryDialog : ThemedDialog
     {
-        private System.ComponentModel.IContainer components;
         private ListView lvValues;
         private ColumnHeader columnName;
         private ColumnHeader columnValue;
@@ -27,7 +23,6 @@ namespace GalviTec.NET.Dialogs
         public GeometryDialog(GeometryPropertyManager manager)
         {
             InitializeComponent();
-            Icon = Resources.VIZZARDX;
             _manager = manager;
             _core = manager.VIZCore;
             SetLanguage();
@@ -37,20 +32,13 @@ namespace GalviTec.NET.Dialogs
             IRefresh();
         }
 
-        protected override void OnLoad(EventArgs e)
-        {
-            base.OnLoad(e);
-            ThemeApplier.Apply(this, ThemeApplier.Current);
-        }
-
         private void SetLanguage()
         {
-            if (!LanguageManager.IsLoaded())
+            if (!SetButtonLanguage(btnClose))
                 return;
 
             columnName.Text = LanguageManager.GetString("CON0395", "이름");
             columnValue.Text = LanguageManager.GetString("CON0396", "값");
-            btnClose.Text = LanguageManager.GetString("T0255", "확인");
         }
 
         /// <summary>
@@ -72,22 +60,7 @@ namespace GalviTec.NET.Dialogs
 
         private void IRefresh()
         {
-            double area = _manager.GetSurfaceArea();
-            double volume = _manager.GetVolume();
-            Vector3D center = _manager.GetCenterOfVolume();
-
-            lvValues.BeginUpdate();
-            try
-            {
-                lvValues.Items.Clear();
-                lvValues.Items.Add(new ListViewItem(new[] { "Surface area", area.ToString("N3", CultureInfo.CurrentCulture) }));
-                lvValues.Items.Add(new ListViewItem(new[] { "Volume", volume.ToString("N3", CultureInfo.CurrentCulture) }));
-                lvValues.Items.Add(new ListViewItem(new[] { "Center of volume", center == null ? string.Empty : string.Format(CultureInfo.CurrentCulture, "{0:N3}, {1:N3}, {2:N3}", center.X, center.Y, center.Z) }));
-            }
-            finally
-            {
-                lvValues.EndUpdate();
-            }
+            GeometryPropertyControl.FillValues(lvValues, _manager);
         }
 
         private void Scene_SelectionChanged(object sender, NodeEventArgs e)
@@ -98,15 +71,6 @@ namespace GalviTec.NET.Dialogs
                 BeginInvoke((Action)IRefresh);
             else
                 IRefresh();
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
 
         private void InitializeComponent()

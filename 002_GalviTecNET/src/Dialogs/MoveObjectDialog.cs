@@ -1,29 +1,12 @@
 using System;
-using System.Drawing;
-using System.Windows.Forms;
-using GalviTec.NET.Controls;
-using GalviTec.NET.Manager;
-using GalviTec.NET.Properties;
 
 namespace GalviTec.NET.Dialogs
 {
     /// <summary>
     /// Moves the selected objects by an offset typed or stepped per axis. Every change is reported at once through OnMoveObjectEvent, so the objects follow while the dialog is open; Translation is the total offset since it opened.
     /// </summary>
-    internal class MoveObjectDialog : Form
+    internal class MoveObjectDialog : AxisStepDialog
     {
-        private System.ComponentModel.IContainer components;
-        private Label lblX;
-        private NumericUpDown numX;
-        private Label lblY;
-        private NumericUpDown numY;
-        private Label lblZ;
-        private NumericUpDown numZ;
-        private Label lblStep;
-        private NumericUpDown numStep;
-        private Button btnReset;
-        private Button btnClose;
-
         /// <summary>
         /// Raised each time one of the values changes; the sender is the dialog.
         /// </summary>
@@ -32,119 +15,22 @@ namespace GalviTec.NET.Dialogs
         /// <summary>
         /// Total offset per axis, in model units.
         /// </summary>
-        public Vector3 Translation => new Vector3((float)numX.Value, (float)numY.Value, (float)numZ.Value);
+        public Vector3 Translation => Values;
 
         /// <param name="interval">Step of the arrows, in model units.</param>
         /// <param name="translation">Offset shown when the dialog opens.</param>
         /// <param name="boundingBox">Box of the model; each value may reach ten times its largest side.</param>
-        public MoveObjectDialog(int interval, Vector3 translation, BoundingBox3 boundingBox)
+        public MoveObjectDialog(int interval, Vector3 translation, BoundingBox3 boundingBox) : base("Move", "Step", 1000000m)
         {
-            InitializeComponent();
-            Icon = Resources.VIZZARDX;
-            SetLanguage();
-
             Vector3 size = boundingBox.Max - boundingBox.Min;
             float extent = Math.Max(Math.Abs(size.X), Math.Max(Math.Abs(size.Y), Math.Abs(size.Z)));
             decimal limit = float.IsNaN(extent) || float.IsInfinity(extent) ? 0m : (decimal)extent * 10m;
-            SetRange(Math.Max(1000000m, Math.Min(limit, 1000000000000m)));
-
-            numStep.Value = Clamp(numStep, Math.Max(1, interval));
-            numX.Value = Clamp(numX, (decimal)translation.X);
-            numY.Value = Clamp(numY, (decimal)translation.Y);
-            numZ.Value = Clamp(numZ, (decimal)translation.Z);
+            SetValues(Math.Max(1000000m, Math.Min(limit, 1000000000000m)), interval, translation);
         }
 
-        protected override void OnLoad(EventArgs e)
-        {
-            base.OnLoad(e);
-            ThemeApplier.Apply(this, ThemeApplier.Current);
-        }
-
-        private void SetLanguage()
-        {
-            if (!LanguageManager.IsLoaded())
-                return;
-
-            btnClose.Text = LanguageManager.GetString("T0255", "확인");
-        }
-
-        private static decimal Clamp(NumericUpDown num, decimal value)
-        {
-            return Math.Max(num.Minimum, Math.Min(num.Maximum, value));
-        }
-
-        private void SetRange(decimal limit)
-        {
-            foreach (NumericUpDown num in new[] { numX, numY, numZ })
-            {
-                num.Minimum = -limit;
-                num.Maximum = limit;
-            }
-        }
-
-        private void numStep_ValueChanged(object sender, EventArgs e)
-        {
-            numX.Increment = numY.Increment = numZ.Increment = numStep.Value;
-        }
-
-        private void num_ValueChanged(object sender, EventArgs e)
+        protected override void OnValueChanged()
         {
             OnMoveObjectEvent?.Invoke(this);
-        }
-
-        private void btnReset_Click(object sender, EventArgs e)
-        {
-            numX.Value = numY.Value = numZ.Value = 0m;
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
-        private static NumericUpDown NewValue(string name, int y)
-        {
-            return new NumericUpDown { Name = name, Location = new Point(60, y), Size = new Size(120, 21), DecimalPlaces = 1, Minimum = -1000000m, Maximum = 1000000m };
-        }
-
-        private void InitializeComponent()
-        {
-            lblX = new Label { AutoSize = true, Location = new Point(12, 15), Name = "lblX", Text = "X" };
-            numX = NewValue("numX", 12);
-            lblY = new Label { AutoSize = true, Location = new Point(12, 42), Name = "lblY", Text = "Y" };
-            numY = NewValue("numY", 39);
-            lblZ = new Label { AutoSize = true, Location = new Point(12, 69), Name = "lblZ", Text = "Z" };
-            numZ = NewValue("numZ", 66);
-            lblStep = new Label { AutoSize = true, Location = new Point(12, 100), Name = "lblStep", Text = "Step" };
-            numStep = new NumericUpDown { Name = "numStep", Location = new Point(60, 97), Size = new Size(120, 21), Minimum = 1m, Maximum = 1000000m };
-            btnReset = new Button { Location = new Point(24, 132), Name = "btnReset", Size = new Size(75, 23), Text = "Reset" };
-            btnClose = new Button { DialogResult = DialogResult.OK, Location = new Point(105, 132), Name = "btnClose", Size = new Size(75, 23), Text = "확인" };
-            SuspendLayout();
-
-            numX.ValueChanged += num_ValueChanged;
-            numY.ValueChanged += num_ValueChanged;
-            numZ.ValueChanged += num_ValueChanged;
-            numStep.ValueChanged += numStep_ValueChanged;
-            btnReset.Click += btnReset_Click;
-
-            AcceptButton = btnClose;
-            CancelButton = btnClose;
-            AutoScaleDimensions = new SizeF(7f, 12f);
-            AutoScaleMode = AutoScaleMode.Font;
-            ClientSize = new Size(192, 167);
-            Controls.AddRange(new Control[] { lblX, numX, lblY, numY, lblZ, numZ, lblStep, numStep, btnReset, btnClose });
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            Name = "MoveObjectDialog";
-            StartPosition = FormStartPosition.CenterParent;
-            Text = "Move";
-            ResumeLayout(false);
-            PerformLayout();
         }
     }
 }

@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using GalviTec.NET.Controls;
 using GalviTec.NET.Data;
-using GalviTec.NET.Manager;
-using GalviTec.NET.Properties;
 
 namespace GalviTec.NET.Dialogs
 {
@@ -14,9 +11,8 @@ namespace GalviTec.NET.Dialogs
     /// colours the children found only under the first node, only under the second, and in both;
     /// the result can be exported as CSV. Reset removes the colouring.
     /// </summary>
-    internal class NodeCompareDialog : Form
+    internal class NodeCompareDialog : ThemedDialog
     {
-        private System.ComponentModel.IContainer components;
         private Label lblNode1;
         private TextBox txtNode1;
         private Button btnNode1;
@@ -44,29 +40,14 @@ namespace GalviTec.NET.Dialogs
         public NodeCompareDialog(GalviTecControl ctrl, Core core)
         {
             InitializeComponent();
-            Icon = Resources.VIZZARDX;
             _ctrl = ctrl;
             _core = core;
-            SetLanguage();
+            SetButtonLanguage(btnClose);
 
             foreach (NodeCompareType type in Enum.GetValues(typeof(NodeCompareType)))
                 cbType.Items.Add(type);
             cbType.SelectedIndex = 0;
             UpdateButtons();
-        }
-
-        protected override void OnLoad(EventArgs e)
-        {
-            base.OnLoad(e);
-            ThemeApplier.Apply(this, ThemeApplier.Current);
-        }
-
-        private void SetLanguage()
-        {
-            if (!LanguageManager.IsLoaded())
-                return;
-
-            btnClose.Text = LanguageManager.GetString("T0255", "확인");
         }
 
         private void UpdateButtons()
@@ -159,15 +140,6 @@ namespace GalviTec.NET.Dialogs
             _result = null;
             lblResult.Text = string.Empty;
             UpdateButtons();
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
 
         private void InitializeComponent()

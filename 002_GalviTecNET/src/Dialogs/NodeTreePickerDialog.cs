@@ -2,9 +2,6 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using GalviTec.NET.Controls;
-using GalviTec.NET.Manager;
-using GalviTec.NET.Properties;
 
 namespace GalviTec.NET.Dialogs
 {
@@ -12,9 +9,8 @@ namespace GalviTec.NET.Dialogs
     /// Picks an assembly node from the model tree, e.g. the parent of a new primitive. Only
     /// assemblies are listed; children are read when their parent is first expanded.
     /// </summary>
-    internal class NodeTreePickerDialog : Form
+    internal class NodeTreePickerDialog : ThemedDialog
     {
-        private System.ComponentModel.IContainer components;
         private TreeView treeNodes;
         private Button btnOK;
         private Button btnCancel;
@@ -29,26 +25,10 @@ namespace GalviTec.NET.Dialogs
         public NodeTreePickerDialog(Core core, Node selectedNode)
         {
             InitializeComponent();
-            Icon = Resources.VIZZARDX;
             _core = core;
             SelectedNode = selectedNode;
-            SetLanguage();
+            SetButtonLanguage(btnOK, btnCancel);
             LoadRoots();
-        }
-
-        protected override void OnLoad(EventArgs e)
-        {
-            base.OnLoad(e);
-            ThemeApplier.Apply(this, ThemeApplier.Current);
-        }
-
-        private void SetLanguage()
-        {
-            if (!LanguageManager.IsLoaded())
-                return;
-
-            btnOK.Text = LanguageManager.GetString("T0255", "확인");
-            btnCancel.Text = LanguageManager.GetString("T0256", "취소");
         }
 
         private void LoadRoots()
@@ -116,15 +96,6 @@ namespace GalviTec.NET.Dialogs
             DialogResult = DialogResult.OK;
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
         private void InitializeComponent()
         {
             treeNodes = new TreeView();
@@ -141,21 +112,8 @@ namespace GalviTec.NET.Dialogs
             treeNodes.BeforeExpand += treeNodes_BeforeExpand;
             treeNodes.NodeMouseDoubleClick += treeNodes_NodeMouseDoubleClick;
 
-            btnOK.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            btnOK.Location = new Point(156, 382);
-            btnOK.Name = "btnOK";
-            btnOK.Size = new Size(75, 23);
-            btnOK.TabIndex = 1;
-            btnOK.Text = "확인";
+            LayOutOKCancel(btnOK, btnCancel, new Point(156, 382), 1, DialogResult.None, AnchorStyles.Bottom | AnchorStyles.Right);
             btnOK.Click += btnOK_Click;
-
-            btnCancel.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            btnCancel.DialogResult = DialogResult.Cancel;
-            btnCancel.Location = new Point(237, 382);
-            btnCancel.Name = "btnCancel";
-            btnCancel.Size = new Size(75, 23);
-            btnCancel.TabIndex = 2;
-            btnCancel.Text = "취소";
 
             AcceptButton = btnOK;
             CancelButton = btnCancel;

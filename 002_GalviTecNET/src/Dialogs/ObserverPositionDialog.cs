@@ -1,10 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using GalviTec.NET.Controls;
 using GalviTec.NET.Data;
-using GalviTec.NET.Manager;
-using GalviTec.NET.Properties;
 
 namespace GalviTec.NET.Dialogs
 {
@@ -13,9 +10,8 @@ namespace GalviTec.NET.Dialogs
     /// the base point plus the offset (e.g. the eye height above a picked floor point); both can
     /// be changed here.
     /// </summary>
-    internal class ObserverPositionDialog : Form
+    internal class ObserverPositionDialog : ThemedDialog
     {
-        private System.ComponentModel.IContainer components;
         private Label lblName;
         private TextBox txtName;
         private Label lblPosition;
@@ -52,8 +48,7 @@ namespace GalviTec.NET.Dialogs
         public ObserverPositionDialog(Vector3D position, Vector3D offset, string name, double sizeMm)
         {
             InitializeComponent();
-            Icon = Resources.VIZZARDX;
-            SetLanguage();
+            SetButtonLanguage(btnOK, btnCancel);
 
             if (position != null)
             {
@@ -77,30 +72,6 @@ namespace GalviTec.NET.Dialogs
             if (value < (double)num.Minimum) return num.Minimum;
             if (value > (double)num.Maximum) return num.Maximum;
             return (decimal)value;
-        }
-
-        protected override void OnLoad(EventArgs e)
-        {
-            base.OnLoad(e);
-            ThemeApplier.Apply(this, ThemeApplier.Current);
-        }
-
-        private void SetLanguage()
-        {
-            if (!LanguageManager.IsLoaded())
-                return;
-
-            btnOK.Text = LanguageManager.GetString("T0255", "확인");
-            btnCancel.Text = LanguageManager.GetString("T0256", "취소");
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
 
         private static NumericUpDown NewCoordinate(string name, int x, int y)
@@ -166,17 +137,7 @@ namespace GalviTec.NET.Dialogs
             numSize.Maximum = 100000m;
             numSize.Increment = 100m;
 
-            btnOK.DialogResult = DialogResult.OK;
-            btnOK.Location = new Point(186, 128);
-            btnOK.Name = "btnOK";
-            btnOK.Size = new Size(75, 23);
-            btnOK.Text = "확인";
-
-            btnCancel.DialogResult = DialogResult.Cancel;
-            btnCancel.Location = new Point(267, 128);
-            btnCancel.Name = "btnCancel";
-            btnCancel.Size = new Size(75, 23);
-            btnCancel.Text = "취소";
+            LayOutOKCancel(btnOK, btnCancel, new Point(186, 128), 12, DialogResult.OK);
 
             AcceptButton = btnOK;
             CancelButton = btnCancel;

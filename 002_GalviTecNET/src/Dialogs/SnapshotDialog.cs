@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using GalviTec.NET.Controls;
 using GalviTec.NET.Manager;
-using GalviTec.NET.Properties;
 
 namespace GalviTec.NET.Dialogs
 {
@@ -11,31 +10,15 @@ namespace GalviTec.NET.Dialogs
     /// Modeless window around the user view list (<see cref="SnapshotDialogControl"/>). The list
     /// follows the snapshot manager's events until <see cref="ReleaseEvent"/>.
     /// </summary>
-    internal class SnapshotDialog : Form
+    internal class SnapshotDialog : ThemedDialog
     {
-        private System.ComponentModel.IContainer components;
         private SnapshotDialogControl snapshotControl;
         private Button btnClose;
 
         public SnapshotDialog(SnapshotManager manager)
         {
             InitializeComponent(manager);
-            Icon = Resources.VIZZARDX;
-            SetLanguage();
-        }
-
-        protected override void OnLoad(EventArgs e)
-        {
-            base.OnLoad(e);
-            ThemeApplier.Apply(this, ThemeApplier.Current);
-        }
-
-        private void SetLanguage()
-        {
-            if (!LanguageManager.IsLoaded())
-                return;
-
-            btnClose.Text = LanguageManager.GetString("T0255", "확인");
+            SetButtonLanguage(btnClose);
         }
 
         /// <summary>
@@ -52,15 +35,6 @@ namespace GalviTec.NET.Dialogs
         internal void IRefresh()
         {
             snapshotControl.IRefresh();
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
 
         private void InitializeComponent(SnapshotManager manager)

@@ -1,10 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using GalviTec.NET.Controls;
 using GalviTec.NET.Data;
-using GalviTec.NET.Manager;
-using GalviTec.NET.Properties;
 
 namespace GalviTec.NET.Dialogs
 {
@@ -14,9 +11,8 @@ namespace GalviTec.NET.Dialogs
     /// chosen here. The values typed are kept in <see cref="SurfaceNoteDefaultValue"/> for the
     /// next time the dialog opens.
     /// </summary>
-    internal class SurfaceNoteDialog : Form
+    internal class SurfaceNoteDialog : ThemedDialog
     {
-        private System.ComponentModel.IContainer components;
         private Label lblText;
         private TextBox txtText;
         private Label lblSymbol;
@@ -57,11 +53,10 @@ namespace GalviTec.NET.Dialogs
         public SurfaceNoteDialog(SurfaceNoteDefaultData defaultValue)
         {
             InitializeComponent();
-            Icon = Resources.VIZZARDX;
 
             cbSymbol.Items.AddRange(Enum.GetNames(typeof(GalviTec.Markup.NoteSymbolType)));
             cbModelNameLevel.Items.AddRange(new object[] { "Part", "Assembly" });
-            SetLanguage();
+            SetButtonLanguage(btnOK, btnCancel);
 
             SurfaceNoteDefaultData d = defaultValue ?? new SurfaceNoteDefaultData();
             txtText.Text = d.NoteText ?? string.Empty;
@@ -69,21 +64,6 @@ namespace GalviTec.NET.Dialogs
             txtSymbolText.Text = d.SymbolText ?? string.Empty;
             cbModelNameLevel.SelectedIndex = d.ModelNameLevel >= 0 && d.ModelNameLevel < cbModelNameLevel.Items.Count ? d.ModelNameLevel : 0;
             UpdateSymbolText(this, EventArgs.Empty);
-        }
-
-        protected override void OnLoad(EventArgs e)
-        {
-            base.OnLoad(e);
-            ThemeApplier.Apply(this, ThemeApplier.Current);
-        }
-
-        private void SetLanguage()
-        {
-            if (!LanguageManager.IsLoaded())
-                return;
-
-            btnOK.Text = LanguageManager.GetString("T0255", "확인");
-            btnCancel.Text = LanguageManager.GetString("T0256", "취소");
         }
 
         /// <summary>
@@ -103,15 +83,6 @@ namespace GalviTec.NET.Dialogs
             }
 
             DialogResult = DialogResult.OK;
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
 
         private void InitializeComponent()
@@ -182,19 +153,8 @@ namespace GalviTec.NET.Dialogs
             btnModelName.TabIndex = 4;
             btnModelName.Text = "Model name note";
 
-            btnOK.Location = new Point(204, 192);
-            btnOK.Name = "btnOK";
-            btnOK.Size = new Size(75, 23);
-            btnOK.TabIndex = 5;
-            btnOK.Text = "확인";
+            LayOutOKCancel(btnOK, btnCancel, new Point(204, 192), 5, DialogResult.None);
             btnOK.Click += btnOK_Click;
-
-            btnCancel.DialogResult = DialogResult.Cancel;
-            btnCancel.Location = new Point(285, 192);
-            btnCancel.Name = "btnCancel";
-            btnCancel.Size = new Size(75, 23);
-            btnCancel.TabIndex = 6;
-            btnCancel.Text = "취소";
 
             CancelButton = btnCancel;
             AutoScaleDimensions = new SizeF(7f, 12f);

@@ -1,9 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using GalviTec.NET.Controls;
 using GalviTec.NET.Manager;
-using GalviTec.NET.Properties;
 
 namespace GalviTec.NET.Dialogs
 {
@@ -12,9 +10,8 @@ namespace GalviTec.NET.Dialogs
     /// grouped by category. The list follows the UDA manager's add, update and delete events until
     /// <see cref="ReleaseEvent"/>.
     /// </summary>
-    internal class UDADialog : Form
+    internal class UDADialog : ThemedDialog
     {
-        private System.ComponentModel.IContainer components;
         private ListView lvNames;
         private ColumnHeader columnName;
         private Button btnRefresh;
@@ -25,7 +22,6 @@ namespace GalviTec.NET.Dialogs
         public UDADialog(UDAManager manager)
         {
             InitializeComponent();
-            Icon = Resources.VIZZARDX;
             _manager = manager;
             SetLanguage();
 
@@ -35,19 +31,12 @@ namespace GalviTec.NET.Dialogs
             IRefresh();
         }
 
-        protected override void OnLoad(EventArgs e)
-        {
-            base.OnLoad(e);
-            ThemeApplier.Apply(this, ThemeApplier.Current);
-        }
-
         private void SetLanguage()
         {
-            if (!LanguageManager.IsLoaded())
+            if (!SetButtonLanguage(btnClose))
                 return;
 
             columnName.Text = LanguageManager.GetString("CON0395", "이름");
-            btnClose.Text = LanguageManager.GetString("T0255", "확인");
         }
 
         /// <summary>
@@ -99,15 +88,6 @@ namespace GalviTec.NET.Dialogs
                 BeginInvoke((Action)IRefresh);
             else
                 IRefresh();
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
 
         private void InitializeComponent()

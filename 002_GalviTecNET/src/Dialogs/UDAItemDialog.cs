@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using GalviTec.NET.Controls;
-using GalviTec.NET.Manager;
-using GalviTec.NET.Properties;
 
 namespace GalviTec.NET.Dialogs
 {
@@ -12,9 +9,8 @@ namespace GalviTec.NET.Dialogs
     /// Asks for the name and the value of a user-defined attribute, new or edited. A name already
     /// used by another attribute of the node is refused.
     /// </summary>
-    internal class UDAItemDialog : Form
+    internal class UDAItemDialog : ThemedDialog
     {
-        private System.ComponentModel.IContainer components;
         private Label lblKey;
         private TextBox txtKey;
         private Label lblValue;
@@ -37,29 +33,13 @@ namespace GalviTec.NET.Dialogs
         public UDAItemDialog(List<string> existingNames, bool isNew, string key = null, string value = null)
         {
             InitializeComponent();
-            Icon = Resources.VIZZARDX;
             _existingNames = existingNames ?? new List<string>();
             // When editing, the attribute keeps its own name without counting as a duplicate.
             _originalKey = isNew ? null : key;
             txtKey.Text = key ?? string.Empty;
             txtValue.Text = value ?? string.Empty;
             Text = isNew ? "Add Attribute" : "Edit Attribute";
-            SetLanguage();
-        }
-
-        protected override void OnLoad(EventArgs e)
-        {
-            base.OnLoad(e);
-            ThemeApplier.Apply(this, ThemeApplier.Current);
-        }
-
-        private void SetLanguage()
-        {
-            if (!LanguageManager.IsLoaded())
-                return;
-
-            btnOK.Text = LanguageManager.GetString("T0255", "확인");
-            btnCancel.Text = LanguageManager.GetString("T0256", "취소");
+            SetButtonLanguage(btnOK, btnCancel);
         }
 
         private void btnOK_Click(object sender, EventArgs e)
@@ -80,15 +60,6 @@ namespace GalviTec.NET.Dialogs
             }
 
             DialogResult = DialogResult.OK;
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
 
         private void InitializeComponent()
@@ -121,19 +92,8 @@ namespace GalviTec.NET.Dialogs
             txtValue.Size = new Size(206, 21);
             txtValue.TabIndex = 1;
 
-            btnOK.Location = new Point(128, 72);
-            btnOK.Name = "btnOK";
-            btnOK.Size = new Size(75, 23);
-            btnOK.TabIndex = 2;
-            btnOK.Text = "확인";
+            LayOutOKCancel(btnOK, btnCancel, new Point(128, 72), 2, DialogResult.None);
             btnOK.Click += btnOK_Click;
-
-            btnCancel.DialogResult = DialogResult.Cancel;
-            btnCancel.Location = new Point(209, 72);
-            btnCancel.Name = "btnCancel";
-            btnCancel.Size = new Size(75, 23);
-            btnCancel.TabIndex = 3;
-            btnCancel.Text = "취소";
 
             AcceptButton = btnOK;
             CancelButton = btnCancel;

@@ -45,21 +45,30 @@ namespace GalviTec.NET.Controls
             if (_manager == null || IsDisposed)
                 return;
 
-            double area = _manager.GetSurfaceArea();
-            double volume = _manager.GetVolume();
-            Vector3D center = _manager.GetCenterOfVolume();
+            FillValues(_list, _manager);
+        }
 
-            _list.BeginUpdate();
+        /// <summary>
+        /// Fills a two-column list (name, value) with the surface area, the volume and the centre
+        /// of volume of the selection; the geometry dialog shows the same rows.
+        /// </summary>
+        internal static void FillValues(ListView list, GeometryPropertyManager manager)
+        {
+            double area = manager.GetSurfaceArea();
+            double volume = manager.GetVolume();
+            Vector3D center = manager.GetCenterOfVolume();
+
+            list.BeginUpdate();
             try
             {
-                _list.Items.Clear();
-                _list.Items.Add(new ListViewItem(new[] { "Surface area", area.ToString("N3", CultureInfo.CurrentCulture) }));
-                _list.Items.Add(new ListViewItem(new[] { "Volume", volume.ToString("N3", CultureInfo.CurrentCulture) }));
-                _list.Items.Add(new ListViewItem(new[] { "Center of volume", center == null ? string.Empty : string.Format(CultureInfo.CurrentCulture, "{0:N3}, {1:N3}, {2:N3}", center.X, center.Y, center.Z) }));
+                list.Items.Clear();
+                list.Items.Add(new ListViewItem(new[] { "Surface area", area.ToString("N3", CultureInfo.CurrentCulture) }));
+                list.Items.Add(new ListViewItem(new[] { "Volume", volume.ToString("N3", CultureInfo.CurrentCulture) }));
+                list.Items.Add(new ListViewItem(new[] { "Center of volume", center == null ? string.Empty : string.Format(CultureInfo.CurrentCulture, "{0:N3}, {1:N3}, {2:N3}", center.X, center.Y, center.Z) }));
             }
             finally
             {
-                _list.EndUpdate();
+                list.EndUpdate();
             }
         }
 

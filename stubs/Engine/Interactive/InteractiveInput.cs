@@ -87,6 +87,9 @@ namespace viz
             ViewExports.viz_View_RequestRender(view);
         }
 
+        /// <summary>The view the interactive modes of a core run in: its active view; null without one.</summary>
+        public static View* ActiveView(Core* core) => core != null && core->m_viewManager != null ? core->m_viewManager->View : null;
+
         public static InteractiveOperation Current(View* view) => view == null ? null : EngineState<InteractiveState>.Of(view).Current;
 
         /// <summary>Ends the pending operation of the view without creating anything.</summary>

@@ -8,11 +8,7 @@ namespace GalviTec.Markup
 		/// <summary>
 		/// The active view of the core the decals belong to; the interactive modes run there.
 		/// </summary>
-		private unsafe viz.View* ActiveNativeView()
-		{
-			viz.Core* core = m_decalManager->m_core;
-			return core != null && core->m_viewManager != null ? core->m_viewManager->View : null;
-		}
+		private unsafe viz.View* ActiveNativeView() => viz.InteractiveInput.ActiveView(m_decalManager->m_core);
 
 		/// <summary>
 		/// Lets the user click a point on the model in the active view; a text decal of the given

@@ -12,11 +12,7 @@ namespace GalviTec.Markup
     /// </summary>
     public partial class MeasureManager
     {
-        private unsafe viz.View* ActiveNativeView()
-        {
-            viz.Core* core = m_measureManager->m_core;
-            return core != null && core->m_viewManager != null ? core->m_viewManager->View : null;
-        }
+        private unsafe viz.View* ActiveNativeView() => viz.InteractiveInput.ActiveView(m_measureManager->m_core);
 
         private unsafe void Begin(int maxPoints, int minPoints, Action<List<viz.InteractivePick>> complete, Func<viz.InteractivePick, int, bool> accept = null)
         {

@@ -8,11 +8,7 @@ namespace GalviTec.Markup
         /// <summary>
         /// The active view of the core the notes belong to; the interactive modes run there.
         /// </summary>
-        private unsafe viz.View* ActiveNativeView()
-        {
-            viz.Core* core = m_noteManager->m_core;
-            return core != null && core->m_viewManager != null ? core->m_viewManager->View : null;
-        }
+        private unsafe viz.View* ActiveNativeView() => viz.InteractiveInput.ActiveView(m_noteManager->m_core);
 
         /// <summary>
         /// Lets the user click in the active view where the screen note goes: the click is the

@@ -10,11 +10,7 @@ namespace GalviTec.Markup
     /// </summary>
     public partial class SketchManager
     {
-        private unsafe viz.View* ActiveNativeView()
-        {
-            viz.Core* core = m_sketchManager->m_core;
-            return core != null && core->m_viewManager != null ? core->m_viewManager->View : null;
-        }
+        private unsafe viz.View* ActiveNativeView() => viz.InteractiveInput.ActiveView(m_sketchManager->m_core);
 
         private static List<viz.Vector3> ScreenPoints(List<viz.InteractivePick> picks)
         {
