@@ -489,7 +489,7 @@ namespace GalviTec.NET.Manager
             double factor = Math.Pow(1.0 + ratio / 100.0, delta / 120.0);
             if (s.ProjectionType == ProjectionType.Orthographic)
             {
-                s.Zoom = (float)(s.Zoom * factor);
+                s.Zoom = (float)(s.Zoom / factor); // Zoom is the half-height of the view: smaller is closer.
             }
             else
             {
