@@ -109,7 +109,7 @@ namespace viz
         }
 
         /// <summary>
-        /// Deletes the snapshot's sketches first, then marks the snapshot deleted and raises
+        /// Deletes the snapshot's sketches first, then marks the snapshot deleted (the active view drops it) and raises
         /// Deleted; the block stays for wrappers that hold it.
         /// </summary>
         public void DeleteSnapshot(Snapshot* s)
@@ -117,6 +117,7 @@ namespace viz
             if (!m_snapshots.Contains(s)) return;
             if (m_core != null && m_core->m_sketchManager != null) m_core->m_sketchManager->DeleteSketchesOf(s);
             m_snapshots.Remove(s);
+            if (m_core != null && m_core->m_viewManager != null && m_core->m_viewManager->View != null && m_core->m_viewManager->View->ActiveSnapshot == s) m_core->m_viewManager->View->ActiveSnapshot = null;
             s->m_isDeleted = 1;
             Raise(SnapshotEventType.SnapshotEventType_Deleted, s);
         }

@@ -114,10 +114,11 @@ namespace GalviTec.Markup
         }
 
         /// <summary>
-        /// Moves the camera of <paramref name="view"/> to the camera state stored in this snapshot.
+        /// Moves the camera of <paramref name="view"/> to the camera state stored in this snapshot
+        /// and makes it the view's active snapshot (the one sketches are drawn on).
         /// Does nothing for an invalid snapshot or view.
         /// </summary>
-        public void Restore(global::GalviTec.View view)
+        public unsafe void Restore(global::GalviTec.View view)
         {
             if (view == null)
                 throw new global::System.ArgumentNullException(nameof(view));
@@ -125,6 +126,7 @@ namespace GalviTec.Markup
             if (state == null || !view.IsValid)
                 return;
             view.Camera.State = state;
+            view.GetNativeView()->ActiveSnapshot = m_snapshot;
             global::System.GC.KeepAlive(this);
         }
 
