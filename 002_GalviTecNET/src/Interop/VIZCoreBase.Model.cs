@@ -711,7 +711,7 @@ namespace GalviTec.NET.Interop
                     break;
                 case Data.Object3dFilter.SELECTED_PART:
                     nodeCondition.NodeType = QueryNodeType.Part;
-                    nodeCondition.SelectionState = QueryNodeSelectionState.DirectSelected | QueryNodeSelectionState.IndirectSelected;
+                    nodeCondition.SelectionState = QueryNodeSelectionState.DirectSelected;
                     foreach (var entity in VIZCore.Scene.Query(nodeCondition).Entities)
                     {
                         foreach (var node in entity.Nodes)

@@ -198,7 +198,7 @@ namespace GalviTec.NET.Manager
             switch (kind)
             {
                 case Object3DKind.SELECTED: filter = GalviTec.NodeFilter.Selected; break;
-                case Object3DKind.UNSELECTED: filter = GalviTec.NodeFilter.Deselected; break;
+                case Object3DKind.UNSELECTED: filter = GalviTec.NodeFilter.DeselectedRoot; break;
                 default: filter = GalviTec.NodeFilter.All; break;
             }
             VIZCore.Scene.Query(filter).SetNodesVisible(visible);

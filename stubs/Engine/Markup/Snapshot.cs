@@ -80,16 +80,18 @@ namespace viz
         }
 
         /// <summary>
-        /// Stores the camera of the core's active view. The stand-in renders nothing, so the
-        /// snapshot has no image; enableUi (overlays in the image) has nothing to act on.
+        /// Stores the camera of the core's active view and an image of the view's size. The
+        /// stand-in renders nothing, so the image is blank; enableUi (overlays in the image) has
+        /// nothing to act on.
         /// </summary>
         public Snapshot* CaptureActiveView(string text, bool enableUi)
         {
             CameraState camera = default;
+            int width = 0, height = 0;
             var view = m_core == null || m_core->m_viewManager == null ? null
                 : (m_core->m_viewManager->View != null ? m_core->m_viewManager->View : m_core->m_viewManager->m_mainView);
-            if (view != null && view->Camera != null) camera = view->Camera->m_state;
-            return CreateSnapshot(camera, 0, 0, null, text);
+            if (view != null && view->Camera != null) { camera = view->Camera->m_state; Camera.GetViewportSize(view->Camera, out width, out height); }
+            return CreateSnapshot(camera, width, height, width > 0 ? new byte[width * height * 4] : null, text);
         }
 
         /// <summary>Copies camera and image of the source into a new snapshot and raises Created.</summary>
