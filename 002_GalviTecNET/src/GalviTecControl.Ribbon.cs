@@ -224,7 +224,12 @@ namespace GalviTec.NET
 
             using (var dlg = new RibbonQuickAccessDialog(this))
             {
-                dlg.ShowDialog(this);
+                // OK hands back the edited list; it replaces the ribbon's quick-access items.
+                if (dlg.ShowDialog(this) == DialogResult.OK && dlg.SelectedItems != null)
+                {
+                    _ribbon.QuickAccessItems.Clear();
+                    _ribbon.QuickAccessItems.AddRange(dlg.SelectedItems);
+                }
             }
             _ribbon.RefreshLayout();
         }

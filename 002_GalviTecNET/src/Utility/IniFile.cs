@@ -73,11 +73,11 @@ namespace GalviTec.NET.Utility
         /// <summary>
         /// The text; surrounding blanks are trimmed unless <paramref name="preserveWhitespace"/>,
         /// and a pair of outer double quotes is removed when <paramref name="allowOuterQuotes"/>.
-        /// A missing value gives <paramref name="defaultValue"/>.
+        /// A missing or empty value gives <paramref name="defaultValue"/>.
         /// </summary>
         public string GetString(bool preserveWhitespace, bool allowOuterQuotes, string defaultValue)
         {
-            if (_value == null) return defaultValue;
+            if (string.IsNullOrEmpty(_value)) return defaultValue;
             string s = preserveWhitespace ? _value : _value.Trim();
             if (allowOuterQuotes && s.Length >= 2 && s[0] == '"' && s[s.Length - 1] == '"') s = s.Substring(1, s.Length - 2);
             return s;
