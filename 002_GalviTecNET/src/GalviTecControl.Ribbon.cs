@@ -18,6 +18,15 @@ namespace GalviTec.NET
         // Minimized state asked for before the ribbon exists.
         private bool _ribbonInitMinimized;
 
+        private RibbonManager _ribbonManager;
+
+        /// <summary>The ribbon's tabs, groups and quick-access list, for the host (myControl.Ribbon.SetTabVisible …).</summary>
+        [Browsable(false)]
+        public RibbonManager Ribbon
+        {
+            get { return _ribbonManager ?? (_ribbonManager = new RibbonManager(this)); }
+        }
+
         /// <summary>Whether the ribbon is shown in place of the toolbars.</summary>
         [Browsable(false)]
         public bool RibbonMode

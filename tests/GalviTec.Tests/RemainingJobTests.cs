@@ -166,7 +166,7 @@ namespace GalviTec.Tests
                 {
                     Assert.True(c.Setting.Load(ribbon));
                     Assert.True(c.RibbonMode);
-                    var rm = new RibbonManager(c);
+                    var rm = c.Ribbon;
                     Assert.Equal(new[] { "home", "note", "custom" }, rm.GetTabNames().Where(n => n == "home" || n == "note" || n == "custom"));
                     Assert.Equal(new[] { "home.open", "home.save", "home.undo", "home.redo" }, rm.GetQuickAccessItems());
                     Assert.True(rm.SetTabVisible("note", false));
@@ -176,7 +176,7 @@ namespace GalviTec.Tests
                     Assert.True(rm.RemoveQuickAccessItem("home.save"));
                 });
                 // The quick-access dialog: the undo button is removed from the list and OK applies it.
-                WhileModal(c => new RibbonManager(c).ShowQuickAccessDialog(), f =>
+                WhileModal(c => c.Ribbon.ShowQuickAccessDialog(), f =>
                 {
                     var current = Find<ListView>(f, "lvCurrent");
                     current.Items.Cast<ListViewItem>().Single(i => (string)i.Tag == "home.undo").Selected = true;
