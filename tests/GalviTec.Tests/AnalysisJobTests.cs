@@ -20,13 +20,9 @@ namespace GalviTec.Tests
     public class AnalysisJobTests : IDisposable
     {
         private readonly ControlHost host;
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "gvt-an-" + Guid.NewGuid().ToString("N"));
+        private readonly string dir = TestKit.NewTempDir("gvt-an-");
 
-        public AnalysisJobTests(ControlHost host)
-        {
-            this.host = host;
-            Directory.CreateDirectory(dir);
-        }
+        public AnalysisJobTests(ControlHost host) { this.host = host; }
 
         public void Dispose()
         {

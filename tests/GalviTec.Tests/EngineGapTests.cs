@@ -17,13 +17,9 @@ namespace GalviTec.Tests
     public class EngineGapTests : IDisposable
     {
         private readonly ControlHost host;
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "gvt-gap-" + Guid.NewGuid().ToString("N"));
+        private readonly string dir = TestKit.NewTempDir("gvt-gap-");
 
-        public EngineGapTests(ControlHost host)
-        {
-            this.host = host;
-            Directory.CreateDirectory(dir);
-        }
+        public EngineGapTests(ControlHost host) { this.host = host; }
 
         public void Dispose()
         {
@@ -92,7 +88,7 @@ namespace GalviTec.Tests
         public void OrthographicZoomInNarrowsTheViewAndZoomOutWidensIt()
         {
             string vizx = Path.Combine(dir, "m.vizx");
-            Assert.True(new VizImporter().Convert(VizFileBuilder.LegacyViz("Plant", "Pump-101"), vizx, "Plant").Success);
+            TestKit.PlantVizx(vizx, "Pump-101");
 
             var seen = host.Invoke(c =>
             {

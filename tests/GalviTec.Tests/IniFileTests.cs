@@ -7,9 +7,8 @@ namespace GalviTec.Tests
 {
     public class IniFileTests : IDisposable
     {
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "gvt-ini-" + Guid.NewGuid().ToString("N"));
+        private readonly string dir = TestKit.NewTempDir("gvt-ini-");
 
-        public IniFileTests() { Directory.CreateDirectory(dir); }
 
         public void Dispose() { Directory.Delete(dir, true); }
 

@@ -9,9 +9,8 @@ namespace GalviTec.Tests
 {
     public class JsonStoreTests : IDisposable
     {
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "gvt-json-" + Guid.NewGuid().ToString("N"));
+        private readonly string dir = TestKit.NewTempDir("gvt-json-");
 
-        public JsonStoreTests() { Directory.CreateDirectory(dir); }
 
         public void Dispose() { Directory.Delete(dir, true); }
 

@@ -16,25 +16,16 @@ namespace GalviTec.Tests
     public class MarkupJobTests : IDisposable
     {
         private readonly ControlHost host;
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "gvt-markup-" + Guid.NewGuid().ToString("N"));
+        private readonly string dir = TestKit.NewTempDir("gvt-markup-");
 
-        public MarkupJobTests(ControlHost host)
-        {
-            this.host = host;
-            Directory.CreateDirectory(dir);
-        }
+        public MarkupJobTests(ControlHost host) { this.host = host; }
 
         /// <summary>Leaves the shared control as it was: the core's markup lists emptied (the managers' Clear needs an opened file) and the scene closed.</summary>
         public void Dispose()
         {
             host.Invoke(c =>
             {
-                var core = c.Note.VIZCore;
-                core.NoteManager.DeleteNotes(core.NoteManager.Notes.ToList());
-                core.MeasureManager.DeleteMeasures(core.MeasureManager.Measures.ToList());
-                core.SectionManager.DeleteSections(core.SectionManager.Sections.ToList());
-                core.SnapshotManager.DeleteSnapshots(core.SnapshotManager.Snapshots.ToList());
-                c.Decal.Clear();
+                TestKit.ClearMarkup(c);
                 c.SelectionBox.SELECTIONBOX_Clear();
                 c.Model.Close();
                 Assert.Empty(c.Model.GetOpenedModels());

@@ -24,13 +24,9 @@ namespace GalviTec.Tests
     public class ModelDataJobTests : IDisposable
     {
         private readonly ControlHost host;
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "gvt-mdj-" + Guid.NewGuid().ToString("N"));
+        private readonly string dir = TestKit.NewTempDir("gvt-mdj-");
 
-        public ModelDataJobTests(ControlHost host)
-        {
-            this.host = host;
-            Directory.CreateDirectory(dir);
-        }
+        public ModelDataJobTests(ControlHost host) { this.host = host; }
 
         public void Dispose()
         {

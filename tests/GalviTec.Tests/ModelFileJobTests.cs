@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using GalviTec.NET;
 using GalviTec.NET.IxvizoCore.Vizx;
@@ -25,14 +24,10 @@ namespace GalviTec.Tests
     public class ModelFileJobTests : IDisposable
     {
         private readonly ControlHost host;
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "gvt-model-" + Guid.NewGuid().ToString("N"));
+        private readonly string dir = TestKit.NewTempDir("gvt-model-");
         private static readonly string VizOpenRoot = Path.Combine(Path.GetTempPath(), "GalviTec.NET", "VIZOpen");
 
-        public ModelFileJobTests(ControlHost host)
-        {
-            this.host = host;
-            Directory.CreateDirectory(dir);
-        }
+        public ModelFileJobTests(ControlHost host) { this.host = host; }
 
         public void Dispose()
         {
@@ -56,9 +51,7 @@ namespace GalviTec.Tests
 
         private string Vizx(string name)
         {
-            string vizx = Path.Combine(dir, name + ".vizx");
-            Assert.True(new VizImporter().Convert(VizFileBuilder.LegacyViz("Plant", "Pump-101", "Valve-7"), vizx, "Plant").Success);
-            return vizx;
+            return TestKit.PlantVizx(Path.Combine(dir, name + ".vizx"));
         }
 
         private static string[] TempModelDirs() =>
@@ -94,30 +87,6 @@ namespace GalviTec.Tests
             Node first = Box(c);
             Node root = c.Object3D.GetParentNode(first);
             return new List<Node> { first, c.Object3D.Primitive.AddPrimitiveBox(root, "Box1", false, AxisAnchor.Min, System.Drawing.Color.Blue, new Vector3D(1, 1, 1), new Vector3D(5, 0, 0)) };
-        }
-
-        /// <summary>Runs code on the UI thread while closing the modal message boxes it shows.</summary>
-        private T DismissingDialogs<T>(Func<GalviTecControl, T> action)
-        {
-            var stop = new ManualResetEventSlim();
-            Control ctl = host.Control;
-            var closer = new Thread(() =>
-            {
-                while (!stop.Wait(200))
-                {
-                    try
-                    {
-                        ctl.BeginInvoke((MethodInvoker)(() =>
-                        {
-                            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) f.Close();
-                        }));
-                    }
-                    catch (InvalidOperationException) { }
-                }
-            }) { IsBackground = true };
-            closer.Start();
-            try { return host.Invoke(action); }
-            finally { stop.Set(); closer.Join(); }
         }
 
         // Open a model and show its tree: behind the licence, Open hands the .vizx to the core and the
@@ -382,7 +351,7 @@ namespace GalviTec.Tests
         {
             string vizx = Vizx("plant"), csv = Path.Combine(dir, "structure.csv");
 
-            DismissingDialogs(c =>
+            host.WhileModal(c =>
             {
                 c.CoreCtrl.VIZCore.OpenFile(vizx);
                 c.Model.ExportStructure(csv, structure, part, false);

@@ -27,13 +27,9 @@ namespace GalviTec.Tests
     public class OpenModelJobTests : IDisposable
     {
         private readonly ControlHost host;
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "gvt-open-" + Guid.NewGuid().ToString("N"));
+        private readonly string dir = TestKit.NewTempDir("gvt-open-");
 
-        public OpenModelJobTests(ControlHost host)
-        {
-            this.host = host;
-            Directory.CreateDirectory(dir);
-        }
+        public OpenModelJobTests(ControlHost host) { this.host = host; }
 
         public void Dispose()
         {
@@ -45,10 +41,7 @@ namespace GalviTec.Tests
 
         private Plant Open(GalviTecControl c, bool valveBody = true)
         {
-            string vizx = Path.Combine(dir, "plant.vizx");
-            if (!File.Exists(vizx))
-                Assert.True(new VizImporter().Convert(VizFileBuilder.LegacyViz("Plant", "Pump-101", "Valve-7"), vizx, "Plant").Success);
-            Assert.NotEmpty(c.CoreCtrl.VIZCore.OpenFile(vizx));
+            TestKit.OpenPlant(c, dir);
             var parts = c.Object3D.FromFilter(Object3dFilter.PART);
             var plant = new Plant { Pump = parts.Single(n => n.NodeName == "Pump-101"), Valve = parts.Single(n => n.NodeName == "Valve-7") };
             if (valveBody) c.Object3D.Primitive.AddPrimitiveBox(plant.Valve, "V-BODY", false, AxisAnchor.Min, Color.Gray, new Vector3D(10, 20, 30), new Vector3D(200, 0, 0));

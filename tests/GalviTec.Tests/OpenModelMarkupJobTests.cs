@@ -25,26 +25,16 @@ namespace GalviTec.Tests
     public class OpenModelMarkupJobTests : IDisposable
     {
         private readonly ControlHost host;
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "gvt-openmarkup-" + Guid.NewGuid().ToString("N"));
+        private readonly string dir = TestKit.NewTempDir("gvt-openmarkup-");
 
-        public OpenModelMarkupJobTests(ControlHost host)
-        {
-            this.host = host;
-            Directory.CreateDirectory(dir);
-        }
+        public OpenModelMarkupJobTests(ControlHost host) { this.host = host; }
 
         /// <summary>Empties the core's markup lists (the managers' own Clear is what some tests check) and closes the model.</summary>
         public void Dispose()
         {
             host.Invoke(c =>
             {
-                var core = c.Note.VIZCore;
-                core.NoteManager.DeleteNotes(core.NoteManager.Notes.ToList());
-                core.MeasureManager.DeleteMeasures(core.MeasureManager.Measures.ToList());
-                core.SectionManager.DeleteSections(core.SectionManager.Sections.ToList());
-                foreach (var s in core.SnapshotManager.Snapshots.ToList()) core.SketchManager.DeleteSketches(s.Sketches.ToList());
-                core.SnapshotManager.DeleteSnapshots(core.SnapshotManager.Snapshots.ToList());
-                c.Decal.Clear();
+                TestKit.ClearMarkup(c);
                 c.Frame.Clear();
                 c.View.Message.Clear();
                 c.Model.Close();
@@ -55,10 +45,7 @@ namespace GalviTec.Tests
         /// <summary>Opens a converted legacy model behind the licence, hides its parts and puts a 100 x 100 x 10 box at the origin under it.</summary>
         private Node OpenWithBox(GalviTecControl c)
         {
-            string vizx = Path.Combine(dir, "plant.vizx");
-            if (!File.Exists(vizx))
-                Assert.True(new VizImporter().Convert(VizFileBuilder.LegacyViz("Plant", "Pump-101", "Valve-7"), vizx, "Plant").Success);
-            Assert.NotEmpty(c.CoreCtrl.VIZCore.OpenFile(vizx));
+            TestKit.OpenPlant(c, dir);
             Assert.True(c.Model.IsOpen());
             var nodes = c.Object3D.FromFilter(Object3dFilter.ALL);
             Node plant = nodes.First(n => n.NodeName == "Plant");

@@ -21,16 +21,6 @@ namespace GalviTec.Tests
 
         public PropertyJobTests(ControlHost host) { this.host = host; }
 
-        private void WithScene(Action<GalviTecControl, JobScene> test)
-        {
-            host.Invoke(c =>
-            {
-                var s = JobScene.Build(c);
-                try { test(c, s); }
-                finally { c.Model.Close(); }
-            });
-        }
-
         // Shape.Delete/Clear answer only while a model file is open (behind the licence), so the
         // test removes the shapes it made through the engine's shape manager.
         private static void DeleteShapes(GalviTecControl c, IEnumerable<ShapeItem> shapes)
@@ -41,7 +31,7 @@ namespace GalviTec.Tests
         [Fact]
         public void UdaAddUpdateDeleteAndValueDistribution()
         {
-            WithScene((c, s) =>
+            host.WithScene((c, s) =>
             {
                 var uda = c.Object3D.UDA;
                 Assert.Equal(new[] { "General" }, uda.Categories);
@@ -64,7 +54,7 @@ namespace GalviTec.Tests
         [Fact]
         public void UdaAddRejectsAnEmptyKey()
         {
-            WithScene((c, s) =>
+            host.WithScene((c, s) =>
             {
                 Assert.Throws<NullReferenceException>(() => c.Object3D.UDA.Add(s.Pump, "General", "", "x"));
                 Assert.Equal(2, c.Object3D.UDA.FromNode(s.Pump).Count);   // Zone and Service only
@@ -80,12 +70,11 @@ namespace GalviTec.Tests
         [InlineData("matrix", "", OperationResult.InvalidArgument)]
         public void UdaExportNeedsAPathAndAnOpenedModel(string export, string name, OperationResult expected)
         {
-            string dir = Path.Combine(Path.GetTempPath(), "gvt-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
+            string dir = TestKit.NewTempDir("gvt-");
             try
             {
                 string path = name.Length == 0 ? "" : Path.Combine(dir, name);
-                WithScene((c, s) =>
+                host.WithScene((c, s) =>
                 {
                     var uda = c.Object3D.UDA;
                     bool ok = export == "tree" ? uda.ExportTree(path) : uda.ExportMatrix(path);
@@ -101,7 +90,7 @@ namespace GalviTec.Tests
         [Fact]
         public void GeometryPropertiesOfABoxAreItsVolumeAreaAndCentre()
         {
-            WithScene((c, s) =>
+            host.WithScene((c, s) =>
             {
                 var geometry = new GeometryPropertyManager(c);
                 var pump = new List<Node> { s.Pump };
@@ -116,7 +105,7 @@ namespace GalviTec.Tests
         [Fact]
         public void GeometryPropertiesOfSeveralNodesSumAndWeightTheCentreByVolume()
         {
-            WithScene((c, s) =>
+            host.WithScene((c, s) =>
             {
                 var geometry = new GeometryPropertyManager(c);
                 var both = new List<Node> { s.Pump, s.Valve };
@@ -134,7 +123,7 @@ namespace GalviTec.Tests
         [InlineData(120f, 0)]    // none is sharper than 120 degrees
         public void FeatureEdgesOfABoxAreItsTwelveEdges(float angle, int segments)
         {
-            WithScene((c, s) =>
+            host.WithScene((c, s) =>
             {
                 var points = c.GeometryUtility.GetFeatureEdges(new List<Node> { s.Pump }, 1000, angle);
                 Assert.Equal(segments * 2, points.Count);
@@ -152,7 +141,7 @@ namespace GalviTec.Tests
         [Fact]
         public void PipeCenterlineRunsAlongTheCylinderAxisAndABoxIsNoPipe()
         {
-            WithScene((c, s) =>
+            host.WithScene((c, s) =>
             {
                 var lines = c.GeometryUtility.GetPipeCenterlines(new List<Node> { s.Pipe, s.Pump });
                 var line = Assert.Single(lines);   // the 2 x 3 box is not round enough
@@ -184,7 +173,7 @@ namespace GalviTec.Tests
         [Fact]
         public void GroupsHoldNodesAndChildGroups()
         {
-            WithScene((c, s) =>
+            host.WithScene((c, s) =>
             {
                 var groups = c.Object3D.Group;
                 int before = groups.Groups.Count;
@@ -214,7 +203,7 @@ namespace GalviTec.Tests
         [Fact]
         public void HeatmapColoursTheMeshByTheScalarRange()
         {
-            WithScene((c, s) =>
+            host.WithScene((c, s) =>
             {
                 var heat = c.Shape.CreateHeatmap(new List<Node> { s.Pump }, v => v.Z * 10, "HEAT");
                 try
@@ -233,7 +222,7 @@ namespace GalviTec.Tests
         [Fact]
         public void HeatmapRejectsMissingInputAndNodesWithoutMesh()
         {
-            WithScene((c, s) =>
+            host.WithScene((c, s) =>
             {
                 var shapes = c.Shape;
                 Assert.Empty(shapes.CreateHeatmap(new List<Node> { s.Pump }, v => 1, "").Shapes);

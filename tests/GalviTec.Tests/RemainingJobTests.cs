@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
-using System.Threading;
 using System.Windows.Forms;
 using GalviTec.NET;
 using GalviTec.NET.Data;
@@ -29,13 +28,9 @@ namespace GalviTec.Tests
     public class RemainingJobTests : IDisposable
     {
         private readonly ControlHost host;
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "gvt-rest-" + Guid.NewGuid().ToString("N"));
+        private readonly string dir = TestKit.NewTempDir("gvt-rest-");
 
-        public RemainingJobTests(ControlHost host)
-        {
-            this.host = host;
-            Directory.CreateDirectory(dir);
-        }
+        public RemainingJobTests(ControlHost host) { this.host = host; }
 
         public void Dispose()
         {
@@ -45,30 +40,6 @@ namespace GalviTec.Tests
 
         private static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true).Single();
 
-        /// <summary>Runs code on the UI thread while `onModal` handles (and then closes) each modal form it shows.</summary>
-        private void WhileModal(Action<GalviTecControl> action, Action<Form> onModal)
-        {
-            var stop = new ManualResetEventSlim();
-            Control ctl = host.Control;
-            var closer = new Thread(() =>
-            {
-                while (!stop.Wait(200))
-                {
-                    try
-                    {
-                        ctl.BeginInvoke((MethodInvoker)(() =>
-                        {
-                            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) { try { onModal(f); } finally { if (f.Visible) f.Close(); } }
-                        }));
-                    }
-                    catch (InvalidOperationException) { }
-                }
-            }) { IsBackground = true };
-            closer.Start();
-            try { host.Invoke(action); }
-            finally { stop.Set(); closer.Join(); }
-        }
-
         // About box (TB Info -> ShowAboutDialog): the refused licence with its source, the open-source
         // notices with their texts, and the summary of the scene loaded on the model tab.
         [Fact]
@@ -76,7 +47,7 @@ namespace GalviTec.Tests
         {
             var seen = new Dictionary<string, string>();
             object summary = null;
-            WhileModal(c =>
+            host.WhileModal(c =>
             {
                 Node root = c.Object3D.Primitive.AddRootNode("MODEL");
                 c.Object3D.Primitive.AddPrimitiveBox(root, "Box1", false, AxisAnchor.Min, Color.Red, new Vector3D(2, 4, 6), new Vector3D(0, 0, 0));
@@ -176,7 +147,7 @@ namespace GalviTec.Tests
                     Assert.True(rm.RemoveQuickAccessItem("home.save"));
                 });
                 // The quick-access dialog: the undo button is removed from the list and OK applies it.
-                WhileModal(c => c.Ribbon.ShowQuickAccessDialog(), f =>
+                host.WhileModal(c => c.Ribbon.ShowQuickAccessDialog(), f =>
                 {
                     var current = Find<ListView>(f, "lvCurrent");
                     current.Items.Cast<ListViewItem>().Single(i => (string)i.Tag == "home.undo").Selected = true;
@@ -201,7 +172,7 @@ namespace GalviTec.Tests
         public void AnimationFramesAreCapturedToNumberedPngs()
         {
             string vizx = Path.Combine(dir, "plant.vizx"), frames = Path.Combine(dir, "frames");
-            Assert.True(new VizImporter().Convert(VizFileBuilder.LegacyViz("Plant", "Pump-101", "Valve-7"), vizx, "Plant").Success);
+            TestKit.PlantVizx(vizx);
             GalviTec.NET.Data.Animation anim = null;
             var task = host.Invoke(c =>
             {

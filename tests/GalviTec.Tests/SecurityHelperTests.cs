@@ -8,9 +8,8 @@ namespace GalviTec.Tests
 {
     public class SecurityHelperTests : IDisposable
     {
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "gvt-sec-" + Guid.NewGuid().ToString("N"));
+        private readonly string dir = TestKit.NewTempDir("gvt-sec-");
 
-        public SecurityHelperTests() { Directory.CreateDirectory(dir); }
 
         public void Dispose() { Directory.Delete(dir, true); }
 

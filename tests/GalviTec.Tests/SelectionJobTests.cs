@@ -8,35 +8,8 @@ using Xunit;
 
 namespace GalviTec.Tests
 {
-    using AxisAnchor = GalviTec.NET.Data.AxisAnchor;
     using Node = GalviTec.NET.Data.Node;
     using OperationResult = GalviTec.NET.Data.OperationResult;
-
-    /// <summary>
-    /// A small scene built from primitives, as the toolbar's empty model does: a root MODEL with two named boxes and a
-    /// cylinder, each a Part holding one Body, and a few attributes. Model.Close() empties it again.
-    /// </summary>
-    internal sealed class JobScene
-    {
-        public Node Root, Pump, Valve, Pipe;
-
-        public static JobScene Build(GalviTecControl c)
-        {
-            var s = new JobScene();
-            s.Root = c.Object3D.Primitive.AddRootNode("MODEL");
-            s.Pump = c.Object3D.Primitive.AddPrimitiveBox(s.Root, "PUMP-A", false, AxisAnchor.Min, Color.Red, new Vector3D(2f, 3f, 4f), new Vector3D(0f, 0f, 0f));
-            s.Valve = c.Object3D.Primitive.AddPrimitiveBox(s.Root, "VALVE-B", false, AxisAnchor.Min, Color.Blue, new Vector3D(1f, 1f, 1f), new Vector3D(10f, 0f, 0f));
-            s.Pipe = c.Object3D.Primitive.AddPrimitiveCylinder(s.Root, "PIPE-C", false, AxisAnchor.Min, Color.Green, 1f, 20f, new Vector3D(0f, 20f, 0f), 16);
-            c.Object3D.UDA.Add(s.Pump, "General", "Zone", "Z1");
-            c.Object3D.UDA.Add(s.Pump, "General", "Service", "Water");
-            c.Object3D.UDA.Add(s.Valve, "General", "Zone", "Z2");
-            c.Object3D.UDA.Add(s.Valve, "General", "Service", "Water");
-            c.Object3D.UDA.Add(s.Pipe, "General", "Zone", "Z1");
-            return s;
-        }
-
-        public static string Names(IEnumerable<Node> nodes) => string.Join(",", nodes.Select(n => n.NodeName));
-    }
 
     /// <summary>Jobs of section 4: select / show / hide, node lock, name, attribute and spatial search, model tree.</summary>
     [Collection("control")]
@@ -46,20 +19,10 @@ namespace GalviTec.Tests
 
         public SelectionJobTests(ControlHost host) { this.host = host; }
 
-        private void WithScene(Action<GalviTecControl, JobScene> test)
-        {
-            host.Invoke(c =>
-            {
-                var s = JobScene.Build(c);
-                try { test(c, s); }
-                finally { c.Model.Close(); }
-            });
-        }
-
         [Fact]
         public void SelectShowAndHideChangeOnlyTheGivenNodes()
         {
-            WithScene((c, s) =>
+            host.WithScene((c, s) =>
             {
                 c.Object3D.Select(new List<Node> { s.Valve }, true);
                 c.Object3D.Select(new List<Node> { s.Pump }, true, deselectOthers: true);
@@ -77,7 +40,7 @@ namespace GalviTec.Tests
         [Fact]
         public void NodeLockLocksPartAndBodyHidesTheLeafAndUnlockShowsItAgain()
         {
-            WithScene((c, s) =>
+            host.WithScene((c, s) =>
             {
                 var body = s.Pump.GetChildren().Single();
                 var locks = c.Object3D.NodeLock;
@@ -105,7 +68,7 @@ namespace GalviTec.Tests
         [Fact]
         public void UnlockKeepsALeafHiddenThatWasHiddenBeforeTheLock()
         {
-            WithScene((c, s) =>
+            host.WithScene((c, s) =>
             {
                 var body = s.Pump.GetChildren().Single();
                 var locks = c.Object3D.NodeLock;
@@ -130,7 +93,7 @@ namespace GalviTec.Tests
         [InlineData("P*-?", true, false, "PUMP-A,PIPE-C")] // wildcards under full match
         public void QuickSearchMatchesNamesByTheGivenRule(string keyword, bool fullMatch, bool caseSensitive, string expected)
         {
-            WithScene((c, s) =>
+            host.WithScene((c, s) =>
             {
                 var found = c.Object3D.Find.QuickSearch(keyword, false, false, false, fullMatch, caseSensitive);
                 Assert.Equal(expected, JobScene.Names(found));
@@ -140,7 +103,7 @@ namespace GalviTec.Tests
         [Fact]
         public void RegexAndBulkSearchFindEveryMatchingName()
         {
-            WithScene((c, s) =>
+            host.WithScene((c, s) =>
             {
                 var find = c.Object3D.Find;
                 Assert.Equal("PUMP-A,VALVE-B", JobScene.Names(find.RegexSearch("^(PUMP|VALVE)-.$")));
@@ -153,7 +116,7 @@ namespace GalviTec.Tests
         [Fact]
         public void NameSearchWithVisibleOnlySkipsHiddenNodes()
         {
-            WithScene((c, s) =>
+            host.WithScene((c, s) =>
             {
                 c.Object3D.Show(new List<Node> { s.Valve }, false);
                 Assert.Equal("PUMP-A,PIPE-C", JobScene.Names(c.Object3D.Find.QuickSearch("-", false, true, false, false, false)));
@@ -187,7 +150,7 @@ namespace GalviTec.Tests
         [InlineData(true, false, "PUMP-A,VALVE-B")]         // Zone contains "Z", Service contains "at"
         public void AttributeSearchCombinesConditions(bool join, bool valueFullMatch, string expected)
         {
-            WithScene((c, s) =>
+            host.WithScene((c, s) =>
             {
                 var conditions = new ObjectAttributeCollection();
                 conditions.Add(new ObjectAttribute { Category = "General", Key = "Zone", Val = valueFullMatch ? "Z1" : "Z" });
@@ -202,7 +165,7 @@ namespace GalviTec.Tests
         [InlineData(20f, true, "PUMP-A,PUMP-A")]          // hidden valve left out with visibleOnly
         public void SpatialSearchFindsPartsWithinTheWidenedBox(float size, bool hideValve, string expected)
         {
-            WithScene((c, s) =>
+            host.WithScene((c, s) =>
             {
                 if (hideValve) c.Object3D.Show(new List<Node> { s.Valve }, false);
                 var found = c.Object3D.Find.QuickSearchFromBoundBox(s.Pump, Axis.X, size, 0f, 0f, 0f, 0f, visibleOnly: hideValve);

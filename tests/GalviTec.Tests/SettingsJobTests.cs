@@ -17,13 +17,9 @@ namespace GalviTec.Tests
     public class SettingsJobTests : IDisposable
     {
         private readonly ControlHost host;
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "gvt-set-" + Guid.NewGuid().ToString("N"));
+        private readonly string dir = TestKit.NewTempDir("gvt-set-");
 
-        public SettingsJobTests(ControlHost host)
-        {
-            this.host = host;
-            Directory.CreateDirectory(dir);
-        }
+        public SettingsJobTests(ControlHost host) { this.host = host; }
 
         public void Dispose() => Directory.Delete(dir, true);
 

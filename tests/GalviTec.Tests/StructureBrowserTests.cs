@@ -8,9 +8,8 @@ namespace GalviTec.Tests
 {
     public class StructureBrowserTests : IDisposable
     {
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "gvt-struct-" + Guid.NewGuid().ToString("N"));
+        private readonly string dir = TestKit.NewTempDir("gvt-struct-");
 
-        public StructureBrowserTests() { Directory.CreateDirectory(dir); }
 
         public void Dispose() { Directory.Delete(dir, true); }
 

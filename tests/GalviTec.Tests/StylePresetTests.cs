@@ -8,9 +8,8 @@ namespace GalviTec.Tests
 {
     public class StylePresetTests : IDisposable
     {
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "gvt-style-" + Guid.NewGuid().ToString("N"));
+        private readonly string dir = TestKit.NewTempDir("gvt-style-");
 
-        public StylePresetTests() { Directory.CreateDirectory(dir); }
 
         public void Dispose() { Directory.Delete(dir, true); }
 

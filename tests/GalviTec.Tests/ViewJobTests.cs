@@ -409,8 +409,7 @@ namespace GalviTec.Tests
         [Fact]
         public void EnvironmentTakesCustomImagesOnlyFromReadableImageFiles()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "gvt-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
+            string dir = TestKit.NewTempDir("gvt-");
             try
             {
                 string png = Path.Combine(dir, "ground.png");

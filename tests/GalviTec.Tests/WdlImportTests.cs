@@ -8,9 +8,8 @@ namespace GalviTec.Tests
 {
     public class WdlImportTests : IDisposable
     {
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "gvt-wdl-" + Guid.NewGuid().ToString("N"));
+        private readonly string dir = TestKit.NewTempDir("gvt-wdl-");
 
-        public WdlImportTests() { Directory.CreateDirectory(dir); }
 
         public void Dispose() { Directory.Delete(dir, true); }
 
