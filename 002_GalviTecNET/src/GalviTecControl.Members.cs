@@ -176,11 +176,12 @@ namespace GalviTec.NET
                 tabEffect = tabPageEffect;
                 tabObserver = tabPageObserver;
 
-                // Environment and generic data pages join tabControlAttribute only when shown.
+                // Environment and generic data pages join tabControlAttribute when shown; an enabled page is shown here.
                 tabEnvironment = new TabPage { Name = "tabPageEnvironment", Text = "환경", Padding = new Padding(3) };
                 EnvironmentCtrl = AddPanelControl(tabEnvironment, new EnvironmentControl(this));
                 tabGenericData = new TabPage { Name = "tabPageGenericData", Text = "Generic", Padding = new Padding(3) };
                 GenericDataCtrl = AddPanelControl(tabGenericData, new GenericDataControl(this));
+                ShowEnvironmentTab(); ShowGenericDataTab();
 
                 // Each panel makes its manager (the model tree's is ctrl.ModelTree) and wires its events.
                 ModelTreeCtrl.Initialize(); SnapshotCtrl.Initialize(); MeasureCtrl.Initialize(); SectionCtrl.Initialize();
@@ -189,6 +190,7 @@ namespace GalviTec.NET
                 PmiCtrl.Initialize(); EnvironmentCtrl.Initialize(); GenericDataCtrl.Initialize();
 
                 SetTabControlAttribute();
+                Language.LanguageCodeChanged += Language_LanguageCodeChanged;
                 AttachOwnerFormClosing();
                 return true;
             }

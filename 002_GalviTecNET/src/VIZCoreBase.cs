@@ -497,17 +497,17 @@ namespace GalviTec.NET
                 float maxX, float maxY, float maxZ, Data.BoundBoxSearchOption option, bool visibleOnly, bool partType)
             {
                 QueryCondition condition = new QueryCondition();
-                // Contain takes boxes equal to or inside the zone. IncludingPart adds partial
+                // Within takes boxes equal to or inside the zone. IncludingPart adds partial
                 // overlaps. IncludingPartOnly takes overlaps alone. Any other option leaves the
                 // relation at the condition's default.
                 if (option == Data.BoundBoxSearchOption.FullyContained)
                 {
-                    condition.BoundingBoxRelation = QueryBoundingBoxRelation.Equal | QueryBoundingBoxRelation.Contain;
+                    condition.BoundingBoxRelation = QueryBoundingBoxRelation.Equal | QueryBoundingBoxRelation.Within;
                 }
                 else if (option == Data.BoundBoxSearchOption.IncludingPart)
                 {
                     condition.BoundingBoxRelation = QueryBoundingBoxRelation.Overlap |
-                        QueryBoundingBoxRelation.Equal | QueryBoundingBoxRelation.Contain;
+                        QueryBoundingBoxRelation.Equal | QueryBoundingBoxRelation.Within;
                 }
                 else if (option == Data.BoundBoxSearchOption.IncludingPartOnly)
                 {

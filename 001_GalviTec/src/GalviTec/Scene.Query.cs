@@ -369,7 +369,8 @@ namespace GalviTec
 
         /// <summary>
         /// Selects (or deselects) the given nodes; with deselectOthers every other node is
-        /// deselected first. Invalid nodes are skipped. One SelectionChanged is raised.
+        /// deselected first. Invalid nodes are skipped. The deselection of the others and the change
+        /// of the given nodes are raised as two SelectionChanged batches, in that order.
         /// </summary>
         public unsafe void SelectNodes(IEnumerable<Node> nodes, bool isSelected = true, bool deselectOthers = false)
         {
@@ -381,6 +382,7 @@ namespace GalviTec
                     if (n->m_parent == null && n->GetSelectionRollupState() != viz.NodeSelectionRollupState.Deselected)
                         SetSelection(n, viz.NodeSelectionState.Deselected);
                 });
+                m_scene->FlushNodeEvents();
             }
             if (nodes != null)
             {

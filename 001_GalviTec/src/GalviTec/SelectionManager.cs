@@ -148,11 +148,12 @@ namespace GalviTec
         }
 
         /// <summary>
-        /// Selects the nodes that are not selected and deselects the others, leaf by leaf.
+        /// Deselects the directly selected nodes (and with them their subtrees) and selects the
+        /// leaves that were not selected.
         /// </summary>
         public void InvertSelectionAllNodes()
         {
-            var selected = m_core.Scene.Query(NodeFilter.SelectedLeaf);
+            var selected = m_core.Scene.Query(NodeFilter.DirectSelected);
             var deselected = m_core.Scene.Query(NodeFilter.DeselectedLeaf);
             selected.SelectNodes(false);
             deselected.SelectNodes(true);

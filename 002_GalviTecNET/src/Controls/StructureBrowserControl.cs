@@ -69,8 +69,8 @@ namespace GalviTec.NET.Controls
         private void btnOpen_Click(object sender, System.EventArgs e)
         {
             OpenFileDialog ofd = new OpenFileDialog();
-            // Only .vizx files are listed.
-            ofd.Filter = "VIZX (*.*)|*.vizx";
+            // Only .viz and .dav files, which StructureManager reads, are listed.
+            ofd.Filter = "VIZ (*.viz;*.dav)|*.viz;*.dav";
 
             if (ofd.ShowDialog() != DialogResult.OK)
             {

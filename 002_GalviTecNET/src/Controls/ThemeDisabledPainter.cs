@@ -202,17 +202,24 @@ namespace GalviTec.NET.Controls
                 TextFormatFlags.SingleLine | TextFormatFlags.NoPadding);
             // The title sits 8 logical px from the left. The filled band is 4 px wider than the
             // text, and centring leaves about 2 px on each side. At 144 dpi these become 12 and 6.
-            int x = group.LogicalToDeviceUnits(8);
-            var rect = new Rectangle(x, 0, size.Width + group.LogicalToDeviceUnits(4), size.Height);
+            int x = LogicalToDeviceUnits(group, 8);
+            var rect = new Rectangle(x, 0, size.Width + LogicalToDeviceUnits(group, 4), size.Height);
             Fill(g, rect, BackOf(group));
             TextRenderer.DrawText(g, group.Text, group.Font, rect, P.TextDisabled,
                 TextFormatFlags.HidePrefix | TextFormatFlags.HorizontalCenter | TextFormatFlags.SingleLine | TextFormatFlags.NoPadding);
         }
 
+        /// <summary>Control.LogicalToDeviceUnits, which Mono lacks: the value scaled by the control's DPI / 96.</summary>
+        private static int LogicalToDeviceUnits(Control c, int value)
+        {
+            using (Graphics g = c.CreateGraphics())
+                return (int)System.Math.Round(value * g.DpiX / 96.0);
+        }
+
         private static int GlyphSize(Control c)
         {
             // 96dpi で 13px、DPI に比例
-            return c.LogicalToDeviceUnits(13);
+            return LogicalToDeviceUnits(c, 13);
         }
 
         private static Rectangle GlyphRect(Control c)
@@ -226,7 +233,7 @@ namespace GalviTec.NET.Controls
 
         private static Rectangle TextRect(Control c, Rectangle glyph)
         {
-            int gap = c.LogicalToDeviceUnits(3);
+            int gap = LogicalToDeviceUnits(c, 3);
             // Text starts 3 logical px after the glyph (x = 16 at 96 dpi). Max(0, …) keeps the
             // width from going negative on narrow controls.
             return new Rectangle(glyph.Right + gap, 0, System.Math.Max(0, c.ClientSize.Width - glyph.Right - gap), c.ClientSize.Height);
@@ -324,13 +331,13 @@ namespace GalviTec.NET.Controls
 
             // 文字列は自前描画
             int arrowWidth = SystemInformation.HorizontalScrollBarArrowWidth;
-            var textRect = new Rectangle(rect.X + combo.LogicalToDeviceUnits(3), rect.Y,
-                System.Math.Max(0, rect.Width - arrowWidth - combo.LogicalToDeviceUnits(4)), rect.Height);
+            var textRect = new Rectangle(rect.X + LogicalToDeviceUnits(combo, 3), rect.Y,
+                System.Math.Max(0, rect.Width - arrowWidth - LogicalToDeviceUnits(combo, 4)), rect.Height);
             TextRenderer.DrawText(g, combo.Text, combo.Font, textRect, P.TextDisabled,
                 TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix | TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter);
 
             // 下矢印
-            int tri = combo.LogicalToDeviceUnits(3);
+            int tri = LogicalToDeviceUnits(combo, 3);
             // The triangle is centred in the arrow column. With tri = 3 its points are (cx-3,
             // cy-1), (cx+3, cy-1) and (cx, cy+2).
             int cx = rect.Right - arrowWidth / 2 - 1, cy = rect.Y + rect.Height / 2;
@@ -357,14 +364,14 @@ namespace GalviTec.NET.Controls
                 text = new string(one.UseSystemPasswordChar ? '●' : one.PasswordChar, text.Length);
 
             var flags = TextFormatFlags.NoPrefix | TextFormatFlags.TextBoxControl | TextFormatFlags.NoPadding;
-            var textRect = Rectangle.Inflate(rect, -tb.LogicalToDeviceUnits(1), 0); // 横に 1px(DPI 換算)内側
+            var textRect = Rectangle.Inflate(rect, -LogicalToDeviceUnits(tb, 1), 0); // 横に 1px(DPI 換算)内側
 
             if (tb.Multiline)
             {
                 // Default is zero, so multiline text stays top-left.
                 flags |= TextFormatFlags.Default;
                 if (tb.WordWrap) flags |= TextFormatFlags.WordBreak;
-                textRect.Y += tb.LogicalToDeviceUnits(1); // EDIT の上マージン相当
+                textRect.Y += LogicalToDeviceUnits(tb, 1); // EDIT の上マージン相当
             }
             else
             {

@@ -9,6 +9,7 @@ using GalviTec.NET.Controls.Timeline;
 using GalviTec.NET.Controls.Timeline.ActionPanels;
 using GalviTec.NET.Event;
 using GalviTec.NET.Manager;
+using GalviTec.NET.Utility;
 
 namespace GalviTec.NET.Dialogs
 {
@@ -32,16 +33,6 @@ namespace GalviTec.NET.Dialogs
         private Panel pnlBottom;
         private Button buttonClose;
 
-        // Windows INI API
-        [DllImport("kernel32.dll", CharSet = CharSet.Unicode)]
-        private static extern uint GetPrivateProfileString(
-            string lpAppName, string lpKeyName, string lpDefault,
-            StringBuilder lpReturnedString, uint nSize, string lpFileName);
-
-        [DllImport("kernel32.dll", CharSet = CharSet.Unicode)]
-        private static extern bool WritePrivateProfileString(
-            string lpAppName, string lpKeyName, string lpString, string lpFileName);
-
         internal GalviTecControl VIZCtrl { get; private set; }
 
         internal AnimationDialog(GalviTecControl ctrl)
@@ -52,8 +43,7 @@ namespace GalviTec.NET.Dialogs
 
             // INI 경로 설정
             string userFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "JALRIREL\\GalviTec.NET");
-            // The folder must exist before WritePrivateProfileString can create the INI file
-            // inside it.
+            // The folder must exist before IniFile can create the INI file inside it.
             if (!Directory.Exists(userFolder))
             {
                 Directory.CreateDirectory(userFolder);
@@ -168,10 +158,12 @@ namespace GalviTec.NET.Dialogs
                 ? this.Bounds
                 : this.RestoreBounds;
 
-            WritePrivateProfileString(INI_SECTION, "Left", rect.Left.ToString(), _iniFilePath);
-            WritePrivateProfileString(INI_SECTION, "Top", rect.Top.ToString(), _iniFilePath);
-            WritePrivateProfileString(INI_SECTION, "Width", rect.Width.ToString(), _iniFilePath);
-            WritePrivateProfileString(INI_SECTION, "Height", rect.Height.ToString(), _iniFilePath);
+            IniFile ini = new IniFile();
+            ini[INI_SECTION]["Left"] = rect.Left;
+            ini[INI_SECTION]["Top"] = rect.Top;
+            ini[INI_SECTION]["Width"] = rect.Width;
+            ini[INI_SECTION]["Height"] = rect.Height;
+            ini.SaveSection(INI_SECTION, _iniFilePath);
         }
 
         /// <summary>
@@ -220,12 +212,11 @@ namespace GalviTec.NET.Dialogs
 
         private int ReadIniInt(string key, int defaultValue)
         {
-            // Values longer than the 64-character buffer are truncated and then fail TryParse. A
-            // missing key yields the empty default, which also returns defaultValue.
-            StringBuilder sb = new StringBuilder(64);
-            GetPrivateProfileString(INI_SECTION, key, string.Empty, sb, (uint)sb.Capacity, _iniFilePath);
+            // A missing key yields an empty value, which fails TryParse and returns defaultValue.
+            IniFile ini = new IniFile();
+            ini.Load(_iniFilePath, false);
             int value;
-            if (int.TryParse(sb.ToString(), out value))
+            if (int.TryParse(ini[INI_SECTION][key].ToString(), out value))
                 return value;
             return defaultValue;
         }

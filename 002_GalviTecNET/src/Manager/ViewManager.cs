@@ -148,7 +148,7 @@ namespace GalviTec.NET.Manager
 
         /// <summary>
         /// Id of the active manipulation mode of the binding profile; empty for the base bindings.
-        /// Setting it raises OnManipulationModeChanged when the id changes.
+        /// Setting it hands the id on to the active view and raises OnManipulationModeChanged when the id changes.
         /// </summary>
         public string ManipulationMode
         {
@@ -158,6 +158,7 @@ namespace GalviTec.NET.Manager
                 string id = value ?? string.Empty;
                 if (id == _ManipulationMode) return;
                 _ManipulationMode = id;
+                if (ActiveView != null) ActiveView.ManipulationModeId = id;
                 OnManipulationModeChanged?.Invoke(this, new EventManager.ManipulationModeChangedEventArgs(id));
             }
         }
