@@ -238,7 +238,7 @@ namespace GalviTec.Tests
         {
             var (selectedTop, selectedParts) = host.Invoke(c =>
             {
-                var plant = Open(c, false);
+                var plant = Open(c);
                 c.Object3D.Select(new List<Node> { plant.Valve }, true, true);
                 c.Object3D.Select(mode);
                 return (Names(c, Object3dFilter.SELECTED_TOP), Names(c, Object3dFilter.SELECTED_PART));

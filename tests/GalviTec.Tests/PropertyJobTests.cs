@@ -102,6 +102,22 @@ namespace GalviTec.Tests
             });
         }
 
+        // Node Property tab (TB Geometry): a selection replaced in one call shows the node that replaced it.
+        [Fact]
+        public void NodePropertyTabShowsTheNodeThatReplacedTheSelection()
+        {
+            host.WithScene((c, s) =>
+            {
+                if (!c.IsNodePropertyPanelVisible)
+                    ((System.Windows.Forms.ToolStripItem)typeof(GalviTecControl).GetField("toolbarHomeWindowGeometry", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(c)).PerformClick();
+                c.Object3D.Select(new List<Node> { s.Pump }, true);
+                c.Object3D.Select(new List<Node> { s.Valve }, true, deselectOthers: true);
+                for (var t = DateTime.Now; DateTime.Now - t < TimeSpan.FromMilliseconds(400);) System.Windows.Forms.Application.DoEvents();   // the tab's refresh timer
+                var list = (System.Windows.Forms.ListView)c.Controls.Find("listViewProperties", true).Single();
+                Assert.Equal("VALVE-B", list.Items[0].SubItems[1].Text);
+            });
+        }
+
         [Fact]
         public void GeometryPropertiesOfSeveralNodesSumAndWeightTheCentreByVolume()
         {
