@@ -5,8 +5,10 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using System.Windows.Forms;
 using GalviTec.NET;
 using GalviTec.NET.Data;
+using GalviTec.NET.Dialogs;
 using GalviTec.NET.Manager;
 using GalviTec.NET.Event;
 using Xunit;
@@ -392,6 +394,20 @@ namespace GalviTec.Tests
                 var back = Assert.Single(c.Animation.Animations, a => a.Name == "T6Anim");
                 Assert.Single(back.Groups);
                 c.Animation.DeleteAnimation(back);
+            });
+        }
+
+        // Toolbar Animation opens the animation dialog, which restores its window bounds from an ini file.
+        [Fact]
+        public void ToolbarAnimationOpensTheAnimationDialog()
+        {
+            host.Invoke(c =>
+            {
+                TestKit.OpenPlant(c, dir);   // the dialog needs an opened model
+                c.Toolbar.GetItems(ToolbarKind.Main)["toolbarHomeAnimation"].PerformClick();
+                AnimationDialog dlg = Application.OpenForms.OfType<AnimationDialog>().Single();
+                try { Assert.True(dlg.Visible); }
+                finally { dlg.Dispose(); }
             });
         }
 

@@ -1,9 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
 using GalviTec.NET;
 using GalviTec.NET.Data;
+using GalviTec.NET.Dialogs;
 using Xunit;
 
 namespace GalviTec.Tests
@@ -13,11 +17,14 @@ namespace GalviTec.Tests
 
     /// <summary>Jobs of section 4: select / show / hide, node lock, name, attribute and spatial search, model tree.</summary>
     [Collection("control")]
-    public class SelectionJobTests
+    public class SelectionJobTests : IDisposable
     {
         private readonly ControlHost host;
+        private readonly string dir = TestKit.NewTempDir("gvt-sel-");
 
         public SelectionJobTests(ControlHost host) { this.host = host; }
+
+        public void Dispose() { Directory.Delete(dir, true); }
 
         [Fact]
         public void SelectShowAndHideChangeOnlyTheGivenNodes()
@@ -171,6 +178,47 @@ namespace GalviTec.Tests
                 var found = c.Object3D.Find.QuickSearchFromBoundBox(s.Pump, Axis.X, size, 0f, 0f, 0f, 0f, visibleOnly: hideValve);
                 Assert.Equal(expected, JobScene.Names(found));
             });
+        }
+
+        // Space search (the FindSpace dialog's Object3D.FromZone) with "fully contained": parts inside the box, not around it.
+        [Theory]
+        [InlineData(-1f, -1f, -1f, 3f, 4f, 5f, "PUMP-A")]  // box around the 2x3x4 pump
+        [InlineData(0.5f, 0.5f, 0.5f, 1f, 1f, 1f, "")]     // box inside the pump (and the plant's parts)
+        public void SpaceSearchFullyContainedFindsOnlyPartsInsideTheBox(float x0, float y0, float z0, float x1, float y1, float z1, string expected)
+        {
+            host.WithScene((c, s) =>
+            {
+                TestKit.OpenPlant(c, dir);   // the search needs an opened model
+                var found = c.Object3D.FromZone(new BoundBox3D(x0, y0, z0, x1, y1, z1), BoundBoxSearchOption.FullyContained, false, false);
+                Assert.Equal(expected, JobScene.Names(found));
+            });
+        }
+
+        // Toolbar Find opens the themed search dialog; painting it (its node-level box starts disabled) raises no error on the UI thread.
+        [Fact]
+        public void ToolbarFindOpensTheSearchDialogAndItPaints()
+        {
+            var errors = new List<Exception>();
+            ThreadExceptionEventHandler onError = (o, e) => errors.Add(e.Exception);
+            host.WithScene((c, s) =>
+            {
+                TestKit.OpenPlant(c, dir);   // Find needs an opened model
+                Application.ThreadException += onError;
+                try
+                {
+                    c.Toolbar.GetItems(ToolbarKind.Main)["toolbarHomeFind"].PerformClick();
+                    SearchNodeDialog dlg = Application.OpenForms.OfType<SearchNodeDialog>().Single();
+                    try
+                    {
+                        Assert.False(dlg.Controls.Find("_spinNodeLevel", true).Single().Enabled);
+                        dlg.Refresh();
+                        Application.DoEvents();   // the paint messages
+                    }
+                    finally { dlg.Close(); }
+                }
+                finally { Application.ThreadException -= onError; }
+            });
+            Assert.Empty(errors);
         }
 
         [Fact]

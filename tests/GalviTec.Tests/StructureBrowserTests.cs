@@ -1,15 +1,22 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Timer = System.Windows.Forms.Timer;
+using GalviTec.NET.Controls;
 using GalviTec.NET.IxvizoCore;
 using Xunit;
 
 namespace GalviTec.Tests
 {
+    [Collection("control")]
     public class StructureBrowserTests : IDisposable
     {
+        private readonly ControlHost host;
         private readonly string dir = TestKit.NewTempDir("gvt-struct-");
 
+        public StructureBrowserTests(ControlHost host) { this.host = host; }
 
         public void Dispose() { Directory.Delete(dir, true); }
 
@@ -40,6 +47,45 @@ namespace GalviTec.Tests
             ModelTreeNode part = sm.ModelTreeNodeMap[12];
             Assert.Equal(ModelTreeNodeKind.PART, part.NodeType);
             Assert.Equal("Hull\\Deck-3\\Frame-12", part.NodePath);
+        }
+
+        // Open in the browser: Mono's file dialog, pointed at a folder, lists the .dav file there; picking it shows its assembly tree.
+        [Fact]
+        public void OpenListsDavFilesAndShowsThePickedFilesTree()
+        {
+            string dav = WriteDav("ship.dav");
+            string[] listed = null;
+            string root = host.Invoke(c =>
+            {
+                using (var browser = new StructureBrowserControl())
+                using (var timer = new Timer { Interval = 100 })
+                {
+                    timer.Tick += (o, e) =>
+                    {
+                        Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Modal);
+                        if (f == null) return;
+                        timer.Stop();
+                        try
+                        {
+                            var files = f.Controls.OfType<ListView>().Single();
+                            var open = f.Controls.OfType<Button>().Single(b => b.Text == "Open");
+                            f.Controls.OfType<ComboBox>().Single(cb => cb.DropDownStyle == ComboBoxStyle.DropDown).Text = dir;   // the file name box
+                            open.PerformClick();   // goes to the folder; the list fills in the background
+                            for (int i = 0; i < 40 && files.Items.Count == 0; i++) { Thread.Sleep(50); Application.DoEvents(); }
+                            listed = files.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+                            ListViewItem item = files.Items.Cast<ListViewItem>().FirstOrDefault(i => i.Text == "ship.dav");
+                            if (item != null) { item.Selected = true; open.PerformClick(); }
+                        }
+                        finally { if (f.Visible) f.Close(); }
+                    };
+                    timer.Start();
+                    browser.Controls.Find("btnOpen", true).OfType<Button>().Single().PerformClick();
+                    var tree = browser.Controls.Find("tvStructure", true).OfType<TreeView>().Single();
+                    return browser.SelectedFilePath == dav && tree.Nodes.Count == 1 ? tree.Nodes[0].Text : null;
+                }
+            });
+            Assert.Contains("ship.dav", listed);
+            Assert.Equal("Hull", root);
         }
 
         [Fact]
