@@ -105,7 +105,7 @@ namespace GalviTec.Tests
         {
             string lang = Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location), "GalviTec.NET.lang");
             File.WriteAllText(lang,
-                "<Resource><Language type=\"en-US\"><Text key=\"T6TEST\" value=\"Hello\"/></Language>" +
+                "<Resource><Language type=\"en-US\"><Text key=\"T6TEST\" value=\"Hello\"/><Text key=\"CON0001\" value=\"New model\"/></Language>" +
                 "<Language type=\"ja-JP\"><Text key=\"T6TEST\" value=\"Konnichiwa\"/></Language></Resource>");
             try
             {
@@ -116,6 +116,8 @@ namespace GalviTec.Tests
                     Assert.True(LanguageManager.IsLoaded());
                     c.Language.SetLanguageCode("EN-us");
                     Assert.Equal("Hello", LanguageManager.GetString("T6TEST"));
+                    // Language job: the chosen code relabels the control's toolbar.
+                    Assert.Equal("New model", ((ToolStripItem)typeof(GalviTec.NET.GalviTecControl).GetField("toolbarHomeNew", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(c)).Text);
                     c.Language.SetLanguageCode("ja-JP");
                     Assert.Equal("Konnichiwa", LanguageManager.GetString("T6TEST"));
                     Assert.Equal("", LanguageManager.GetString("T6NONE"));
@@ -126,6 +128,23 @@ namespace GalviTec.Tests
                 File.Delete(lang);
                 host.Invoke(c => c.Language.SetLanguageCode("ko-KR"));
             }
+        }
+
+        // Settings job: Tools -> Settings opens its dialog while a language file is loaded.
+        [Fact]
+        public void SettingsDialogOpensWithALanguageFileLoaded()
+        {
+            string lang = Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location), "GalviTec.NET.lang");
+            File.WriteAllText(lang, "<Resource><Language type=\"en-US\"><Text key=\"T6TEST\" value=\"Hello\"/></Language></Resource>");
+            string shown = null;
+            try
+            {
+                host.Invoke(c => Activator.CreateInstance(typeof(LanguageManager), BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { c }, null));
+                Assert.True(LanguageManager.IsLoaded());
+                host.WhileModal(c => c.ShowSettingDialog(), f => shown = f.GetType().Name);
+            }
+            finally { File.Delete(lang); }
+            Assert.Equal("SettingsDialog", shown);
         }
 
         [Fact]

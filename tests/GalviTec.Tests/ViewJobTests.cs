@@ -41,6 +41,11 @@ namespace GalviTec.Tests
 
         private static GalviTec.Core Core(GalviTecControl c) => c.CoreCtrl.VIZCore;
 
+        private static object Member(GalviTecControl c, string name) => (object)typeof(GalviTecControl).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(c)
+            ?? typeof(GalviTecControl).GetProperty(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(c);
+
+        private static void Click(GalviTecControl c, string item) => ((System.Windows.Forms.ToolStripItem)Member(c, item)).PerformClick();
+
         /// <summary>Runs body on a scene of one box (10 x 20 x 30 at 100,0,0) and restores camera and scene after.</summary>
         private T WithBox<T>(Func<GalviTecControl, BoundBox3D, T> body)
         {
@@ -148,6 +153,25 @@ namespace GalviTec.Tests
 
             AssertVector(new[] { 10f, 20f, 30f }, distances.Take(3).ToArray());
             Assert.Equal(distances[3] / 2f, distances[4], 2);
+        }
+
+        // Box zoom job: the toolbar's box zoom item hands the zoom-box drag to the view, and clearing the mode takes it back.
+        [Fact]
+        public void BoxZoomItemPutsTheViewInTheZoomBoxDrag()
+        {
+            var modes = host.Invoke(c =>
+            {
+                try
+                {
+                    Click(c, "toolbarHomeViewBoxZoom");
+                    string during = Core(c).ViewManager.ActiveView.ManipulationModeId;
+                    c.View.ClearManipulationMode();
+                    return new[] { during, Core(c).ViewManager.ActiveView.ManipulationModeId };
+                }
+                finally { c.View.ClearManipulationMode(); }
+            });
+
+            Assert.Equal(new[] { "ZoomBox", "" }, modes);
         }
 
         [Fact]
@@ -447,6 +471,34 @@ namespace GalviTec.Tests
                 });
 
                 Assert.Equal(new object[] { false, false, false, null, true, png, true, png, null, null, false }, seen);
+            }
+            finally { Directory.Delete(dir, true); }
+        }
+
+        // Environment job: with a model open, the toolbar's Environment item shows the attribute panel on the environment page.
+        [Fact]
+        public void EnvironmentItemShowsItsPage()
+        {
+            string dir = TestKit.NewTempDir("gvt-env-");
+            try
+            {
+                var seen = host.Invoke(c =>
+                {
+                    var tabs = (System.Windows.Forms.TabControl)Member(c, "tabControlAttribute");
+                    var before = tabs.SelectedTab;
+                    bool wasShown = (bool)Member(c, "IsAttrPanelVisible");
+                    TestKit.OpenPlant(c, dir);
+                    try
+                    {
+                        Click(c, "toolbarHomeWindowEnvironment");
+                        var shown = Tuple.Create(tabs.SelectedTab?.Name, (bool)Member(c, "IsAttrPanelVisible"));
+                        if (!wasShown && shown.Item2) Click(c, "toolbarHomeWindowEnvironment");
+                        return shown;
+                    }
+                    finally { tabs.SelectedTab = before; c.Model.Close(); }
+                });
+
+                Assert.Equal(Tuple.Create("tabPageEnvironment", true), seen);
             }
             finally { Directory.Delete(dir, true); }
         }
