@@ -404,7 +404,7 @@ namespace GalviTec.Tests
             host.Invoke(c =>
             {
                 TestKit.OpenPlant(c, dir);   // the dialog needs an opened model
-                c.Toolbar.GetItems(ToolbarKind.Main)["toolbarHomeAnimation"].PerformClick();
+                c.MainItem("toolbarHomeAnimation").PerformClick();
                 AnimationDialog dlg = Application.OpenForms.OfType<AnimationDialog>().Single();
                 try { Assert.True(dlg.Visible); }
                 finally { dlg.Dispose(); }

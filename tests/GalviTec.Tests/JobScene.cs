@@ -81,6 +81,10 @@ namespace GalviTec.Tests
             c.Decal.Clear();
         }
 
+        /// <summary>A toolbar item of the control (drop-down entries included) by its designer field name.</summary>
+        public static ToolStripItem MainItem(this GalviTecControl c, string name) =>
+            (ToolStripItem)typeof(GalviTecControl).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(c);
+
         /// <summary>Runs a test on the UI thread over a fresh JobScene, closing the model afterwards.</summary>
         public static void WithScene(this ControlHost host, Action<GalviTecControl, JobScene> test)
         {

@@ -109,7 +109,7 @@ namespace GalviTec.Tests
             host.WithScene((c, s) =>
             {
                 if (!c.IsNodePropertyPanelVisible)
-                    ((System.Windows.Forms.ToolStripItem)typeof(GalviTecControl).GetField("toolbarHomeWindowGeometry", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(c)).PerformClick();
+                    c.MainItem("toolbarHomeWindowGeometry").PerformClick();
                 c.Object3D.Select(new List<Node> { s.Pump }, true);
                 c.Object3D.Select(new List<Node> { s.Valve }, true, deselectOthers: true);
                 for (var t = DateTime.Now; DateTime.Now - t < TimeSpan.FromMilliseconds(400);) System.Windows.Forms.Application.DoEvents();   // the tab's refresh timer

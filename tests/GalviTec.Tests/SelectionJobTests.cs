@@ -206,7 +206,7 @@ namespace GalviTec.Tests
                 Application.ThreadException += onError;
                 try
                 {
-                    c.Toolbar.GetItems(ToolbarKind.Main)["toolbarHomeFind"].PerformClick();
+                    c.MainItem("toolbarHomeFind").PerformClick();
                     SearchNodeDialog dlg = Application.OpenForms.OfType<SearchNodeDialog>().Single();
                     try
                     {

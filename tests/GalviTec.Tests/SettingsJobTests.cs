@@ -117,7 +117,7 @@ namespace GalviTec.Tests
                     c.Language.SetLanguageCode("EN-us");
                     Assert.Equal("Hello", LanguageManager.GetString("T6TEST"));
                     // Language job: the chosen code relabels the control's toolbar.
-                    Assert.Equal("New model", ((ToolStripItem)typeof(GalviTec.NET.GalviTecControl).GetField("toolbarHomeNew", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(c)).Text);
+                    Assert.Equal("New model", c.MainItem("toolbarHomeNew").Text);
                     c.Language.SetLanguageCode("ja-JP");
                     Assert.Equal("Konnichiwa", LanguageManager.GetString("T6TEST"));
                     Assert.Equal("", LanguageManager.GetString("T6NONE"));

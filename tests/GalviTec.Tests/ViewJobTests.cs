@@ -44,7 +44,6 @@ namespace GalviTec.Tests
         private static object Member(GalviTecControl c, string name) => (object)typeof(GalviTecControl).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(c)
             ?? typeof(GalviTecControl).GetProperty(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(c);
 
-        private static void Click(GalviTecControl c, string item) => ((System.Windows.Forms.ToolStripItem)Member(c, item)).PerformClick();
 
         /// <summary>Runs body on a scene of one box (10 x 20 x 30 at 100,0,0) and restores camera and scene after.</summary>
         private T WithBox<T>(Func<GalviTecControl, BoundBox3D, T> body)
@@ -163,7 +162,7 @@ namespace GalviTec.Tests
             {
                 try
                 {
-                    Click(c, "toolbarHomeViewBoxZoom");
+                    c.MainItem("toolbarHomeViewBoxZoom").PerformClick();
                     string during = Core(c).ViewManager.ActiveView.ManipulationModeId;
                     c.View.ClearManipulationMode();
                     return new[] { during, Core(c).ViewManager.ActiveView.ManipulationModeId };
@@ -490,9 +489,9 @@ namespace GalviTec.Tests
                     TestKit.OpenPlant(c, dir);
                     try
                     {
-                        Click(c, "toolbarHomeWindowEnvironment");
+                        c.MainItem("toolbarHomeWindowEnvironment").PerformClick();
                         var shown = Tuple.Create(tabs.SelectedTab?.Name, (bool)Member(c, "IsAttrPanelVisible"));
-                        if (!wasShown && shown.Item2) Click(c, "toolbarHomeWindowEnvironment");
+                        if (!wasShown && shown.Item2) c.MainItem("toolbarHomeWindowEnvironment").PerformClick();
                         return shown;
                     }
                     finally { tabs.SelectedTab = before; c.Model.Close(); }
