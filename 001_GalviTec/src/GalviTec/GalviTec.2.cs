@@ -246,7 +246,7 @@ namespace GalviTec
                 // The int at offset 4 of the native shape is the same type tag that the As*
                 // methods test: 0 point, 1 line segment, 2 line segments, 3 polyline, 4 triangle,
                 // 5 rectangle, 6 circle, 7 mesh.
-                ShapeType result = *(ShapeType*)((IntPtr)m_shape + 4);
+                ShapeType result = m_shape != null ? *(ShapeType*)((IntPtr)m_shape + 4) : default(ShapeType);
                 // KeepAlive keeps this wrapper reachable until the native memory has been read.
                 // The object cannot be collected while the raw pointer is still in use.
                 GC.KeepAlive(this);
