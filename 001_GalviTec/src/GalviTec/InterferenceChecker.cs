@@ -59,9 +59,9 @@ namespace GalviTec {
             // The worker is cleared before the events are raised, so a handler can start a new
             // check.
             m_interferenceCheckAsyncWorker = null;
-            // BackgroundWorker throws if e.Result is read after cancellation, so the cancelled
-            // event reports progress 0 and no result.
-            if (e.Cancelled) {
+            // BackgroundWorker throws if e.Result is read after cancellation or an error in DoWork,
+            // so the cancelled event reports progress 0 and no result in both cases.
+            if (e.Cancelled || e.Error != null) {
                 InterferenceCheckEventArgs eventArgs = new InterferenceCheckEventArgs();
                 eventArgs.Progress = 0;
 
