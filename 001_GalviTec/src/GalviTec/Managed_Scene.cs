@@ -252,8 +252,9 @@ namespace GalviTec
             // Completion always reports 100, whatever the last progress value was.
             args.Progress = 100.0f;
             // Reading e.Result throws if the worker failed or was cancelled. In that case
-            // QueryCompleted is not raised.
-            args.Result = (QueryResult)e.Result;
+            // the result is left null.
+            if (e.Error == null && !e.Cancelled)
+                args.Result = (QueryResult)e.Result;
             QueryCompleted?.Invoke(this, args);
             // The worker reference is cleared only after subscribers have been notified.
             this.m_queryAsyncWorker = null;
