@@ -134,7 +134,7 @@ namespace GalviTec.Markup
             // measures they are given.
             if (args->type == viz.MeasureEventType.Deleted)
                 foreach (Measure m in e.Measures)
-                    m.Nullify();
+                    m?.Nullify();
         }
         /// <summary>
         /// Each call wraps the native measure in a fresh Measure that is never added to m_measures,
