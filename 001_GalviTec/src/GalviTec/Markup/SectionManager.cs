@@ -247,7 +247,7 @@ namespace GalviTec.Markup
             if (args->EventType == viz.SectionEvent.Delete)
             {
                 foreach (var section in e.Sections)
-                    section.Nullify();
+                    section?.Nullify();
             }
 
             GC.KeepAlive(this);
