@@ -381,7 +381,8 @@ namespace GalviTec.Markup
             {
                 foreach (GalviTec.Markup.Snapshot snapshot in eventArgs.Snapshots)
                 {
-                    snapshot.Nullify();
+                    if (snapshot != null)
+                        snapshot.Nullify();
                 }
             }
 
