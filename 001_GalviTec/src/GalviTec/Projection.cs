@@ -277,9 +277,9 @@ public partial class Projection : IDisposable
         m_internalCts = new CancellationTokenSource();
         CancellationToken token = m_internalCts.Token;
 
-        // The token only prevents the task from starting if cancellation comes first. Once the
-        // task runs, stopping depends on the worker observing the token.
-        Task<ProjectionResult> result = Task.Run(new Func<ProjectionResult>(ExecuteAsyncWorker), token);
+        // The task always starts so the worker can release the flag and pending handles. Stopping
+        // depends on the worker observing the token.
+        Task<ProjectionResult> result = Task.Run(new Func<ProjectionResult>(ExecuteAsyncWorker));
         GC.KeepAlive(this);
 
         return result;
