@@ -148,7 +148,9 @@ public partial class ShapeManager
         for( viz.Shape** i = args->shapes; i != args->shapes_end;++i )
         {
             // This lookup depends on the wrappers created above, which is why creation runs first.
-            eventArguments.AddShape( GetShape( *i )! );
+            Shape? found = GetShape( *i );
+            if( found != null )
+                eventArguments.AddShape( found );
         }
 
         if( args->type == (int)viz.ShapeEventType.Deleted )
