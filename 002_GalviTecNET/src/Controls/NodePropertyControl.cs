@@ -350,20 +350,26 @@ namespace GalviTec.NET.Controls
             btnCalculateGeometry.Enabled = false;
             btnCalculateGeometry.Text = LanguageManager.GetString("CM0114", "계산 중...");
 
+            // The nodes and mode are copied so a refresh during DoEvents cannot change them.
+            var nodes = new List<Node>(_currentNodes);
+            bool isMultiSelect = _isMultiSelect;
+            bool refreshPending = _refreshTimer.Enabled;
+            _refreshTimer.Stop();
+
             // 버튼 비활성화가 화면에 반영되도록 UI 처리
             Application.DoEvents();
 
             try
             {
-                if (!_isMultiSelect)
+                if (!isMultiSelect)
                 {
                     // 단일 선택
-                    CalculateSingleGeometry(_currentNodes[0]);
+                    CalculateSingleGeometry(nodes[0]);
                 }
                 else
                 {
                     // 다중 선택
-                    CalculateMultiGeometry(_currentNodes);
+                    CalculateMultiGeometry(nodes);
                 }
             }
             finally
@@ -371,7 +377,9 @@ namespace GalviTec.NET.Controls
                 // This runs even if a calculation throws, so the button never stays disabled on
                 // the busy label.
                 btnCalculateGeometry.Text = LanguageManager.GetString("CM0113", "지오메트리 계산");
-                btnCalculateGeometry.Enabled = true;
+                btnCalculateGeometry.Enabled = _currentNodes.Count > 0;
+                if (refreshPending)
+                    _refreshTimer.Start();
             }
         }
 
