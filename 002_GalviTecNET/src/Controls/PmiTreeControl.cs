@@ -820,7 +820,10 @@ namespace GalviTec.NET.Controls
 
         private void BuildTree()
         {
+            // The engine selection outlives a rebuild, so its reference is kept for the next click.
+            var selected = this._selectedElement;
             this.Clear();
+            this._selectedElement = selected;
 
             if (this.VIZCtrl == null || this.VIZCtrl.PMI.Pmis.Count == 0)
             {
