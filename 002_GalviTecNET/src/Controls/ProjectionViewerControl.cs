@@ -1324,7 +1324,10 @@ namespace GalviTec.NET.Controls
                     g.DrawLine(majorX ? strongPen : pen, p.X, 0, p.X, h);
                     if (majorX)
                         g.DrawString(FormatGridLabel(x), font, textBrush, p.X + 2, h - 14);
-                    x += step;
+                    float nextX = x + step;
+                    if (nextX <= x)
+                        break;
+                    x = nextX;
                 }
 
                 float y = (float)(Math.Floor(worldTop / step) * step);
@@ -1335,7 +1338,10 @@ namespace GalviTec.NET.Controls
                     g.DrawLine(majorY ? strongPen : pen, 0, p.Y, w, p.Y);
                     if (majorY)
                         g.DrawString(FormatGridLabel(y), font, textBrush, 2, p.Y + 1);
-                    y += step;
+                    float nextY = y + step;
+                    if (nextY <= y)
+                        break;
+                    y = nextY;
                 }
             }
         }
