@@ -417,7 +417,7 @@ namespace GalviTec.NET.Controls
                         if (!sec.IsSelected)
                             sec.IsSelected = true;
                     
-                        lvItem.SubItems[3].Text = "O";
+                        lvItem.SubItems[3].Text = sec.IsVisible ? "O" : "X";
                     }
                 }
             }
