@@ -65,8 +65,8 @@ namespace GalviTec.NET.Controls
                 else if (m.Msg == WM_PRINT || m.Msg == WM_PRINTCLIENT)
                 {
                     // WM_PAINT を経ない描画経路(渡された HDC)にも後描きで塗る
-                    if (m.LParam != IntPtr.Zero)
-                        using (var g = Graphics.FromHdc(m.LParam))
+                    if (m.WParam != IntPtr.Zero)
+                        using (var g = Graphics.FromHdc(m.WParam))
                             _paint(g);
                 }
             }
