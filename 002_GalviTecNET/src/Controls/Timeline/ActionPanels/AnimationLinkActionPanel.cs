@@ -413,6 +413,8 @@ namespace GalviTec.NET.Controls.Timeline.ActionPanels
             if (_valueChangedGuard.IsActive)
                 return;
 
+            _hasAnyChanged = true;
+
             Apply();
         }
         #endregion
