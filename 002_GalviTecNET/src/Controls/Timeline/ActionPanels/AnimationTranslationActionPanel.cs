@@ -72,8 +72,8 @@ namespace GalviTec.NET.Controls.Timeline.ActionPanels
                 cbXplus, cbXminus, cbYplus, cbYminus, cbZplus, cbZminus
             };
 
-            // Start time and duration go through TimeValueChanged, which applies the edit but does
-            // not set _hasAnyChanged.
+            // Start time and duration go through TimeValueChanged, which applies the edit and sets
+            // _hasAnyChanged.
             numStartTime.ValueChanged += TimeValueChanged;
             numDuration.ValueChanged += TimeValueChanged;
             numDirX.ValueChanged += ValueChanged;
@@ -156,16 +156,17 @@ namespace GalviTec.NET.Controls.Timeline.ActionPanels
             // the item had when it was loaded.
             BackupValues();
 
+            // The minimum is set inside the guard before the fill, so a clamped duration is only
+            // shown and not written into the action.
+            using (_valueChangedGuard.Begin())
+            {
+                numDuration.Minimum = (decimal)_animation.StepInterval.TotalSeconds;
+            }
+
             SetControlEnabled(true);
             SetValuesFromActionToControl();
 
             TimelineControl.Active.render.SetCurrentIndex(_laneItem.StartIndex, false, false);
-
-            // This is set after the guarded fill. If the stored duration is below one step,
-            // NumericUpDown raises Value to the new Minimum, and TimeValueChanged writes that
-            // duration into the action. For example, with a 0.1 s step a 0.05 s duration becomes
-            // 0.1 s.
-            numDuration.Minimum = (decimal)_animation.StepInterval.TotalSeconds;
         }
 
         private void SetDefaultValueToControl()
@@ -561,6 +562,7 @@ namespace GalviTec.NET.Controls.Timeline.ActionPanels
                 return;
             }
 
+            _hasAnyChanged = true;
             Apply();
         }
 
