@@ -55,8 +55,7 @@ namespace GalviTec.NET.Controls.Timeline.ActionPanels
 
             this.InitializeComponent();
 
-            // Start-time changes apply without setting _hasAnyChanged; only the visibility check
-            // box marks the panel changed.
+            // Start-time and visibility check box changes both apply and mark the panel changed.
             this.numStartTime.ValueChanged += this.TimeValueChanged;
             this.chkIsVisible.CheckedChanged += this.ValueChanged;
 
@@ -287,6 +286,7 @@ namespace GalviTec.NET.Controls.Timeline.ActionPanels
                 return;
             }
 
+            this._hasAnyChanged = true;
             this.Apply();
         }
 
