@@ -475,7 +475,7 @@ namespace GalviTec.NET.Controls.Timeline
         {
             base.OnMouseWheel(e);
             int linesPerClick = SystemInformation.MouseWheelScrollLines;
-            int dir = (e.Delta / 120) > 0 ? -1 : 1;
+            int dir = e.Delta > 0 ? -1 : 1;
             // Each wheel event moves MouseWheelScrollLines rows, whatever the magnitude of Delta.
             EmulateVerticalScroll(dir * linesPerClick);
         }
