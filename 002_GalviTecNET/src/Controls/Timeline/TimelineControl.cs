@@ -857,6 +857,7 @@ namespace GalviTec.NET.Controls.Timeline
             // EndIndexForPlayAnimation.
             if (this.EndIndexForPlayAnimation != -1 && this.render.timeScaler.CurrentIndex >= this.EndIndexForPlayAnimation)
             {
+                this.render.mouseMode = this.render.OriginMouseMode;
                 this.render.PauseAnimation();
                 this.render.SetCurrentIndex(this.EndIndexForPlayAnimation, false, false);
             }
