@@ -695,7 +695,7 @@ namespace GalviTec.NET.Controls.Timeline
             width = 0;
             height = 0;
 
-            long endTick = startTick + durationTick - 1;
+            long endTick = Math.Max(startTick, startTick + durationTick - 1);
 
             x = GetXPosition(startTick) + 1;
             // This 21 is the lane height. 21 - 2 leaves a one pixel gap above and below, and it
@@ -710,7 +710,7 @@ namespace GalviTec.NET.Controls.Timeline
             }
 
             if ((startTick < this.timeScaler.ViewEndTime.Ticks) &&
-                (this.timeScaler.ViewStartTime.Ticks < endTick))        //KEY가 보이는 상태
+                (this.timeScaler.ViewStartTime.Ticks <= endTick))        //KEY가 보이는 상태
             {
                 System.Drawing.Drawing2D.SmoothingMode origSmoothingMode = g.SmoothingMode;
                 g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
@@ -1488,7 +1488,7 @@ namespace GalviTec.NET.Controls.Timeline
                     item.StartIndex -= deletedIndexCount;
                 }
                 // 오른쪽 경계에 걸쳐 있는 경우 시작 시간과 duration 조정
-                else if ((boxStartIndex < item.StartIndex) && (item.StartIndex < boxEndIndex) && (boxEndIndex < item.EndIndex))
+                else if ((boxStartIndex <= item.StartIndex) && (item.StartIndex < boxEndIndex) && (boxEndIndex < item.EndIndex))
                 {
                     // subCount is taken from the original StartIndex, so it must be computed
                     // before StartIndex moves to the box start. With box 10..20, an item at 15..30
@@ -1506,7 +1506,7 @@ namespace GalviTec.NET.Controls.Timeline
                     deletedLaneItemList.Add(item);
                 }
                 // 왼쪽으로 걸쳐 있는 경우 과거 시간 조정
-                else if ((item.StartIndex < boxStartIndex) && (boxStartIndex < item.EndIndex) && (item.EndIndex < boxEndIndex))
+                else if ((item.StartIndex < boxStartIndex) && (boxStartIndex < item.EndIndex) && (item.EndIndex <= boxEndIndex))
                 {
                     // With box 10..20, an item at 5..15 keeps its start and loses the 5
                     // overlapping indexes, becoming 5..10.
