@@ -65,7 +65,7 @@ namespace GalviTec.NET.Controls.Timeline.ValueObject
         }
 
         /// <summary>
-        /// A type not listed in the switch leaves Title null, and ToString then throws.
+        /// A type not listed in the switch gets the same title as the parameterless constructor.
         /// </summary>
         public AnimationItem(AnimationItemType type)
         {
@@ -82,6 +82,8 @@ namespace GalviTec.NET.Controls.Timeline.ValueObject
                     Title = "New Animation"; break;
                 case AnimationItemType.CAMERA:
                     Title = "New Camera"; break;
+                default:
+                    Title = "New Animation"; break;
             }
             this.type = type;
             Enable = true;
