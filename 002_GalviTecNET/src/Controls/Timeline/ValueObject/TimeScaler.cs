@@ -757,7 +757,7 @@ namespace GalviTec.NET.Controls.Timeline.ValueObject
 
                     // When this guard trips, only ViewStartTime is reset to StartTime. ViewEndTime
                     // stays, so the visible span changes.
-                    if (ViewStartTime.Ticks + tick < 0)
+                    if (ViewStartTime.Ticks - tick < 0)
                     {
                         ViewStartTime = StartTime;
                     }
