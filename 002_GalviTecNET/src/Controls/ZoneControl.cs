@@ -1035,12 +1035,17 @@ namespace GalviTec.NET.Controls
             if (this.IsDisposed) return;
             if (Zone == null) return;
 
-            // Selection events marked FromView are not mirrored into the tree.
-            if (e != null && e.FromView) return;
-
             if (this.InvokeRequired)
             {
                 this.BeginInvoke(new MethodInvoker(() => { Zone_OnZoneSelectedEvent(sender, e); }));
+                return;
+            }
+
+            // A view click only reports the picked zone (none when nothing was hit). Selecting it
+            // raises the manager's own selected event, which is mirrored into the tree below.
+            if (e != null && e.FromView)
+            {
+                Zone.SetSelectedOnly(e.IDs);
                 return;
             }
 
