@@ -327,8 +327,8 @@ namespace GalviTec.NET.Data
             this.SetRotateX(angle, format, reset);
 
             var x = v.X;
-            var y = this.Matrix[5] * v.Y + this.Matrix[6] * v.Z;
-            var z = this.Matrix[9] * v.Y + this.Matrix[10] * v.Z;
+            var y = this.Matrix[5] * v.Y + this.Matrix[9] * v.Z;
+            var z = this.Matrix[6] * v.Y + this.Matrix[10] * v.Z;
             return new Vertex3D(x, y, z);
         }
 
@@ -377,9 +377,9 @@ namespace GalviTec.NET.Data
             // entries. Y passes through unchanged, and no translation is added.
             this.SetRotateY(angle, format, reset);
 
-            var x = this.Matrix[0] * v.X + this.Matrix[2] * v.Z;
+            var x = this.Matrix[0] * v.X + this.Matrix[8] * v.Z;
             var y = v.Y;
-            var z = this.Matrix[8] * v.X + this.Matrix[10] * v.Z;
+            var z = this.Matrix[2] * v.X + this.Matrix[10] * v.Z;
             return new Vertex3D(x, y, z);
         }
 
@@ -428,8 +428,8 @@ namespace GalviTec.NET.Data
             // entries. Z passes through unchanged, and no translation is added.
             this.SetRotateZ(angle, format, reset);
 
-            var x = this.Matrix[0] * v.X + this.Matrix[1] * v.Y;
-            var y = this.Matrix[4] * v.X + this.Matrix[5] * v.Y;
+            var x = this.Matrix[0] * v.X + this.Matrix[4] * v.Y;
+            var y = this.Matrix[1] * v.X + this.Matrix[5] * v.Y;
             var z = v.Z;
             return new Vertex3D(x, y, z);
         }
@@ -1282,24 +1282,24 @@ namespace GalviTec.NET.Data
         }
 
         /// <summary>
-        /// 각도를 Radian 단위로 변환합니다.
+        /// Radian을 각도 단위로 변환합니다.
         /// </summary>
         /// <param name="degree"></param>
         /// <returns></returns>
         public static float RadiansToDegrees(float degree)
         {
-            // Multiplies by π/180: 180 gives about 3.14159.
-            return Convert.ToSingle(degree * (Math.PI / 180.0));
+            // Multiplies by 180/π: 3.14159 gives about 180.
+            return Convert.ToSingle(degree * (180.0 / Math.PI));
         }
 
         /// <summary>
-        /// 각도를 Radian 단위로 변환합니다.
+        /// Radian을 각도 단위로 변환합니다.
         /// </summary>
         /// <param name="degree"></param>
         /// <returns></returns>
         public static float RadiansToDegrees(double degree)
         {
-            return Convert.ToSingle(degree * (Math.PI / 180.0));
+            return Convert.ToSingle(degree * (180.0 / Math.PI));
         }
          
         private float Det2x2(float a, float b, float c, float d)
