@@ -1037,8 +1037,8 @@ namespace GalviTec.NET.Dialogs
             tableLayoutPanel3.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 33f));
             tableLayoutPanel3.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 33f));
             tableLayoutPanel3.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 34f));
-            tableLayoutPanel3.Controls.Add(txtR3, 0, 0);
-            tableLayoutPanel3.Controls.Add(txtR2, 0, 0);
+            tableLayoutPanel3.Controls.Add(txtR3, 2, 0);
+            tableLayoutPanel3.Controls.Add(txtR2, 1, 0);
             tableLayoutPanel3.Controls.Add(txtR1, 0, 0);
             tableLayoutPanel3.Dock = DockStyle.Fill;
             tableLayoutPanel3.Location = new Point(3, 17);
