@@ -143,7 +143,10 @@ namespace GalviTec.NET.Dialogs
             if (this.rbFormatVIZX.Checked)
             {
                 if (this.rbModelAll.Checked)
-                    this.Model.ExportVIZX(exportPath);
+                {
+                    if (!this.Model.ExportVIZX(exportPath))
+                        throw new VIZCoreException(GetExportErrorMessage());
+                }
                 else if (!this.Model.ExportVIZX(exportPath, GetExportNodes()))
                     throw new VIZCoreException(GetExportErrorMessage());
             }
