@@ -148,7 +148,7 @@ namespace GalviTec.NET.Dialogs
 
             // If any of the 16 boxes is empty, the handler returns without touching the clipboard.
             // Convert.ToSingle parses with the current culture, and text it cannot read as a
-            // number throws.
+            // number shows a warning and ends the handler without touching the clipboard.
             if (string.IsNullOrEmpty(txtMatrix0.Text)) return;
             if (string.IsNullOrEmpty(txtMatrix1.Text)) return;
             if (string.IsNullOrEmpty(txtMatrix2.Text)) return;
@@ -168,22 +168,30 @@ namespace GalviTec.NET.Dialogs
 
             // Values must be added in the order 0 to 15 so that list index i matches txtMatrix{i}
             // and the grid position described in the paste handler.
-            converted.Add(Convert.ToSingle(txtMatrix0.Text));
-            converted.Add(Convert.ToSingle(txtMatrix1.Text));
-            converted.Add(Convert.ToSingle(txtMatrix2.Text));
-            converted.Add(Convert.ToSingle(txtMatrix3.Text));
-            converted.Add(Convert.ToSingle(txtMatrix4.Text));
-            converted.Add(Convert.ToSingle(txtMatrix5.Text));
-            converted.Add(Convert.ToSingle(txtMatrix6.Text));
-            converted.Add(Convert.ToSingle(txtMatrix7.Text));
-            converted.Add(Convert.ToSingle(txtMatrix8.Text));
-            converted.Add(Convert.ToSingle(txtMatrix9.Text));
-            converted.Add(Convert.ToSingle(txtMatrix10.Text));
-            converted.Add(Convert.ToSingle(txtMatrix11.Text));
-            converted.Add(Convert.ToSingle(txtMatrix12.Text));
-            converted.Add(Convert.ToSingle(txtMatrix13.Text));
-            converted.Add(Convert.ToSingle(txtMatrix14.Text));
-            converted.Add(Convert.ToSingle(txtMatrix15.Text));
+            try
+            {
+                converted.Add(Convert.ToSingle(txtMatrix0.Text));
+                converted.Add(Convert.ToSingle(txtMatrix1.Text));
+                converted.Add(Convert.ToSingle(txtMatrix2.Text));
+                converted.Add(Convert.ToSingle(txtMatrix3.Text));
+                converted.Add(Convert.ToSingle(txtMatrix4.Text));
+                converted.Add(Convert.ToSingle(txtMatrix5.Text));
+                converted.Add(Convert.ToSingle(txtMatrix6.Text));
+                converted.Add(Convert.ToSingle(txtMatrix7.Text));
+                converted.Add(Convert.ToSingle(txtMatrix8.Text));
+                converted.Add(Convert.ToSingle(txtMatrix9.Text));
+                converted.Add(Convert.ToSingle(txtMatrix10.Text));
+                converted.Add(Convert.ToSingle(txtMatrix11.Text));
+                converted.Add(Convert.ToSingle(txtMatrix12.Text));
+                converted.Add(Convert.ToSingle(txtMatrix13.Text));
+                converted.Add(Convert.ToSingle(txtMatrix14.Text));
+                converted.Add(Convert.ToSingle(txtMatrix15.Text));
+            }
+            catch (FormatException ex)
+            {
+                MessageBox.Show(ex.Message, "GalviTec.NET", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
 
             GalviTec.NET.Data.Matrix3D matrix = new GalviTec.NET.Data.Matrix3D(converted);
 
@@ -223,22 +231,30 @@ namespace GalviTec.NET.Dialogs
 
             // Parsing uses the current culture, the same one ToString used when the boxes were
             // filled, so pasted values read back unchanged on the same machine.
-            converted.Add(Convert.ToSingle(txtMatrix0.Text));
-            converted.Add(Convert.ToSingle(txtMatrix1.Text));
-            converted.Add(Convert.ToSingle(txtMatrix2.Text));
-            converted.Add(Convert.ToSingle(txtMatrix3.Text));
-            converted.Add(Convert.ToSingle(txtMatrix4.Text));
-            converted.Add(Convert.ToSingle(txtMatrix5.Text));
-            converted.Add(Convert.ToSingle(txtMatrix6.Text));
-            converted.Add(Convert.ToSingle(txtMatrix7.Text));
-            converted.Add(Convert.ToSingle(txtMatrix8.Text));
-            converted.Add(Convert.ToSingle(txtMatrix9.Text));
-            converted.Add(Convert.ToSingle(txtMatrix10.Text));
-            converted.Add(Convert.ToSingle(txtMatrix11.Text));
-            converted.Add(Convert.ToSingle(txtMatrix12.Text));
-            converted.Add(Convert.ToSingle(txtMatrix13.Text));
-            converted.Add(Convert.ToSingle(txtMatrix14.Text));
-            converted.Add(Convert.ToSingle(txtMatrix15.Text));
+            try
+            {
+                converted.Add(Convert.ToSingle(txtMatrix0.Text));
+                converted.Add(Convert.ToSingle(txtMatrix1.Text));
+                converted.Add(Convert.ToSingle(txtMatrix2.Text));
+                converted.Add(Convert.ToSingle(txtMatrix3.Text));
+                converted.Add(Convert.ToSingle(txtMatrix4.Text));
+                converted.Add(Convert.ToSingle(txtMatrix5.Text));
+                converted.Add(Convert.ToSingle(txtMatrix6.Text));
+                converted.Add(Convert.ToSingle(txtMatrix7.Text));
+                converted.Add(Convert.ToSingle(txtMatrix8.Text));
+                converted.Add(Convert.ToSingle(txtMatrix9.Text));
+                converted.Add(Convert.ToSingle(txtMatrix10.Text));
+                converted.Add(Convert.ToSingle(txtMatrix11.Text));
+                converted.Add(Convert.ToSingle(txtMatrix12.Text));
+                converted.Add(Convert.ToSingle(txtMatrix13.Text));
+                converted.Add(Convert.ToSingle(txtMatrix14.Text));
+                converted.Add(Convert.ToSingle(txtMatrix15.Text));
+            }
+            catch (FormatException ex)
+            {
+                MessageBox.Show(ex.Message, "GalviTec.NET", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
 
             GalviTec.NET.Data.Matrix3D matrix = new GalviTec.NET.Data.Matrix3D(converted);
 
