@@ -111,6 +111,7 @@ namespace GalviTec.NET.Dialogs
             this._pnlButtons.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             this._pnlButtons.Dock = DockStyle.Bottom;
             this._pnlButtons.Height = buttonHeight + sideMargin * 2;
+            this._pnlButtons.Width = 520;
             this._pnlButtons.Padding = new Padding(sideMargin);
 
             ConfigureButton(this._btnLoad, LanguageManager.GetString("T0840", "불러오기"), buttonWidth, buttonHeight);
