@@ -173,9 +173,8 @@ namespace GalviTec.NET.Dialogs
             this.VIZCtrl.View.XRay.Clear();
             this.VIZCtrl.View.EnableRender(true);
 
-            // With no hits the dialog returns here, so "Reverse Results" is never applied to an
-            // empty search.
-            if (Items.Count == 0)
+            // With no hits and "Reverse Results" unchecked, the dialog returns here.
+            if (Items.Count == 0 && !ckReverseresults.Checked)
             {
                 System.Windows.Forms.MessageBox.Show(LanguageManager.GetString("MG0001", "Result is empty."),
                                                      "GalviTec.NET",
