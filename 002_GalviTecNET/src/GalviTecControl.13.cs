@@ -123,12 +123,18 @@ namespace GalviTec.NET
 			if (toolStripContainer1 == null || !toolStripContainer1.IsHandleCreated)
 				return;
 
-			// The flag is cleared before the relayout, yet redraw stays off until the very end.
-			_SuppressToolbarVisibleHandler = false;
-			ApplyPanelLayout(toolStripContainer1.TopToolStripPanel);
-			ApplyPanelLayout(toolStripContainer1.LeftToolStripPanel);
-			ApplyPanelLayout(toolStripContainer1.RightToolStripPanel);
-			EndToolbarUpdate();
+			// The flag is cleared after the relayout, and redraw stays off until the very end.
+			try
+			{
+				ApplyPanelLayout(toolStripContainer1.TopToolStripPanel);
+				ApplyPanelLayout(toolStripContainer1.LeftToolStripPanel);
+				ApplyPanelLayout(toolStripContainer1.RightToolStripPanel);
+			}
+			finally
+			{
+				_SuppressToolbarVisibleHandler = false;
+				EndToolbarUpdate();
+			}
 		}
 
 		private void ShowInitialOverlay()
