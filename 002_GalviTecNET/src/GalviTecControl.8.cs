@@ -553,6 +553,8 @@ namespace GalviTec.NET
                     continue;
                 nodes.Add(newNode);
             }
+            if (nodes.Count == 0)
+                return;
             Object3D.FireObject3DVisibleChangedEvent(nodes, nodes[0].Visible);
         }
 
