@@ -241,7 +241,7 @@ namespace GalviTec.NET
             set
             {
                 if (_attrDock == null || _attrDock.Location != DockLocation.Left)
-                    splitAttribute.SplitterDistance = Math.Max(0, splitAttribute.Width - value);
+                    splitAttribute.SplitterDistance = Math.Max(0, splitAttribute.Width - value - splitAttribute.SplitterWidth);
                 else
                     splitMain.SplitterDistance = value;
             }
