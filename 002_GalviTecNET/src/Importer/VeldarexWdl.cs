@@ -90,10 +90,10 @@ namespace GalviTec.NET.Importer
         /// 생성자
         /// </summary>
         /// <param name="path">Wdl 파일 경로</param>
-        public VeldarexWdl(string path)
+        public VeldarexWdl(string path) : this()
         {
-            // This constructor does not create the collections, so a section absent from the file
-            // leaves its property null and methods that enumerate it throw.
+            // This constructor creates the collections first, so a section absent from the file
+            // leaves its property empty.
             Import(path);
         }
 
@@ -239,7 +239,7 @@ namespace GalviTec.NET.Importer
 
                 // A line ending in ';' continues the record. Its last two characters are dropped,
                 // and from the second such line on a comma goes before it. The first line without
-                // ';' is appended with no separator and closes the record. For "A:P1,;" the buffer
+                // ';' is appended, after a comma if the buffer is not empty, and closes the record. For "A:P1,;" the buffer
                 // becomes "A:P1".
                 if (str.Substring(str.Length - 1) == ";")
                 {
@@ -247,7 +247,7 @@ namespace GalviTec.NET.Importer
                     else                                        sb.AppendFormat(string.Format(",{0}", str.Substring(0, str.Length - 2)));
                                                                 continue;
                 }
-                else                                            sb.Append(str);
+                else                                            sb.Append(sb.Length > 0 ? "," + str : str);
 
                 VeldarexWdlMatchingTree obj = new VeldarexWdlMatchingTree(sb.ToString());
                 // A repeated assembly name keeps the first record.
