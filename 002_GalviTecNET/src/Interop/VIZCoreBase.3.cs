@@ -783,8 +783,10 @@ namespace GalviTec.NET.Interop
             try
             {
                 byte[] raw = Convert.FromBase64String(base64String);
-                using (var ms = new MemoryStream(raw, 0, raw.Length))
-                    return Image.FromStream(ms, true);
+                // GDI+ needs the source stream to stay open for as long as the image is used, so
+                // this stream is not disposed here.
+                var ms = new MemoryStream(raw, 0, raw.Length);
+                return Image.FromStream(ms, true);
             }
             catch (System.Exception)
             {
