@@ -122,7 +122,7 @@ namespace GalviTec.NET.IxvizoCore {
 
             this.Transform = new float[16];
             for (int i = 0; i < 16; i++) {
-                this.Transform[i] = BitConverter.ToInt32(bytes, 20 + i * 4);
+                this.Transform[i] = BitConverter.ToSingle(bytes, 20 + i * 4);
             }
 
             float[] bndb = new float[6];
