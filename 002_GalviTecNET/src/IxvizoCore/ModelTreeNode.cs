@@ -201,6 +201,7 @@ namespace GalviTec.NET.IxvizoCore {
             this.EntityId = entityId;
 
             this.ChildEntityId = new List<long>();
+            this.ChildParentRelationMap = new Dictionary<long, long>();
             this.PropertyTable = new Dictionary<int, List<NodeAttribute>>();
         }
 
