@@ -108,6 +108,7 @@ namespace GalviTec.NET.IxvizoCore {
             // The last structure block in the file is used. A negative value means there is none.
             int tempposStruct = FindLast(_CFContentsType.CTStructure);
             if (tempposStruct < 0) {
+                Close();
                 timer.Stop();
                 ElapsedMilliseconds = timer.ElapsedMilliseconds;
                 return null;
@@ -278,6 +279,12 @@ namespace GalviTec.NET.IxvizoCore {
                         }
                     }
                 }
+
+                tempStreamStruct.Close();
+                tempDataStruct.Close();
+
+                // The file is closed here because LoadProperty opens it again through OpenHeader.
+                Close();
 
                 LoadProperty(File);
 
@@ -456,8 +463,9 @@ namespace GalviTec.NET.IxvizoCore {
 
                 tempStreamStruct.Close();
                 tempDataStruct.Close();
+                Close();
 
-                // This must run after the structure streams are closed, since it reopens the file.
+                // This must run after the structure streams and the file are closed, since it reopens the file.
                 LoadProperty(File);
 
                 timer.Stop();
