@@ -570,11 +570,16 @@ namespace GalviTec.NET.IxvizoCore.Vizx
         private static int[] Union(List<ArraySegment<int>> segs)
         {
             if (segs.Count == 0) return Empty;
-            // A single segment is copied as-is, without sorting or removing duplicates.
+            // A single segment is already ascending, so it is copied without sorting and only
+            // adjacent duplicates are removed.
             if (segs.Count == 1)
             {
                 var r = new int[segs[0].Count];
                 Array.Copy(segs[0].Array, segs[0].Offset, r, 0, r.Length);
+                int m = 0;
+                for (int i = 0; i < r.Length; i++)
+                    if (i == 0 || r[i] != r[i - 1]) r[m++] = r[i];
+                if (m < r.Length) Array.Resize(ref r, m);
                 return r;
             }
             long total = 0;
