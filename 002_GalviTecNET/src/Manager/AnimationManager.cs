@@ -161,6 +161,7 @@ namespace GalviTec.NET.Manager
             // list.
             VIZCore.AnimationManager.DeleteAnimation(animation.AnimationInCore);
             _animationList.Remove(animation);
+            LastOperationResult = OperationResult.Success;
 
             VIZCtrl.SHInvoke(() =>
             {
