@@ -24,6 +24,8 @@ namespace GalviTec.NET.Manager
 
         private int clashID;
 
+        private int runningID = -1;
+
         private bool IsUpdate;
 
         private bool IsTestPathPlaying;
@@ -89,19 +91,18 @@ namespace GalviTec.NET.Manager
                 return;
             }
 
-            // Outside an update, the finished result is credited to the test with the highest id
-            // handed out so far, clashID - 1. With tests 0, 1 and 2 added, clashID is 3 and the
-            // result goes to test 2.
-            int id = this.clashID - 1;
+            // Outside an update, the finished result is credited to the test that
+            // _PerformInterferenceCheck last started.
+            int id = this.runningID;
 
             ClashTest tmp = ClashTests[id];
             TimeSpan time = DateTime.Now - tmp.TestDate;
             tmp._ElapsedTime = time;
             tmp._Status = ClashTest.TestStatus.FINISH;
 
-            // Add throws if this id already holds a result. A rerun of a test must therefore come
-            // through Update, whose branch above overwrites the entry instead.
-            DicClashID.Add(id, result);
+            // A rerun of a test overwrites the result already stored for its id, as the update
+            // branch above does.
+            DicClashID[id] = result;
 
             var tmpSymbolList = result.Items.AsParallel().Select(rItem => rItem).ToList();
             // The same append rule applies here as in the update branch.
@@ -1239,9 +1240,6 @@ namespace GalviTec.NET.Manager
         /// <returns>검사 그룹을 구성할 수 없으면 거짓, 아니면 참이 반환된다.</returns>
         public bool Update(ClashTest item)
         {
-            // This is set before anything else, so that the engine's finish is routed to the
-            // update branch of FireFinishedEvent for updateID.
-            IsUpdate = true;
             if (ClashTests.ContainsKey(item.ID))
             {
                 // The item must already be registered, because ClashTests[item.ID] is read again
@@ -1269,6 +1267,9 @@ namespace GalviTec.NET.Manager
 
             }
             ClashTests[item.ID].Task = task;
+            // This is set just before the engine starts, so that the engine's finish is routed to
+            // the update branch of FireFinishedEvent for updateID.
+            IsUpdate = true;
             // This starts the engine directly. It skips the status, TestDate and progress form
             // handling done in _PerformInterferenceCheck.
             VIZCore.InterferenceChecker.CheckInterferenceAsync(task);
@@ -1287,6 +1288,7 @@ namespace GalviTec.NET.Manager
 
             //넘버링을 위한 작업
             ClashTests.Remove(id);
+            clashID--;
             DicClashID.Remove(id);
             DicClashSymbol.Remove(id);
             // Ids are kept dense: every test above the removed id moves down by one. With ids 0 to
@@ -1449,6 +1451,7 @@ namespace GalviTec.NET.Manager
                 // time from here.
                 ClashTests[id]._TestDate = DateTime.Now;
                 ClashTests[id]._Status = ClashTest.TestStatus.PROCESSING;
+                runningID = id;
 
                 // The request returns before the check ends. Completion arrives through
                 // FireFinishedEvent.
