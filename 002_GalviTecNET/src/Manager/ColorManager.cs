@@ -787,6 +787,7 @@ namespace GalviTec.NET.Manager
             var ini = new IniFile();
             if (File.Exists(filePathIni))
             {
+                ini.Load(filePathIni, false);
                 string sideWindowXMin = ini["ColorDialog"]["CustomColors"].GetString(false, false, "");
                 if (!string.IsNullOrEmpty(sideWindowXMin))
                 {
