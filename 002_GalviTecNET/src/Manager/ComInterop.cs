@@ -37,13 +37,13 @@ namespace GalviTec.NET.Manager {
         [PreserveSig] int SetItem([In] ref Guid guidKey, IntPtr Value);
         [PreserveSig] int DeleteItem([In] ref Guid guidKey);
         [PreserveSig] int DeleteAllItems();
-        [PreserveSig] int SetUINT32([In] Guid guidKey, int unValue);
-        [PreserveSig] int SetUINT64([In] Guid guidKey, long unValue);
-        [PreserveSig] int SetDouble([In] Guid guidKey, double fValue);
-        [PreserveSig] int SetGUID([In] Guid guidKey, [In] Guid guidValue);
-        [PreserveSig] int SetString([In] Guid guidKey, [MarshalAs(UnmanagedType.LPWStr), In] string wszValue);
-        [PreserveSig] int SetBlob([In] Guid guidKey, [In] byte[] pBuf, int cbBufSize);
-        [PreserveSig] int SetUnknown([In] Guid guidKey, [MarshalAs(UnmanagedType.IUnknown)] object pUnknown);
+        [PreserveSig] int SetUINT32([In, MarshalAs(UnmanagedType.LPStruct)] Guid guidKey, int unValue);
+        [PreserveSig] int SetUINT64([In, MarshalAs(UnmanagedType.LPStruct)] Guid guidKey, long unValue);
+        [PreserveSig] int SetDouble([In, MarshalAs(UnmanagedType.LPStruct)] Guid guidKey, double fValue);
+        [PreserveSig] int SetGUID([In, MarshalAs(UnmanagedType.LPStruct)] Guid guidKey, [In, MarshalAs(UnmanagedType.LPStruct)] Guid guidValue);
+        [PreserveSig] int SetString([In, MarshalAs(UnmanagedType.LPStruct)] Guid guidKey, [MarshalAs(UnmanagedType.LPWStr), In] string wszValue);
+        [PreserveSig] int SetBlob([In, MarshalAs(UnmanagedType.LPStruct)] Guid guidKey, [In] byte[] pBuf, int cbBufSize);
+        [PreserveSig] int SetUnknown([In, MarshalAs(UnmanagedType.LPStruct)] Guid guidKey, [MarshalAs(UnmanagedType.IUnknown)] object pUnknown);
         /// <summary>
         /// Each LockStore needs a matching UnlockStore, even on failure paths.
         /// </summary>
