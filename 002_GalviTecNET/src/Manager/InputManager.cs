@@ -1059,7 +1059,10 @@ namespace GalviTec.NET.Manager
 
         private void SaveCustomToIni(string path)
         {
-            ExportCustomBindingsFor(path, _customBasePreset, _customOverrides);
+            if (!ExportCustomBindingsFor(path, _customBasePreset, _customOverrides))
+            {
+                throw new IOException("Could not write custom bindings.");
+            }
         }
 
         /// <summary>
