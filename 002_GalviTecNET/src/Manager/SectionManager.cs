@@ -478,6 +478,7 @@ namespace GalviTec.NET.Manager
         public SectionItem FromID(uint id)
         {
             var section = SECTION_Find(id);
+            if (section == null) return null;
             return new SectionItem(VIZCore, section);
         }
         /// <summary>
@@ -1685,7 +1686,8 @@ namespace GalviTec.NET.Manager
         public void EnableSections(IEnumerable<SectionItem> sections, bool enable)
         {
             if (sections == null) return;
-            var _Sections = (IEnumerable<Section>)sections;
+            var ids = sections.Select(s => s.ID).ToList();
+            var _Sections = VIZCore.SectionManager.Sections.Where(s => ids.Contains(s.ID)).ToList();
             VIZCore.SectionManager.EnableSections(_Sections, enable);
         }
 
