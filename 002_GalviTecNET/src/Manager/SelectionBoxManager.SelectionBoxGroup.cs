@@ -90,12 +90,12 @@ namespace GalviTec.NET.Manager
             bool ans = false;
             foreach (int item in items)
             {
-                if (item == Item1.ID)
+                if (Item1 != null && item == Item1.ID)
                 {
                     ans = true;
                     break;
                 }
-                if (item == Item2.ID)
+                if (Item2 != null && item == Item2.ID)
                 {
                     ans = true;
                     break;
