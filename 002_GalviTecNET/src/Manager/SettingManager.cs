@@ -1120,9 +1120,16 @@ namespace GalviTec.NET.Manager
             }
 
             // FileMode.Create replaces any existing file, so keys not written above are gone
-            // afterwards. Exceptions from saving are not caught here, so LastOperationResult
-            // changes only after a completed write.
-            ini.Save(path, System.IO.FileMode.Create);
+            // afterwards. A failed save returns false with FileWriteError.
+            try
+            {
+                ini.Save(path, System.IO.FileMode.Create);
+            }
+            catch (Exception)
+            {
+                LastOperationResult = OperationResult.FileWriteError;
+                return false;
+            }
 
             LastOperationResult = OperationResult.Success;
             return true;
