@@ -161,7 +161,7 @@ namespace GalviTec.NET.Manager
             if (string.IsNullOrEmpty(key))
                 throw new NullReferenceException("Key is null.");
             else
-                return FromNode(node).ContainsKey(key);
+                return FromNode(node).Cast<ObjectAttribute>().Any(a => a.Category == category && a.Key == key);
         }
 
         public void Add(InstanceID id, string category, string key, string val)
@@ -376,12 +376,12 @@ namespace GalviTec.NET.Manager
             {
                 foreach (var node in entity.Nodes)
                 {
-                    // The dictionary is keyed by attribute name across all categories, so oldKey
-                    // is matched regardless of category. Dictionary.Add throws if a node holds the
-                    // same name twice, for example under two categories.
+                    // The dictionary holds only attributes of the given category, keyed by name,
+                    // so oldKey is matched within that category. A repeated name keeps the last value.
                     var dict = new Dictionary<string, string>();
                     foreach (var attr in node.GetAttributes())
-                        dict.Add(attr.Name, attr.Value);
+                        if (attr.Category == category)
+                            dict[attr.Name] = attr.Value;
                     string oldVal;
                     if (dict.TryGetValue(oldKey, out oldVal) && oldVal != null)
                         node.UpdateAttribute(category, oldKey, category, newKey, oldVal);
