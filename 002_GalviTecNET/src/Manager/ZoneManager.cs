@@ -503,7 +503,7 @@ namespace GalviTec.NET.Manager
         /// </summary>
         private void ZONE_BeginEdit()
         {
-            if (_EditDepth == 0 && !_IsRestoring)
+            if (_EditDepth == 0 && !_IsRestoring && _UndoLimit > 0)
             {
                 _UndoStack.Push(ZONE_CaptureSnapshot());
                 while (_UndoStack.Count > _UndoLimit && _UndoLimit > 0) ZONE_TrimUndo();
@@ -1758,7 +1758,7 @@ namespace GalviTec.NET.Manager
         }
 
         /// <summary>
-        /// The flipped plane keeps its stored offset.
+        /// The flipped plane's stored offset is negated along with its D.
         /// </summary>
         public bool FlipPlane(int id, int planeIndex)
         {
@@ -1777,6 +1777,8 @@ namespace GalviTec.NET.Manager
                 new V3(-hs.N.X, -hs.N.Y, -hs.N.Z), -hs.D);
 
             if (!ZONE_RebuildEntry(entry, spaces)) return ZONE_Fail(ZoneOperationResult.NotClosedSolid);
+            if (entry.PlaneOffsets != null && planeIndex < entry.PlaneOffsets.Count)
+                entry.PlaneOffsets[planeIndex] = -entry.PlaneOffsets[planeIndex];
             Render();
             FireZoneGeometryChangedEvent(id, ZoneGeometryChangeReason.PlaneChanged);
             return ZONE_Ok();
