@@ -396,10 +396,10 @@ namespace GalviTec.NET.Rendering
                     for (int i = 0; i < _Items.Count; i++)
                     {
                         DataSetItem item = _Items[i];
-                        snap[i].Mode = item.Mode;
+                        snap[i].Mode = item.DrawMode;
                         snap[i].VertexOffset = item.VertexOffset;
-                        snap[i].VertexCount = item.VertexCount;
-                        snap[i].Strips = item.Strips;
+                        snap[i].VertexCount = item.DrawVertexCount;
+                        snap[i].Strips = item.DrawStrips;
                         snap[i].PointSizeMm = item.PointSizeMm;
                         snap[i].LineWidth = item.LineWidth;
                         snap[i].Opacity = item.Opacity;
@@ -754,7 +754,12 @@ namespace GalviTec.NET.Rendering
             lock (_Lock)
             {
                 for (int i = 0; i < items.Length; i++)
+                {
                     items[i].VertexOffset = offsets[i];
+                    items[i].DrawMode = items[i].Mode;
+                    items[i].DrawVertexCount = items[i].VertexCount;
+                    items[i].DrawStrips = items[i].Strips;
+                }
                 _Spare = _Vertices;
                 _Vertices = buffer;
                 _FloatCount = v;
@@ -874,6 +879,10 @@ namespace GalviTec.NET.Rendering
             public float[] Xyz;
             public float[] Rgb;
             public StripRange[] Strips;
+            // Mode, count and strips as last packed by Rebuild; the draw thread reads only these.
+            public DataSetMode DrawMode;
+            public int DrawVertexCount;
+            public StripRange[] DrawStrips;
             public int VertexOffset;
             public int VertexCount;
             public float PointSizeMm;
