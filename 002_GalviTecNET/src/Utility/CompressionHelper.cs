@@ -64,7 +64,7 @@ namespace GalviTec.NET.Utility
                         }
                         else
                         {
-                            return Encoding.UTF8.GetString(compressedStream.ToArray());
+                            return Encoding.GetEncoding("ISO-8859-1").GetString(compressedStream.ToArray());
                         }
                     }
                 }
