@@ -61,9 +61,10 @@ namespace GalviTec.NET.Utility
         }
 
         /// <summary>
-        /// _Loaded and _Items are only touched while _Sync is held.
+        /// _Loaded, _FileUnusable and _Items are only touched while _Sync is held.
         /// </summary>
         private static bool _Loaded = false;
+        private static bool _FileUnusable = false;
         private static readonly object _Sync = new object();
         private static List<SearchSetItem> _Items = new List<SearchSetItem>();
 
@@ -74,9 +75,11 @@ namespace GalviTec.NET.Utility
                 return;
             }
 
-            // Set before reading, so a missing, unreadable or newer file is tried only once per
-            // process. The cache then stays empty until something is added.
+            // Set before reading, so a missing or newer file is tried only once per process. An
+            // unreadable file is tried again on the next call. While a stored file cannot be used,
+            // saves are refused so that it is not overwritten.
             _Loaded = true;
+            _FileUnusable = false;
 
             try
             {
@@ -91,9 +94,11 @@ namespace GalviTec.NET.Utility
                     return;
                 }
 
+                _FileUnusable = true;
                 SearchSetJsonFile file = ReadJsonFile(filePath);
                 if (file == null)
                 {
+                    _Loaded = false;
                     return;
                 }
 
@@ -119,6 +124,7 @@ namespace GalviTec.NET.Utility
                 // Swapped in only after the whole file has been read, so an exception leaves the
                 // previous list in place.
                 _Items = sanitized;
+                _FileUnusable = false;
             }
             catch
             {
@@ -128,7 +134,7 @@ namespace GalviTec.NET.Utility
         private static bool Save()
         {
             string filePath = GetSearchSetFilePath();
-            if (filePath == null)
+            if (filePath == null || _FileUnusable)
             {
                 return false;
             }
