@@ -612,7 +612,7 @@ namespace GalviTec.NET.Utility
                 for (int i = 0; i < 6; i++) bbox[i] = ReadF32(s, ref p);
                 ushort nVtx = BitConverter.ToUInt16(s, p); p += 2;
                 ushort nTri = BitConverter.ToUInt16(s, p); p += 2;
-                if (nVtx == 0 || nTri == 0) continue;
+                if (nVtx == 0 || nTri == 0) { if (s[p++] != 0) p += 4; continue; }
                 byte[] matColor = new byte[] { 0xC8, 0xC8, 0xC8, 0xFF };
                 if (s[p++] != 0) { matColor = new byte[] { s[p], s[p + 1], s[p + 2], s[p + 3] }; p += 4; }
                 else if (bodyNode != null && bodyNode.BodyColor != null)
