@@ -325,19 +325,23 @@ namespace GalviTec.NET.Utility.Zone
                     AppendEdgeChain(poly, v1, v2, tol);
                     AppendEdgeChain(poly, v2, v0, tol);
                     // More than three entries means some vertex lies on an edge. The polygon is
-                    // fanned from its first corner, and slivers thinner than tol are dropped.
+                    // fanned from its first inserted vertex, and slivers thinner than tol are dropped.
                     if (poly.Count > 3)
                     {
                         changed = true;
+                        int n = poly.Count;
+                        int s = 1;
+                        while (s < n - 1 && (poly[s] == v1 || poly[s] == v2)) s++;
                         // 팬 삼각화 — 용접 허용오차 기준으로 퇴화 조각은 걸러 낸다.
-                        for (int k = 1; k + 1 < poly.Count; k++)
+                        for (int k = 1; k + 1 < n; k++)
                         {
-                            V3 pA = Vertices[poly[0]], pB = Vertices[poly[k]], pC = Vertices[poly[k + 1]];
+                            int iA = poly[s], iB = poly[(s + k) % n], iC = poly[(s + k + 1) % n];
+                            V3 pA = Vertices[iA], pB = Vertices[iB], pC = Vertices[iC];
                             V3 cross = (pB - pA).Cross(pC - pA);
                             double clen = cross.Length;
                             double slen = Math.Max((pB - pA).Length, Math.Max((pC - pB).Length, (pA - pC).Length));
                             if (slen <= 1e-30 || clen / slen < tol) continue; // 퇴화 조각 제외
-                            resultIdx.Add(poly[0]); resultIdx.Add(poly[k]); resultIdx.Add(poly[k + 1]);
+                            resultIdx.Add(iA); resultIdx.Add(iB); resultIdx.Add(iC);
                         }
                     }
                     else
