@@ -951,13 +951,15 @@ namespace GalviTec.NET.Utility.Zone
             return (anyContactA || anyContactB) ? acc : null;
         }
 
-        // Coarsens the sampling step until the estimated number of sample points on the triangles facing rayDir is at most 120000
+        // Coarsens the sampling step until the estimated number of sample points on the triangles facing rayDir is at most 120000,
+        // or until every counted triangle is sampled at its corners only and the estimate cannot drop further
         private static double PickSampleStep(Volume from, Vec3 rayDir, double baseStep)
         {
             double step = Math.Max(1e-9, baseStep);
             for (;;)
             {
                 long est = 0;
+                bool anyMulti = false;
                 foreach (int[] t in from.Triangles)
                 {
                     Vec3 p0 = from.Vertices[t[0]], p1 = from.Vertices[t[1]], p2 = from.Vertices[t[2]];
@@ -969,13 +971,14 @@ namespace GalviTec.NET.Utility.Zone
                     if (cross.Dot(rayDir) / cl < 1e-6) continue;               // Not facing rayDir
                     double maxE = Math.Max((p1 - p0).Length, Math.Max((p2 - p1).Length, (p0 - p2).Length));
                     long segs = Math.Max(1L, (long)Math.Ceiling(maxE / step));
+                    if (segs > 1) anyMulti = true;
                     // This matches the sweep's point count of (segs+1)(segs+2)/2, e.g. 15 for segs
                     // = 4.
                     est += (segs + 1) * (segs + 2) / 2;
                     // Counting stops once the limit is passed, and the step then grows by 1.5×.
                     if (est > 120000) break;
                 }
-                if (est <= 120000) return step;
+                if (est <= 120000 || !anyMulti) return step;
                 step *= 1.5;
             }
         }
