@@ -733,8 +733,8 @@ namespace GalviTec.NET
                 }
                 QueryCondition condition = new QueryCondition();
                 condition.NodeType = ((QueryNodeType)0 | QueryNodeType.Body);
-                // Counts BodyPart nodes within the found result only.
-                return (int)findResult.Filter(condition).NodeCount;
+                // Counts BodyPart nodes within the subtree of the found node.
+                return (int)findResult.Entities[0].Nodes[0].Query(condition).NodeCount;
             }
 
             internal void OBJECT3D_Show_Name(string name, bool visible, bool fullMatch = false)
