@@ -199,7 +199,7 @@ namespace GalviTec.Markup
 			{
 				foreach (Decal decal in marsEventArgs.Decals)
 				{
-					decal.Nullify();
+					decal?.Nullify();
 				}
 			}
 		}

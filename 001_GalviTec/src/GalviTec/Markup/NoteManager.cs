@@ -143,7 +143,7 @@ namespace GalviTec.Markup
             {
                 foreach (Note note in note_args.Notes)
                 {
-                    note.Nullify();
+                    note?.Nullify();
                 }
             }
         }
