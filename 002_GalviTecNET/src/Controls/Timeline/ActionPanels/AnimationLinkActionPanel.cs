@@ -73,7 +73,8 @@ namespace GalviTec.NET.Controls.Timeline.ActionPanels
                 if (_isLoaded)
                     return;
 
-                SetControlEnabled(false);
+                if (!IsInUse(out _))
+                    SetControlEnabled(false);
 
                 _isLoaded = true;
             };

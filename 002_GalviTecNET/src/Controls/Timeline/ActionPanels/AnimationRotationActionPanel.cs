@@ -105,7 +105,8 @@ namespace GalviTec.NET.Controls.Timeline.ActionPanels
                     return;
 
                 // Enable Off
-                SetControlEnabled(false);
+                if (!IsInUse(out bool _))
+                    SetControlEnabled(false);
 
                 _isLoaded = true;
             };

@@ -68,7 +68,10 @@ namespace GalviTec.NET.Controls.Timeline.ActionPanels
                     return;
                 }
 
-                this.SetControlEnabled(false);
+                if (!this.IsInUse(out _))
+                {
+                    this.SetControlEnabled(false);
+                }
                 this._isLoaded = true;
             };
         }

@@ -75,7 +75,10 @@ namespace GalviTec.NET.Controls.Timeline.ActionPanels
 				{
 					return;
 				}
-				SetControlEnabled(false);
+				if (!IsInUse(out _))
+				{
+					SetControlEnabled(false);
+				}
 				_isLoaded = true;
 			};
 		}
