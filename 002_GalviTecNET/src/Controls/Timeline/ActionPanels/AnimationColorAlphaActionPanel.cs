@@ -441,13 +441,15 @@ namespace GalviTec.NET.Controls.Timeline.ActionPanels
         }
 
         /// <summary>
-        /// Editing the start time applies it live but does not set _hasAnyChanged.
+        /// Editing the start time applies it live and marks the item changed.
         /// </summary>
         private void TimeValueChanged(object sender, EventArgs e)
         {
             if (_valueChangedGuard.IsActive)
                 return;
             
+            _hasAnyChanged = true;
+
             Apply();
         }
         #endregion

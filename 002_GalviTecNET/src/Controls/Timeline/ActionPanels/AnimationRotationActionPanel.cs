@@ -653,13 +653,15 @@ namespace GalviTec.NET.Controls.Timeline.ActionPanels
         }
 
         /// <summary>
-        /// Start time and duration apply live but do not set _hasAnyChanged, so a time-only edit is
-        /// not reported by HasAnyChanged.
+        /// Start time and duration apply live and set _hasAnyChanged, so a time-only edit is
+        /// reported by HasAnyChanged.
         /// </summary>
         private void TimeValueChanged(object sender, EventArgs e)
         {
             if (_valueChangedGuard.IsActive)
                 return;
+
+            _hasAnyChanged = true;
 
             Apply();
         }

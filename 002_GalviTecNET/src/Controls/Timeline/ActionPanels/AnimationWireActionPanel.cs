@@ -582,7 +582,8 @@ namespace GalviTec.NET.Controls.Timeline.ActionPanels
 				return;
 			}
 
-			// Time edits are applied at once but do not set _hasAnyChanged.
+			// Time edits are applied at once and mark the item changed.
+			_hasAnyChanged = true;
 			Apply();
 		}
 
