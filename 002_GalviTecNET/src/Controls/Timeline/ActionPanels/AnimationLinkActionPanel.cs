@@ -132,6 +132,13 @@ namespace GalviTec.NET.Controls.Timeline.ActionPanels
             // returns to the state at binding time.
             BackupValues();
 
+            // Set inside the guard before the values are loaded, so a duration below one step is
+            // only shown clamped and not written to the action.
+            using (_valueChangedGuard.Begin())
+            {
+                numDuration.Minimum = (decimal)_animation.StepInterval.TotalSeconds;
+            }
+
             SetControlEnabled(true);
 
             SetValuesFromActionToControl();
@@ -139,12 +146,6 @@ namespace GalviTec.NET.Controls.Timeline.ActionPanels
             SetExplainText();
 
             TimelineControl.Active.render.SetCurrentIndex(_laneItem.StartIndex, false, false);
-
-            // Set after the values are loaded. If the loaded duration is below one step,
-            // NumericUpDown clamps Value and raises ValueChanged outside the guard, so the clamped
-            // duration is written to the action. Example: a 0.1 s step with a 0.05 s duration
-            // gives 0.1 s.
-            numDuration.Minimum = (decimal)_animation.StepInterval.TotalSeconds;
         }
 
         public void SetExplainText()

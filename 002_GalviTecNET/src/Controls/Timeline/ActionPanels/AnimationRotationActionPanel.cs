@@ -168,15 +168,19 @@ namespace GalviTec.NET.Controls.Timeline.ActionPanels
             // from before editing. Preview and Apply do not refresh it.
             BackupValues();
 
+            // StepInterval에 따라 numDuration.Minimum이 변경됨. Set inside the guard before the
+            // fill, so a clamped duration is only shown and not written into the action.
+            using (_valueChangedGuard.Begin())
+            {
+                numDuration.Minimum = (decimal)_animation.StepInterval.TotalSeconds;
+            }
+
             // Controls are enabled before they are filled.
             SetControlEnabled(true);
             SetValuesFromActionToControl();
 
             // Set Index
             TimelineControl.Active.render.SetCurrentIndex(_laneItem.StartIndex, false, false);
-
-            // StepInterval에 따라 numDuration.Minimum이 변경됨
-            numDuration.Minimum = (decimal)_animation.StepInterval.TotalSeconds;
         }
 
         void SetDefaultValueToControl()

@@ -127,14 +127,17 @@ namespace GalviTec.NET.Controls.Timeline.ActionPanels
 
 			// The backup must be taken before any apply can write control values into the action.
 			BackupValues();
+			// Duration cannot go below one animation step; for example, a 0.1 s step gives a 0.1 s
+			// minimum. It is set inside the guard before the fill, so a clamped duration is only shown.
+			using (_valueChangedGuard.Begin())
+			{
+				numDuration.Minimum = (decimal)_animation.StepInterval.TotalSeconds;
+			}
 			SetControlEnabled(true);
 			SetValuesFromActionToControl();
 			SetExplainText();
 
 			TimelineControl.Active.render.SetCurrentIndex(_laneItem.StartIndex);
-			// Duration cannot go below one animation step; for example, a 0.1 s step gives a 0.1 s
-			// minimum.
-			numDuration.Minimum = (decimal)_animation.StepInterval.TotalSeconds;
 		}
 		public void SetExplainText()
 		{
