@@ -322,8 +322,8 @@ namespace GalviTec.NET.Controls.Timeline
 
         private void ZoomInOrOutByMouseWheel(MouseEventArgs e)
         {
-            // One notch away from the user (Delta +120) zooms in; any other value zooms out.
-            if ((e.Delta / 120) > 0)
+            // Any positive Delta (a turn away from the user) zooms in; any other value zooms out.
+            if (e.Delta > 0)
                 this.render.timeScaler.ZoomIn();
             else
                 this.render.timeScaler.ZoomOut();
@@ -333,7 +333,7 @@ namespace GalviTec.NET.Controls.Timeline
         {
             // Each notch pans a fixed 300: a positive Delta goes with left 0 and -300, anything
             // else with left 1 and +300.
-            if ((e.Delta / 120) > 0)
+            if (e.Delta > 0)
             {
                 this.render.timeScaler.MoveViewPanning(0, -300);
             }
@@ -686,7 +686,7 @@ namespace GalviTec.NET.Controls.Timeline
                 int scrollLines = System.Windows.Forms.SystemInformation.MouseWheelScrollLines;//시스템 세팅 콘트롤 판넬-마우스 휠 구성의 한 번에 스크롤할 줄 수 체크
                 // A notch away from the user scrolls the group list up. Example: Delta +120 with 3
                 // wheel lines gives -3 rows; Delta -120 gives +3.
-                int delta = (e.Delta / 120) > 0 ? -1 : +1;
+                int delta = e.Delta > 0 ? -1 : +1;
                 this.EmulateVerticalScrollOnAnimationGroup(delta * scrollLines);//그룹 리스트에 세로 스크롤 emulate 
             }
 
