@@ -130,6 +130,7 @@ namespace GalviTec.NET.Manager
             var animationInCore = VIZCore.AnimationManager.CreateAnimation(name);
             var animation = new Animation(VIZCtrl, animationInCore);
             _animationList.Add(animation);
+            LastOperationResult = OperationResult.Success;
 
             // Raised after the list is updated so handlers see the new animation in Animations.
             VIZCtrl.SHInvoke(() =>
