@@ -928,7 +928,7 @@ namespace GalviTec.NET
             set
             {
                 if (_mainDock != null && _mainDock.Location == DockLocation.Right)
-                    splitAttribute.SplitterDistance = Math.Max(0, splitAttribute.Width - value);
+                    splitAttribute.SplitterDistance = Math.Max(0, splitAttribute.Width - value - splitAttribute.SplitterWidth);
                 else
                     splitMain.SplitterDistance = value;
             }
