@@ -2408,9 +2408,7 @@ namespace GalviTec.NET.Manager
             if (string.IsNullOrEmpty(file)) 
                 throw new System.NullReferenceException("File is null.");
 
-            this.SaveAsVIZX(file);
-
-            return System.IO.File.Exists(file);
+            return this.SaveAsVIZX(file);
         }
 
         public bool ExportVIZX(string file, List<Data.Node> nodes)
