@@ -405,7 +405,8 @@ namespace GalviTec.NET.Manager
                 {
                     var dict = new Dictionary<string, string>();
                     foreach (var attr in node.GetAttributes())
-                        dict.Add(attr.Name, attr.Value);
+                        if (attr.Category == category)
+                            dict[attr.Name] = attr.Value;
                     string oldVal;
                     if (dict.TryGetValue(oldKey, out oldVal) && oldVal != null)
                         node.UpdateAttribute(category, oldKey, category, newKey, oldVal);
