@@ -54,21 +54,32 @@ namespace GalviTec.Tests
             return task.Result;
         }
 
-        /// <summary>Runs a group test on two boxes and waits for the finished event.</summary>
-        private ClashTest RunClash(float dx)
+        /// <summary>A group test of two boxes, the second moved by dx along X.</summary>
+        private ClashTest GroupTest(GalviTecControl c, float dx)
+        {
+            Node[] boxes = TwoBoxes(c, dx);
+            return c.Clash.CreateGroupTest(new List<Node> { boxes[0] }, new List<Node> { boxes[1] }, false, 0f, 0f, 0f);
+        }
+
+        /// <summary>Runs a test and waits for the finished event.</summary>
+        private void Run(ClashTest test)
         {
             var done = new ManualResetEventSlim();
             EventManager.ClashFinishedEventHandler handler = (s, e) => done.Set();
-            ClashTest test = host.Invoke(c =>
+            host.Invoke(c =>
             {
-                Node[] boxes = TwoBoxes(c, dx);
-                ClashTest t = c.Clash.CreateGroupTest(new List<Node> { boxes[0] }, new List<Node> { boxes[1] }, false, 0f, 0f, 0f);
                 c.Clash.OnClashTestFinishedEvent += handler;
-                Assert.True(c.Clash.PerformInterferenceCheck(t.ID));
-                return t;
+                Assert.True(c.Clash.PerformInterferenceCheck(test.ID));
             });
             try { Assert.True(done.Wait(TimeSpan.FromSeconds(30)), "clash check did not finish"); }
             finally { host.Invoke(c => c.Clash.OnClashTestFinishedEvent -= handler); }
+        }
+
+        /// <summary>Runs a group test on two boxes and waits for the finished event.</summary>
+        private ClashTest RunClash(float dx)
+        {
+            ClashTest test = host.Invoke(c => GroupTest(c, dx));
+            Run(test);
             return test;
         }
 
@@ -85,6 +96,19 @@ namespace GalviTec.Tests
 
             ClashTest apart = RunClash(50f);
             Assert.Empty(host.Invoke(c => c.Clash.GetResultItem(apart, ClashManager.ResultGroupingOptions.PART)));
+        }
+
+        [Fact]
+        public void ClashResultGoesToTheTestThatRanAndARerunReplacesIt()
+        {
+            ClashTest[] tests = host.Invoke(c => new[] { GroupTest(c, 5f), GroupTest(c, 50f) });
+            Run(tests[0]);
+            Assert.Single(host.Invoke(c => c.Clash.GetResultItem(tests[0], ClashManager.ResultGroupingOptions.PART)));
+            Assert.Empty(host.Invoke(c => c.Clash.GetResultItem(tests[1], ClashManager.ResultGroupingOptions.PART)));
+            Assert.Equal(ClashTest.TestStatus.FINISH, tests[0].Status);
+
+            Run(tests[0]);   // the rerun finishes and its result replaces the first
+            Assert.Single(host.Invoke(c => c.Clash.GetResultItem(tests[0], ClashManager.ResultGroupingOptions.PART)));
         }
 
         [Fact]
@@ -318,6 +342,27 @@ namespace GalviTec.Tests
                 Assert.Equal(1500.0, c.Zone.GetVolume(c.Zone.Union(a, b, "U")), 1);
                 Assert.Equal(500.0, c.Zone.GetVolume(c.Zone.Subtract(a, b, "S")), 1);
                 Assert.Equal(500.0, c.Zone.GetVolume(c.Zone.Intersect(a, b, "I")), 1);
+            });
+        }
+
+        [Fact]
+        public void ZoneFlippedPlaneOffsetsFromItsNewPlaceAndUndoLimitZeroKeepsNoHistory()
+        {
+            host.Invoke(c =>
+            {
+                int id = c.Zone.CreateZoneFromBoundBox(new BoundBox3D(0, 0, 0, 10, 10, 10), "F");
+                Assert.True(c.Zone.AddPlane(id, new Plane3D(1f, 1f, 1f, -25f)));
+                Assert.True(c.Zone.SetPlaneOffset(id, 6, 1f));
+                Assert.True(c.Zone.FlipPlane(id, 6));
+                Assert.True(c.Zone.SetPlaneOffset(id, 6, 0f));   // back onto x + y + z = 25, flipped
+                Assert.Equal(125.0 / 6, c.Zone.GetVolume(id), 2);
+
+                int limit = c.Zone.UndoLimit;
+                c.Zone.UndoLimit = 0;
+                c.Zone.FlipPlane(id, 6);
+                bool canUndo = c.Zone.CanUndo;
+                c.Zone.UndoLimit = limit;
+                Assert.False(canUndo);
             });
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using Xunit;
 
@@ -123,6 +124,17 @@ namespace GalviTec.Tests
         }
 
         [Fact]
+        public void RotatingAVertexTurnsItTheWayTheRotationMatrixDoes()
+        {
+            var m = new Matrix3D();
+            Vertex3D x = m.SetRotateX(new Vertex3D(0, 1, 0), 90, AngleFormat.DEGREE, true);   // y goes to z
+            Vertex3D y = m.SetRotateY(new Vertex3D(0, 0, 1), 90, AngleFormat.DEGREE, true);   // z goes to x
+            Vertex3D z = m.SetRotateZ(new Vertex3D(1, 0, 0), 90, AngleFormat.DEGREE, true);   // x goes to y
+            Assert.Equal(new[] { 0f, 0f, 1f, 1f, 0f, 0f, 0f, 1f, 0f }, new[] { x.X, x.Y, x.Z, y.X, y.Y, y.Z, z.X, z.Y, z.Z }.Select(v => (float)Math.Round(v, 4)));
+            Assert.Equal(180f, Matrix3D.RadiansToDegrees(Math.PI), 3);
+        }
+
+        [Fact]
         public void ColourAndAlphaAreOverriddenAndRestored()
         {
             host.Invoke(c =>
@@ -144,6 +156,24 @@ namespace GalviTec.Tests
                 var back = c.Object3D.Color.GetColor(Fresh(c, box));
                 Assert.Equal(Color.Red.ToArgb(), back.ToArgb());
             });
+        }
+
+        [Fact]
+        public void CustomColoursAddedLaterKeepTheSavedOnes()
+        {
+            string saved = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME"), dir = TestKit.NewTempDir("gvt-ed-");
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", dir);   // the palette file lives under the user's settings
+            try
+            {
+                host.Invoke(c =>
+                {
+                    var colour = c.Object3D.Color;
+                    colour.AddCustomColors(new List<Color> { Color.Red });
+                    colour.AddCustomColors(new List<Color> { Color.Blue });
+                    Assert.Equal(new[] { colour.ToBgr(Color.Red), colour.ToBgr(Color.Blue) }, colour.CustomColors);
+                });
+            }
+            finally { Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", saved); Directory.Delete(dir, true); }
         }
 
         [Theory]

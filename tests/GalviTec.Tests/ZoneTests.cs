@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using GalviTec.NET.Utility.Zone;
 using Xunit;
 
@@ -68,6 +70,28 @@ namespace GalviTec.Tests
             analyzer.AddVolume(ToVolume(ConvexBuilder.FromHalfSpaces(Box(3, 0, 0, 4, 1, 1))));
 
             Assert.Equal(2.0, analyzer.MinDistanceBetween(0, 1), 9);
+        }
+
+        [Fact]
+        public void DirectionalContactEndsWithManyFacingTriangles()
+        {
+            // 40001 tiny triangles on x = 1 facing +X, then a box beyond them along X.
+            var many = new ZoneAnalyzer.Volume();
+            for (int i = 0; i < 40001; i++)
+            {
+                double y = i * 1e-3;
+                many.Vertices.Add(new ZoneAnalyzer.Vec3(1, y, 0));
+                many.Vertices.Add(new ZoneAnalyzer.Vec3(1, y + 1e-3, 0));
+                many.Vertices.Add(new ZoneAnalyzer.Vec3(1, y, 1e-3));
+                many.Triangles.Add(new[] { 3 * i, 3 * i + 1, 3 * i + 2 });
+            }
+            var analyzer = new ZoneAnalyzer();
+            analyzer.AddVolume(many);
+            analyzer.AddVolume(ToVolume(ConvexBuilder.FromHalfSpaces(Box(3, 0, 0, 4, 40, 1))));
+
+            Task<ZoneAnalyzer.DirectionalContact> run = Task.Run(() => analyzer.FindDirectionalContact(0, 1, new ZoneAnalyzer.Vec3(1, 0, 0)));
+            Assert.True(run.Wait(TimeSpan.FromSeconds(60)), "the contact search did not end");
+            Assert.Equal(2.0, run.Result.MinDistance, 6);
         }
     }
 }
