@@ -1,12 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using GalviTec.NET.Data;
 using GalviTec.NET.Utility;
 using Xunit;
 
 namespace GalviTec.Tests
 {
+    // In the control collection, so no test that uses the search-set store (ModelDataJobTests) runs alongside.
+    [Collection("control")]
     public class JsonStoreTests : IDisposable
     {
         private readonly string dir = TestKit.NewTempDir("gvt-json-");
@@ -30,6 +33,26 @@ namespace GalviTec.Tests
             Assert.Equal("Pumps", back.Name);
             Assert.Equal("P-*", back.NameText);
             Assert.True(back.TypeAssembly);
+        }
+
+        // A stored file the store cannot read is kept: adding a set is refused rather than writing over it.
+        [Theory]
+        [InlineData("{\"FormatVersion\":2,\"Items\":[{\"Name\":\"Kept\"}]}")]   // a newer format
+        [InlineData("{\"FormatVersion\":1,\"Items\":[{\"Name\":\"Kept\"")]     // cut short
+        public void AddingASetKeepsAStoredFileThatCannotBeRead(string stored)
+        {
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(dir, "cfg"));
+            string store = SearchSetStore.GetSearchSetFilePath();
+            File.WriteAllText(store, stored);
+            // The store reads its file once per process; make it read this one.
+            FieldInfo loaded = typeof(SearchSetStore).GetField("_Loaded", BindingFlags.NonPublic | BindingFlags.Static);
+            loaded.SetValue(null, false);
+            try
+            {
+                Assert.False(SearchSetStore.Add(new SearchSetItem { Name = "New" }));
+                Assert.Equal(stored, File.ReadAllText(store));
+            }
+            finally { File.Delete(store); loaded.SetValue(null, false); SearchSetStore.Remove("New"); }
         }
 
         [Fact]

@@ -51,6 +51,28 @@ namespace GalviTec.Tests
             });
         }
 
+        // The same attribute name under two categories: HasKey and a key rename (by node and on the selection) keep to the given category.
+        [Fact]
+        public void UdaKeysAreMatchedWithinTheirCategory()
+        {
+            host.WithScene((c, s) =>
+            {
+                var uda = c.Object3D.UDA;
+                Assert.False(uda.HasKey(s.Pump, "Zone", "Other"));
+                uda.Add(s.Pump, "Other", "Zone", "Q");
+                uda.Add(s.Valve, "Other", "Zone", "Q");
+                uda.UpdateKey(s.Pump.EntityID, s.Pump.Index, "General", "Zone", "Area");
+                c.Object3D.Select(new List<Node> { s.Valve }, true, deselectOthers: true);
+                uda.UpdateKey("General", "Zone", "Area");
+                foreach (var node in new[] { s.Pump, s.Valve })
+                {
+                    Assert.True(uda.HasKey(node, "Area"));
+                    Assert.False(uda.HasKey(node, "Zone"));
+                    Assert.True(uda.HasKey(node, "Zone", "Other"));
+                }
+            });
+        }
+
         [Fact]
         public void UdaAddRejectsAnEmptyKey()
         {
@@ -115,6 +137,26 @@ namespace GalviTec.Tests
                 for (var t = DateTime.Now; DateTime.Now - t < TimeSpan.FromMilliseconds(400);) System.Windows.Forms.Application.DoEvents();   // the tab's refresh timer
                 var list = (System.Windows.Forms.ListView)c.Controls.Find("listViewProperties", true).Single();
                 Assert.Equal("VALVE-B", list.Items[0].SubItems[1].Text);
+            });
+        }
+
+        // Node Property tab: Calculate geometry clicked while the tab's refresh is still due after the selection was cleared.
+        [Fact]
+        public void CalculateGeometryWithARefreshDueLeavesTheTabToTheRefresh()
+        {
+            host.WithScene((c, s) =>
+            {
+                if (!c.IsNodePropertyPanelVisible)
+                    c.MainItem("toolbarHomeWindowGeometry").PerformClick();
+                c.Object3D.Select(new List<Node> { s.Pump }, true);
+                for (var t = DateTime.Now; DateTime.Now - t < TimeSpan.FromMilliseconds(400);) System.Windows.Forms.Application.DoEvents();   // the tab's refresh timer
+                var calculate = (System.Windows.Forms.Button)c.Controls.Find("btnCalculateGeometry", true).Single();
+                Assert.True(calculate.Enabled);
+                c.Object3D.Select(new List<Node> { s.Pump }, false);
+                System.Threading.Thread.Sleep(400);   // the refresh is due but has not run
+                calculate.PerformClick();
+                for (var t = DateTime.Now; DateTime.Now - t < TimeSpan.FromMilliseconds(400);) System.Windows.Forms.Application.DoEvents();
+                Assert.False(calculate.Enabled);     // the refresh ran after the calculation: nothing selected
             });
         }
 

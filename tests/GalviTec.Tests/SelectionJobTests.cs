@@ -194,6 +194,32 @@ namespace GalviTec.Tests
             });
         }
 
+        // Space search dialog: "Reverse Results" with no part inside the box lists every part, all being outside it.
+        [Fact]
+        public void SpaceSearchReversedOverAnEmptyBoxListsEveryPart()
+        {
+            string result = host.WhileModal(c =>
+            {
+                TestKit.OpenPlant(c, dir);   // the plant's two parts, both outside the box
+                try
+                {
+                    c.Object3D.ShowSearchForSpaceDialog(null);
+                    var dlg = Application.OpenForms.OfType<SearchSpaceDialog>().Single();
+                    try
+                    {
+                        foreach (var box in new[] { "txtMinX", "txtMinY", "txtMinZ", "txtMaxX", "txtMaxY", "txtMaxZ" })
+                            dlg.Controls.Find(box, true).Single().Text = box.StartsWith("txtMin") ? "1000" : "1001";
+                        ((CheckBox)dlg.Controls.Find("ckReverseresults", true).Single()).Checked = true;
+                        ((Button)dlg.Controls.Find("btnSearch", true).Single()).PerformClick();
+                        return dlg.Controls.Find("gbResult", true).Single().Text;
+                    }
+                    finally { dlg.Close(); }
+                }
+                finally { c.Model.Close(); }
+            });
+            Assert.Equal("Result - 2 EA", result);
+        }
+
         // Toolbar Find opens the themed search dialog; painting it (its node-level box starts disabled) raises no error on the UI thread.
         [Fact]
         public void ToolbarFindOpensTheSearchDialogAndItPaints()

@@ -33,14 +33,23 @@ namespace GalviTec.Tests
             string text = File.ReadAllText(saved);
             Assert.NotEqual("", Value(text, "EdgeColor"));
             string newColor = System.Drawing.Color.FromArgb(255, 12, 34, 56).ToArgb().ToString();
-            File.WriteAllText(edited, Regex.Replace(text, "(?m)^EdgeColor=.*?(\\r?)$", "EdgeColor=" + newColor + "$1"));
+            text = Regex.Replace(text, "(?m)^EdgeColor=.*?(\\r?)$", "EdgeColor=" + newColor + "$1");
+            File.WriteAllText(edited, Regex.Replace(text, "(?m)^AttributePanelWidth=.*?(\\r?)$", "AttributePanelWidth=300$1"));
             try
             {
                 Assert.True(host.Invoke(c => c.Setting.Load(edited)));
                 Assert.True(host.Invoke(c => c.Setting.Export(again)));
                 Assert.Equal(newColor, Value(File.ReadAllText(again), "EdgeColor"));
+                Assert.Equal("300", Value(File.ReadAllText(again), "AttributePanelWidth"));   // the panel width comes back as loaded
             }
             finally { host.Invoke(c => c.Setting.Load(saved)); }
+        }
+
+        [Fact]
+        public void SettingsExportToAPathThatCannotBeWrittenReportsAWriteError()
+        {
+            Assert.False(host.Invoke(c => c.Setting.Export(Path.Combine(dir, "missing", "UserSetting.ini"))));
+            Assert.Equal(OperationResult.FileWriteError, host.Invoke(c => c.Setting.LastOperationResult));
         }
 
         [Theory]
