@@ -245,6 +245,10 @@ namespace GalviTec.Tests
                 Assert.Equal(2, c.Section.Sections.Count);
                 var bb = c.Section.FromID(box.ID).BoundBox;
                 Assert.Equal(new[] { -1f, -2f, -3f, 1f, 2f, 3f }, new[] { bb.MinX, bb.MinY, bb.MinZ, bb.MaxX, bb.MaxY, bb.MaxZ });
+                Assert.Null(c.Section.FromID(box.ID + 1000));
+                c.Section.EnableSections(new List<SectionItem> { box }, false);
+                Assert.False(box.IsEnabled);
+                Assert.True(plane.IsEnabled);
 
                 Assert.True(c.Section.ExportJson(json));
                 c.Note.VIZCore.SectionManager.DeleteSections(c.Note.VIZCore.SectionManager.Sections.ToList());

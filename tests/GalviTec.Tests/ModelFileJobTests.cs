@@ -248,6 +248,26 @@ namespace GalviTec.Tests
             Assert.False(File.Exists(target));
         }
 
+        // Export model: a whole-model VIZX export that saves nothing (no model open) fails, also over an
+        // older file at the path, and the export dialog reports it as an error.
+        [Fact]
+        public void WholeModelVizxExportThatSavesNothingFailsOverAnOlderFile()
+        {
+            File.WriteAllText(Path.Combine(dir, "old.vizx"), "earlier export");
+
+            host.Invoke(c =>
+            {
+                c.Model.Close();
+                Assert.False(c.Model.ExportVIZX(Path.Combine(dir, "old.vizx")));
+                using (var dlg = new GalviTec.NET.Dialogs.ExportDialog { Model = c.Model })   // VIZX, whole model, one file
+                {
+                    dlg.Controls.Find("txtPath", true)[0].Text = dir;
+                    dlg.Controls.Find("txtName", true)[0].Text = "new";
+                    Assert.Throws<VIZCoreException>(() => dlg.ExportUnit(false));
+                }
+            });
+        }
+
         // Export model: STL and OBJ of a scene built from primitives (not licence-guarded).
         [Theory]
         [InlineData(true, false, 24)]

@@ -20,33 +20,46 @@ namespace GalviTec.Tests
 
         public void Dispose() { Directory.Delete(dir, true); }
 
-        /// <summary>Version-302 structure block: map size, entity count, table count, 128-byte records, name block.</summary>
-        private string WriteDav(string name, byte[] header = null)
+        /// <summary>
+        /// Structure block: map size, entity count, then for 302 the table count, 128-byte records and
+        /// the name block; for 304 three table sizes and the records, with the names in a block of their own.
+        /// </summary>
+        private string WriteDav(string name, int version = 302)
         {
             var s = new MemoryStream(); var w = new BinaryWriter(s);
             string[] names = { "Hull", "Deck-3", "Frame-12" };
-            w.Write(0); w.Write(names.Length); w.Write(names.Length);
+            w.Write(0); w.Write(names.Length);
+            if (version >= 304) { w.Write(0); w.Write(names.Length); w.Write(0); } else w.Write(names.Length);
             VizFileBuilder.WriteRecord(w, 10, VizFileBuilder.EntAssembly, VizFileBuilder.Utf16(names[0]).Length, -1);
             VizFileBuilder.WriteRecord(w, 11, VizFileBuilder.EntAssembly, VizFileBuilder.Utf16(names[1]).Length, 10);
             VizFileBuilder.WriteRecord(w, 12, VizFileBuilder.EntPart, VizFileBuilder.Utf16(names[2]).Length, 11);
             byte[] all = names.SelectMany(VizFileBuilder.Utf16).ToArray();
-            w.Write(all.Length); w.Write(all);
-            byte[] file = VizFileBuilder.Build("shmodelcache", 302, VizFileBuilder.Block((int)_CFContentsType.CTStructure, s.ToArray()));
+            var n = new MemoryStream(); var nw = new BinaryWriter(n);
+            if (version >= 304) { nw.Write(1); nw.Write(all.Length); nw.Write(all); }
+            else { w.Write(all.Length); w.Write(all); }
+            var structure = VizFileBuilder.Block((int)_CFContentsType.CTStructure, s.ToArray());
+            byte[] file = version >= 304 ? VizFileBuilder.Build("shmodelcache", version, structure, VizFileBuilder.Block((int)_CFContentsType.CTNameStructure, n.ToArray()))
+                                         : VizFileBuilder.Build("shmodelcache", version, structure);
             string path = Path.Combine(dir, name);
             File.WriteAllBytes(path, file);
             return path;
         }
 
-        [Fact]
-        public void BrowsesTheAssemblyTreeOfADavFileOffline()
+        // The file is released once read: a later exclusive open (as a writer of the file does) succeeds.
+        [Theory]
+        [InlineData(302)]
+        [InlineData(304)]
+        public void BrowsesTheAssemblyTreeOfADavFileOfflineAndReleasesTheFile(int version)
         {
-            var sm = new StructureManager(WriteDav("ship.dav"));
+            string path = WriteDav("ship.dav", version);
+            var sm = new StructureManager(path);
 
             ModelTreeNode root = Assert.Single(sm.Roots);
             Assert.Equal("Hull", root.NodeName);
             ModelTreeNode part = sm.ModelTreeNodeMap[12];
             Assert.Equal(ModelTreeNodeKind.PART, part.NodeType);
             Assert.Equal("Hull\\Deck-3\\Frame-12", part.NodePath);
+            File.Open(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
         }
 
         // Open in the browser: Mono's file dialog, pointed at a folder, lists the .dav file there; picking it shows its assembly tree.
@@ -119,6 +132,7 @@ namespace GalviTec.Tests
             File.WriteAllBytes(path, VizFileBuilder.Build("shmodelcache", 302, VizFileBuilder.Block((int)_CFContentsType.CTThumbnail, new byte[8])));
 
             Assert.Null(new StructureManager(path).Roots);
+            File.Open(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
         }
     }
 }

@@ -75,6 +75,29 @@ namespace GalviTec.Tests
             Assert.Contains("Pump-101", back.Model.Nodes.Select(n => n.Name));
         }
 
+        // A v2 body whose first triangle set is empty (it still carries its colour) keeps the triangle of the next set.
+        [Fact]
+        public void ConvertedV2BodyKeepsTheTriangleSetAfterAnEmptyOne()
+        {
+            var st = new MemoryStream(); var w = new BinaryWriter(st);
+            w.Write(2); w.Write(1);                                              // unit, one entity
+            w.Write(7); w.Write(VizImporter.EntBody); w.Write((short)0);
+            w.Write(0); w.Write((byte)0);                                        // no name, no colour
+            for (int i = 0; i < 6; i++) w.Write(0f);
+            w.Write(1);                                                          // mesh in TOC item 1
+            var mesh = new MemoryStream(); var m = new BinaryWriter(mesh);
+            m.Write(2); m.Write(0);                                              // two triangle sets
+            m.Write(0); for (int i = 0; i < 6; i++) m.Write(0f); m.Write((ushort)0); m.Write((ushort)0); m.Write((byte)1); m.Write(new byte[] { 255, 0, 0, 255 });
+            m.Write(0); for (int i = 0; i < 6; i++) m.Write(0f); m.Write((ushort)3); m.Write((ushort)1); m.Write((byte)0); m.Write(new byte[45]);
+            m.Write((ushort)0); m.Write((ushort)1); m.Write((ushort)2);
+            byte[] viz = VizFileBuilder.Build("shmodelcache", 0xC9, VizFileBuilder.Block(2, st.ToArray()), VizFileBuilder.Block(99, mesh.ToArray()));
+
+            VizImporter.Report r = new VizImporter().Convert(viz, Path.Combine(dir, "v2.vizx"), "v2");
+
+            Assert.True(r.Success, r.Message);
+            Assert.Equal(1, r.TriangleCount);
+        }
+
         [Fact]
         public void ImporterRejectsAFileWithAWrongHeader()
         {

@@ -33,6 +33,24 @@ namespace GalviTec.Tests
             Assert.Equal(10f, weld.EndPoint.X);
         }
 
+        // A file without [JL DATA] has no weld lines; a matching record continued with ';' keeps each part apart.
+        [Fact]
+        public void ImportsAWdlFileWithoutWeldLinesWhoseMatchingRecordSpansTwoLines()
+        {
+            string path = Path.Combine(dir, "block.wdl");
+            File.WriteAllLines(path, new[]
+            {
+                "BLOCK B10", "FILE block.wdl",
+                "[TREE DATA]", "0 SHIP", "100 B10/X", "[END TREE]",
+                "[MATCHING TREE]", "SHIP B10:P1,P2,;", "P3,P4", "[END MATCHING TREE]",
+            });
+
+            VeldarexWdl wdl = VeldarexWdl.Open(path);
+
+            Assert.Null(wdl.GetJLData("P1"));
+            Assert.Equal("B10/X", Assert.Single(wdl.GetTree("P3")).FullName);
+        }
+
         [Fact]
         public void ImportOfAMissingFileThrows()
         {
