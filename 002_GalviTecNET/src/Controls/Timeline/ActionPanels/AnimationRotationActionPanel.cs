@@ -105,7 +105,8 @@ namespace GalviTec.NET.Controls.Timeline.ActionPanels
                     return;
 
                 // Enable Off
-                SetControlEnabled(false);
+                if (!IsInUse(out bool _))
+                    SetControlEnabled(false);
 
                 _isLoaded = true;
             };
@@ -167,15 +168,19 @@ namespace GalviTec.NET.Controls.Timeline.ActionPanels
             // from before editing. Preview and Apply do not refresh it.
             BackupValues();
 
+            // StepInterval에 따라 numDuration.Minimum이 변경됨. Set inside the guard before the
+            // fill, so a clamped duration is only shown and not written into the action.
+            using (_valueChangedGuard.Begin())
+            {
+                numDuration.Minimum = (decimal)_animation.StepInterval.TotalSeconds;
+            }
+
             // Controls are enabled before they are filled.
             SetControlEnabled(true);
             SetValuesFromActionToControl();
 
             // Set Index
             TimelineControl.Active.render.SetCurrentIndex(_laneItem.StartIndex, false, false);
-
-            // StepInterval에 따라 numDuration.Minimum이 변경됨
-            numDuration.Minimum = (decimal)_animation.StepInterval.TotalSeconds;
         }
 
         void SetDefaultValueToControl()
@@ -652,13 +657,15 @@ namespace GalviTec.NET.Controls.Timeline.ActionPanels
         }
 
         /// <summary>
-        /// Start time and duration apply live but do not set _hasAnyChanged, so a time-only edit is
-        /// not reported by HasAnyChanged.
+        /// Start time and duration apply live and set _hasAnyChanged, so a time-only edit is
+        /// reported by HasAnyChanged.
         /// </summary>
         private void TimeValueChanged(object sender, EventArgs e)
         {
             if (_valueChangedGuard.IsActive)
                 return;
+
+            _hasAnyChanged = true;
 
             Apply();
         }
