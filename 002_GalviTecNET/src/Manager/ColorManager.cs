@@ -788,17 +788,17 @@ namespace GalviTec.NET.Manager
             if (File.Exists(filePathIni))
             {
                 ini.Load(filePathIni, false);
-                string sideWindowXMin = ini["ColorDialog"]["CustomColors"].GetString(false, false, "");
-                if (!string.IsNullOrEmpty(sideWindowXMin))
+                string customColors = ini["ColorDialog"]["CustomColors"].GetString(false, false, "");
+                if (!string.IsNullOrEmpty(customColors))
                 {
                     // The stored value is a comma-separated list of integers. Entries that do not
                     // parse are skipped, and duplicates keep their first position. No 16-entry cap
                     // is applied here.
-                    string[] colorStritngs = sideWindowXMin.Split(new char[] { ',' });
-                    foreach (string colorStritng in colorStritngs)
+                    string[] colorStrings = customColors.Split(new char[] { ',' });
+                    foreach (string colorString in colorStrings)
                     {
                         int value;
-                        if (int.TryParse(colorStritng, out value))
+                        if (int.TryParse(colorString, out value))
                         {
                             if (!ret.Contains(value))
                             { ret.Add(value); }
