@@ -2277,25 +2277,25 @@ namespace GalviTec.NET.Controls.Timeline
         public int GetIndexByUserEnteredTimeCode(string timeCode)
         {
             // '시', '분', '초', '프레임' 구분자를 각각 설정
-            string[] splitStirng = new string[] { ":", ";", "." };
-            string[] strSplitedByComma = timeCode.Split(splitStirng, StringSplitOptions.None);
+            string[] separators = new string[] { ":", ";", "." };
+            string[] fields = timeCode.Split(separators, StringSplitOptions.None);
 
-            if (strSplitedByComma == null || strSplitedByComma.Length == 0 || strSplitedByComma.Length > 4)
+            if (fields == null || fields.Length == 0 || fields.Length > 4)
             {
                 return -1;
             }
 
             // The fields are reversed so element 0 is always the frame field and missing leading
             // fields count as zero. "5.10" therefore means 5 seconds and 10 frames, not 5 hours.
-            Array.Reverse(strSplitedByComma);
+            Array.Reverse(fields);
 
             int[] splitedTimeCode = new int[4];
 
             // 각각의 시간을 정수로 파싱하고 배열에 저장
-            for (int i = 0; i < strSplitedByComma.Length; i++)
+            for (int i = 0; i < fields.Length; i++)
             {
                 // An empty field, as in "1::30", counts as zero instead of failing the parse.
-                if (string.IsNullOrEmpty(strSplitedByComma[i]))
+                if (string.IsNullOrEmpty(fields[i]))
                 {
                     splitedTimeCode[i] = 0;
                     continue;
@@ -2305,7 +2305,7 @@ namespace GalviTec.NET.Controls.Timeline
 
                 // Values are not range-checked against their unit. "0:0:0:45" adds 45 frames even
                 // when a second has fewer, and a leading minus sign also parses.
-                if (int.TryParse(strSplitedByComma[i].Trim(), out temp))
+                if (int.TryParse(fields[i].Trim(), out temp))
                 {
                     splitedTimeCode[i] = temp;
                 }
@@ -2319,7 +2319,7 @@ namespace GalviTec.NET.Controls.Timeline
             int index = 0;
             // Worked example at 30 indexes per second: "1:02:03:04" = 4 + 3*30 + 2*1800 + 1*108000
             // = 111694.
-            for (int i = 0; i < strSplitedByComma.Length; i++)
+            for (int i = 0; i < fields.Length; i++)
             {
                 switch (i)
                 {
