@@ -235,7 +235,7 @@ namespace viz
         [FieldOffset(16)] public float targetFramerate;
     }
 
-    /// <summary>View settings: the camera and lighting parts before the progressive renderer at 148 (Module1.26.cs zva)
+    /// <summary>View settings: the camera and lighting parts before the progressive renderer at 148 (Module1.PmiEventsAndQueries.cs zva)
     /// and the scalar settings at 168..198 (src/viz/ViewSettings*.cs).</summary>
     public unsafe partial struct ViewSettings
     {
