@@ -5,7 +5,7 @@ using System;
 namespace viz
 {
     /// <summary>View state the wrappers reach only through exported functions: edge colour and the active mode's id.</summary>
-    internal sealed class ViewStateMembers2
+    internal sealed class ViewEdgeAndModeState
     {
         /// <summary>The engine draws edges black and opaque until told otherwise.</summary>
         public Color4 EdgeColor = new Color4 { R = 0f, G = 0f, B = 0f, A = 1f };
@@ -20,11 +20,11 @@ namespace viz
 
         public static void viz_View_SetAmbientColor(View* view, aar value) { view->AmbientColor = value; }
 
-        public static Color4 viz_View_GetEdgeColor(View* view) => EngineState<ViewStateMembers2>.Of(view).EdgeColor;
+        public static Color4 viz_View_GetEdgeColor(View* view) => EngineState<ViewEdgeAndModeState>.Of(view).EdgeColor;
 
-        public static void viz_View_SetEdgeColor(View* view, Color4 value) { EngineState<ViewStateMembers2>.Of(view).EdgeColor = value; }
+        public static void viz_View_SetEdgeColor(View* view, Color4 value) { EngineState<ViewEdgeAndModeState>.Of(view).EdgeColor = value; }
 
-        public static string viz_View_GetManipulationMode(View* view) => EngineState<ViewStateMembers2>.Of(view).ManipulationMode;
+        public static string viz_View_GetManipulationMode(View* view) => EngineState<ViewEdgeAndModeState>.Of(view).ManipulationMode;
 
         /// <summary>
         /// Puts the view into a manipulation mode (empty: the base bindings). When the id changes, the view manager
@@ -32,7 +32,7 @@ namespace viz
         /// </summary>
         public static void viz_View_SetManipulationMode(View* view, string modeId)
         {
-            var state = EngineState<ViewStateMembers2>.Of(view);
+            var state = EngineState<ViewEdgeAndModeState>.Of(view);
             string id = modeId ?? string.Empty;
             if (string.Equals(state.ManipulationMode, id, StringComparison.Ordinal)) return;
             state.ManipulationMode = id;

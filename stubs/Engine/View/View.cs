@@ -115,7 +115,7 @@ namespace viz
             lock (s_views) s_views.Remove(v->m_viewId);
             EngineState<ViewCallbacks>.Remove(v);
             EngineState<EventDispatcherState>.Remove(v);
-            EngineState<ViewStateMembers2>.Remove(v);
+            EngineState<ViewEdgeAndModeState>.Remove(v);
             EngineHeap.Free(v->Camera);
             EngineHeap.Free(v);
         }
