@@ -1,6 +1,6 @@
 // Stand-in for the native 3D engine: the engine's core block (viz.Core).
 // The public class GalviTec.Core wraps one of these; other parts of viz.Core live in other files
-// (001_GalviTec/src/viz/Core.cs holds viewCount at +168). Layout is explicit because public code
+// (GalviTec.Core/src/viz/Core.cs holds viewCount at +168). Layout is explicit because public code
 // reads it at raw offsets: +168 view count (uint), +260 the Scene* (pointer size).
 // Offsets used here: 0..95 core fields, 168 viewCount, 260 m_scene, 272..455 native managers.
 // Other parts: please take offsets from 512 up (blocks are at least 1024 bytes).
@@ -10,7 +10,7 @@ using System.Runtime.InteropServices;
 
 namespace viz
 {
-    // [StructLayout(LayoutKind.Explicit)] is on the part in 001_GalviTec/src/viz/Core.cs (once per type).
+    // [StructLayout(LayoutKind.Explicit)] is on the part in GalviTec.Core/src/viz/Core.cs (once per type).
     public unsafe partial struct Core
     {
         /// <summary>Id of the core's default view, passed to the NativeMethods.VIZ_Core_* calls.</summary>

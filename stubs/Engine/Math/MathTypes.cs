@@ -1,6 +1,6 @@
 // Stand-in for the native 3D engine: the engine's small math and colour values, as the public classes read them.
 // Each is a plain blittable struct; the managed value types (GalviTec.Vector3, Color4, Quaternion, ...) copy from and to them.
-// viz.Vector3 {X, Y, Z} lives in 001_GalviTec/src/viz; viz.aar, viz.Matrix4 and viz.Bounds3 in stubs/Engine/Core/Types.cs.
+// viz.Vector3 {X, Y, Z} lives in GalviTec.Core/src/viz; viz.aar, viz.Matrix4 and viz.Bounds3 in stubs/Engine/Core/Types.cs.
 using System.Runtime.InteropServices;
 
 namespace viz
