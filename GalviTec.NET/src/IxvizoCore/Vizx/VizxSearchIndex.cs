@@ -570,18 +570,6 @@ namespace GalviTec.NET.IxvizoCore.Vizx
         private static int[] Union(List<ArraySegment<int>> segs)
         {
             if (segs.Count == 0) return Empty;
-            // A single segment is already ascending, so it is copied without sorting and only
-            // adjacent duplicates are removed.
-            if (segs.Count == 1)
-            {
-                var r = new int[segs[0].Count];
-                Array.Copy(segs[0].Array, segs[0].Offset, r, 0, r.Length);
-                int m = 0;
-                for (int i = 0; i < r.Length; i++)
-                    if (i == 0 || r[i] != r[i - 1]) r[m++] = r[i];
-                if (m < r.Length) Array.Resize(ref r, m);
-                return r;
-            }
             long total = 0;
             foreach (var s in segs) total += s.Count;
             if (total > int.MaxValue) throw new NotSupportedException("Result set too large.");
@@ -592,9 +580,9 @@ namespace GalviTec.NET.IxvizoCore.Vizx
                 Array.Copy(s.Array, s.Offset, buf, off, s.Count);
                 off += s.Count;
             }
-            // Several segments are concatenated, then sorted and deduplicated. The result is
-            // ascending and unique.
-            Array.Sort(buf);
+            // The segments are concatenated and deduplicated; several are sorted first, while a
+            // single segment is already ascending. The result is ascending and unique.
+            if (segs.Count > 1) Array.Sort(buf);
             int n = 0;
             for (int i = 0; i < buf.Length; i++)
                 if (i == 0 || buf[i] != buf[i - 1]) buf[n++] = buf[i];
