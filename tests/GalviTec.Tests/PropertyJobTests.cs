@@ -23,6 +23,12 @@ namespace GalviTec.Tests
 
         // Shape.Delete/Clear answer only while a model file is open (behind the licence), so the
         // test removes the shapes it made through the engine's shape manager.
+        /// <summary>Handles the UI thread's messages for the given time, so timers such as the Node Property tab's refresh run.</summary>
+        private static void PumpMessages(int milliseconds)
+        {
+            for (var t = DateTime.Now; DateTime.Now - t < TimeSpan.FromMilliseconds(milliseconds);) System.Windows.Forms.Application.DoEvents();
+        }
+
         private static void DeleteShapes(GalviTecControl c, IEnumerable<ShapeItem> shapes)
         {
             c.CoreCtrl.VIZCore.ShapeManager.DeleteShapes(shapes.Where(x => x != null).Select(x => x.Shape).ToList());
@@ -134,7 +140,7 @@ namespace GalviTec.Tests
                     c.MainItem("toolbarHomeWindowGeometry").PerformClick();
                 c.Object3D.Select(new List<Node> { s.Pump }, true);
                 c.Object3D.Select(new List<Node> { s.Valve }, true, deselectOthers: true);
-                for (var t = DateTime.Now; DateTime.Now - t < TimeSpan.FromMilliseconds(400);) System.Windows.Forms.Application.DoEvents();   // the tab's refresh timer
+                PumpMessages(400);   // the tab's refresh timer
                 var list = (System.Windows.Forms.ListView)c.Controls.Find("listViewProperties", true).Single();
                 Assert.Equal("VALVE-B", list.Items[0].SubItems[1].Text);
             });
@@ -149,13 +155,13 @@ namespace GalviTec.Tests
                 if (!c.IsNodePropertyPanelVisible)
                     c.MainItem("toolbarHomeWindowGeometry").PerformClick();
                 c.Object3D.Select(new List<Node> { s.Pump }, true);
-                for (var t = DateTime.Now; DateTime.Now - t < TimeSpan.FromMilliseconds(400);) System.Windows.Forms.Application.DoEvents();   // the tab's refresh timer
+                PumpMessages(400);   // the tab's refresh timer
                 var calculate = (System.Windows.Forms.Button)c.Controls.Find("btnCalculateGeometry", true).Single();
                 Assert.True(calculate.Enabled);
                 c.Object3D.Select(new List<Node> { s.Pump }, false);
                 System.Threading.Thread.Sleep(400);   // the refresh is due but has not run
                 calculate.PerformClick();
-                for (var t = DateTime.Now; DateTime.Now - t < TimeSpan.FromMilliseconds(400);) System.Windows.Forms.Application.DoEvents();
+                PumpMessages(400);
                 Assert.False(calculate.Enabled);     // the refresh ran after the calculation: nothing selected
             });
         }
