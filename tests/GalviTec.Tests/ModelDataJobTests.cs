@@ -369,6 +369,32 @@ namespace GalviTec.Tests
             Assert.False(has);
         }
 
+        [Fact]
+        public void FrameLinesAfterClearAreThoseOfTheNewFrame()
+        {
+            string first = Path.Combine(dir, "first.grid"), second = Path.Combine(dir, "second.grid");
+            string otherXml = Write("other.xml",
+                "<Frame><Grid Axis=\"Y\" Name=\"LP\"><Line ID=\"0\" Offset=\"0\"/><Line ID=\"1\" Offset=\"500\"/><Line ID=\"2\" Offset=\"1000\"/></Grid></Frame>");
+            var (before, after) = host.Invoke(c =>
+            {
+                c.Frame.OpenAM(FrameXml());
+                c.Frame.Export(first);
+                c.Frame.Clear();
+                c.Frame.OpenAM(otherXml);
+                c.Frame.Export(second);
+                c.Frame.Clear();
+
+                c.Frame.Import(first);
+                float[] b = c.Frame.GetFrameLines(Axis.Y).Select(l => l.Offset).ToArray();
+                c.Frame.Clear();
+                c.Frame.Import(second);
+                return (b, c.Frame.GetFrameLines(Axis.Y).Select(l => l.Offset).ToArray());
+            });
+
+            Assert.Equal(new[] { 0f, 700f }, before);
+            Assert.Equal(new[] { 0f, 500f, 1000f }, after);
+        }
+
         // ── Saved search sets through the control ─────────────────────────────────────
 
         [Fact]

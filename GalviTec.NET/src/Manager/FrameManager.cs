@@ -702,6 +702,7 @@ namespace GalviTec.NET.Manager
             // first ID.
             FrameItem.ResetID();
             _frameItems.Clear();
+            _masterFrameData.Clear();
         }
 
         /// <summary>
