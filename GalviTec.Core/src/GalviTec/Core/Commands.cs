@@ -84,9 +84,6 @@ namespace GalviTec.Core
 			if (_deletedSnapshot != null)
 			{
 				SnapshotManager.Instance.RestoreSnapshot(_deletedSnapshot);
-				// Clearing the reference makes a later Execute return early, so the snapshot stays
-				// in the list.
-				_deletedSnapshot = null;
 			}
 		}
 	}
