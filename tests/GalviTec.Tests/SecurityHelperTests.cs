@@ -22,7 +22,7 @@ namespace GalviTec.Tests
 
         [Theory]
         [InlineData("model.vizx", true)]
-        [InlineData("model.viz", false)]
+        [InlineData("model.viz", true)]
         public void EncryptThenDecryptRestoresTheFile(string name, bool strong)
         {
             byte[] data = new byte[5000];

@@ -14,17 +14,12 @@ namespace GalviTec.NET.Utility
         private const int STRONG_KDF_ITERATIONS = 100000;
 
         /// <summary>
-        /// 파일 형식을 자동 판별하여 암호화합니다.
-        /// .VIZ(모델)로 시작하는 대상만 레거시 형식을 유지하고, 그 외 모든 파일은 강화형으로 생성합니다.
+        /// Encrypts any file, .VIZ models included, in the strong format (salted key, random IV,
+        /// magic header). Legacy files still decrypt through DecryptFile.
         /// </summary>
         public static bool EncryptFile(string sourceFileName, string password, string destFileName)
         {
             EncryptionFormat format = EncryptionFormat.Strong;
-            if (!string.IsNullOrEmpty(sourceFileName) &&
-                Path.GetExtension(sourceFileName).ToUpper().Equals(".VIZ"))
-            {
-                format = EncryptionFormat.Legacy;
-            }
 
             return EncryptFile(sourceFileName, password, destFileName, format);
         }
