@@ -37,6 +37,15 @@ namespace GalviTec.Tests
         }
 
         [Fact]
+        public void ObjectsOfOtherTypesAreNotRestoredFromBase64()
+        {
+            string text = TypeConversionHelper.ObjectToBase64(new System.Version(1, 2));
+
+            Assert.NotEqual(string.Empty, text);
+            Assert.Null(TypeConversionHelper.Base64ToObject(text));
+        }
+
+        [Fact]
         public void MacAddressIsRegroupedInPairs()
         {
             Assert.Equal("00-1A-2B-3C-4D-5E", HardwareHelper.GetMacAddressFormatString("00:1a:2b:3c:4d:5e"));

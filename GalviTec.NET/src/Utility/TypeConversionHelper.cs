@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 
 namespace GalviTec.NET.Utility
@@ -7,7 +8,33 @@ namespace GalviTec.NET.Utility
     public static class TypeConversionHelper
     {
         /// <summary>
+        /// Binds only primitive types, strings, and arrays or lists of them; any other type named in
+        /// the bytes is refused, so ByteToObject returns null for it.
+        /// </summary>
+        private sealed class AllowedTypesBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName);
+                if (type == null || !IsAllowed(type))
+                {
+                    throw new SerializationException("Type is not allowed: " + typeName);
+                }
+
+                return type;
+            }
+
+            private static bool IsAllowed(Type type)
+            {
+                if (type.IsArray) return IsAllowed(type.GetElementType());
+                if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(System.Collections.Generic.List<>)) return IsAllowed(type.GetGenericArguments()[0]);
+                return type.IsPrimitive || type == typeof(string);
+            }
+        }
+
+        /// <summary>
         /// 바이트 배열을 오브젝트 형태로 변환합니다.
+        /// Only the types that AllowedTypesBinder admits are restored; for any other the result is null.
         /// </summary>
         /// <param name="buffer">데이터 원본</param>
         /// <returns>변환된 오브젝트</returns>
@@ -18,6 +45,7 @@ namespace GalviTec.NET.Utility
                 using (var stream = new MemoryStream(buffer))
                 {
                     BinaryFormatter formatter = new BinaryFormatter();
+                    formatter.Binder = new AllowedTypesBinder();
                     stream.Position = 0;
                     object obj = formatter.Deserialize(stream);
                     return obj;
