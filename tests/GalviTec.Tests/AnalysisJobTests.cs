@@ -333,6 +333,24 @@ namespace GalviTec.Tests
         }
 
         [Fact]
+        public void ZonePanelStatusLineSitsBelowTheListsWhenShown()
+        {
+            host.Invoke(c =>
+            {
+                using (var form = new Form { Width = 400, Height = 500 })
+                {
+                    var zone = new GalviTec.NET.Controls.ZoneControl { Dock = DockStyle.Fill };
+                    form.Controls.Add(zone);
+                    form.Show();
+                    Control split = zone.Controls["splitZone"], status = zone.Controls["labelStatus"];
+                    // The status line takes the bottom strip and the lists fill the rest above it.
+                    Assert.Equal(zone.ClientSize.Height, status.Bottom);
+                    Assert.Equal(status.Top, split.Bottom);
+                }
+            });
+        }
+
+        [Fact]
         public void ZoneBooleansOfTwoBoxes()
         {
             host.Invoke(c =>

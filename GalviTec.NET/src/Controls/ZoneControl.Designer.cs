@@ -446,8 +446,8 @@ namespace GalviTec.NET.Controls
             // 
             // ZoneControl
             // 
-            this.Controls.Add(this.labelStatus);
             this.Controls.Add(this.splitZone);
+            this.Controls.Add(this.labelStatus);
             this.Name = "ZoneControl";
             this.Size = new System.Drawing.Size(320, 370);
             ((System.ComponentModel.ISupportInitialize)(this.numericAdjacency)).EndInit();
