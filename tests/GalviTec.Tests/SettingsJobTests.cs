@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using GalviTec.NET.Data;
+using GalviTec.NET.Dialogs;
 using GalviTec.NET.Manager;
 using Xunit;
 
@@ -154,6 +155,28 @@ namespace GalviTec.Tests
             }
             finally { File.Delete(lang); }
             Assert.Equal("SettingsDialog", shown);
+        }
+
+        // Settings job: an empty or non-numeric width/size box keeps its old value, and the settings after it are still taken.
+        [Fact]
+        public void SettingsDialogKeepsTheOldValueOfABadSizeBoxAndTakesTheRest()
+        {
+            host.Invoke(c =>
+            {
+                using (var dlg = new SettingsDialog(c, c.CoreCtrl.VIZCore, c.GetSetting()))
+                {
+                    Control Field(string name) => (Control)typeof(SettingsDialog).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg);
+                    float gradient = dlg.Setting.GradientPosition1, arrow = dlg.Setting.NoteArrowHeadSize;
+                    bool inverted = !dlg.Setting.InputWheelDirectionInverted;
+                    Field("txtGradientPosition1").Text = "";
+                    Field("txtNoteArrowSize").Text = "abc";
+                    ((CheckBox)Field("ckInputWheelInvert")).Checked = inverted;   // the last setting the dialog takes
+                    typeof(SettingsDialog).GetMethod("SetSetting", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, null);
+                    Assert.Equal(gradient, dlg.Setting.GradientPosition1);
+                    Assert.Equal(arrow, dlg.Setting.NoteArrowHeadSize);
+                    Assert.Equal(inverted, dlg.Setting.InputWheelDirectionInverted);
+                }
+            });
         }
 
         [Fact]

@@ -12,8 +12,8 @@ namespace GalviTec.NET.Dialogs {
     internal partial class SettingsDialog : Form {
         /// <summary>
         /// Copies every control on the dialog into Setting in one pass, with no range or
-        /// consistency checks beyond the few clamps below. If one conversion throws partway
-        /// through, the assignments already made stay applied and the later ones are skipped.
+        /// consistency checks beyond the few clamps below. A text box whose text does not parse
+        /// as a number keeps the previous value.
         /// </summary>
         private void SetSetting() {
             Setting.EnableBody = ckEnableBody.Checked;
@@ -53,14 +53,13 @@ namespace GalviTec.NET.Dialogs {
             Setting.BackgroundColor1 = btnBackgroundColor1.BackColor;
             Setting.BackgroundColor2 = btnBackgroundColor2.BackColor;
             Setting.BackgroundColor3 = btnBackgroundColor3.BackColor;
-            // Unlike the numeric spinners, these text boxes are parsed with Convert.ToSingle under
-            // the current culture. Non-numeric text throws FormatException and stops the rest of
-            // this method.
-            Setting.GradientPosition1 = Convert.ToSingle(txtGradientPosition1.Text);
-            Setting.GradientPosition2 = Convert.ToSingle(txtGradientPosition2.Text);
-            Setting.GradientPosition3 = Convert.ToSingle(txtGradientPosition3.Text);
-            Setting.GradientVectorX = Convert.ToSingle(txtGradientVectorX.Text);
-            Setting.GradientVectorY = Convert.ToSingle(txtGradientVectorY.Text);
+            // Unlike the numeric spinners, these text boxes are parsed under the current culture.
+            // Empty or non-numeric text keeps the previous value.
+            Setting.GradientPosition1 = float.TryParse(txtGradientPosition1.Text, out float gp1) ? gp1 : Setting.GradientPosition1;
+            Setting.GradientPosition2 = float.TryParse(txtGradientPosition2.Text, out float gp2) ? gp2 : Setting.GradientPosition2;
+            Setting.GradientPosition3 = float.TryParse(txtGradientPosition3.Text, out float gp3) ? gp3 : Setting.GradientPosition3;
+            Setting.GradientVectorX = float.TryParse(txtGradientVectorX.Text, out float gvx) ? gvx : Setting.GradientVectorX;
+            Setting.GradientVectorY = float.TryParse(txtGradientVectorY.Text, out float gvy) ? gvy : Setting.GradientVectorY;
             Setting.SnapPlaneSize = Convert.ToSingle(numSnapPlaneSize.Value);
             Setting.SnapPointSize = Convert.ToSingle(numSnapPointSize.Value);
             Setting.SnapCylinderAxisSize = Convert.ToSingle(numSnapCylinderAxisSize.Value);
@@ -290,14 +289,14 @@ namespace GalviTec.NET.Dialogs {
             Setting.NoteTextSize = Util.GetTextSize(cbNoteFontSize.SelectedIndex);
             Setting.NoteLineStrokeColor = btnNoteLineColor.BackColor;
             Setting.NoteLineStrokePattern = cbNoteLineStrokePattern.SelectedIndex;
-            // Same Convert.ToSingle text parsing as the gradient fields: culture-dependent, and it
-            // throws on non-numeric input.
-            Setting.NoteLineStrokeThickness = Convert.ToSingle(txtNoteLineWidth.Text);
+            // Same text parsing as the gradient fields: culture-dependent, and non-numeric input
+            // keeps the previous value.
+            Setting.NoteLineStrokeThickness = float.TryParse(txtNoteLineWidth.Text, out float nlw) ? nlw : Setting.NoteLineStrokeThickness;
             Setting.NoteArrowColor = btnNoteArrowColor.BackColor;
-            Setting.NoteArrowHeadSize = Convert.ToSingle(txtNoteArrowSize.Text);
+            Setting.NoteArrowHeadSize = float.TryParse(txtNoteArrowSize.Text, out float nas) ? nas : Setting.NoteArrowHeadSize;
             Setting.SymbolFillColor = btnNoteSymbolFillColor.BackColor;
             Setting.SymbolStrokeColor = btnNoteSymbolStrokeColor.BackColor;
-            Setting.SymbolSize = Convert.ToSingle(txtNoteSymbolSize.Text);
+            Setting.SymbolSize = float.TryParse(txtNoteSymbolSize.Text, out float nss) ? nss : Setting.SymbolSize;
             Setting.SymbolTextColor = btnNoteSymbolTextColor.BackColor;
             Setting.SymbolTextSize = Util.GetTextSize(cbNoteSymbolTextSize.SelectedIndex);
             Setting.MeasureBoxFillColor = btnMeasureBoxFillColor.BackColor;
@@ -310,9 +309,9 @@ namespace GalviTec.NET.Dialogs {
             Setting.MeasureTextSize = Util.GetTextSize(cbMeasureFontSize.SelectedIndex);
             Setting.MeasureLineStrokeColor = btnMeasureLineColor.BackColor;
             Setting.MeasureLineStrokePattern = cbMeasureLineStrokePattern.SelectedIndex;
-            Setting.MeasureLineStrokeThickness = Convert.ToSingle(txtMeasureLineWidth.Text);
+            Setting.MeasureLineStrokeThickness = float.TryParse(txtMeasureLineWidth.Text, out float mlw) ? mlw : Setting.MeasureLineStrokeThickness;
             Setting.MeasureArrowColor = btnMeasureArrowColor.BackColor;
-            Setting.MeasureArrowHeadSize = Convert.ToSingle(txtMeasureArrowSize.Text);
+            Setting.MeasureArrowHeadSize = float.TryParse(txtMeasureArrowSize.Text, out float mas) ? mas : Setting.MeasureArrowHeadSize;
             // The unit combo order must match the AreaUnit values, because the index is cast
             // directly.
             Setting.AreaUnit = (AreaUnit)cbMeasureUnit.SelectedIndex;
@@ -332,9 +331,9 @@ namespace GalviTec.NET.Dialogs {
             Setting.SectionBoundaryStrokeColor = btnSectionBoundaryStrokeColor.BackColor;
             // The item order must match the StrokePattern values.
             Setting.SectionBoundaryStrokePattern = (StrokePattern)cbSectionBoundaryStrokePattern.SelectedIndex;
-            // Same culture-dependent Convert.ToSingle text parsing, which throws on non-numeric
+            // Same culture-dependent text parsing, which keeps the previous value on non-numeric
             // input.
-            Setting.SectionBoundaryStrokeThickness = Convert.ToSingle(txtSectionBoundaryStrokeThickness.Text);
+            Setting.SectionBoundaryStrokeThickness = float.TryParse(txtSectionBoundaryStrokeThickness.Text, out float sbt) ? sbt : Setting.SectionBoundaryStrokeThickness;
             Setting.SectionDisabledBoundaryStrokeColor = btnSectionDisabledBoundaryStrokeColor.BackColor;
             Setting.SectionDisabledFaceFillColor = btnSectionDisabledFaceFillColor.BackColor;
             Setting.SectionFaceFillColor = btnSectionFaceFillColor.BackColor;
@@ -349,9 +348,9 @@ namespace GalviTec.NET.Dialogs {
             Setting.SectionCapFillColorMode = (Markup.SectionCapColorMode)cbCapFillColorMode.SelectedIndex;
             Setting.SectionCapStrokeColor = btnCapStrokeColor.BackColor;
             Setting.SectionCapStrokeColorMode = (Markup.SectionCapColorMode)cbCapStrokeColorMode.SelectedIndex;
-            // Same culture-dependent Convert.ToSingle text parsing, which throws on non-numeric
+            // Same culture-dependent text parsing, which keeps the previous value on non-numeric
             // input.
-            Setting.SectionCapStrokeThickness = Convert.ToSingle(txtCapStrokeThickness.Text);
+            Setting.SectionCapStrokeThickness = float.TryParse(txtCapStrokeThickness.Text, out float cst) ? cst : Setting.SectionCapStrokeThickness;
             Setting.ModelTreePanelVisible = ckModelTreePanelVisible.Checked;
             Setting.ModelTreePanelPosition = cbModelTreePanelPosition.SelectedIndex;
             Setting.ModelTreePanelWidth = Convert.ToInt32(numModelTreePanelWidth.Value);
