@@ -3,10 +3,14 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using GalviTec.NET;
+using GalviTec.NET.Controls.Timeline;
+using GalviTec.NET.Controls.Timeline.ActionPanels;
+using GalviTec.NET.Controls.Timeline.ValueObject;
 using GalviTec.NET.Data;
 using GalviTec.NET.Dialogs;
 using GalviTec.NET.Manager;
@@ -471,6 +475,52 @@ namespace GalviTec.Tests
                 AnimationDialog dlg = Application.OpenForms.OfType<AnimationDialog>().Single();
                 try { Assert.True(dlg.Visible); }
                 finally { dlg.Dispose(); }
+            });
+        }
+
+        // Animation job: a centre or wire position pick that ends after the keyframe's panel was cancelled leaves the keyframe as it was.
+        [Fact]
+        public void AnimationPositionPickEndingAfterCancelIsIgnored()
+        {
+            host.Invoke(c =>
+            {
+                var core = c.CoreCtrl.VIZCore;
+                var anim = core.AnimationManager.CreateAnimation("T6Pick");
+                var timeline = new TimelineControl();
+                var form = new Form();
+                try
+                {
+                    timeline.Initialize(c);
+                    var group = anim.CreateGroup("G1");
+                    var center = new GalviTec.Vector3(1f, 2f, 3f);
+                    var action = group.CreateRotationAction(TimeSpan.Zero, TimeSpan.FromSeconds(1), center, GalviTec.Vector3.UnitZ, 1f);
+                    void PickEnds() => typeof(GalviTec.SelectionManager).GetMethod("CompleteSpatialPositionSelection", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(core.SelectionManager, new object[] { new GalviTec.Vector3(7f, 8f, 9f) });
+                    var panel = new AnimationRotationActionPanel(core);
+                    form.Controls.Add(panel);
+                    form.Show();
+                    panel.SetLaneItem(false, anim, LaneItemFactory.CreateLaneItem(action, new AnimationGroupItem(0, 0, group)));
+                    ((Button)panel.Controls.Find("btnCenterSelect", true).Single()).PerformClick();   // start picking the centre
+                    panel.Cancel();                                                                  // cancel before the pick ends
+                    PickEnds();
+                    Assert.False(panel.IsInUse(out _));
+                    Assert.Equal(center, action.Center);
+                    // The wire panel's start position pick, the same way.
+                    var wireAction = group.CreateWireAction(TimeSpan.Zero, TimeSpan.FromSeconds(1), null);
+                    var wire = new AnimationWireActionPanel(core);
+                    form.Controls.Add(wire);
+                    wire.SetLaneItem(false, anim, LaneItemFactory.CreateLaneItem(wireAction, new AnimationGroupItem(0, 0, group)));
+                    ((Button)wire.Controls.Find("btnStartPositionSelect", true).Single()).PerformClick();
+                    wire.Cancel();
+                    PickEnds();
+                    Assert.False(wire.IsInUse(out _));
+                }
+                finally
+                {
+                    form.Dispose();
+                    timeline.Dispose();
+                    core.AnimationManager.DeleteAnimation(anim);
+                }
             });
         }
 

@@ -529,6 +529,7 @@ namespace GalviTec.NET.Controls.Timeline.ActionPanels
 
         /// <summary>
         /// Position picking is one-shot: the handler removes itself as soon as selection finishes.
+        /// A pick that finishes after OK or Cancel released the item is ignored.
         /// </summary>
         private void buttonCenterSelection_Click(object sender, EventArgs e)
         {
@@ -537,7 +538,7 @@ namespace GalviTec.NET.Controls.Timeline.ActionPanels
             {
                 this._core.SelectionManager.SpatialPositionSelectionFinished -= finished;
 
-                if (e2.Status == SpatialSelectionStatus.Completed)
+                if (e2.Status == SpatialSelectionStatus.Completed && _laneItem != null)
                 {
                     // The three components are written under the guard, so they reach the action
                     // in a single Apply rather than one per component. The guard also keeps

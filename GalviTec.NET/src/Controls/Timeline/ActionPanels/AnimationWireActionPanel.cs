@@ -368,11 +368,12 @@ namespace GalviTec.NET.Controls.Timeline.ActionPanels
 		{
 			EventHandler<SpatialPositionSelectionEventArgs> finished = null;
 			// The handler removes itself on the first result, so each click handles exactly one
-			// pick. A failed or cancelled pick leaves the fields unchanged.
+			// pick. A failed or cancelled pick leaves the fields unchanged, as does one that ends
+			// after OK or Cancel released the item.
 			finished = (sender2, e2) =>
 			{
 				_core.SelectionManager.SpatialPositionSelectionFinished -= finished;
-				if (e2.Status != GalviTec.SpatialSelectionStatus.Completed)
+				if (e2.Status != GalviTec.SpatialSelectionStatus.Completed || _laneItem == null)
 				{
 					return;
 				}
@@ -404,7 +405,7 @@ namespace GalviTec.NET.Controls.Timeline.ActionPanels
 			finished = (sender2, e2) =>
 			{
 				_core.SelectionManager.SpatialPositionSelectionFinished -= finished;
-				if (e2.Status != GalviTec.SpatialSelectionStatus.Completed)
+				if (e2.Status != GalviTec.SpatialSelectionStatus.Completed || _wireAction == null)
 				{
 					return;
 				}
