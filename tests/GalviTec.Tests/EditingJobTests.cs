@@ -124,6 +124,44 @@ namespace GalviTec.Tests
         }
 
         [Fact]
+        public void TransformsOfAnEmptyNodeListLeaveRenderingOn()
+        {
+            string dir = TestKit.NewTempDir("gvt-ed-");
+            try
+            {
+                host.Invoke(c =>
+                {
+                    TestKit.OpenPlant(c, dir);   // Render draws only with a model open
+                    var none = new List<Node>();
+                    var transform = c.Object3D.Transform;
+                    var views = transform.VIZCore.ViewManager;
+                    int rendered = 0;
+                    EventHandler<GalviTec.ViewEventArgs> count = (s, e) => rendered++;
+                    views.ViewRendered += count;
+                    try
+                    {
+                        foreach (Action empty in new Action[]
+                        {
+                            () => transform.Move(none, 1, 2, 3),
+                            () => transform.Rotate(none, 0, 0, 90),
+                            () => transform.Rotate(none, new Vertex3D(0, 0, 0), new Vertex3D(0, 0, 1), 90, true),
+                            () => transform.Transform(none, new Matrix3D()),
+                            () => transform.OBJECT3D_TRANSFORM_RestoreObject3DTransform(none),
+                        })
+                        {
+                            empty();
+                            rendered = 0;
+                            transform.Render();
+                            Assert.True(rendered > 0);
+                        }
+                    }
+                    finally { views.ViewRendered -= count; }
+                });
+            }
+            finally { Directory.Delete(dir, true); }
+        }
+
+        [Fact]
         public void RotatingAVertexTurnsItTheWayTheRotationMatrixDoes()
         {
             var m = new Matrix3D();

@@ -271,10 +271,9 @@ namespace GalviTec.NET.Interop
         // SPEC(JA): 指定した Node を指定座標へ移動する。
         internal void OBJECT3D_TRANSFORM_Move(List<Data.Node> nodes, float x, float y, float z, bool zeroBase = true)
         {
-            InternalLock = true;
-
             if (nodes == null || nodes.Count == 0) return;
             if (VIZCore == null) return;
+            InternalLock = true;
             QueryResult res = OBJECT3D_Query(nodes);
             Vector3 p3Prev = Vector3.Zero;
             // p3Prev is zero, so vec equals (x, y, z). With zeroBase the nodes end up offset by
@@ -292,10 +291,9 @@ namespace GalviTec.NET.Interop
         // SPEC(JA): 指定した Node を指定した角度(度数法)だけ回転する。
         internal void OBJECT3D_TRANSFORM_Rotate(List<Data.Node> nodes, float x, float y, float z, bool zeroBase = true)
         {
-            InternalLock = true;
-
             if (nodes == null || nodes.Count == 0) return;
             if (VIZCore == null) return;
+            InternalLock = true;
             QueryResult res = OBJECT3D_Query(nodes);
             Vector3 rot = new Vector3(Convert.ToSingle(x), Convert.ToSingle(y), Convert.ToSingle(z));
 
@@ -311,10 +309,9 @@ namespace GalviTec.NET.Interop
         // SPEC(JA): 2 点間の軸回転を指定角度(度数法)で Node へ適用する。
         internal void OBJECT3D_TRANSFORM_Rotate(List<Data.Node> nodes, Vertex3D v1, Vertex3D v2, float angle, bool zeroBase = true)
         {
-            InternalLock = true;
-
             if (nodes == null || nodes.Count == 0) return;
             if (VIZCore == null) return;
+            InternalLock = true;
 
             Matrix3D matrix3d = new Matrix3D();
             // Angle is passed through unconverted. The axis runs from v1 to v2.
@@ -337,10 +334,9 @@ namespace GalviTec.NET.Interop
         // SPEC(JA): 16 要素の行列値を Node の変形行列へ適用する。
         internal void OBJECT3D_TRANSFORM_Matrix(List<Data.Node> nodes, float[] matrix, bool zeroBase = true)
         {
-            InternalLock = true;
-
             if (nodes == null || nodes.Count == 0) return;
             if (VIZCore == null) return;
+            InternalLock = true;
 
             var entities = OBJECT3D_Query(nodes).Entities;
             foreach (Entity entity in entities)
@@ -367,10 +363,9 @@ namespace GalviTec.NET.Interop
         // SPEC(JA): Node の変形行列をリセットして初期姿勢へ戻す。
         internal void OBJECT3D_TRANSFORM_RestoreObject3DTransform(List<Data.Node> nodes)
         {
-            InternalLock = true;
-
             if(nodes == null || nodes.Count == 0) return;
             if (VIZCore == null) return;
+            InternalLock = true;
             QueryResult res = OBJECT3D_Query(nodes);
             res.ResetNodesTransformMatrix();
 
