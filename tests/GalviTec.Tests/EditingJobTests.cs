@@ -170,6 +170,12 @@ namespace GalviTec.Tests
             Vertex3D z = m.SetRotateZ(new Vertex3D(1, 0, 0), 90, AngleFormat.DEGREE, true);   // x goes to y
             Assert.Equal(new[] { 0f, 0f, 1f, 1f, 0f, 0f, 0f, 1f, 0f }, new[] { x.X, x.Y, x.Z, y.X, y.Y, y.Z, z.X, z.Y, z.Z }.Select(v => (float)Math.Round(v, 4)));
             Assert.Equal(180f, Matrix3D.RadiansToDegrees(Math.PI), 3);
+
+            var axis = new Matrix3D();
+            axis.Identity();
+            axis.SetMatrixRotateAxis(new Vertex3D(0, 0, 1), Math.PI / 2);
+            Vector3D turned = axis * new Vector3D(1, 0, 0);   // x goes to y, as SetRotateZ and SetRotationFromAxis turn it
+            Assert.Equal(new[] { 0f, 1f, 0f }, new[] { turned.X, turned.Y, turned.Z }.Select(v => (float)Math.Round(v, 4)));
         }
 
         [Fact]

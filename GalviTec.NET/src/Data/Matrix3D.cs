@@ -444,17 +444,16 @@ namespace GalviTec.NET.Data
             vAxis.Normalize();
 
             // Only the 3x3 block is written, so translation and elements 3, 7, 11 and 15 keep
-            // their values. The angle is in radians. With axis (0,0,1), element 1 is −sin and
-            // element 4 is +sin, the mirror of what SetRotateZ and SetRotationFromAxis write for
-            // the same angle.
+            // their values. The angle is in radians. With axis (0,0,1), element 1 is +sin and
+            // element 4 is −sin, as SetRotateZ and SetRotationFromAxis write for the same angle.
             this.Matrix[0] = (1 - (float)Math.Cos(angle)) * vAxis.X * vAxis.X + (float)Math.Cos(angle);
-            this.Matrix[1] = (1 - (float)Math.Cos(angle)) * vAxis.X * vAxis.Y - (float)Math.Sin(angle) * vAxis.Z;
-            this.Matrix[2] = (1 - (float)Math.Cos(angle)) * vAxis.X * vAxis.Z + (float)Math.Sin(angle) * vAxis.Y;
-            this.Matrix[4] = (1 - (float)Math.Cos(angle)) * vAxis.Y * vAxis.X + (float)Math.Sin(angle) * vAxis.Z;
+            this.Matrix[1] = (1 - (float)Math.Cos(angle)) * vAxis.X * vAxis.Y + (float)Math.Sin(angle) * vAxis.Z;
+            this.Matrix[2] = (1 - (float)Math.Cos(angle)) * vAxis.X * vAxis.Z - (float)Math.Sin(angle) * vAxis.Y;
+            this.Matrix[4] = (1 - (float)Math.Cos(angle)) * vAxis.Y * vAxis.X - (float)Math.Sin(angle) * vAxis.Z;
             this.Matrix[5] = (1 - (float)Math.Cos(angle)) * vAxis.Y * vAxis.Y + (float)Math.Cos(angle);
-            this.Matrix[6] = (1 - (float)Math.Cos(angle)) * vAxis.Y * vAxis.Z - (float)Math.Sin(angle) * vAxis.X;
-            this.Matrix[8] = (1 - (float)Math.Cos(angle)) * vAxis.Z * vAxis.X - (float)Math.Sin(angle) * vAxis.Y;
-            this.Matrix[9] = (1 - (float)Math.Cos(angle)) * vAxis.Z * vAxis.Y + (float)Math.Sin(angle) * vAxis.X;
+            this.Matrix[6] = (1 - (float)Math.Cos(angle)) * vAxis.Y * vAxis.Z + (float)Math.Sin(angle) * vAxis.X;
+            this.Matrix[8] = (1 - (float)Math.Cos(angle)) * vAxis.Z * vAxis.X + (float)Math.Sin(angle) * vAxis.Y;
+            this.Matrix[9] = (1 - (float)Math.Cos(angle)) * vAxis.Z * vAxis.Y - (float)Math.Sin(angle) * vAxis.X;
             this.Matrix[10] = (1 - (float)Math.Cos(angle)) * vAxis.Z * vAxis.Z + (float)Math.Cos(angle);
         }
 
@@ -469,13 +468,13 @@ namespace GalviTec.NET.Data
 
             // Same entries and sign layout as the Vertex3D overload.
             this.Matrix[0] = (1 - (float)Math.Cos(angle)) * vAxis.X * vAxis.X + (float)Math.Cos(angle);
-            this.Matrix[1] = (1 - (float)Math.Cos(angle)) * vAxis.X * vAxis.Y - (float)Math.Sin(angle) * vAxis.Z;
-            this.Matrix[2] = (1 - (float)Math.Cos(angle)) * vAxis.X * vAxis.Z + (float)Math.Sin(angle) * vAxis.Y;
-            this.Matrix[4] = (1 - (float)Math.Cos(angle)) * vAxis.Y * vAxis.X + (float)Math.Sin(angle) * vAxis.Z;
+            this.Matrix[1] = (1 - (float)Math.Cos(angle)) * vAxis.X * vAxis.Y + (float)Math.Sin(angle) * vAxis.Z;
+            this.Matrix[2] = (1 - (float)Math.Cos(angle)) * vAxis.X * vAxis.Z - (float)Math.Sin(angle) * vAxis.Y;
+            this.Matrix[4] = (1 - (float)Math.Cos(angle)) * vAxis.Y * vAxis.X - (float)Math.Sin(angle) * vAxis.Z;
             this.Matrix[5] = (1 - (float)Math.Cos(angle)) * vAxis.Y * vAxis.Y + (float)Math.Cos(angle);
-            this.Matrix[6] = (1 - (float)Math.Cos(angle)) * vAxis.Y * vAxis.Z - (float)Math.Sin(angle) * vAxis.X;
-            this.Matrix[8] = (1 - (float)Math.Cos(angle)) * vAxis.Z * vAxis.X - (float)Math.Sin(angle) * vAxis.Y;
-            this.Matrix[9] = (1 - (float)Math.Cos(angle)) * vAxis.Z * vAxis.Y + (float)Math.Sin(angle) * vAxis.X;
+            this.Matrix[6] = (1 - (float)Math.Cos(angle)) * vAxis.Y * vAxis.Z + (float)Math.Sin(angle) * vAxis.X;
+            this.Matrix[8] = (1 - (float)Math.Cos(angle)) * vAxis.Z * vAxis.X + (float)Math.Sin(angle) * vAxis.Y;
+            this.Matrix[9] = (1 - (float)Math.Cos(angle)) * vAxis.Z * vAxis.Y - (float)Math.Sin(angle) * vAxis.X;
             this.Matrix[10] = (1 - (float)Math.Cos(angle)) * vAxis.Z * vAxis.Z + (float)Math.Cos(angle);
         }
 
