@@ -706,9 +706,10 @@ namespace GalviTec.NET
             {
                 List<Node> list = new List<Node>();
                 QueryCondition condition = new QueryCondition();
-                // Collects leaf nodes from every entity and passes them to SelectNodes in a single
-                // call.
+                // Collects the leaf nodes that are not bodies (or faces) from every entity and deletes
+                // them in a single call.
                 condition.IsLeaf = true;
+                condition.NodeType = QueryNodeType.Assembly | QueryNodeType.Part | QueryNodeType.BodySet;
                 QueryResult result = VIZCore.Scene.Query(condition);
                 foreach (Entity entity in result.Entities)
                 {
@@ -717,7 +718,7 @@ namespace GalviTec.NET
                         list.Add(nd);
                     }
                 }
-                VIZCore.Scene.SelectNodes(list, false, false);
+                VIZCore.Scene.Query(list.Select(nd => nd.QueryID)).DeleteNodes();
             }
 
 

@@ -45,6 +45,17 @@ namespace GalviTec.Tests
         }
 
         [Fact]
+        public void DeletingNodesWithoutBodyKeepsThePartsWithBodies()
+        {
+            host.WithScene((c, s) =>
+            {
+                c.Object3D.Primitive.AddRootNode("EMPTY");   // an assembly with nothing under it
+                c.Object3D.OBJECT3D_DeleteNodeWithoutBody();
+                Assert.Equal("MODEL,PUMP-A,PUMP-A,VALVE-B,VALVE-B,PIPE-C,PIPE-C", JobScene.Names(c.Object3D.OBJECT3D_GetObjectByFilter(Object3dFilter.ALL_INCLUDE_BODY)));
+            });
+        }
+
+        [Fact]
         public void NodeLockLocksPartAndBodyHidesTheLeafAndUnlockShowsItAgain()
         {
             host.WithScene((c, s) =>
