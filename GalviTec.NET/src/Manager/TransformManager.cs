@@ -468,7 +468,11 @@ namespace GalviTec.NET.Manager
             // A null or empty list returns without moving anything.
             if (nodes == null || nodes.Count == 0) return;
 
-            Move(nodes, x, y, z, zeroBase);
+            // The nodes move together by the distance from the first node's origin, read after the
+            // reset when zeroBase is set, to (x, y, z).
+            if (zeroBase) RestoreTransform(nodes);
+            float[] origin = nodes[0].Matrix.Matrix;
+            Move(nodes, x - origin[12], y - origin[13], z - origin[14], false);
         }
 
         /// <summary>
@@ -481,7 +485,7 @@ namespace GalviTec.NET.Manager
             // A null position returns early. zeroBase falls back to its default of true.
             if (position == null) return;
 
-            Move(nodes, position.X, position.Y, position.Z);
+            MoveTo(nodes, position.X, position.Y, position.Z);
         }
 
         /// <summary>
