@@ -85,6 +85,24 @@ namespace GalviTec.Tests
         }
 
         [Fact]
+        public void HoledPlateNormalsAgreeWithTheirTriangleWinding()
+        {
+            GenericDocument doc = GenericParser.ParseFiles(new[] { Plate() });
+
+            GenMesh mesh = GenericRenderPlanner.Build(doc.Files, new GenericDataViewOption { BuildSolids = true })
+                .Solids.Single(s => s.Layer == GenericDataLayer.SolidPlate).Mesh;
+
+            for (int k = 0; k + 2 < mesh.Indices.Count; k += 3)
+            {
+                GenPoint3 a = mesh.Positions[mesh.Indices[k]], b = mesh.Positions[mesh.Indices[k + 1]], c = mesh.Positions[mesh.Indices[k + 2]];
+                double ux = b.X - a.X, uy = b.Y - a.Y, uz = b.Z - a.Z, vx = c.X - a.X, vy = c.Y - a.Y, vz = c.Z - a.Z;
+                GenPoint3 n = mesh.Normals[mesh.Indices[k]];
+                Assert.True((uy * vz - uz * vy) * n.X + (uz * vx - ux * vz) * n.Y + (ux * vy - uy * vx) * n.Z > 0,
+                    $"triangle at ({a.X}, {a.Y}, {a.Z}) faces against its normal");
+            }
+        }
+
+        [Fact]
         public void ProfileWithABentTraceFollowsACurvedAxis()
         {
             string[] trace = { "START_OF_3D_CONTOUR", "X=0", "Y=0", "Z=0", "X=3000", "Y=300", "Z=0", "X=6000", "Y=0", "Z=0", "END_OF_3D_CONTOUR" };

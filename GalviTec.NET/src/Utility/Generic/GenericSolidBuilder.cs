@@ -502,7 +502,8 @@ namespace GalviTec.NET.Utility.Generic
 
         /// <summary>
         /// 닫힌 윤곽(ring)을 두께방향으로 벽(측면 quad) 생성.
-        /// outerRing=true면 바깥쪽, false면 뒤집은 법선.
+        /// The normal is edge × dirW for both rings, as the winding gives: outward for the
+        /// counter-clockwise outer ring and into the hole for a clockwise hole ring.
         /// </summary>
         private static void AddWall(GenMesh mesh, List<GenPoint2> ring,
             double w0, double w1, GenericTransform tr,
@@ -517,7 +518,6 @@ namespace GalviTec.NET.Utility.Generic
                 // p0 is the wall normal, not a position.
                 GenPoint3 p0 = Normalize(
                     Cross(Sub(ToXyz(tr, b.U, b.V, w0), ToXyz(tr, a.U, a.V, w0)), dirW));
-                if (!outerRing) p0 = Negate(p0);
 
                 int v0 = mesh.AddVertex(ToXyz(tr, a.U, a.V, w0), p0);
                 int v1 = mesh.AddVertex(ToXyz(tr, b.U, b.V, w0), p0);
