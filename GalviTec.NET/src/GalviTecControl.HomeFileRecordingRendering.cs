@@ -466,8 +466,8 @@ namespace GalviTec.NET
 			{
 				// Recording size comes from ClientSize when FFmpeg recording starts, so any resize
 				// during recording ends it without the end message. The stop is queued on the
-				// thread pool, so this handler returns before the recorders are disposed.
-				System.Threading.ThreadPool.QueueUserWorkItem(_ => StopRecording(showMessage: false));
+				// UI thread, so this handler returns before the recorders are disposed.
+				BeginInvoke((MethodInvoker)(() => StopRecording(showMessage: false)));
 			}
 		}
 
