@@ -19,9 +19,7 @@ namespace GalviTec.NET.Utility
         /// </summary>
         public static bool EncryptFile(string sourceFileName, string password, string destFileName)
         {
-            EncryptionFormat format = EncryptionFormat.Strong;
-
-            return EncryptFile(sourceFileName, password, destFileName, format);
+            return EncryptFile(sourceFileName, password, destFileName, EncryptionFormat.Strong);
         }
 
         public static bool EncryptFile(string sourceFileName, string password, string destFileName, EncryptionFormat format)
