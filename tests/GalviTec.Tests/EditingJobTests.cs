@@ -120,21 +120,11 @@ namespace GalviTec.Tests
                 c.Object3D.Transform.RestoreTransform(nodes);
                 Assert.Equal(new Matrix3D(Matrix4.Identity).Matrix, Fresh(c, box).Matrix.Matrix);
                 Assert.Equal(new[] { -1f, -2f, -3f, 1f, 2f, 3f }, Box(Fresh(c, box).GetBoundBox()));
-            });
-        }
 
-        [Fact]
-        public void MoveToPutsTheOriginOfNodesAwayFromTheOriginOnTheCoordinates()
-        {
-            host.Invoke(c =>
-            {
-                var root = c.Object3D.Primitive.AddRootNode("MODEL");
-                var box = AddBox(c, root, "BOX", new Vector3D(0, 0, 0));
-                var nodes = new List<Node> { box };
-
+                // MoveTo puts the origin on the coordinates from a moved place too.
                 c.Object3D.Transform.Move(nodes, 5, 0, 0, false);
                 c.Object3D.Transform.MoveTo(nodes, 1, 2, 3, false);
-                var m = Fresh(c, box).Matrix.Matrix;
+                m = Fresh(c, box).Matrix.Matrix;
                 Assert.Equal(new[] { 1f, 2f, 3f }, new[] { m[12], m[13], m[14] });
 
                 // Its assembly moved away: the reset box starts at (0, 10, 0) and still ends on the position.
